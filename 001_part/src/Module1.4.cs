@@ -1,0 +1,1349 @@
+internal partial class Module1
+{
+    internal static unsafe void* ShutdownMessageItem(ThreadMessageItemShutdown* item)
+    {
+        // The pointer stored at offset 52 of the item is taken as a thread, and that thread's
+        // event is reset. The method always returns null.
+        ResetEvent((ThreadSingle*)(*(int*)((nint)item + 52)));
+        void* result = null;
+        return result;
+    }
+
+    internal static unsafe void DrainQueue(WorkQueue* queue)
+    {
+        mcc((CriticalSection*)((nint)queue + 4));
+        // The lock is held for the whole drain. Each pass removes index 0 until the count reaches
+        // zero, so jeq must shrink the vector or this loop never ends.
+        while (him((NativeStandard.fp*)((nint)queue + 28)) > 0u)
+        {
+            jeq(queue, 0u);
+        }
+        mcd((CriticalSection*)((nint)queue + 4));
+    }
+
+    internal static unsafe uint GetPendingCount(WorkQueue* queue)
+    {
+        uint count = 0u;
+        mcc((CriticalSection*)((nint)queue + 4));
+        count = him((NativeStandard.fp*)((nint)queue + 28));
+        mcd((CriticalSection*)((nint)queue + 4));
+        uint result = count;
+        return result;
+    }
+
+    internal static unsafe void ClearActiveFlag(WorkQueue* queue)
+    {
+        *(sbyte*)((nint)queue + 44) = 0;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsInactive(WorkQueue* queue)
+    {
+        int flag;
+        // The flag byte at offset 44 is read without taking the queue lock.
+        if (*(byte*)((nint)queue + 44) == 0)
+        {
+            flag = 1;
+        }
+        else
+        {
+            flag = 0;
+        }
+        bool result = flag != 0;
+        return result;
+    }
+
+    internal static unsafe NativeStandard.gn* CreateIterator(NativeStandard.fp* vector, NativeStandard.gn* iterator)
+    {
+        InitIteratorAt(iterator, (ThreadSingle**)(*(int*)vector), (NativeStandard._Container_base0*)vector);
+        NativeStandard.gn* result = iterator;
+        return result;
+    }
+
+    internal static unsafe NativeStandard.ar* CreateIterator(NativeStandard.fp* vector, NativeStandard.ar* iterator)
+    {
+        BindIterator(iterator, (ThreadSingle**)(*(int*)vector), (NativeStandard._Container_base0*)vector);
+        NativeStandard.ar* result = iterator;
+        return result;
+    }
+
+    internal static unsafe NativeStandard.ar* CreateEndIterator(NativeStandard.fp* vector, NativeStandard.ar* iterator)
+    {
+        BindIterator(iterator, (ThreadSingle**)(*(int*)((nint)vector + 4)), (NativeStandard._Container_base0*)vector);
+        NativeStandard.ar* result = iterator;
+        return result;
+    }
+
+    internal static unsafe void ReleaseBuffer(NativeStandard.fp* vector)
+    {
+        // Elements are destroyed and memory is freed only when a buffer exists. The three pointers
+        // are zeroed in every case, so calling this again does nothing.
+        if (*(int*)vector != 0)
+        {
+            mox((NativeStandard._Container_base0*)vector);
+            hja(vector, (ThreadSingle**)(*(int*)vector), (ThreadSingle**)(*(int*)((nint)vector + 4)));
+            // Capacity in elements is the third pointer minus the first pointer, divided by 4. For
+            // example, a gap of 40 bytes gives 10 elements.
+            hjd((NativeStandard.ia*)((nint)vector + 12), (ThreadSingle**)(*(int*)vector), (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 2));
+        }
+        *(int*)vector = 0;
+        *(int*)((nint)vector + 4) = 0;
+        *(int*)((nint)vector + 8) = 0;
+    }
+
+    internal static unsafe NativeStandard.go* InitItemVector(NativeStandard.go* vector, NativeStandard.ia* allocator)
+    {
+        AssignAllocator((NativeStandard.ia*)((nint)vector + 12), allocator);
+        *(int*)vector = 0;
+        *(int*)((nint)vector + 4) = 0;
+        *(int*)((nint)vector + 8) = 0;
+        return vector;
+    }
+
+    internal static unsafe void DisposeItemVector(NativeStandard.go* vector)
+    {
+    }
+
+    internal static unsafe NativeStandard.ia* GetAllocator(NativeStandard.ia* allocator)
+    {
+        return allocator;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe NativeStandard.ia* AssignAllocator(NativeStandard.ia* allocator, NativeStandard.ia* other)
+    {
+        return allocator;
+    }
+
+    internal static unsafe ThreadSingle** GetBufferHead(NativeStandard.ar* iterator)
+    {
+        ThreadSingle** head = (ThreadSingle**)(*(int*)iterator);
+        return head;
+    }
+
+    internal static unsafe NativeStandard.gn* InitIteratorAt(NativeStandard.gn* iterator, ThreadSingle** position, NativeStandard._Container_base0* container)
+    {
+        BindIterator((NativeStandard.ar*)iterator, position, container);
+        return iterator;
+    }
+
+    internal static unsafe NativeStandard.gn* AdvanceIterator(NativeStandard.gn* iterator, int offset)
+    {
+        MoveIterator((NativeStandard.ar*)iterator, offset);
+        NativeStandard.gn* result = iterator;
+        return result;
+    }
+
+    internal static unsafe NativeStandard.ar* BindIterator(NativeStandard.ar* iterator, ThreadSingle** position, NativeStandard._Container_base0* container)
+    {
+        *(int*)iterator = (int)position;
+        hjw((NativeStandard._Iterator_base0*)iterator, (void*)container);
+        return iterator;
+    }
+
+    internal static unsafe NativeStandard.ar* RetreatIterator(NativeStandard.ar* iterator, int offset)
+    {
+        NativeStandard.ar* result = MoveIterator(iterator, -offset);
+        return result;
+    }
+
+    internal static unsafe NativeStandard.ar* MoveIterator(NativeStandard.ar* iterator, int offset)
+    {
+        *(int*)iterator = *(int*)iterator + offset * 4;
+        NativeStandard.ar* result = iterator;
+        return result;
+    }
+
+    internal static unsafe ThreadSingle** CopyRange(ThreadSingle** _First, ThreadSingle** _Last, ThreadSingle** _Dest)
+    {
+        ThreadSingle** end;
+        NativeStandard._Scalar_ptr_iterator_tag tag = hjr(_First, _Dest);
+        end = CopyRange(_First, _Last, _Dest, tag);
+        return end;
+    }
+
+    internal static unsafe ThreadSingle** CopyRange(ThreadSingle** _First, ThreadSingle** _Last, ThreadSingle** _Dest, NativeStandard._Scalar_ptr_iterator_tag tag)
+    {
+        // Both the element count and the byte count assume 4-byte pointers. memmove is used so
+        // that source and destination may overlap.
+        int count = (int)((nint)_Last - (nint)_First >> 2);
+        memmove((void*)_Dest, (void*)_First, (uint)(count * 4));
+        ThreadSingle** end = (ThreadSingle**)((nint)_Dest + count * 4);
+        return end;
+    }
+
+    internal static unsafe void DestroyLock(CountedLock* countedLock)
+    {
+        mcb((CriticalSection*)countedLock);
+    }
+
+    internal static unsafe void* GetThreadData(ThreadSingle* thread)
+    {
+        void* data = (void*)(*(int*)((nint)thread + 12));
+        return data;
+    }
+
+    internal static unsafe uint GetMessageCount(ThreadSingle* thread)
+    {
+        uint count = (uint)(*(int*)((nint)thread + 8));
+        return count;
+    }
+
+    internal static unsafe void ShutdownWorker(ThreadSingle* thread, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool block)
+    {
+        bool wait = true;
+        // The event state is reset first. The thread is stopped only when it is still running, and
+        // jgc is called only when the caller asks to block.
+        CopyStateFrom((EventFlag*)((nint)thread + 16), null);
+        if (IsRunning(thread))
+        {
+            jge(thread);
+        }
+        if (block == wait)
+        {
+            jgc(thread);
+        }
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsEventUnset(ThreadSingle* thread)
+    {
+        int flag;
+        if (!IsEventSet((EventFlag*)((nint)thread + 16)))
+        {
+            flag = 1;
+        }
+        else
+        {
+            flag = 0;
+        }
+        bool result = flag != 0;
+        return result;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsRunning(ThreadSingle* thread)
+    {
+        bool running = *(byte*)((nint)thread + 44) != 0;
+        return running;
+    }
+
+    internal static unsafe uint GetThreadCount(ThreadSingle* thread)
+    {
+        uint count = (uint)(*(int*)((nint)thread + 48));
+        return count;
+    }
+
+    internal static uint GetCurrentOwnerId()
+    {
+        uint id = ede;
+        return id;
+    }
+
+    internal static unsafe void ReleaseWorker(ThreadSingle* @object)
+    {
+        jgm((void*)@object);
+    }
+
+    internal static unsafe ThreadSingle* AllocateWorker()
+    {
+        ThreadSingle* worker = (ThreadSingle*)jgl();
+        return worker;
+    }
+
+    internal static unsafe void SetErrorReport(ThreadSingle* thread, ErrorReport* report)
+    {
+        // Any report already held is freed before the new one is stored. The read and the write
+        // each take the holder's lock on their own, so another thread can act between them.
+        ErrorReport* previous = GetErrorReportValue((ErrorHolder*)((nint)thread + 52));
+        if (previous != null)
+        {
+            FreeErrorReport(previous, 1u);
+        }
+        SetErrorReportValue((ErrorHolder*)((nint)thread + 52), report);
+    }
+
+    internal static unsafe void* FreeErrorReport(ErrorReport* report, uint flags)
+    {
+        mdi(report);
+        // Bit 0 of flags says whether the memory is also deleted. Without it, only the teardown
+        // step runs.
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)report);
+        }
+        void* result = (void*)report;
+        return result;
+    }
+
+    internal static unsafe ErrorReport* GetErrorReport(ThreadSingle* thread)
+    {
+        ErrorReport* report = GetErrorReportValue((ErrorHolder*)((nint)thread + 52));
+        return report;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool HasErrorReport(ThreadSingle* thread)
+    {
+        int flag;
+        if (GetErrorReportValue((ErrorHolder*)((nint)thread + 52)) != null)
+        {
+            flag = 1;
+        }
+        else
+        {
+            flag = 0;
+        }
+        bool result = flag != 0;
+        return result;
+    }
+
+    internal static unsafe void ClearErrorReport(ThreadSingle* thread)
+    {
+        // The holder's lock is held across the read, the free and the reset, so that no other
+        // thread can see a freed report.
+        mcc((CriticalSection*)((nint)thread + 52));
+        ErrorReport* previous = GetErrorReportValue((ErrorHolder*)((nint)thread + 52));
+        if (previous != null)
+        {
+            FreeErrorReport(previous, 1u);
+        }
+        CopyErrorHolder((ErrorHolder*)((nint)thread + 52), null);
+        mcd((CriticalSection*)((nint)thread + 52));
+    }
+
+    internal static unsafe void ResetEvent(ThreadSingle* thread)
+    {
+        CopyStateFrom((EventFlag*)((nint)thread + 16), null);
+    }
+
+    internal static unsafe EventFlag* EnterEventLock(EventFlag* flag)
+    {
+        mca((CriticalSection*)flag);
+        return flag;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsEventSet(EventFlag* flag)
+    {
+        mcc((CriticalSection*)flag);
+        bool result;
+        // The flag is read under the event's own lock.
+        bool isSet = *(byte*)((nint)flag + 24) != 0;
+        mcd((CriticalSection*)flag);
+        result = isSet;
+        return result;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsSameCount(CountedLock* countedLock, CountedLock* compare)
+    {
+        // Both locks are taken in argument order and released in reverse order. Two callers that
+        // pass the same pair in opposite orders can deadlock.
+        mcc((CriticalSection*)countedLock);
+        mcc((CriticalSection*)compare);
+        int flag;
+        if (*(int*)((nint)countedLock + 24) == *(int*)((nint)compare + 24))
+        {
+            flag = 1;
+        }
+        else
+        {
+            flag = 0;
+        }
+        bool result;
+        bool same = flag != 0;
+        mcd((CriticalSection*)compare);
+        mcd((CriticalSection*)countedLock);
+        result = same;
+        return result;
+    }
+
+    internal static unsafe void DecrementCount(CountedLock* countedLock, int amount)
+    {
+        mcc((CriticalSection*)countedLock);
+        *(int*)((nint)countedLock + 24) = *(int*)((nint)countedLock + 24) - amount;
+        mcd((CriticalSection*)countedLock);
+    }
+
+    internal static unsafe void IncrementCount(CountedLock* countedLock, int amount)
+    {
+        mcc((CriticalSection*)countedLock);
+        *(int*)((nint)countedLock + 24) = *(int*)((nint)countedLock + 24) + amount;
+        mcd((CriticalSection*)countedLock);
+    }
+
+    internal static unsafe uint GetCount(CountedLock* countedLock)
+    {
+        mcc((CriticalSection*)countedLock);
+        uint result;
+        uint count = (uint)(*(int*)((nint)countedLock + 24));
+        mcd((CriticalSection*)countedLock);
+        result = count;
+        return result;
+    }
+
+    internal static unsafe ErrorHolder* EnterErrorLock(ErrorHolder* holder)
+    {
+        mca((CriticalSection*)holder);
+        return holder;
+    }
+
+    internal static unsafe void SetErrorReportValue(ErrorHolder* holder, ErrorReport* report)
+    {
+        mcc((CriticalSection*)holder);
+        *(int*)((nint)holder + 24) = (int)report;
+        mcd((CriticalSection*)holder);
+    }
+
+    internal static unsafe ErrorReport* GetErrorReportValue(ErrorHolder* holder)
+    {
+        mcc((CriticalSection*)holder);
+        ErrorReport* result;
+        ErrorReport* report = (ErrorReport*)(*(int*)((nint)holder + 24));
+        mcd((CriticalSection*)holder);
+        result = report;
+        return result;
+    }
+
+    internal static unsafe int GetMessage(tagMSG* lpMsg, HWND__* hWnd, uint wMsgFilterMin, uint wMsgFilterMax)
+    {
+        int result = GetMessageA(lpMsg, hWnd, wMsgFilterMin, wMsgFilterMax);
+        return result;
+    }
+
+    internal static unsafe void ShutdownMessageWorker(ThreadSingleMessage* worker)
+    {
+        jge((ThreadSingle*)worker);
+        irm((ConcurrencyEvent*)((nint)worker + 80));
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool HasPendingMessage(ThreadSingleMessage* worker)
+    {
+        int flag;
+        // Returns true only when jhk reports a message and the thread's event is not set.
+        if (jhk(worker) && IsEventUnset((ThreadSingle*)worker))
+        {
+            flag = 1;
+        }
+        else
+        {
+            flag = 0;
+        }
+        bool result = flag != 0;
+        return result;
+    }
+
+    internal static unsafe void ShutdownTestItem(ThreadMessageItemTest* item)
+    {
+        jdf((ThreadMessageItem*)item);
+    }
+
+    internal static unsafe void ResumeWorkers([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool block)
+    {
+        bool expected = true;
+        // ReleaseCommunication and jhs run only when block is true.
+        if (block == expected)
+        {
+            ReleaseCommunication(lze());
+            jhs();
+        }
+    }
+
+    internal static unsafe sbyte* strchr(sbyte* _Str, int _Ch)
+    {
+        sbyte* found = msg(_Str, _Ch);
+        return found;
+    }
+
+    internal static unsafe sbyte* WspiapiStrdup(sbyte* pszString)
+    {
+        sbyte* copy, result;
+        if (pszString == null)
+        {
+            result = null;
+        }
+        else
+        {
+            // The size includes room for the terminating null. When pszString is null or calloc
+            // fails, null is returned.
+            uint size = strlen(pszString) + 1u;
+            copy = (sbyte*)calloc(1u, size);
+            if (copy == null)
+            {
+                result = null;
+            }
+            else
+            {
+                strcpy_s(copy, size, pszString);
+                result = copy;
+            }
+        }
+        return result;
+    }
+
+    internal static unsafe int WspiapiParseV4Address(sbyte* pszAddress, uint* pdwAddress)
+    {
+        int result;
+        int dots = 0;
+        uint address = 0u;
+        // Counts every '.' in the string. Only strings with exactly three dots go on to inet_addr,
+        // so shorter dotted forms such as "10.1" are rejected.
+        for (sbyte* current = pszAddress; *current != 0; current = (sbyte*)((nint)current + 1))
+        {
+            if (*current == 46)
+            {
+                dots = dots + 1;
+            }
+        }
+        if (dots != 3)
+        {
+            result = 0;
+        }
+        else
+        {
+            address = inet_addr(pszAddress);
+            if (address == uint.MaxValue)
+            {
+                result = 0;
+            }
+            else
+            {
+                *(int*)pdwAddress = (int)address;
+                result = 1;
+            }
+        }
+        return result;
+    }
+
+    internal static unsafe addrinfo* WspiapiNewAddrInfo(int iSocketType, int iProtocol, ushort wPort, uint dwAddress)
+    {
+        // Both blocks are zero-filled by calloc, so every field that is not set below stays 0 or
+        // null. The 32 and 16 byte sizes match the 32-bit addrinfo and sockaddr_in layouts.
+        addrinfo* info = (addrinfo*)calloc(1u, 32u);
+        sockaddr_in* socketAddress;
+        addrinfo* result;
+        if (info == null)
+        {
+            result = null;
+        }
+        else
+        {
+            socketAddress = (sockaddr_in*)calloc(1u, 16u);
+            if (socketAddress == null)
+            {
+                // When the second allocation fails, the first is freed so that neither block
+                // leaks.
+                free((void*)info);
+                result = null;
+            }
+            else
+            {
+                *(short*)socketAddress = 2;
+                *(ushort*)((nint)socketAddress + 2) = wPort;
+                *(int*)((nint)socketAddress + 4) = (int)dwAddress;
+                *(int*)((nint)info + 4) = 2;
+                *(int*)((nint)info + 8) = iSocketType;
+                *(int*)((nint)info + 12) = iProtocol;
+                *(int*)((nint)info + 16) = 16;
+                *(int*)((nint)info + 24) = (int)socketAddress;
+                result = info;
+            }
+        }
+        return result;
+    }
+
+    internal static unsafe void WspiapiLegacyFreeAddrInfo(addrinfo* ptHead)
+    {
+        addrinfo* current = ptHead;
+        while (current != null)
+        {
+            // Frees the name string and the address block only when they are set, then the node
+            // itself. Passing null walks nothing.
+            if (*(int*)((nint)current + 20) != 0)
+            {
+                free((void*)(*(int*)((nint)current + 20)));
+            }
+            if (*(int*)((nint)current + 24) != 0)
+            {
+                free((void*)(*(int*)((nint)current + 24)));
+            }
+            // The next pointer is read before this node is freed, because it cannot be read from
+            // the node afterwards.
+            ptHead = (addrinfo*)(*(int*)((nint)current + 28));
+            free((void*)current);
+            current = ptHead;
+        }
+    }
+
+    internal static unsafe uint GetQueueDepth()
+    {
+        bool expected = true;
+        uint depth;
+        // Returns 0 when no queue exists, instead of reading from it.
+        if (HasQueue() == expected)
+        {
+            depth = kiw(ejr);
+        }
+        else
+        {
+            depth = 0u;
+        }
+        return depth;
+    }
+
+    internal static uint ReadQueueDepth()
+    {
+        uint depth = GetQueueDepth();
+        return depth;
+    }
+
+    internal static uint NextQueueSlot()
+    {
+        // One past the current depth. With no queue this returns 1.
+        uint slot = GetQueueDepth() + 1u;
+        return slot;
+    }
+
+    internal static unsafe sbyte* GetNativeHandle()
+    {
+        sbyte* handle = eix;
+        return handle;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool HasQueue()
+    {
+        int flag;
+        if (ejr != null)
+        {
+            flag = 1;
+        }
+        else
+        {
+            flag = 0;
+        }
+        bool result = flag != 0;
+        return result;
+    }
+
+    internal static unsafe void PostQueueItem(void* @object, CompletionKey* key)
+    {
+        kiu(ejr, @object, key);
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static bool IsStarted()
+    {
+        bool started = ejs;
+        return started;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static bool IsStopping()
+    {
+        bool stopping = ejp;
+        return stopping;
+    }
+
+    internal static unsafe void ReleaseInstanceGroup()
+    {
+        NetInstanceGroup* group = ejo;
+        if (group != null)
+        {
+            FreeInstanceGroup(group, 1u);
+        }
+        // Set to null even when no group existed, so later HasInstanceGroup checks return false.
+        ejo = null;
+    }
+
+    internal static unsafe void* FreeInstanceGroup(NetInstanceGroup* group, uint flags)
+    {
+        DestroyInstanceGroup(group);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)group);
+        }
+        void* result = (void*)group;
+        return result;
+    }
+
+    internal static unsafe void DestroyInstanceGroup(NetInstanceGroup* group)
+    {
+        jkj((ContainerQueue*)group);
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool HasInstanceGroup()
+    {
+        int flag;
+        if (ejo != null)
+        {
+            flag = 1;
+        }
+        else
+        {
+            flag = 0;
+        }
+        bool result = flag != 0;
+        return result;
+    }
+
+    internal static void InitializeRuntime(uint numThreads, uint numInstances)
+    {
+        // The setup steps run in a fixed order: thread count first, then instance count.
+        jjj();
+        jjg();
+        jjc(numThreads);
+        jjm(numInstances);
+    }
+
+    internal static void ShutdownRuntime()
+    {
+        // jjh runs before the instance group is released. The group pointer is then set to null,
+        // so a second shutdown finds no group and does not free it twice.
+        jjh();
+        ReleaseInstanceGroup();
+        jjk();
+        jjd();
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static bool IsReady()
+    {
+        int flag;
+        // Returns true only when the runtime is started, an instance group exists, the stopping
+        // flag is set, and a queue exists.
+        if (IsStarted() && HasInstanceGroup() && IsStopping() && HasQueue())
+        {
+            flag = 1;
+        }
+        else
+        {
+            flag = 0;
+        }
+        bool result = flag != 0;
+        return result;
+    }
+
+    internal static unsafe uint GetInstanceGroupCount()
+    {
+        uint count;
+        if (!HasInstanceGroup())
+        {
+            count = 0u;
+        }
+        else
+        {
+            count = mlp(ejo);
+        }
+        return count;
+    }
+
+    internal static unsafe void ReleaseQueueState(AddressQueue* queue)
+    {
+        mcc((CriticalSection*)((nint)queue + 4));
+        // The lock is held while entries are removed from the front until none remain. Each call
+        // to jkw must remove one entry, or this loop never ends.
+        while (GetAddressCount((NativeStandard.fq*)((nint)queue + 28)) > 0u)
+        {
+            jkw(queue, 0u);
+        }
+        mcd((CriticalSection*)((nint)queue + 4));
+    }
+
+    internal static unsafe uint GetQueueStateCount(AddressQueue* queue)
+    {
+        uint count = 0u;
+        mcc((CriticalSection*)((nint)queue + 4));
+        count = GetAddressCount((NativeStandard.fq*)((nint)queue + 28));
+        mcd((CriticalSection*)((nint)queue + 4));
+        uint result = count;
+        return result;
+    }
+
+    internal static unsafe void ReleaseInstanceList(ContainerQueue* queue)
+    {
+        mcc((CriticalSection*)((nint)queue + 4));
+        // The lock is held while the front entry is removed until the list is empty.
+        while (GetContainerCount((NativeStandard.fw*)((nint)queue + 28)) > 0u)
+        {
+            jli(queue, 0u);
+        }
+        mcd((CriticalSection*)((nint)queue + 4));
+    }
+
+    internal static unsafe uint GetInstanceCount(ContainerQueue* queue)
+    {
+        uint count = 0u;
+        mcc((CriticalSection*)((nint)queue + 4));
+        count = GetContainerCount((NativeStandard.fw*)((nint)queue + 28));
+        mcd((CriticalSection*)((nint)queue + 4));
+        uint result = count;
+        return result;
+    }
+
+    internal static unsafe void ClearDisposedFlag(AddressQueue* queue)
+    {
+        *(sbyte*)((nint)queue + 44) = 0;
+    }
+
+    internal static unsafe uint GetAddressCount(NativeStandard.fq* vector)
+    {
+        // The element count is the end pointer minus the begin pointer, shifted right by 2 for
+        // 4-byte slots. For example, a gap of 12 bytes gives 3.
+        uint count = (uint)(*(int*)((nint)vector + 4) - *(int*)vector >> 2);
+        return count;
+    }
+
+    internal static unsafe NetAddress** GetAddressAt(NativeStandard.fq* vector, uint position)
+    {
+        NetAddress** slot = (NetAddress**)(*(int*)vector + (int)(position * 4u));
+        return slot;
+    }
+
+    internal static unsafe void AddAddress(NativeStandard.fq* vector, NetAddress** value)
+    {
+        // The value may point into this vector's own buffer, and reserving more space can move
+        // that buffer. So its index is taken first and the slot is found again at the same index
+        // after any growth.
+        if (IsAddressInRange(vector, jod(value)))
+        {
+            uint index = (uint)(int)((nint)jod(value) - *(int*)vector >> 2);
+            // When the vector is full, it grows by one before the slot at the end is written.
+            if (*(int*)((nint)vector + 4) == *(int*)((nint)vector + 8))
+            {
+                ReserveAddresses(vector, 1u);
+            }
+            NotifyAddressRange(vector, (NetAddress**)(*(int*)((nint)vector + 4)), (NetAddress**)(*(int*)((nint)vector + 4)));
+            joe((NativeStandard.ic*)((nint)vector + 12), (NetAddress**)(*(int*)((nint)vector + 4)), (NetAddress**)(*(int*)vector + (int)(index * 4u)));
+            *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
+        }
+        else
+        {
+            if (*(int*)((nint)vector + 4) == *(int*)((nint)vector + 8))
+            {
+                ReserveAddresses(vector, 1u);
+            }
+            NotifyAddressRange(vector, (NetAddress**)(*(int*)((nint)vector + 4)), (NetAddress**)(*(int*)((nint)vector + 4)));
+            jof((NativeStandard.ic*)((nint)vector + 12), (NetAddress**)(*(int*)((nint)vector + 4)), value);
+            *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
+        }
+    }
+
+    internal static unsafe uint GetContainerCount(NativeStandard.fw* vector)
+    {
+        uint count = (uint)(*(int*)((nint)vector + 4) - *(int*)vector >> 2);
+        return count;
+    }
+
+    internal static unsafe NetInstanceContainer** GetContainerAt(NativeStandard.fw* vector, uint position)
+    {
+        NetInstanceContainer** slot = (NetInstanceContainer**)(*(int*)vector + (int)(position * 4u));
+        return slot;
+    }
+
+    internal static unsafe void AddContainer(NativeStandard.fw* vector, NetInstanceContainer** value)
+    {
+        // The value may point into this vector's own buffer, which reserving more space can move.
+        // Its index is saved so the slot can be found again after growth.
+        if (IsContainerInRange(vector, jog(value)))
+        {
+            uint index = (uint)(int)((nint)jog(value) - *(int*)vector >> 2);
+            if (*(int*)((nint)vector + 4) == *(int*)((nint)vector + 8))
+            {
+                ReserveContainers(vector, 1u);
+            }
+            NotifyContainerRange(vector, (NetInstanceContainer**)(*(int*)((nint)vector + 4)), (NetInstanceContainer**)(*(int*)((nint)vector + 4)));
+            joh((NativeStandard.it*)((nint)vector + 12), (NetInstanceContainer**)(*(int*)((nint)vector + 4)), (NetInstanceContainer**)(*(int*)vector + (int)(index * 4u)));
+            *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
+        }
+        else
+        {
+            if (*(int*)((nint)vector + 4) == *(int*)((nint)vector + 8))
+            {
+                ReserveContainers(vector, 1u);
+            }
+            NotifyContainerRange(vector, (NetInstanceContainer**)(*(int*)((nint)vector + 4)), (NetInstanceContainer**)(*(int*)((nint)vector + 4)));
+            joi((NativeStandard.it*)((nint)vector + 12), (NetInstanceContainer**)(*(int*)((nint)vector + 4)), value);
+            *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
+        }
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsNotDisposed(AddressQueue* queue)
+    {
+        int flag;
+        if (*(byte*)((nint)queue + 44) == 0)
+        {
+            flag = 1;
+        }
+        else
+        {
+            flag = 0;
+        }
+        bool result = flag != 0;
+        return result;
+    }
+
+    internal static unsafe NativeStandard.gp* CreateAddressIterator(NativeStandard.fq* vector, NativeStandard.gp* iterator)
+    {
+        BindAddressIterator(iterator, (NetAddress**)(*(int*)vector), (NativeStandard._Container_base0*)vector);
+        NativeStandard.gp* result = iterator;
+        return result;
+    }
+
+    internal static unsafe NativeStandard.at* CreateAddressIterator(NativeStandard.fq* vector, NativeStandard.at* iterator)
+    {
+        BindAddressCursor(iterator, (NetAddress**)(*(int*)vector), (NativeStandard._Container_base0*)vector);
+        NativeStandard.at* result = iterator;
+        return result;
+    }
+
+    internal static unsafe NativeStandard.gp* CreateAddressEndIterator(NativeStandard.fq* vector, NativeStandard.gp* iterator)
+    {
+        BindAddressIterator(iterator, (NetAddress**)(*(int*)((nint)vector + 4)), (NativeStandard._Container_base0*)vector);
+        NativeStandard.gp* result = iterator;
+        return result;
+    }
+
+    internal static unsafe NativeStandard.at* CreateAddressEndIterator(NativeStandard.fq* vector, NativeStandard.at* iterator)
+    {
+        BindAddressCursor(iterator, (NetAddress**)(*(int*)((nint)vector + 4)), (NativeStandard._Container_base0*)vector);
+        NativeStandard.at* result = iterator;
+        return result;
+    }
+
+    internal static unsafe NetAddress** GetAddressSlot(NativeStandard.fq* vector, uint position)
+    {
+        NetAddress** slot = (NetAddress**)(*(int*)vector + (int)(position * 4u));
+        return slot;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsAddressInRange(NativeStandard.fq* vector, NetAddress** pointer)
+    {
+        int flag;
+        // True only when the pointer lies in [begin, end) of the used part of the buffer. The end
+        // pointer itself counts as outside.
+        if (!((nuint)(nint)pointer >= (uint)(*(int*)((nint)vector + 4))) && !((uint)(*(int*)vector) > (nuint)(nint)pointer))
+        {
+            flag = 1;
+        }
+        else
+        {
+            flag = 0;
+        }
+        bool result = flag != 0;
+        return result;
+    }
+
+    internal static unsafe void ReserveAddresses(NativeStandard.fq* vector, uint count)
+    {
+        uint size = GetAddressCount(vector);
+        // Written as max minus count so that size plus count can never overflow uint. When the
+        // request would pass the maximum, jna is called instead of growing.
+        if (GetAddressMaxSize(vector) - count < size)
+        {
+            jna(vector);
+        }
+        else
+        {
+            size = size + count;
+            if (size > GetAddressCapacity(vector))
+            {
+                jmu(vector, GrowAddressCapacity(vector, size));
+            }
+        }
+    }
+
+    internal static unsafe void ClearAddresses(NativeStandard.fq* vector)
+    {
+        // Storage is destroyed only when a buffer exists. The pointers are always reset, so an
+        // empty vector can be cleared any number of times.
+        if (*(int*)vector != 0)
+        {
+            mox((NativeStandard._Container_base0*)vector);
+            DestroyAddressRange(vector, (NetAddress**)(*(int*)vector), (NetAddress**)(*(int*)((nint)vector + 4)));
+            FreeAddressBuffer((NativeStandard.ic*)((nint)vector + 12), (NetAddress**)(*(int*)vector), (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 2));
+        }
+        *(int*)vector = 0;
+        *(int*)((nint)vector + 4) = 0;
+        *(int*)((nint)vector + 8) = 0;
+    }
+
+    internal static unsafe void NotifyAddressRange(NativeStandard.fq* vector, NetAddress** first, NetAddress** last)
+    {
+    }
+
+    internal static unsafe NativeStandard.gq* InitAddressHolder(NativeStandard.gq* vector, NativeStandard.ic* allocator)
+    {
+        AssignAddressAllocator((NativeStandard.ic*)((nint)vector + 12), allocator);
+        *(int*)vector = 0;
+        *(int*)((nint)vector + 4) = 0;
+        *(int*)((nint)vector + 8) = 0;
+        return vector;
+    }
+
+    internal static unsafe void DisposeAddressHolder(NativeStandard.gq* vector)
+    {
+    }
+
+    internal static unsafe NativeStandard.ic* GetAddressAllocator(NativeStandard.ic* allocator)
+    {
+        return allocator;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe NativeStandard.ic* AssignAddressAllocator(NativeStandard.ic* allocator, NativeStandard.ic* other)
+    {
+        return allocator;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsDisabled(ContainerQueue* queue)
+    {
+        int flag;
+        if (*(byte*)((nint)queue + 44) == 0)
+        {
+            flag = 1;
+        }
+        else
+        {
+            flag = 0;
+        }
+        bool result = flag != 0;
+        return result;
+    }
+
+    internal static unsafe NativeStandard.hb* CreateContainerIterator(NativeStandard.fw* vector, NativeStandard.hb* iterator)
+    {
+        BindContainerIterator(iterator, (NetInstanceContainer**)(*(int*)vector), (NativeStandard._Container_base0*)vector);
+        NativeStandard.hb* result = iterator;
+        return result;
+    }
+
+    internal static unsafe NativeStandard.az* CreateContainerIterator(NativeStandard.fw* vector, NativeStandard.az* iterator)
+    {
+        BindContainerCursor(iterator, (NetInstanceContainer**)(*(int*)vector), (NativeStandard._Container_base0*)vector);
+        NativeStandard.az* result = iterator;
+        return result;
+    }
+
+    internal static unsafe NativeStandard.az* CreateContainerEndIterator(NativeStandard.fw* vector, NativeStandard.az* iterator)
+    {
+        BindContainerCursor(iterator, (NetInstanceContainer**)(*(int*)((nint)vector + 4)), (NativeStandard._Container_base0*)vector);
+        NativeStandard.az* result = iterator;
+        return result;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsContainerInRange(NativeStandard.fw* vector, NetInstanceContainer** pointer)
+    {
+        int flag;
+        // True only when the pointer lies in [begin, end) of the used part of the buffer.
+        if (!((nuint)(nint)pointer >= (uint)(*(int*)((nint)vector + 4))) && !((uint)(*(int*)vector) > (nuint)(nint)pointer))
+        {
+            flag = 1;
+        }
+        else
+        {
+            flag = 0;
+        }
+        bool result = flag != 0;
+        return result;
+    }
+
+    internal static unsafe void ReserveContainers(NativeStandard.fw* vector, uint count)
+    {
+        uint size = GetContainerCount(vector);
+        // Written as max minus count so that size plus count can never overflow uint. When the
+        // request would pass the maximum, jnj is called instead of growing.
+        if (GetContainerMaxSize(vector) - count < size)
+        {
+            jnj(vector);
+        }
+        else
+        {
+            size = size + count;
+            if (size > GetContainerCapacity(vector))
+            {
+                jnd(vector, GrowContainerCapacity(vector, size));
+            }
+        }
+    }
+
+    internal static unsafe void ClearContainers(NativeStandard.fw* vector)
+    {
+        if (*(int*)vector != 0)
+        {
+            mox((NativeStandard._Container_base0*)vector);
+            DestroyContainerRange(vector, (NetInstanceContainer**)(*(int*)vector), (NetInstanceContainer**)(*(int*)((nint)vector + 4)));
+            FreeContainerBuffer((NativeStandard.it*)((nint)vector + 12), (NetInstanceContainer**)(*(int*)vector), (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 2));
+        }
+        *(int*)vector = 0;
+        *(int*)((nint)vector + 4) = 0;
+        *(int*)((nint)vector + 8) = 0;
+    }
+
+    internal static unsafe void NotifyContainerRange(NativeStandard.fw* vector, NetInstanceContainer** first, NetInstanceContainer** last)
+    {
+    }
+
+    internal static unsafe void DisposeContainerHolder(NativeStandard.hc* vector)
+    {
+    }
+
+    internal static unsafe NetAddress** GetAddressBase(NativeStandard.at* iterator)
+    {
+        NetAddress** position = (NetAddress**)(*(int*)iterator);
+        return position;
+    }
+
+    internal static unsafe NetInstanceContainer** GetContainerBase(NativeStandard.az* iterator)
+    {
+        NetInstanceContainer** position = (NetInstanceContainer**)(*(int*)iterator);
+        return position;
+    }
+
+    internal static unsafe void* DestroyAddress(NetAddress* address, uint flags)
+    {
+        ReleaseAddressLock(address);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)address);
+        }
+        void* result = (void*)address;
+        return result;
+    }
+
+    internal static unsafe void* DestroyContainer(NetInstanceContainer* container, uint flags)
+    {
+        kle(container);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)container);
+        }
+        void* result = (void*)container;
+        return result;
+    }
+
+    internal static unsafe uint GetAddressCapacity(NativeStandard.fq* vector)
+    {
+        uint capacity = (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 2);
+        return capacity;
+    }
+
+    internal static unsafe uint GetAddressMaxSize(NativeStandard.fq* vector)
+    {
+        uint maxSize = GetMaxAddressCount((NativeStandard.ic*)((nint)vector + 12));
+        return maxSize;
+    }
+
+    internal static unsafe void DestroyAddressRange(NativeStandard.fq* vector, NetAddress** _First, NetAddress** _Last)
+    {
+        jom(_First, _Last, (NativeStandard.ic*)((nint)vector + 12));
+    }
+
+    internal static unsafe uint GrowAddressCapacity(NativeStandard.fq* vector, uint count)
+    {
+        uint capacity = GetAddressCapacity(vector);
+        int grown;
+        // Growth is by half the current capacity, for example 8 becomes 12. The subtraction is
+        // checked before the addition so the new capacity can never pass the allocator's maximum.
+        // When growth would pass it, the value falls back to 0 and the requested count below takes
+        // over.
+        if (GetAddressMaxSize(vector) - capacity / 2u < capacity)
+        {
+            grown = 0;
+        }
+        else
+        {
+            grown = (int)(capacity + capacity / 2u);
+        }
+        capacity = (uint)grown;
+        // When the grown capacity is still short of the request, the request wins, for example
+        // capacity 0 asked for 1 gives 1.
+        if (capacity < count)
+        {
+            capacity = count;
+        }
+        uint result = capacity;
+        return result;
+    }
+
+    internal static unsafe void FreeAddressBuffer(NativeStandard.ic* allocator, NetAddress** _Ptr, uint count)
+    {
+        // The count is ignored, because the whole block is released with delete.
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe uint GetContainerCapacity(NativeStandard.fw* vector)
+    {
+        uint capacity = (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 2);
+        return capacity;
+    }
+
+    internal static unsafe uint GetContainerMaxSize(NativeStandard.fw* vector)
+    {
+        uint maxSize = GetMaxContainerCount((NativeStandard.it*)((nint)vector + 12));
+        return maxSize;
+    }
+
+    internal static unsafe void DestroyContainerRange(NativeStandard.fw* vector, NetInstanceContainer** _First, NetInstanceContainer** _Last)
+    {
+        joo(_First, _Last, (NativeStandard.it*)((nint)vector + 12));
+    }
+
+    internal static unsafe uint GrowContainerCapacity(NativeStandard.fw* vector, uint count)
+    {
+        uint capacity = GetContainerCapacity(vector);
+        int grown;
+        // Growth is by half the current capacity, for example 10 becomes 15. The subtraction is
+        // checked first so the new capacity stays within GetContainerMaxSize.
+        if (GetContainerMaxSize(vector) - capacity / 2u < capacity)
+        {
+            grown = 0;
+        }
+        else
+        {
+            grown = (int)(capacity + capacity / 2u);
+        }
+        capacity = (uint)grown;
+        if (capacity < count)
+        {
+            capacity = count;
+        }
+        uint result = capacity;
+        return result;
+    }
+
+    internal static unsafe void FreeContainerBuffer(NativeStandard.it* allocator, NetInstanceContainer** _Ptr, uint count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe NativeStandard.gp* BindAddressIterator(NativeStandard.gp* iterator, NetAddress** position, NativeStandard._Container_base0* container)
+    {
+        BindAddressCursor((NativeStandard.at*)iterator, position, container);
+        return iterator;
+    }
+
+    internal static unsafe NativeStandard.gp* OffsetAddressIterator(NativeStandard.gp* iterator, int offset)
+    {
+        AdvanceAddressCursor((NativeStandard.at*)iterator, offset);
+        NativeStandard.gp* result = iterator;
+        return result;
+    }
+
+    internal static unsafe NativeStandard.at* BindAddressCursor(NativeStandard.at* iterator, NetAddress** position, NativeStandard._Container_base0* container)
+    {
+        *(int*)iterator = (int)position;
+        hjw((NativeStandard._Iterator_base0*)iterator, (void*)container);
+        return iterator;
+    }
+
+    internal static unsafe NativeStandard.at* RetreatAddressCursor(NativeStandard.at* iterator, int offset)
+    {
+        NativeStandard.at* result = AdvanceAddressCursor(iterator, -offset);
+        return result;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsNotEqualAddressCursor(NativeStandard.at* iterator, NativeStandard.at* _Right)
+    {
+        int flag;
+        if (!jnz(iterator, _Right))
+        {
+            flag = 1;
+        }
+        else
+        {
+            flag = 0;
+        }
+        bool result = flag != 0;
+        return result;
+    }
+
+    internal static unsafe NativeStandard.hb* BindContainerIterator(NativeStandard.hb* iterator, NetInstanceContainer** position, NativeStandard._Container_base0* container)
+    {
+        BindContainerCursor((NativeStandard.az*)iterator, position, container);
+        return iterator;
+    }
+
+    internal static unsafe NativeStandard.hb* OffsetContainerIterator(NativeStandard.hb* iterator, int offset)
+    {
+        joa((NativeStandard.az*)iterator, offset);
+        NativeStandard.hb* result = iterator;
+        return result;
+    }
+
+    internal static unsafe NativeStandard.az* BindContainerCursor(NativeStandard.az* iterator, NetInstanceContainer** position, NativeStandard._Container_base0* container)
+    {
+        *(int*)iterator = (int)position;
+        hjw((NativeStandard._Iterator_base0*)iterator, (void*)container);
+        return iterator;
+    }
+
+    internal static unsafe NativeStandard.az* RetreatContainerCursor(NativeStandard.az* iterator, int offset)
+    {
+        NativeStandard.az* result = joa(iterator, -offset);
+        return result;
+    }
+
+    internal static unsafe NetAddress** AllocateAddresses(NativeStandard.ic* allocator, uint count)
+    {
+        NetAddress** buffer = jop(count, null);
+        return buffer;
+    }
+
+    internal static unsafe uint GetMaxAddressCount(NativeStandard.ic* allocator)
+    {
+        // This is the largest element count whose byte size, at four bytes per pointer, still fits
+        // in 32 bits. The 0 < limit test always holds, so this limit is what is returned.
+        uint limit = 1073741823u;
+        uint chosen;
+        if (0u < limit)
+        {
+            chosen = limit;
+        }
+        else
+        {
+            chosen = 1u;
+        }
+        uint result = chosen;
+        return result;
+    }
+
+    internal static unsafe NetInstanceContainer** AllocateContainers(NativeStandard.it* allocator, uint count)
+    {
+        NetInstanceContainer** buffer = joq(count, null);
+        return buffer;
+    }
+
+    internal static unsafe uint GetMaxContainerCount(NativeStandard.it* allocator)
+    {
+        // This is the largest element count whose byte size, at four bytes per pointer, still fits
+        // in 32 bits.
+        uint limit = 1073741823u;
+        uint chosen;
+        if (0u < limit)
+        {
+            chosen = limit;
+        }
+        else
+        {
+            chosen = 1u;
+        }
+        uint result = chosen;
+        return result;
+    }
+
+    internal static unsafe NativeStandard.at* AdvanceAddressCursor(NativeStandard.at* iterator, int offset)
+    {
+        *(int*)iterator = *(int*)iterator + offset * 4;
+        NativeStandard.at* result = iterator;
+        return result;
+    }
+}
