@@ -204,7 +204,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ResizeKeepLast(DxElement* a, uint newSize)
     {
-        EnterSection((CriticalSection*)((byte*)a + 4));
+        LockSection((CriticalSection*)((byte*)a + 4));
         // The old count is read before the resize so that only the slots added by growth are
         // zeroed afterwards. When newSize is less than or equal to the old count, the loop does
         // not run and shrinking leaves the remaining entries as they are.
@@ -223,7 +223,7 @@ internal partial class Module1
         }
         // If the resize or the zeroing throws, this line is skipped and the section stays held. No
         // finally block guards it.
-        LeaveSection((CriticalSection*)((byte*)a + 4));
+        UnlockSection((CriticalSection*)((byte*)a + 4));
     }
 
     internal static unsafe KeepLastConstIterator* GetKeepLastBegin(KeepLastVector* a, KeepLastConstIterator* b)

@@ -11,22 +11,22 @@ internal partial class Module1
 
     internal static unsafe void DrainQueue(WorkQueue* queue)
     {
-        mcc((CriticalSection*)((nint)queue + 4));
+        LockSection((CriticalSection*)((nint)queue + 4));
         // The lock is held for the whole drain. Each pass removes index 0 until the count reaches
         // zero, so jeq must shrink the vector or this loop never ends.
         while (him((NativeStandard.fp*)((nint)queue + 28)) > 0u)
         {
             jeq(queue, 0u);
         }
-        mcd((CriticalSection*)((nint)queue + 4));
+        UnlockSection((CriticalSection*)((nint)queue + 4));
     }
 
     internal static unsafe uint GetPendingCount(WorkQueue* queue)
     {
         uint count = 0u;
-        mcc((CriticalSection*)((nint)queue + 4));
+        LockSection((CriticalSection*)((nint)queue + 4));
         count = him((NativeStandard.fp*)((nint)queue + 28));
-        mcd((CriticalSection*)((nint)queue + 4));
+        UnlockSection((CriticalSection*)((nint)queue + 4));
         uint result = count;
         return result;
     }
@@ -137,7 +137,7 @@ internal partial class Module1
     internal static unsafe NativeStandard.ar* BindIterator(NativeStandard.ar* iterator, ThreadSingle** position, NativeStandard._Container_base0* container)
     {
         *(int*)iterator = (int)position;
-        hjw((NativeStandard._Iterator_base0*)iterator, (void*)container);
+        AdoptContainer((NativeStandard._Iterator_base0*)iterator, (void*)container);
         return iterator;
     }
 
@@ -174,7 +174,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyLock(CountedLock* countedLock)
     {
-        mcb((CriticalSection*)countedLock);
+        ReleaseSection((CriticalSection*)countedLock);
     }
 
     internal static unsafe void* GetThreadData(ThreadSingle* thread)
@@ -302,14 +302,14 @@ internal partial class Module1
     {
         // The holder's lock is held across the read, the free and the reset, so that no other
         // thread can see a freed report.
-        mcc((CriticalSection*)((nint)thread + 52));
+        LockSection((CriticalSection*)((nint)thread + 52));
         ErrorReport* previous = GetErrorReportValue((ErrorHolder*)((nint)thread + 52));
         if (previous != null)
         {
             FreeErrorReport(previous, 1u);
         }
         CopyErrorHolder((ErrorHolder*)((nint)thread + 52), null);
-        mcd((CriticalSection*)((nint)thread + 52));
+        UnlockSection((CriticalSection*)((nint)thread + 52));
     }
 
     internal static unsafe void ResetEvent(ThreadSingle* thread)
@@ -319,18 +319,18 @@ internal partial class Module1
 
     internal static unsafe EventFlag* EnterEventLock(EventFlag* flag)
     {
-        mca((CriticalSection*)flag);
+        InitializeSection((CriticalSection*)flag);
         return flag;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEventSet(EventFlag* flag)
     {
-        mcc((CriticalSection*)flag);
+        LockSection((CriticalSection*)flag);
         bool result;
         // The flag is read under the event's own lock.
         bool isSet = *(byte*)((nint)flag + 24) != 0;
-        mcd((CriticalSection*)flag);
+        UnlockSection((CriticalSection*)flag);
         result = isSet;
         return result;
     }
@@ -340,8 +340,8 @@ internal partial class Module1
     {
         // Both locks are taken in argument order and released in reverse order. Two callers that
         // pass the same pair in opposite orders can deadlock.
-        mcc((CriticalSection*)countedLock);
-        mcc((CriticalSection*)compare);
+        LockSection((CriticalSection*)countedLock);
+        LockSection((CriticalSection*)compare);
         int flag;
         if (*(int*)((nint)countedLock + 24) == *(int*)((nint)compare + 24))
         {
@@ -353,55 +353,55 @@ internal partial class Module1
         }
         bool result;
         bool same = flag != 0;
-        mcd((CriticalSection*)compare);
-        mcd((CriticalSection*)countedLock);
+        UnlockSection((CriticalSection*)compare);
+        UnlockSection((CriticalSection*)countedLock);
         result = same;
         return result;
     }
 
     internal static unsafe void DecrementCount(CountedLock* countedLock, int amount)
     {
-        mcc((CriticalSection*)countedLock);
+        LockSection((CriticalSection*)countedLock);
         *(int*)((nint)countedLock + 24) = *(int*)((nint)countedLock + 24) - amount;
-        mcd((CriticalSection*)countedLock);
+        UnlockSection((CriticalSection*)countedLock);
     }
 
     internal static unsafe void IncrementCount(CountedLock* countedLock, int amount)
     {
-        mcc((CriticalSection*)countedLock);
+        LockSection((CriticalSection*)countedLock);
         *(int*)((nint)countedLock + 24) = *(int*)((nint)countedLock + 24) + amount;
-        mcd((CriticalSection*)countedLock);
+        UnlockSection((CriticalSection*)countedLock);
     }
 
     internal static unsafe uint GetCount(CountedLock* countedLock)
     {
-        mcc((CriticalSection*)countedLock);
+        LockSection((CriticalSection*)countedLock);
         uint result;
         uint count = (uint)(*(int*)((nint)countedLock + 24));
-        mcd((CriticalSection*)countedLock);
+        UnlockSection((CriticalSection*)countedLock);
         result = count;
         return result;
     }
 
     internal static unsafe ErrorHolder* EnterErrorLock(ErrorHolder* holder)
     {
-        mca((CriticalSection*)holder);
+        InitializeSection((CriticalSection*)holder);
         return holder;
     }
 
     internal static unsafe void SetErrorReportValue(ErrorHolder* holder, ErrorReport* report)
     {
-        mcc((CriticalSection*)holder);
+        LockSection((CriticalSection*)holder);
         *(int*)((nint)holder + 24) = (int)report;
-        mcd((CriticalSection*)holder);
+        UnlockSection((CriticalSection*)holder);
     }
 
     internal static unsafe ErrorReport* GetErrorReportValue(ErrorHolder* holder)
     {
-        mcc((CriticalSection*)holder);
+        LockSection((CriticalSection*)holder);
         ErrorReport* result;
         ErrorReport* report = (ErrorReport*)(*(int*)((nint)holder + 24));
-        mcd((CriticalSection*)holder);
+        UnlockSection((CriticalSection*)holder);
         result = report;
         return result;
     }
@@ -415,7 +415,7 @@ internal partial class Module1
     internal static unsafe void ShutdownMessageWorker(ThreadSingleMessage* worker)
     {
         jge((ThreadSingle*)worker);
-        irm((ConcurrencyEvent*)((nint)worker + 80));
+        WaitForEvent((ConcurrencyEvent*)((nint)worker + 80));
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -743,43 +743,43 @@ internal partial class Module1
 
     internal static unsafe void ReleaseQueueState(AddressQueue* queue)
     {
-        mcc((CriticalSection*)((nint)queue + 4));
+        LockSection((CriticalSection*)((nint)queue + 4));
         // The lock is held while entries are removed from the front until none remain. Each call
         // to jkw must remove one entry, or this loop never ends.
         while (GetAddressCount((NativeStandard.fq*)((nint)queue + 28)) > 0u)
         {
             jkw(queue, 0u);
         }
-        mcd((CriticalSection*)((nint)queue + 4));
+        UnlockSection((CriticalSection*)((nint)queue + 4));
     }
 
     internal static unsafe uint GetQueueStateCount(AddressQueue* queue)
     {
         uint count = 0u;
-        mcc((CriticalSection*)((nint)queue + 4));
+        LockSection((CriticalSection*)((nint)queue + 4));
         count = GetAddressCount((NativeStandard.fq*)((nint)queue + 28));
-        mcd((CriticalSection*)((nint)queue + 4));
+        UnlockSection((CriticalSection*)((nint)queue + 4));
         uint result = count;
         return result;
     }
 
     internal static unsafe void ReleaseInstanceList(ContainerQueue* queue)
     {
-        mcc((CriticalSection*)((nint)queue + 4));
+        LockSection((CriticalSection*)((nint)queue + 4));
         // The lock is held while the front entry is removed until the list is empty.
         while (GetContainerCount((NativeStandard.fw*)((nint)queue + 28)) > 0u)
         {
             jli(queue, 0u);
         }
-        mcd((CriticalSection*)((nint)queue + 4));
+        UnlockSection((CriticalSection*)((nint)queue + 4));
     }
 
     internal static unsafe uint GetInstanceCount(ContainerQueue* queue)
     {
         uint count = 0u;
-        mcc((CriticalSection*)((nint)queue + 4));
+        LockSection((CriticalSection*)((nint)queue + 4));
         count = GetContainerCount((NativeStandard.fw*)((nint)queue + 28));
-        mcd((CriticalSection*)((nint)queue + 4));
+        UnlockSection((CriticalSection*)((nint)queue + 4));
         uint result = count;
         return result;
     }
@@ -1240,7 +1240,7 @@ internal partial class Module1
     internal static unsafe NativeStandard.at* BindAddressCursor(NativeStandard.at* iterator, NetAddress** position, NativeStandard._Container_base0* container)
     {
         *(int*)iterator = (int)position;
-        hjw((NativeStandard._Iterator_base0*)iterator, (void*)container);
+        AdoptContainer((NativeStandard._Iterator_base0*)iterator, (void*)container);
         return iterator;
     }
 
@@ -1282,7 +1282,7 @@ internal partial class Module1
     internal static unsafe NativeStandard.az* BindContainerCursor(NativeStandard.az* iterator, NetInstanceContainer** position, NativeStandard._Container_base0* container)
     {
         *(int*)iterator = (int)position;
-        hjw((NativeStandard._Iterator_base0*)iterator, (void*)container);
+        AdoptContainer((NativeStandard._Iterator_base0*)iterator, (void*)container);
         return iterator;
     }
 

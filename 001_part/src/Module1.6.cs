@@ -130,8 +130,8 @@ internal unsafe partial class Module1 {
         // The address lock is taken first and the testMe lock second, and they are released in
         // reverse order. Family (24), port (26) and ip (28) are all compared as stored, so the
         // port is compared in network byte order.
-        mcc((CriticalSection*)address);
-        mcc((CriticalSection*)testMe);
+        LockSection((CriticalSection*)address);
+        LockSection((CriticalSection*)testMe);
         if (*(int*)((byte*)address + 28) == *(int*)((byte*)testMe + 28) && *(ushort*)((byte*)address + 24) == *(ushort*)((byte*)testMe + 24) && *(ushort*)((byte*)address + 26) == *(ushort*)((byte*)testMe + 26)) {
             equal = 1;
         } else {
@@ -139,8 +139,8 @@ internal unsafe partial class Module1 {
         }
 
         bool isEqual = (equal != 0);
-        mcd((CriticalSection*)testMe);
-        mcd((CriticalSection*)address);
+        UnlockSection((CriticalSection*)testMe);
+        UnlockSection((CriticalSection*)address);
         result = isEqual;
         return result;
     }
@@ -165,11 +165,11 @@ internal unsafe partial class Module1 {
     /// <summary>Clears the address: zeroes it, sets the family to AF_INET and the ip to 0</summary>
     /// <param name="address">The object upon which this event occurs</param>
     internal static void ClearAddress(NetAddress* address) {
-        mcc((CriticalSection*)address);
+        LockSection((CriticalSection*)address);
         RtlSecureZeroMemory((void*)((byte*)address + 24), 16u);
         *(short*)((byte*)address + 24) = 2;
         *(int*)((byte*)address + 28) = 0;
-        mcd((CriticalSection*)address);
+        UnlockSection((CriticalSection*)address);
     }
 
     /// <summary>Might make this more general later. For now simply returns the sockaddr for an IPv4 internet address</summary>
@@ -195,12 +195,12 @@ internal unsafe partial class Module1 {
     /// <param name="address">The object upon which this event occurs</param>
     /// <returns>The port associated with this address</returns>
     internal static ushort GetPort(NetAddress* address) {
-        mcc((CriticalSection*)address);
+        LockSection((CriticalSection*)address);
         ushort result;
         // The port is stored in network byte order. On a little-endian host, port 80 is held as
         // 0x5000, and ntohs turns that back into 80.
         ushort port = ntohs(*(ushort*)((byte*)address + 26));
-        mcd((CriticalSection*)address);
+        UnlockSection((CriticalSection*)address);
         result = port;
         return result;
     }
@@ -209,10 +209,10 @@ internal unsafe partial class Module1 {
     /// <param name="address">The object upon which this event occurs</param>
     /// <returns>The family associated with this address</returns>
     internal static ushort GetFamily(NetAddress* address) {
-        mcc((CriticalSection*)address);
+        LockSection((CriticalSection*)address);
         ushort result;
         ushort family = *(ushort*)((byte*)address + 24);
-        mcd((CriticalSection*)address);
+        UnlockSection((CriticalSection*)address);
         result = family;
         return result;
     }
@@ -221,30 +221,30 @@ internal unsafe partial class Module1 {
     /// <param name="address">The object upon which this event occurs</param>
     /// <param name="port">The new port, specified in host byte order</param>
     internal static void SetPort(NetAddress* address, ushort port) {
-        mcc((CriticalSection*)address);
+        LockSection((CriticalSection*)address);
         *(ushort*)((byte*)address + 26) = htons(port);
-        mcd((CriticalSection*)address);
+        UnlockSection((CriticalSection*)address);
     }
 
     /// <summary>Setter function for the family field</summary>
     /// <param name="address">The object upon which this event occurs</param>
     /// <param name="family">The new ip address family</param>
     internal static void SetFamily(NetAddress* address, ushort family) {
-        mcc((CriticalSection*)address);
+        LockSection((CriticalSection*)address);
         *(ushort*)((byte*)address + 24) = family;
-        mcd((CriticalSection*)address);
+        UnlockSection((CriticalSection*)address);
     }
 
     /// <summary>Retrieves the ip address</summary>
     /// <param name="address">The object upon which this event occurs</param>
     /// <returns>The ip address associated with this address</returns>
     internal static uint GetIpAddress(NetAddress* address) {
-        mcc((CriticalSection*)address);
+        LockSection((CriticalSection*)address);
         uint result;
         // The ip is returned as stored in sockaddr_in, in network byte order, without any
         // conversion.
         uint ip = (uint)(*(int*)((byte*)address + 28));
-        mcd((CriticalSection*)address);
+        UnlockSection((CriticalSection*)address);
         result = ip;
         return result;
     }
@@ -253,14 +253,14 @@ internal unsafe partial class Module1 {
     /// <param name="socket">The object upon which this event occurs</param>
     /// <param name="bufferLength">Length of the buffer.</param>
     internal static void InitializeBuffers(NetSocket* socket, uint bufferLength) {
-        *(int*)((byte*)socket + 204) = GetEventHandle((ConcurrencyEvent*)((byte*)socket + 176));
+        *(int*)((byte*)socket + 204) = (int)GetEventHandle((ConcurrencyEvent*)((byte*)socket + 176));
         ljx(socket, bufferLength);
     }
 
     /// <summary>A wrapper around exit. Makes this file a bit easier to read.</summary>
     /// <param name="handle">The argument to protect</param>
     internal static void ExitArgLock(LockHandle* handle) {
-        mcb((CriticalSection*)handle);
+        ReleaseSection((CriticalSection*)handle);
     }
 
     /// <summary>Common IOCP Accounting</summary>
@@ -322,7 +322,7 @@ internal unsafe partial class Module1 {
         // release by ljw, is skipped.
         if (HasValidHandle((NetSocketSimple*)socket) == expected) {
             lig((NetSocketSimple*)socket);
-            irm((ConcurrencyEvent*)((byte*)socket + 176));
+            WaitForEvent((ConcurrencyEvent*)((byte*)socket + 176));
             // With a completion queue, the loop polls lkm every millisecond until it reports true,
             // then waits on the close event at 232. Without one, lkl runs directly and the close
             // event is set here, so nothing later waits on it.
@@ -330,10 +330,10 @@ internal unsafe partial class Module1 {
                 while (!lkm(socket)) {
                     Sleep(1u);
                 }
-                irm((ConcurrencyEvent*)((byte*)socket + 232));
+                WaitForEvent((ConcurrencyEvent*)((byte*)socket + 232));
             } else {
                 lkl(socket);
-                irl((ConcurrencyEvent*)((byte*)socket + 232), true);
+                SetEventState((ConcurrencyEvent*)((byte*)socket + 232), true);
             }
 
             // Memory is released only after the I/O event and the close event have both been
@@ -345,7 +345,7 @@ internal unsafe partial class Module1 {
     /// <summary>Sets the concurrency event for this socket, indicating that it can shutdown</summary>
     /// <param name="socket">The object upon which this event occurs</param>
     internal static void SignalIoEvent(NetSocket* socket) {
-        irl((ConcurrencyEvent*)((byte*)socket + 176), true);
+        SetEventState((ConcurrencyEvent*)((byte*)socket + 176), true);
     }
 
     /// <summary>Associates the socket handle with the completion key of this socket</summary>
@@ -390,8 +390,8 @@ internal unsafe partial class Module1 {
         bool result;
         // The state is read before the event is cleared, so the caller learns whether a send was
         // pending.
-        bool signaled = irk((ConcurrencyEvent*)((byte*)socket + 220));
-        irl((ConcurrencyEvent*)((byte*)socket + 220), false);
+        bool signaled = IsEventSet((ConcurrencyEvent*)((byte*)socket + 220));
+        SetEventState((ConcurrencyEvent*)((byte*)socket + 220), false);
         result = signaled;
         return result;
     }
@@ -399,13 +399,13 @@ internal unsafe partial class Module1 {
     /// <summary>signals the pending send event</summary>
     /// <param name="socket">The object upon which this event occurs</param>
     internal static void SignalPendingSend(NetSocket* socket) {
-        irl((ConcurrencyEvent*)((byte*)socket + 220), true);
+        SetEventState((ConcurrencyEvent*)((byte*)socket + 220), true);
     }
 
     /// <summary>signals the close event</summary>
     /// <param name="socket">The object upon which this event occurs</param>
     internal static void SignalCloseDone(NetSocket* socket) {
-        irl((ConcurrencyEvent*)((byte*)socket + 232), true);
+        SetEventState((ConcurrencyEvent*)((byte*)socket + 232), true);
     }
 
     /// <summary>Determines whether or not this socket holds a buffer</summary>
@@ -512,7 +512,7 @@ internal unsafe partial class Module1 {
     /// <param name="handle">The argument to protect</param>
     /// <returns>Returns the protected argument</returns>
     internal static LockHandle* EnterArgLock(LockHandle* handle) {
-        mca((CriticalSection*)handle);
+        InitializeSection((CriticalSection*)handle);
         return handle;
     }
 
@@ -521,12 +521,12 @@ internal unsafe partial class Module1 {
     internal static void ClearQueue(SendQueue* queue) {
         // The queue lock is held across the whole loop, so no entry can be added between the size
         // check and the removal. Each pass removes index 0 until the size is zero.
-        mcc((CriticalSection*)((byte*)queue + 4));
+        LockSection((CriticalSection*)((byte*)queue + 4));
         while (GetSize((NativeStandard.NetSendVector*)((byte*)queue + 28)) > 0u) {
             llr(queue, 0u);
         }
 
-        mcd((CriticalSection*)((byte*)queue + 4));
+        UnlockSection((CriticalSection*)((byte*)queue + 4));
     }
 
     /// <summary>Gets the send at a given index from the holding queue</summary>
@@ -543,11 +543,11 @@ internal unsafe partial class Module1 {
     /// <returns>The size of the set</returns>
     internal static uint GetQueueCount(SendQueue* queue) {
         uint count = 0u;
-        mcc((CriticalSection*)((byte*)queue + 4));
+        LockSection((CriticalSection*)((byte*)queue + 4));
         // The count is read under the queue lock. It may be out of date as soon as the lock is
         // released.
         count = GetSize((NativeStandard.NetSendVector*)((byte*)queue + 28));
-        mcd((CriticalSection*)((byte*)queue + 4));
+        UnlockSection((CriticalSection*)((byte*)queue + 4));
         uint result = count;
         return result;
     }
@@ -854,7 +854,7 @@ internal unsafe partial class Module1 {
     /// <returns>The iterator, assigned to the container.</returns>
     internal static NativeStandard.SendIterator* SetIterator(NativeStandard.SendIterator* iterator, NetSend** _Parg, NativeStandard._Container_base0* _Pvector) {
         *(NetSend***)iterator = _Parg;
-        hjw((NativeStandard._Iterator_base0*)iterator, (void*)_Pvector);
+        AdoptContainer((NativeStandard._Iterator_base0*)iterator, (void*)_Pvector);
         return iterator;
     }
 
@@ -1117,7 +1117,7 @@ internal unsafe partial class Module1 {
             result = true;
         } else {
             int waiting;
-            if (!irk(*(ConcurrencyEvent**)((byte*)socket + 348))) {
+            if (!IsEventSet(*(ConcurrencyEvent**)((byte*)socket + 348))) {
                 waiting = 1;
             } else {
                 waiting = 0;
@@ -1194,7 +1194,7 @@ internal unsafe partial class Module1 {
     /// <summary>A wrapper around exit. Makes this file a bit easier to read.</summary>
     /// <param name="holder">The argument to protect</param>
     internal static void ExitAsoLock(UdpModeHolder* holder) {
-        mcb((CriticalSection*)holder);
+        ReleaseSection((CriticalSection*)holder);
     }
 
     /// <summary>copies the address of another socket</summary>
@@ -1263,7 +1263,7 @@ internal unsafe partial class Module1 {
     /// <param name="holder">The receiving object</param>
     /// <returns>Returns the locked holder</returns>
     internal static UdpModeHolder* EnterAsoLock(UdpModeHolder* holder) {
-        mca((CriticalSection*)holder);
+        InitializeSection((CriticalSection*)holder);
         return holder;
     }
 
@@ -1274,9 +1274,9 @@ internal unsafe partial class Module1 {
     internal static UdpModeHolder* CopyAsoState(UdpModeHolder* holder, UdpModeHolder* copyMe) {
         // Only the source is locked here. CopyMode takes the destination lock on its own, so two
         // locks are held at once inside it.
-        mcc((CriticalSection*)copyMe);
+        LockSection((CriticalSection*)copyMe);
         CopyMode(holder, (NetModeUdp**)((byte*)copyMe + 24));
-        mcd((CriticalSection*)copyMe);
+        UnlockSection((CriticalSection*)copyMe);
         UdpModeHolder* result = holder;
         return result;
     }
@@ -1285,19 +1285,19 @@ internal unsafe partial class Module1 {
     /// <param name="holder">The receiving object</param>
     /// <param name="paraObject">The new mode</param>
     internal static void SetMode(UdpModeHolder* holder, NetModeUdp* paraObject) {
-        mcc((CriticalSection*)holder);
+        LockSection((CriticalSection*)holder);
         *(NetModeUdp**)((byte*)holder + 24) = paraObject;
-        mcd((CriticalSection*)holder);
+        UnlockSection((CriticalSection*)holder);
     }
 
     /// <summary>Gets the mode for this UDP socket</summary>
     /// <param name="holder">The receiving object</param>
     /// <returns>Returns the mode</returns>
     internal static NetModeUdp* GetMode(UdpModeHolder* holder) {
-        mcc((CriticalSection*)holder);
+        LockSection((CriticalSection*)holder);
         NetModeUdp* result;
         NetModeUdp* mode = *(NetModeUdp**)((byte*)holder + 24);
-        mcd((CriticalSection*)holder);
+        UnlockSection((CriticalSection*)holder);
         result = mode;
         return result;
     }
@@ -1306,9 +1306,9 @@ internal unsafe partial class Module1 {
     /// <param name="holder">The receiving object</param>
     /// <param name="paraObject">The new value of paraObject</param>
     internal static void CopyMode(UdpModeHolder* holder, NetModeUdp** paraObject) {
-        mcc((CriticalSection*)holder);
+        LockSection((CriticalSection*)holder);
         *(NetModeUdp**)((byte*)holder + 24) = *paraObject;
-        mcd((CriticalSection*)holder);
+        UnlockSection((CriticalSection*)holder);
     }
 
     /// <summary>gets a pointer to the winsock 2 'data blob'</summary>
@@ -1369,7 +1369,7 @@ internal unsafe partial class Module1 {
     internal static NetUtility.SendStatus WaitForSend(NetSend* send, uint sendTimeout) {
         NetUtility.SendStatus status;
         // irm returning false maps to Completed, and any other result maps to Timeout.
-        bool waitResult = irm((ConcurrencyEvent*)((byte*)send + 32), sendTimeout);
+        bool waitResult = WaitForEvent((ConcurrencyEvent*)((byte*)send + 32), sendTimeout);
         if (!waitResult) {
             status = NetUtility.SendStatus.Completed;
         } else {
@@ -1411,10 +1411,10 @@ internal unsafe partial class Module1 {
     /// <summary>resets the start time and the signal count</summary>
     /// <param name="counter">The receiving counter</param>
     internal static void ResetCounter(Counter* counter) {
-        mcc((CriticalSection*)counter);
+        LockSection((CriticalSection*)counter);
         *(int*)((byte*)counter + 24) = clock();
         *(int*)((byte*)counter + 32) = 0;
-        mcd((CriticalSection*)counter);
+        UnlockSection((CriticalSection*)counter);
     }
 
     /// <summary>increments the signal counter and determines whether or not the counted sample has expired</summary>
@@ -1422,7 +1422,7 @@ internal unsafe partial class Module1 {
     /// <returns>true if the sample expired, false otherwise</returns>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool TickCounter(Counter* counter) {
-        mcc((CriticalSection*)counter);
+        LockSection((CriticalSection*)counter);
         *(int*)((byte*)counter + 32) = *(int*)((byte*)counter + 32) + 1;
         bool expired;
         // A signal limit of zero at offset 36 turns off count-based expiry. Otherwise the tick
@@ -1455,7 +1455,7 @@ internal unsafe partial class Module1 {
             expired = false;
         }
 
-        mcd((CriticalSection*)counter);
+        UnlockSection((CriticalSection*)counter);
         bool result = expired;
         return result;
     }
@@ -1464,10 +1464,10 @@ internal unsafe partial class Module1 {
     /// <param name="counter">The receiving counter</param>
     /// <returns>the start time stored in this counter</returns>
     internal static int GetCounterValue(Counter* counter) {
-        mcc((CriticalSection*)counter);
+        LockSection((CriticalSection*)counter);
         int result;
         int value = *(int*)((byte*)counter + 24);
-        mcd((CriticalSection*)counter);
+        UnlockSection((CriticalSection*)counter);
         result = value;
         return result;
     }

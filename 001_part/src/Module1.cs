@@ -353,7 +353,7 @@ internal partial class Module1
 
     internal static unsafe void EnterTimerSection(Timer* timer)
     {
-        EnterSection((CriticalSection*)timer);
+        LockSection((CriticalSection*)timer);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

@@ -55,7 +55,7 @@ public unsafe class NativeNetworkApi
     /// </summary>
     public static UInt64 GetNumInstances()
     {
-        UInt64 ret = Module1.oxy();
+        UInt64 ret = Module1.GetNetworkTimeMs();
         return ret;
     }
     public static int Encrypt(long Packet, long Key, bool Block)
@@ -175,7 +175,7 @@ public unsafe class NativeNetworkApi
     }
     public static UInt64 GetLocalInterfaceAmount()
     {
-        UInt64 ret = Module1.oyv();
+        UInt64 ret = Module1.GetFrameCounter();
         return ret;
     }
     public static int GetInt(long Packet)
@@ -362,7 +362,7 @@ public unsafe class NativeNetworkApi
     }
     public static UInt64 GetThreads()
     {
-        UInt64 ret = Module1.oxx();
+        UInt64 ret = Module1.GetUpTimeMs();
         return ret;
     }
     /// <summary>
@@ -491,7 +491,7 @@ public unsafe class NativeNetworkApi
      string GetHostName()
     {
         String ret = null;
-        sbyte* read = Module1.oyy();
+        sbyte* read = Module1.GetTempStringBuffer();
         ret = Module1.ConvertStr(read);
         return ret;
     }
@@ -722,7 +722,7 @@ public unsafe class NativeNetworkApi
      string GetVersion()
     {
         String ret = null;
-        sbyte* read = Module1.oxj();
+        sbyte* read = Module1.GetCachedBuffer();
         ret = Module1.ConvertStr(read);
         return ret;
     }
@@ -732,7 +732,7 @@ public unsafe class NativeNetworkApi
 
         // The native flag is cast to bool. This relies on the native call returning a value that
         // C# can convert to bool.
-        return (bool)Module1.pcp();
+        return (bool)Module1.HasPendingWork();
 
     }
     /// <summary>
@@ -741,11 +741,11 @@ public unsafe class NativeNetworkApi
     /// </summary>
     public static void SetErrorFlag()
     {
-        Module1.pei();
+        Module1.EnableGlobalFlag();
     }
     public static void ClearErrorFlag()
     {
-        Module1.pej();
+        Module1.DisableGlobalFlag();
     }
     public static int ToggleErrorMode(int Mode)
     {
