@@ -15,12 +15,6 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    // ComparePacket
-    internal static unsafe int pbz(long Packet1, long Packet2)
-    {
-        throw new NotImplementedException();
-    }
-
     // AddInt
     internal static unsafe int pah(long Packet, int Add)
     {
@@ -131,18 +125,6 @@ internal partial class Module1
 
     // GetSizeT
     internal static unsafe ulong pbs(long Packet)
-    {
-        throw new NotImplementedException();
-    }
-
-    // CreatePacket
-    internal static unsafe long pca()
-    {
-        throw new NotImplementedException();
-    }
-
-    // DeletePacket
-    internal static unsafe int pcb(long Packet)
     {
         throw new NotImplementedException();
     }

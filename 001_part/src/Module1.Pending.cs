@@ -81,11 +81,6 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void AssignPacket(Packet* arg0, Packet* arg1)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void AssignTcpBaseInstance(NetInstanceTCP* arg0, NetInstanceTCP* arg1)
     {
         throw new NotImplementedException();

@@ -1,311 +1,500 @@
 using System;
 using System.Runtime.InteropServices;
 
+// Instance profiles. A profile is 112 bytes of native memory (calloc) and its handle is its
+// address. Layout (no given line fixes any of it; the TCP and UDP instances read it):
+//   +0   uint     receive buffer size TCP, bytes (1024)
+//   +4   uint     receive buffer size UDP, bytes (1024)
+//   +8   byte     UDP enabled (1)
+//   +9   byte     TCP auto resize (1)
+//   +10  byte     handshake enabled (1)
+//   +11  byte     graceful disconnect enabled (0)
+//   +12  byte     Nagle enabled TCP (1)
+//   +13  byte     UDP reusable (0)
+//   +14  ushort   local port TCP, host order (0: any free port)
+//   +16  ushort   local port UDP, host order (0)
+//   +18  char[16] local IP TCP, text ("0.0.0.0"); no public call sets the local addresses
+//   +34  char[16] local IP UDP, text ("0.0.0.0")
+//   +52  int      TCP mode (1 prefix), passes IsBasicProtocolMode
+//   +56  int      UDP mode (1 catch-all), passes IsExtendedProtocolMode
+//   +60  uint     send timeout, ms (0: no limit)
+//   +64  uint     server timeout, ms (0: never)
+//   +68  Packet*  TCP postfix, the profile's own packet (empty)
+//   +72  EncryptKey* UDP decrypt key, only stored (null: none)
+//   +76  uint     number of UDP operations (1)
+//   +80  uint     send memory limit TCP (0: none)   +84 send memory limit UDP
+//   +88  uint     recv memory limit TCP (0: none)   +92 recv memory limit UDP
+//   +96  uint     memory recycle TCP: number of packets (0: no recycling)   +100 memory size of packets
+//   +104 uint     memory recycle UDP: number of packets (0)   +108 memory size of packets
 internal partial class Module1
 {
+    internal const uint ProfileSize = 112u;
+
+    // The profile behind a handle; a null handle is reported against the public call.
+    internal static unsafe NetInstanceProfile* ProfileOf(long handle, string command)
+    {
+        NetInstanceProfile* profile = ToNetInstanceProfile(handle);
+        if (profile == null)
+        {
+            ReportNewError(command, "The profile handle is null");
+        }
+        return profile;
+    }
+
+    internal static unsafe int SetProfileByte(long handle, string command, int offset, bool option)
+    {
+        NetInstanceProfile* profile = ProfileOf(handle, command);
+        if (profile == null)
+        {
+            return -1;
+        }
+        *(byte*)((nint)profile + offset) = (byte)(option ? 1 : 0);
+        return 0;
+    }
+
+    internal static unsafe int GetProfileByte(long handle, string command, int offset)
+    {
+        NetInstanceProfile* profile = ProfileOf(handle, command);
+        if (profile == null)
+        {
+            return -1;
+        }
+        return *(byte*)((nint)profile + offset);
+    }
+
+    internal static unsafe int SetProfileUInt(long handle, string command, int offset, ulong value1, int offset2 = -1, ulong value2 = 0)
+    {
+        NetInstanceProfile* profile = ProfileOf(handle, command);
+        if (profile == null)
+        {
+            return -1;
+        }
+        *(uint*)((nint)profile + offset) = (uint)value1;
+        if (offset2 >= 0)
+        {
+            *(uint*)((nint)profile + offset2) = (uint)value2;
+        }
+        return 0;
+    }
+
+    internal static unsafe ulong GetProfileUInt(long handle, string command, int offset)
+    {
+        NetInstanceProfile* profile = ProfileOf(handle, command);
+        if (profile == null)
+        {
+            return 0;
+        }
+        return *(uint*)((nint)profile + offset);
+    }
+
+    internal static unsafe int SetProfileMode(long handle, string command, int offset, sbyte mode, bool extended)
+    {
+        NetInstanceProfile* profile = ProfileOf(handle, command);
+        if (profile == null)
+        {
+            return -1;
+        }
+        if (!(extended ? IsExtendedProtocolMode((NetMode.ProtocolMode)mode) : IsBasicProtocolMode((NetMode.ProtocolMode)mode)))
+        {
+            ReportNewError(command, "The mode is out of range", mode);
+            return -1;
+        }
+        *(int*)((nint)profile + offset) = mode;
+        return 0;
+    }
+
     // SetProfileBufferSizes
     internal static unsafe int owt(long profile, ulong recvSizeTCP, ulong recvSizeUDP)
     {
-        throw new NotImplementedException();
+        return SetProfileUInt(profile, "SetProfileBufferSizes", 0, recvSizeTCP, 4, recvSizeUDP);
     }
 
     // SetProfileEnabledUDP
     internal static unsafe int owu(long profile, [MarshalAs(UnmanagedType.U1)] bool option)
     {
-        throw new NotImplementedException();
+        return SetProfileByte(profile, "SetProfileEnabledUDP", 8, option);
     }
 
     // SetProfileAutoResizeTCP
     internal static unsafe int owz(long profile, [MarshalAs(UnmanagedType.U1)] bool autoResize)
     {
-        throw new NotImplementedException();
+        return SetProfileByte(profile, "SetProfileAutoResizeTCP", 9, autoResize);
     }
 
     // SetProfileHandshakeEnabled
     internal static unsafe int oxa(long profile, [MarshalAs(UnmanagedType.U1)] bool option)
     {
-        throw new NotImplementedException();
+        return SetProfileByte(profile, "SetProfileHandshakeEnabled", 10, option);
     }
 
     // SetProfileModeTCP
     internal static unsafe int oxb(long profile, sbyte modeTCP)
     {
-        throw new NotImplementedException();
+        return SetProfileMode(profile, "SetProfileModeTCP", 52, modeTCP, false);
     }
 
     // SetProfileGracefulDisconnectEnabled
     internal static unsafe int oxd(long profile, [MarshalAs(UnmanagedType.U1)] bool option)
     {
-        throw new NotImplementedException();
+        return SetProfileByte(profile, "SetProfileGracefulDisconnectEnabled", 11, option);
     }
 
     // SetProfileSendTimeout
     internal static unsafe int oxe(long profile, UInt32 timeoutMilliseconds)
     {
-        throw new NotImplementedException();
+        return SetProfileUInt(profile, "SetProfileSendTimeout", 60, timeoutMilliseconds);
     }
 
     // SetProfilePostfixTCP
     internal static unsafe int oxf(long profile, long packet)
     {
-        throw new NotImplementedException();
+        NetInstanceProfile* target = ProfileOf(profile, "SetProfilePostfixTCP");
+        if (target == null)
+        {
+            return -1;
+        }
+        if ((int)packet == 0)
+        {
+            ReportNewError("SetProfilePostfixTCP", "The packet handle is null");
+            return -1;
+        }
+        AssignPacket(*(Packet**)((nint)target + 68), (Packet*)(int)packet);
+        return 0;
     }
 
     // SetProfileNagleEnabledTCP
     internal static unsafe int oxg(long profile, [MarshalAs(UnmanagedType.U1)] bool option)
     {
-        throw new NotImplementedException();
+        return SetProfileByte(profile, "SetProfileNagleEnabledTCP", 12, option);
     }
 
     // SetProfileServerTimeout
     internal static unsafe int owf(long profile, ulong timeoutMilliseconds)
     {
-        throw new NotImplementedException();
+        return SetProfileUInt(profile, "SetProfileServerTimeout", 64, timeoutMilliseconds);
     }
 
     // SetProfileModeUDP
     internal static unsafe int oxc(long profile, sbyte modeUDP)
     {
-        throw new NotImplementedException();
+        return SetProfileMode(profile, "SetProfileModeUDP", 56, modeUDP, true);
     }
 
     // GetProfileBufferSizeTCP
     internal static unsafe ulong ozq(long profile)
     {
-        throw new NotImplementedException();
+        return GetProfileUInt(profile, "GetProfileBufferSizeTCP", 0);
     }
 
     // GetProfileBufferSizeUDP
     internal static unsafe ulong ozr(long profile)
     {
-        throw new NotImplementedException();
+        return GetProfileUInt(profile, "GetProfileBufferSizeUDP", 4);
     }
 
     // GetProfileEnabledUDP
     internal static unsafe int ozs(long profile)
     {
-        throw new NotImplementedException();
+        return GetProfileByte(profile, "GetProfileEnabledUDP", 8);
     }
 
     // GetProfileAutoResizeTCP
     internal static unsafe int ozt(long profile)
     {
-        throw new NotImplementedException();
+        return GetProfileByte(profile, "GetProfileAutoResizeTCP", 9);
     }
 
-    // GetProfileModeTCP
+    // GetProfileModeTCP (0, no mode, on error)
     internal static unsafe NetMode.ProtocolMode ozv(long profile)
     {
-        throw new NotImplementedException();
+        return (NetMode.ProtocolMode)GetProfileUInt(profile, "GetProfileModeTCP", 52);
     }
 
     // GetProfileHandshakeEnabled
     internal static unsafe int ozu(long profile)
     {
-        throw new NotImplementedException();
+        return GetProfileByte(profile, "GetProfileHandshakeEnabled", 10);
     }
 
     // GetProfileGracefulDisconnectEnabled
     internal static unsafe int ozx(long profile)
     {
-        throw new NotImplementedException();
+        return GetProfileByte(profile, "GetProfileGracefulDisconnectEnabled", 11);
     }
 
     // GetProfileSendTimeout
     internal static unsafe ulong ozy(long profile)
     {
-        throw new NotImplementedException();
+        return GetProfileUInt(profile, "GetProfileSendTimeout", 60);
     }
 
     // GetProfilePostfixTCP
     internal static unsafe int ozz(long profile, long destination)
     {
-        throw new NotImplementedException();
+        NetInstanceProfile* source = ProfileOf(profile, "GetProfilePostfixTCP");
+        if (source == null)
+        {
+            return -1;
+        }
+        if ((int)destination == 0)
+        {
+            ReportNewError("GetProfilePostfixTCP", "The packet handle is null");
+            return -1;
+        }
+        AssignPacket((Packet*)(int)destination, *(Packet**)((nint)source + 68));
+        return 0;
     }
 
     // GetProfileNagleEnabledTCP
     internal static unsafe int paa(long profile)
     {
-        throw new NotImplementedException();
+        return GetProfileByte(profile, "GetProfileNagleEnabledTCP", 12);
     }
 
     // GetProfileServerTimeout
     internal static unsafe ulong owg(long profile)
     {
-        throw new NotImplementedException();
+        return GetProfileUInt(profile, "GetProfileServerTimeout", 64);
     }
 
-    // GetProfileLocalIPTCP
+    // GetProfileLocalIPTCP (the profile's own text)
     internal static unsafe sbyte* oza(long profile)
     {
-        throw new NotImplementedException();
+        NetInstanceProfile* source = ProfileOf(profile, "GetProfileLocalIPTCP");
+        return source == null ? null : (sbyte*)((nint)source + 18);
     }
 
     // GetProfileLocalPortTCP
     internal static unsafe ushort ozb(long profile)
     {
-        throw new NotImplementedException();
+        NetInstanceProfile* source = ProfileOf(profile, "GetProfileLocalPortTCP");
+        return source == null ? (ushort)0 : *(ushort*)((nint)source + 14);
     }
 
     // GetProfileLocalIPUDP
     internal static unsafe sbyte* ozd(long profile)
     {
-        throw new NotImplementedException();
+        NetInstanceProfile* source = ProfileOf(profile, "GetProfileLocalIPUDP");
+        return source == null ? null : (sbyte*)((nint)source + 34);
     }
 
     // GetProfileLocalPortUDP
     internal static unsafe ushort oze(long profile)
     {
-        throw new NotImplementedException();
+        NetInstanceProfile* source = ProfileOf(profile, "GetProfileLocalPortUDP");
+        return source == null ? (ushort)0 : *(ushort*)((nint)source + 16);
     }
 
-    // GetProfileModeUDP
+    // GetProfileModeUDP (0, no mode, on error)
     internal static unsafe NetMode.ProtocolMode ozw(long profile)
     {
-        throw new NotImplementedException();
+        return (NetMode.ProtocolMode)GetProfileUInt(profile, "GetProfileModeUDP", 56);
     }
 
-    // CreateInstanceProfile
+    // CreateInstanceProfile: a profile with the defaults of the layout above.
     internal static unsafe long pab()
     {
-        throw new NotImplementedException();
+        byte* profile = (byte*)calloc(1u, ProfileSize);
+        *(uint*)profile = 1024u;
+        *(uint*)(profile + 4) = 1024u;
+        profile[8] = 1;
+        profile[9] = 1;
+        profile[10] = 1;
+        profile[12] = 1;
+        sbyte* any = NewNativeString("0.0.0.0");
+        strcpy_s((sbyte*)(profile + 18), 16u, any);
+        strcpy_s((sbyte*)(profile + 34), 16u, any);
+        delete(any);
+        *(int*)(profile + 52) = 1;
+        *(int*)(profile + 56) = 1;
+        *(int*)(profile + 68) = (int)pca();
+        *(uint*)(profile + 76) = 1u;
+        return (int)profile;
     }
 
     // CreateInstanceProfileFrom
     internal static unsafe long pad(long profile)
     {
-        throw new NotImplementedException();
+        if (ProfileOf(profile, "CreateInstanceProfileFrom") == null)
+        {
+            return 0;
+        }
+        long copy = pab();
+        CopyProfile((byte*)(int)copy, (byte*)(int)profile);
+        return copy;
     }
 
     // DeleteInstanceProfile
     internal static unsafe int pac(long profile)
     {
-        throw new NotImplementedException();
+        NetInstanceProfile* target = ProfileOf(profile, "DeleteInstanceProfile");
+        if (target == null)
+        {
+            return -1;
+        }
+        pcb(*(int*)((nint)target + 68));
+        delete(target);
+        return 0;
     }
 
-    // AssignInstanceProfile
+    // Copies every setting; the target keeps its own postfix packet and gets a copy of the data.
+    internal static unsafe void CopyProfile(byte* target, byte* source)
+    {
+        Packet* postfix = *(Packet**)(target + 68);
+        memmove(target, source, ProfileSize);
+        *(Packet**)(target + 68) = postfix;
+        AssignPacket(postfix, *(Packet**)(source + 68));
+    }
+
+    // AssignInstanceProfile: dest <- source; returns dest, 0 on error.
     internal static unsafe long pae(long dest, long source)
     {
-        throw new NotImplementedException();
+        if (ProfileOf(dest, "AssignInstanceProfile") == null || ProfileOf(source, "AssignInstanceProfile") == null)
+        {
+            return 0;
+        }
+        if ((int)dest != (int)source)
+        {
+            CopyProfile((byte*)(int)dest, (byte*)(int)source);
+        }
+        return dest;
     }
 
-    // CompareInstanceProfile
+    // CompareInstanceProfile: 1 when every setting is equal (the postfix by its data), 0 if not.
     internal static unsafe int paf(long profile1, long profile2)
     {
-        throw new NotImplementedException();
+        byte* first = (byte*)ProfileOf(profile1, "CompareInstanceProfile");
+        byte* second = (byte*)ProfileOf(profile2, "CompareInstanceProfile");
+        if (first == null || second == null)
+        {
+            return -1;
+        }
+        for (int offset = 0; offset < ProfileSize; offset++)
+        {
+            if ((offset < 68 || offset >= 72) && first[offset] != second[offset])
+            {
+                return 0;
+            }
+        }
+        return pbz(*(int*)(first + 68), *(int*)(second + 68));
     }
 
     // GetProfileDecryptKeyLoadedUDP
     internal static unsafe int pel(long profile)
     {
-        throw new NotImplementedException();
+        NetInstanceProfile* source = ProfileOf(profile, "GetProfileDecryptKeyLoadedUDP");
+        if (source == null)
+        {
+            return -1;
+        }
+        return *(int*)((nint)source + 72) != 0 ? 1 : 0;
     }
 
-    // GetProfileDecryptKeyUDP
+    // GetProfileDecryptKeyUDP (0 when none is set)
     internal static unsafe long pem(long profile)
     {
-        throw new NotImplementedException();
+        return (int)GetProfileUInt(profile, "GetProfileDecryptKeyUDP", 72);
     }
 
-    // SetProfileDecryptKeyUDP
+    // SetProfileDecryptKeyUDP (a key handle, 0 for none)
     internal static unsafe int pen(long profile, long key)
     {
-        throw new NotImplementedException();
+        return SetProfileUInt(profile, "SetProfileDecryptKeyUDP", 72, (uint)(int)ToEncryptKey(key));
     }
 
     // SetProfileReusableUDP
     internal static unsafe int peo(long profile, [MarshalAs(UnmanagedType.U1)] bool option)
     {
-        throw new NotImplementedException();
+        return SetProfileByte(profile, "SetProfileReusableUDP", 13, option);
     }
 
     // GetProfileReusableUDP
     internal static unsafe int pep(long profile)
     {
-        throw new NotImplementedException();
+        return GetProfileByte(profile, "GetProfileReusableUDP", 13);
     }
 
     // GetProfileNumOperationsUDP
     internal static unsafe ulong peq(long profile)
     {
-        throw new NotImplementedException();
+        return GetProfileUInt(profile, "GetProfileNumOperationsUDP", 76);
     }
 
     // SetProfileNumOperationsUDP
     internal static unsafe int per(long profile, ulong numOperations)
     {
-        throw new NotImplementedException();
+        return SetProfileUInt(profile, "SetProfileNumOperationsUDP", 76, numOperations);
     }
 
     // SetProfileSendMemoryLimit
     internal static unsafe int pdk(long profile, ulong memoryLimitTCP, ulong memoryLimitUDP)
     {
-        throw new NotImplementedException();
+        return SetProfileUInt(profile, "SetProfileSendMemoryLimit", 80, memoryLimitTCP, 84, memoryLimitUDP);
     }
 
     // SetProfileRecvMemoryLimit
     internal static unsafe int pdl(long profile, ulong memoryLimitTCP, ulong memoryLimitUDP)
     {
-        throw new NotImplementedException();
+        return SetProfileUInt(profile, "SetProfileRecvMemoryLimit", 88, memoryLimitTCP, 92, memoryLimitUDP);
     }
 
     // GetProfileSendMemoryLimitTCP
     internal static unsafe ulong pdm(long profile)
     {
-        throw new NotImplementedException();
+        return GetProfileUInt(profile, "GetProfileSendMemoryLimitTCP", 80);
     }
 
     // GetProfileRecvMemoryLimitTCP
     internal static unsafe ulong pdn(long profile)
     {
-        throw new NotImplementedException();
+        return GetProfileUInt(profile, "GetProfileRecvMemoryLimitTCP", 88);
     }
 
     // GetProfileSendMemoryLimitUDP
     internal static unsafe ulong pdo(long profile)
     {
-        throw new NotImplementedException();
+        return GetProfileUInt(profile, "GetProfileSendMemoryLimitUDP", 84);
     }
 
     // GetProfileRecvMemoryLimitUDP
     internal static unsafe ulong pdp(long profile)
     {
-        throw new NotImplementedException();
+        return GetProfileUInt(profile, "GetProfileRecvMemoryLimitUDP", 92);
     }
 
     // SetProfileMemoryRecycleTCP
     internal static unsafe int pdq(long profile, ulong numberOfPackets, ulong memorySizeOfPackets)
     {
-        throw new NotImplementedException();
+        return SetProfileUInt(profile, "SetProfileMemoryRecycleTCP", 96, numberOfPackets, 100, memorySizeOfPackets);
     }
 
     // SetProfileMemoryRecycleUDP
     internal static unsafe int pdr(long profile, ulong numberOfPackets, ulong memorySizeOfPackets)
     {
-        throw new NotImplementedException();
+        return SetProfileUInt(profile, "SetProfileMemoryRecycleUDP", 104, numberOfPackets, 108, memorySizeOfPackets);
     }
 
     // GetProfileMemoryRecycleNumberOfPacketsTCP
     internal static unsafe ulong pds(long profile)
     {
-        throw new NotImplementedException();
+        return GetProfileUInt(profile, "GetProfileMemoryRecycleNumberOfPacketsTCP", 96);
     }
 
     // GetProfileMemoryRecycleMemorySizeOfPacketsTCP
     internal static unsafe ulong pdt(long profile)
     {
-        throw new NotImplementedException();
+        return GetProfileUInt(profile, "GetProfileMemoryRecycleMemorySizeOfPacketsTCP", 100);
     }
 
     // GetProfileMemoryRecycleNumberOfPacketsUDP
     internal static unsafe ulong pdu(long profile)
     {
-        throw new NotImplementedException();
+        return GetProfileUInt(profile, "GetProfileMemoryRecycleNumberOfPacketsUDP", 104);
     }
 
     // GetProfileMemoryRecycleMemorySizeOfPacketsUDP
     internal static unsafe ulong pdv(long profile)
     {
-        throw new NotImplementedException();
+        return GetProfileUInt(profile, "GetProfileMemoryRecycleMemorySizeOfPacketsUDP", 108);
     }
 }
