@@ -28,10 +28,10 @@ using System.Runtime.InteropServices;
 //   +104 uint     memory recycle UDP: number of packets (0)   +108 memory size of packets
 internal partial class Module1
 {
-    internal const uint ProfileSize = 112u;
+    internal const uint InstanceProfileSize = 112u;
 
     // The profile behind a handle; a null handle is reported against the public call.
-    internal static unsafe NetInstanceProfile* ProfileOf(long handle, string command)
+    internal static unsafe NetInstanceProfile* InstanceProfileOf(long handle, string command)
     {
         NetInstanceProfile* profile = ToNetInstanceProfile(handle);
         if (profile == null)
@@ -41,9 +41,9 @@ internal partial class Module1
         return profile;
     }
 
-    internal static unsafe int SetProfileByte(long handle, string command, int offset, bool option)
+    internal static unsafe int SetInstanceProfileByte(long handle, string command, int offset, bool option)
     {
-        NetInstanceProfile* profile = ProfileOf(handle, command);
+        NetInstanceProfile* profile = InstanceProfileOf(handle, command);
         if (profile == null)
         {
             return -1;
@@ -52,9 +52,9 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe int GetProfileByte(long handle, string command, int offset)
+    internal static unsafe int GetInstanceProfileByte(long handle, string command, int offset)
     {
-        NetInstanceProfile* profile = ProfileOf(handle, command);
+        NetInstanceProfile* profile = InstanceProfileOf(handle, command);
         if (profile == null)
         {
             return -1;
@@ -62,9 +62,9 @@ internal partial class Module1
         return *(byte*)((nint)profile + offset);
     }
 
-    internal static unsafe int SetProfileUInt(long handle, string command, int offset, ulong value1, int offset2 = -1, ulong value2 = 0)
+    internal static unsafe int SetInstanceProfileUInt(long handle, string command, int offset, ulong value1, int offset2 = -1, ulong value2 = 0)
     {
-        NetInstanceProfile* profile = ProfileOf(handle, command);
+        NetInstanceProfile* profile = InstanceProfileOf(handle, command);
         if (profile == null)
         {
             return -1;
@@ -77,9 +77,9 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe ulong GetProfileUInt(long handle, string command, int offset)
+    internal static unsafe ulong GetInstanceProfileUInt(long handle, string command, int offset)
     {
-        NetInstanceProfile* profile = ProfileOf(handle, command);
+        NetInstanceProfile* profile = InstanceProfileOf(handle, command);
         if (profile == null)
         {
             return 0;
@@ -87,9 +87,9 @@ internal partial class Module1
         return *(uint*)((nint)profile + offset);
     }
 
-    internal static unsafe int SetProfileMode(long handle, string command, int offset, sbyte mode, bool extended)
+    internal static unsafe int SetInstanceProfileMode(long handle, string command, int offset, sbyte mode, bool extended)
     {
-        NetInstanceProfile* profile = ProfileOf(handle, command);
+        NetInstanceProfile* profile = InstanceProfileOf(handle, command);
         if (profile == null)
         {
             return -1;
@@ -106,49 +106,49 @@ internal partial class Module1
     // SetProfileBufferSizes
     internal static unsafe int owt(long profile, ulong recvSizeTCP, ulong recvSizeUDP)
     {
-        return SetProfileUInt(profile, "SetProfileBufferSizes", 0, recvSizeTCP, 4, recvSizeUDP);
+        return SetInstanceProfileUInt(profile, "SetProfileBufferSizes", 0, recvSizeTCP, 4, recvSizeUDP);
     }
 
     // SetProfileEnabledUDP
     internal static unsafe int owu(long profile, [MarshalAs(UnmanagedType.U1)] bool option)
     {
-        return SetProfileByte(profile, "SetProfileEnabledUDP", 8, option);
+        return SetInstanceProfileByte(profile, "SetProfileEnabledUDP", 8, option);
     }
 
     // SetProfileAutoResizeTCP
     internal static unsafe int owz(long profile, [MarshalAs(UnmanagedType.U1)] bool autoResize)
     {
-        return SetProfileByte(profile, "SetProfileAutoResizeTCP", 9, autoResize);
+        return SetInstanceProfileByte(profile, "SetProfileAutoResizeTCP", 9, autoResize);
     }
 
     // SetProfileHandshakeEnabled
     internal static unsafe int oxa(long profile, [MarshalAs(UnmanagedType.U1)] bool option)
     {
-        return SetProfileByte(profile, "SetProfileHandshakeEnabled", 10, option);
+        return SetInstanceProfileByte(profile, "SetProfileHandshakeEnabled", 10, option);
     }
 
     // SetProfileModeTCP
     internal static unsafe int oxb(long profile, sbyte modeTCP)
     {
-        return SetProfileMode(profile, "SetProfileModeTCP", 52, modeTCP, false);
+        return SetInstanceProfileMode(profile, "SetProfileModeTCP", 52, modeTCP, false);
     }
 
     // SetProfileGracefulDisconnectEnabled
     internal static unsafe int oxd(long profile, [MarshalAs(UnmanagedType.U1)] bool option)
     {
-        return SetProfileByte(profile, "SetProfileGracefulDisconnectEnabled", 11, option);
+        return SetInstanceProfileByte(profile, "SetProfileGracefulDisconnectEnabled", 11, option);
     }
 
     // SetProfileSendTimeout
     internal static unsafe int oxe(long profile, UInt32 timeoutMilliseconds)
     {
-        return SetProfileUInt(profile, "SetProfileSendTimeout", 60, timeoutMilliseconds);
+        return SetInstanceProfileUInt(profile, "SetProfileSendTimeout", 60, timeoutMilliseconds);
     }
 
     // SetProfilePostfixTCP
     internal static unsafe int oxf(long profile, long packet)
     {
-        NetInstanceProfile* target = ProfileOf(profile, "SetProfilePostfixTCP");
+        NetInstanceProfile* target = InstanceProfileOf(profile, "SetProfilePostfixTCP");
         if (target == null)
         {
             return -1;
@@ -165,73 +165,73 @@ internal partial class Module1
     // SetProfileNagleEnabledTCP
     internal static unsafe int oxg(long profile, [MarshalAs(UnmanagedType.U1)] bool option)
     {
-        return SetProfileByte(profile, "SetProfileNagleEnabledTCP", 12, option);
+        return SetInstanceProfileByte(profile, "SetProfileNagleEnabledTCP", 12, option);
     }
 
     // SetProfileServerTimeout
     internal static unsafe int owf(long profile, ulong timeoutMilliseconds)
     {
-        return SetProfileUInt(profile, "SetProfileServerTimeout", 64, timeoutMilliseconds);
+        return SetInstanceProfileUInt(profile, "SetProfileServerTimeout", 64, timeoutMilliseconds);
     }
 
     // SetProfileModeUDP
     internal static unsafe int oxc(long profile, sbyte modeUDP)
     {
-        return SetProfileMode(profile, "SetProfileModeUDP", 56, modeUDP, true);
+        return SetInstanceProfileMode(profile, "SetProfileModeUDP", 56, modeUDP, true);
     }
 
     // GetProfileBufferSizeTCP
     internal static unsafe ulong ozq(long profile)
     {
-        return GetProfileUInt(profile, "GetProfileBufferSizeTCP", 0);
+        return GetInstanceProfileUInt(profile, "GetProfileBufferSizeTCP", 0);
     }
 
     // GetProfileBufferSizeUDP
     internal static unsafe ulong ozr(long profile)
     {
-        return GetProfileUInt(profile, "GetProfileBufferSizeUDP", 4);
+        return GetInstanceProfileUInt(profile, "GetProfileBufferSizeUDP", 4);
     }
 
     // GetProfileEnabledUDP
     internal static unsafe int ozs(long profile)
     {
-        return GetProfileByte(profile, "GetProfileEnabledUDP", 8);
+        return GetInstanceProfileByte(profile, "GetProfileEnabledUDP", 8);
     }
 
     // GetProfileAutoResizeTCP
     internal static unsafe int ozt(long profile)
     {
-        return GetProfileByte(profile, "GetProfileAutoResizeTCP", 9);
+        return GetInstanceProfileByte(profile, "GetProfileAutoResizeTCP", 9);
     }
 
     // GetProfileModeTCP (0, no mode, on error)
     internal static unsafe NetMode.ProtocolMode ozv(long profile)
     {
-        return (NetMode.ProtocolMode)GetProfileUInt(profile, "GetProfileModeTCP", 52);
+        return (NetMode.ProtocolMode)GetInstanceProfileUInt(profile, "GetProfileModeTCP", 52);
     }
 
     // GetProfileHandshakeEnabled
     internal static unsafe int ozu(long profile)
     {
-        return GetProfileByte(profile, "GetProfileHandshakeEnabled", 10);
+        return GetInstanceProfileByte(profile, "GetProfileHandshakeEnabled", 10);
     }
 
     // GetProfileGracefulDisconnectEnabled
     internal static unsafe int ozx(long profile)
     {
-        return GetProfileByte(profile, "GetProfileGracefulDisconnectEnabled", 11);
+        return GetInstanceProfileByte(profile, "GetProfileGracefulDisconnectEnabled", 11);
     }
 
     // GetProfileSendTimeout
     internal static unsafe ulong ozy(long profile)
     {
-        return GetProfileUInt(profile, "GetProfileSendTimeout", 60);
+        return GetInstanceProfileUInt(profile, "GetProfileSendTimeout", 60);
     }
 
     // GetProfilePostfixTCP
     internal static unsafe int ozz(long profile, long destination)
     {
-        NetInstanceProfile* source = ProfileOf(profile, "GetProfilePostfixTCP");
+        NetInstanceProfile* source = InstanceProfileOf(profile, "GetProfilePostfixTCP");
         if (source == null)
         {
             return -1;
@@ -248,53 +248,53 @@ internal partial class Module1
     // GetProfileNagleEnabledTCP
     internal static unsafe int paa(long profile)
     {
-        return GetProfileByte(profile, "GetProfileNagleEnabledTCP", 12);
+        return GetInstanceProfileByte(profile, "GetProfileNagleEnabledTCP", 12);
     }
 
     // GetProfileServerTimeout
     internal static unsafe ulong owg(long profile)
     {
-        return GetProfileUInt(profile, "GetProfileServerTimeout", 64);
+        return GetInstanceProfileUInt(profile, "GetProfileServerTimeout", 64);
     }
 
     // GetProfileLocalIPTCP (the profile's own text)
     internal static unsafe sbyte* oza(long profile)
     {
-        NetInstanceProfile* source = ProfileOf(profile, "GetProfileLocalIPTCP");
+        NetInstanceProfile* source = InstanceProfileOf(profile, "GetProfileLocalIPTCP");
         return source == null ? null : (sbyte*)((nint)source + 18);
     }
 
     // GetProfileLocalPortTCP
     internal static unsafe ushort ozb(long profile)
     {
-        NetInstanceProfile* source = ProfileOf(profile, "GetProfileLocalPortTCP");
+        NetInstanceProfile* source = InstanceProfileOf(profile, "GetProfileLocalPortTCP");
         return source == null ? (ushort)0 : *(ushort*)((nint)source + 14);
     }
 
     // GetProfileLocalIPUDP
     internal static unsafe sbyte* ozd(long profile)
     {
-        NetInstanceProfile* source = ProfileOf(profile, "GetProfileLocalIPUDP");
+        NetInstanceProfile* source = InstanceProfileOf(profile, "GetProfileLocalIPUDP");
         return source == null ? null : (sbyte*)((nint)source + 34);
     }
 
     // GetProfileLocalPortUDP
     internal static unsafe ushort oze(long profile)
     {
-        NetInstanceProfile* source = ProfileOf(profile, "GetProfileLocalPortUDP");
+        NetInstanceProfile* source = InstanceProfileOf(profile, "GetProfileLocalPortUDP");
         return source == null ? (ushort)0 : *(ushort*)((nint)source + 16);
     }
 
     // GetProfileModeUDP (0, no mode, on error)
     internal static unsafe NetMode.ProtocolMode ozw(long profile)
     {
-        return (NetMode.ProtocolMode)GetProfileUInt(profile, "GetProfileModeUDP", 56);
+        return (NetMode.ProtocolMode)GetInstanceProfileUInt(profile, "GetProfileModeUDP", 56);
     }
 
     // CreateInstanceProfile: a profile with the defaults of the layout above.
     internal static unsafe long pab()
     {
-        byte* profile = (byte*)calloc(1u, ProfileSize);
+        byte* profile = (byte*)calloc(1u, InstanceProfileSize);
         *(uint*)profile = 1024u;
         *(uint*)(profile + 4) = 1024u;
         profile[8] = 1;
@@ -315,19 +315,19 @@ internal partial class Module1
     // CreateInstanceProfileFrom
     internal static unsafe long pad(long profile)
     {
-        if (ProfileOf(profile, "CreateInstanceProfileFrom") == null)
+        if (InstanceProfileOf(profile, "CreateInstanceProfileFrom") == null)
         {
             return 0;
         }
         long copy = pab();
-        CopyProfile((byte*)(int)copy, (byte*)(int)profile);
+        CopyInstanceProfile((byte*)(int)copy, (byte*)(int)profile);
         return copy;
     }
 
     // DeleteInstanceProfile
     internal static unsafe int pac(long profile)
     {
-        NetInstanceProfile* target = ProfileOf(profile, "DeleteInstanceProfile");
+        NetInstanceProfile* target = InstanceProfileOf(profile, "DeleteInstanceProfile");
         if (target == null)
         {
             return -1;
@@ -338,10 +338,10 @@ internal partial class Module1
     }
 
     // Copies every setting; the target keeps its own postfix packet and gets a copy of the data.
-    internal static unsafe void CopyProfile(byte* target, byte* source)
+    internal static unsafe void CopyInstanceProfile(byte* target, byte* source)
     {
         Packet* postfix = *(Packet**)(target + 68);
-        memmove(target, source, ProfileSize);
+        memmove(target, source, InstanceProfileSize);
         *(Packet**)(target + 68) = postfix;
         AssignPacket(postfix, *(Packet**)(source + 68));
     }
@@ -349,13 +349,13 @@ internal partial class Module1
     // AssignInstanceProfile: dest <- source; returns dest, 0 on error.
     internal static unsafe long pae(long dest, long source)
     {
-        if (ProfileOf(dest, "AssignInstanceProfile") == null || ProfileOf(source, "AssignInstanceProfile") == null)
+        if (InstanceProfileOf(dest, "AssignInstanceProfile") == null || InstanceProfileOf(source, "AssignInstanceProfile") == null)
         {
             return 0;
         }
         if ((int)dest != (int)source)
         {
-            CopyProfile((byte*)(int)dest, (byte*)(int)source);
+            CopyInstanceProfile((byte*)(int)dest, (byte*)(int)source);
         }
         return dest;
     }
@@ -363,13 +363,13 @@ internal partial class Module1
     // CompareInstanceProfile: 1 when every setting is equal (the postfix by its data), 0 if not.
     internal static unsafe int paf(long profile1, long profile2)
     {
-        byte* first = (byte*)ProfileOf(profile1, "CompareInstanceProfile");
-        byte* second = (byte*)ProfileOf(profile2, "CompareInstanceProfile");
+        byte* first = (byte*)InstanceProfileOf(profile1, "CompareInstanceProfile");
+        byte* second = (byte*)InstanceProfileOf(profile2, "CompareInstanceProfile");
         if (first == null || second == null)
         {
             return -1;
         }
-        for (int offset = 0; offset < ProfileSize; offset++)
+        for (int offset = 0; offset < InstanceProfileSize; offset++)
         {
             if ((offset < 68 || offset >= 72) && first[offset] != second[offset])
             {
@@ -382,7 +382,7 @@ internal partial class Module1
     // GetProfileDecryptKeyLoadedUDP
     internal static unsafe int pel(long profile)
     {
-        NetInstanceProfile* source = ProfileOf(profile, "GetProfileDecryptKeyLoadedUDP");
+        NetInstanceProfile* source = InstanceProfileOf(profile, "GetProfileDecryptKeyLoadedUDP");
         if (source == null)
         {
             return -1;
@@ -393,108 +393,108 @@ internal partial class Module1
     // GetProfileDecryptKeyUDP (0 when none is set)
     internal static unsafe long pem(long profile)
     {
-        return (int)GetProfileUInt(profile, "GetProfileDecryptKeyUDP", 72);
+        return (int)GetInstanceProfileUInt(profile, "GetProfileDecryptKeyUDP", 72);
     }
 
     // SetProfileDecryptKeyUDP (a key handle, 0 for none)
     internal static unsafe int pen(long profile, long key)
     {
-        return SetProfileUInt(profile, "SetProfileDecryptKeyUDP", 72, (uint)(int)ToEncryptKey(key));
+        return SetInstanceProfileUInt(profile, "SetProfileDecryptKeyUDP", 72, (uint)(int)ToEncryptKey(key));
     }
 
     // SetProfileReusableUDP
     internal static unsafe int peo(long profile, [MarshalAs(UnmanagedType.U1)] bool option)
     {
-        return SetProfileByte(profile, "SetProfileReusableUDP", 13, option);
+        return SetInstanceProfileByte(profile, "SetProfileReusableUDP", 13, option);
     }
 
     // GetProfileReusableUDP
     internal static unsafe int pep(long profile)
     {
-        return GetProfileByte(profile, "GetProfileReusableUDP", 13);
+        return GetInstanceProfileByte(profile, "GetProfileReusableUDP", 13);
     }
 
     // GetProfileNumOperationsUDP
     internal static unsafe ulong peq(long profile)
     {
-        return GetProfileUInt(profile, "GetProfileNumOperationsUDP", 76);
+        return GetInstanceProfileUInt(profile, "GetProfileNumOperationsUDP", 76);
     }
 
     // SetProfileNumOperationsUDP
     internal static unsafe int per(long profile, ulong numOperations)
     {
-        return SetProfileUInt(profile, "SetProfileNumOperationsUDP", 76, numOperations);
+        return SetInstanceProfileUInt(profile, "SetProfileNumOperationsUDP", 76, numOperations);
     }
 
     // SetProfileSendMemoryLimit
     internal static unsafe int pdk(long profile, ulong memoryLimitTCP, ulong memoryLimitUDP)
     {
-        return SetProfileUInt(profile, "SetProfileSendMemoryLimit", 80, memoryLimitTCP, 84, memoryLimitUDP);
+        return SetInstanceProfileUInt(profile, "SetProfileSendMemoryLimit", 80, memoryLimitTCP, 84, memoryLimitUDP);
     }
 
     // SetProfileRecvMemoryLimit
     internal static unsafe int pdl(long profile, ulong memoryLimitTCP, ulong memoryLimitUDP)
     {
-        return SetProfileUInt(profile, "SetProfileRecvMemoryLimit", 88, memoryLimitTCP, 92, memoryLimitUDP);
+        return SetInstanceProfileUInt(profile, "SetProfileRecvMemoryLimit", 88, memoryLimitTCP, 92, memoryLimitUDP);
     }
 
     // GetProfileSendMemoryLimitTCP
     internal static unsafe ulong pdm(long profile)
     {
-        return GetProfileUInt(profile, "GetProfileSendMemoryLimitTCP", 80);
+        return GetInstanceProfileUInt(profile, "GetProfileSendMemoryLimitTCP", 80);
     }
 
     // GetProfileRecvMemoryLimitTCP
     internal static unsafe ulong pdn(long profile)
     {
-        return GetProfileUInt(profile, "GetProfileRecvMemoryLimitTCP", 88);
+        return GetInstanceProfileUInt(profile, "GetProfileRecvMemoryLimitTCP", 88);
     }
 
     // GetProfileSendMemoryLimitUDP
     internal static unsafe ulong pdo(long profile)
     {
-        return GetProfileUInt(profile, "GetProfileSendMemoryLimitUDP", 84);
+        return GetInstanceProfileUInt(profile, "GetProfileSendMemoryLimitUDP", 84);
     }
 
     // GetProfileRecvMemoryLimitUDP
     internal static unsafe ulong pdp(long profile)
     {
-        return GetProfileUInt(profile, "GetProfileRecvMemoryLimitUDP", 92);
+        return GetInstanceProfileUInt(profile, "GetProfileRecvMemoryLimitUDP", 92);
     }
 
     // SetProfileMemoryRecycleTCP
     internal static unsafe int pdq(long profile, ulong numberOfPackets, ulong memorySizeOfPackets)
     {
-        return SetProfileUInt(profile, "SetProfileMemoryRecycleTCP", 96, numberOfPackets, 100, memorySizeOfPackets);
+        return SetInstanceProfileUInt(profile, "SetProfileMemoryRecycleTCP", 96, numberOfPackets, 100, memorySizeOfPackets);
     }
 
     // SetProfileMemoryRecycleUDP
     internal static unsafe int pdr(long profile, ulong numberOfPackets, ulong memorySizeOfPackets)
     {
-        return SetProfileUInt(profile, "SetProfileMemoryRecycleUDP", 104, numberOfPackets, 108, memorySizeOfPackets);
+        return SetInstanceProfileUInt(profile, "SetProfileMemoryRecycleUDP", 104, numberOfPackets, 108, memorySizeOfPackets);
     }
 
     // GetProfileMemoryRecycleNumberOfPacketsTCP
     internal static unsafe ulong pds(long profile)
     {
-        return GetProfileUInt(profile, "GetProfileMemoryRecycleNumberOfPacketsTCP", 96);
+        return GetInstanceProfileUInt(profile, "GetProfileMemoryRecycleNumberOfPacketsTCP", 96);
     }
 
     // GetProfileMemoryRecycleMemorySizeOfPacketsTCP
     internal static unsafe ulong pdt(long profile)
     {
-        return GetProfileUInt(profile, "GetProfileMemoryRecycleMemorySizeOfPacketsTCP", 100);
+        return GetInstanceProfileUInt(profile, "GetProfileMemoryRecycleMemorySizeOfPacketsTCP", 100);
     }
 
     // GetProfileMemoryRecycleNumberOfPacketsUDP
     internal static unsafe ulong pdu(long profile)
     {
-        return GetProfileUInt(profile, "GetProfileMemoryRecycleNumberOfPacketsUDP", 104);
+        return GetInstanceProfileUInt(profile, "GetProfileMemoryRecycleNumberOfPacketsUDP", 104);
     }
 
     // GetProfileMemoryRecycleMemorySizeOfPacketsUDP
     internal static unsafe ulong pdv(long profile)
     {
-        return GetProfileUInt(profile, "GetProfileMemoryRecycleMemorySizeOfPacketsUDP", 108);
+        return GetInstanceProfileUInt(profile, "GetProfileMemoryRecycleMemorySizeOfPacketsUDP", 108);
     }
 }
