@@ -1,35 +1,304 @@
 using System;
+using System.Collections.Concurrent;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
 using System.Runtime.InteropServices;
+using System.Threading;
 
 internal partial class Module1
 {
+    // The runtime's globals. ejs: started (set first by Start, cleared first by Finish of all).
+    // ejp: host part ready (host name and interfaces read); IsReady needs it. ede: the managed ID
+    // of the thread that started the runtime. eix: the host name as a C string.
+    internal static unsafe bool ejs;
+    internal static unsafe bool ejp;
+    internal static unsafe uint ede;
+    internal static unsafe sbyte* eix;
+    // The completion queue (null when not started). A WorkQueue is 12 bytes: +0 the slot of its
+    // item collection, +4 the worker-thread count, +8 the slot of its worker threads.
+    internal static unsafe WorkQueue* ejr;
+    // The instance group (null when not started), laid out as a ContainerQueue: +4 its lock
+    // (CriticalSection), +28 the vector of NetInstanceContainer pointers, slot n holding instance
+    // ID n, +44 the flag byte IsDisabled reads.
+    internal static unsafe NetInstanceGroup* ejo;
+    // The local IPv4 interface addresses, as C strings, and their count.
+    internal static unsafe sbyte** localInterfaces;
+    internal static uint localInterfaceCount;
+    // GetVersion's text: the version the build file gives the assembly.
+    internal static unsafe sbyte* cachedBuffer = NewNativeString(typeof(Module1).Assembly.GetName().Version.ToString(3));
+
     // Start
     internal static unsafe int ovx(ulong Number_of_instances, ulong Number_of_threads)
     {
-        throw new NotImplementedException();
+        if (IsStarted())
+        {
+            ReportNewError("Start", "The module is already started");
+            return -1;
+        }
+        uint threads = (uint)Number_of_threads;
+        if (threads == 0u)
+        {
+            threads = (uint)Environment.ProcessorCount;
+        }
+        InitializeRuntime(threads, (uint)Number_of_instances);
+        return 0;
     }
 
     // GetLogicalCPU
     internal static unsafe ulong pdj()
     {
-        throw new NotImplementedException();
+        return (ulong)Environment.ProcessorCount;
     }
 
     // Finish
     internal static unsafe int ovy(ulong Instance)
     {
-        throw new NotImplementedException();
+        uint id = (uint)Instance;
+        // Every bit set finishes everything.
+        if (id == uint.MaxValue)
+        {
+            ShutdownRuntime();
+            return 0;
+        }
+        if (!HasInstanceGroup() || !FinishInstance(ejo, id))
+        {
+            ReportNewError("Finish", "Instance ID past the instance count");
+            return -1;
+        }
+        return 0;
     }
 
-    // GetLocalInterface
+    // Finishes instance id of the group; false when the ID is past the count.
+    internal static unsafe bool FinishInstance(NetInstanceGroup* group, uint id)
+    {
+        bool found = false;
+        LockSection((CriticalSection*)((nint)group + 4));
+        if (id < GetContainerCount((NativeStandard.fw*)((nint)group + 28)))
+        {
+            kle(*GetContainerAt((NativeStandard.fw*)((nint)group + 28), id));
+            found = true;
+        }
+        UnlockSection((CriticalSection*)((nint)group + 4));
+        return found;
+    }
+
+    // GetLocalInterface: the string itself stands for its index string.
     internal static unsafe sbyte* rmk(sbyte* stringIndex)
     {
-        throw new NotImplementedException();
+        return stringIndex;
     }
 
-    // GetLocalInterface
+    // GetLocalInterface: the runtime's own copy of the n-th address, kept until Finish.
     internal static unsafe sbyte* oyw(ulong Number)
     {
-        throw new NotImplementedException();
+        if (Number >= localInterfaceCount)
+        {
+            ReportNewError("GetLocalInterface", "Interface number past the interface count");
+            return null;
+        }
+        return localInterfaces[(uint)Number];
+    }
+
+    internal static uint ReadFrameCounter()
+    {
+        return localInterfaceCount;
+    }
+
+    // First start step: the runtime counts as started.
+    internal static void jjj()
+    {
+        ejs = true;
+        ede = (uint)Thread.CurrentThread.ManagedThreadId;
+    }
+
+    // Second start step: the host name and the local IPv4 interfaces (loopback included).
+    internal static unsafe void jjg()
+    {
+        eix = NewNativeString(Dns.GetHostName());
+        System.Collections.Generic.List<string> addresses = new System.Collections.Generic.List<string>();
+        foreach (NetworkInterface adapter in NetworkInterface.GetAllNetworkInterfaces())
+        {
+            foreach (UnicastIPAddressInformation unicast in adapter.GetIPProperties().UnicastAddresses)
+            {
+                if (unicast.Address.AddressFamily == AddressFamily.InterNetwork)
+                {
+                    addresses.Add(unicast.Address.ToString());
+                }
+            }
+        }
+        localInterfaces = (sbyte**)calloc((uint)addresses.Count + 1u, 4u);
+        for (int index = 0; index < addresses.Count; index++)
+        {
+            localInterfaces[index] = NewNativeString(addresses[index]);
+        }
+        localInterfaceCount = (uint)addresses.Count;
+        ejp = true;
+    }
+
+    // Third start step: the completion queue and its worker threads.
+    internal static unsafe void jjc(uint numThreads)
+    {
+        WorkQueue* queue = (WorkQueue*)calloc(1u, 12u);
+        *(uint*)((nint)queue + 4) = numThreads;
+        BlockingCollection<(IntPtr, IntPtr)> items = (BlockingCollection<(IntPtr, IntPtr)>)GetSlotObject((int*)queue, () => new BlockingCollection<(IntPtr, IntPtr)>());
+        Thread[] workers = (Thread[])GetSlotObject((int*)((nint)queue + 8), () => new Thread[numThreads]);
+        for (int index = 0; index < workers.Length; index++)
+        {
+            workers[index] = new Thread(RunQueueWorker) { IsBackground = true };
+            workers[index].Start(items);
+        }
+        ejr = queue;
+    }
+
+    // A worker takes (object, key) pairs until the queue is closed and emptied.
+    internal static unsafe void RunQueueWorker(object items)
+    {
+        foreach ((IntPtr, IntPtr) item in ((BlockingCollection<(IntPtr, IntPtr)>)items).GetConsumingEnumerable())
+        {
+            OnQueueItem((void*)item.Item1, (CompletionKey*)item.Item2);
+        }
+    }
+
+    // What a worker does with a posted item. The networking issues fill it; for now it does
+    // nothing with the keys it does not know.
+    internal static unsafe void OnQueueItem(void* @object, CompletionKey* key)
+    {
+    }
+
+    internal static unsafe void kiu(WorkQueue* queue, void* @object, CompletionKey* key)
+    {
+        ((BlockingCollection<(IntPtr, IntPtr)>)GetSlotObject((int*)queue, null)).Add(((IntPtr)@object, (IntPtr)key));
+    }
+
+    internal static unsafe uint kiw(WorkQueue* queue)
+    {
+        return *(uint*)((nint)queue + 4);
+    }
+
+    // Last start step: the instance group with one inactive slot per instance.
+    internal static unsafe void jjm(uint numInstances)
+    {
+        NetInstanceGroup* group = (NetInstanceGroup*)calloc(1u, 48u);
+        InitializeSection((CriticalSection*)((nint)group + 4));
+        ReserveContainers((NativeStandard.fw*)((nint)group + 28), numInstances);
+        for (uint id = 0u; id < numInstances; id++)
+        {
+            // A NetInstanceContainer: +0 its instance ID, +4 its state byte (0 inactive, as
+            // GetState answers).
+            NetInstanceContainer* container = (NetInstanceContainer*)calloc(1u, 8u);
+            *(uint*)container = id;
+            AddContainer((NativeStandard.fw*)((nint)group + 28), &container);
+        }
+        ejo = group;
+    }
+
+    internal static unsafe uint mlp(NetInstanceGroup* group)
+    {
+        return GetInstanceCount((ContainerQueue*)group);
+    }
+
+    // Tears down what a slot holds and leaves it inactive. The TCP issue releases the instance
+    // of an active slot here.
+    internal static unsafe void kle(NetInstanceContainer* container)
+    {
+        *(byte*)((nint)container + 4) = 0;
+    }
+
+    // The instance group's teardown: every slot, then the vector and the lock.
+    internal static unsafe void jkj(ContainerQueue* queue)
+    {
+        ReleaseInstanceList(queue);
+        ClearContainers((NativeStandard.fw*)((nint)queue + 28));
+        ReleaseSection((CriticalSection*)((nint)queue + 4));
+    }
+
+    // Removes (and deletes) the slot at position.
+    internal static unsafe void jli(ContainerQueue* queue, uint position)
+    {
+        NativeStandard.fw* vector = (NativeStandard.fw*)((nint)queue + 28);
+        LockSection((CriticalSection*)((nint)queue + 4));
+        DestroyContainer(*GetContainerAt(vector, position), 1u);
+        memmove(GetContainerAt(vector, position), GetContainerAt(vector, position + 1u), (GetContainerCount(vector) - position - 1u) * 4u);
+        *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) - 4;
+        UnlockSection((CriticalSection*)((nint)queue + 4));
+    }
+
+    internal static unsafe NetInstanceContainer** jog(NetInstanceContainer** value)
+    {
+        return value;
+    }
+
+    internal static unsafe void joi(NativeStandard.it* allocator, NetInstanceContainer** slot, NetInstanceContainer** value)
+    {
+        *slot = *value;
+    }
+
+    // Pointers need no teardown.
+    internal static unsafe void joo(NetInstanceContainer** first, NetInstanceContainer** last, NativeStandard.it* allocator)
+    {
+    }
+
+    internal static unsafe NetInstanceContainer** joq(uint count, void* hint)
+    {
+        return (NetInstanceContainer**)calloc(count, 4u);
+    }
+
+    // Moves the vector into a buffer of capacity slots.
+    internal static unsafe void jnd(NativeStandard.fw* vector, uint capacity)
+    {
+        uint count = GetContainerCount(vector);
+        NetInstanceContainer** buffer = AllocateContainers((NativeStandard.it*)((nint)vector + 12), capacity);
+        if (*(int*)vector != 0)
+        {
+            memmove(buffer, (void*)(*(int*)vector), count * 4u);
+            FreeContainerBuffer((NativeStandard.it*)((nint)vector + 12), (NetInstanceContainer**)(*(int*)vector), GetContainerCapacity(vector));
+        }
+        *(int*)vector = (int)buffer;
+        *(int*)((nint)vector + 4) = (int)(buffer + count);
+        *(int*)((nint)vector + 8) = (int)(buffer + capacity);
+    }
+
+    // First shutdown step: the runtime no longer counts as started.
+    internal static void jjh()
+    {
+        ejs = false;
+    }
+
+    // Third shutdown step: the completion queue closes; its workers finish the waiting items
+    // and end.
+    internal static unsafe void jjk()
+    {
+        WorkQueue* queue = ejr;
+        if (queue == null)
+        {
+            return;
+        }
+        ((BlockingCollection<(IntPtr, IntPtr)>)GetSlotObject((int*)queue, null)).CompleteAdding();
+        foreach (Thread worker in (Thread[])GetSlotObject((int*)((nint)queue + 8), null))
+        {
+            worker.Join();
+        }
+        ejr = null;
+        ((IDisposable)GetSlotObject((int*)queue, null)).Dispose();
+        FreeSlotObject((int*)queue);
+        FreeSlotObject((int*)((nint)queue + 8));
+        delete((void*)queue);
+    }
+
+    // Last shutdown step: the host name and the interfaces go.
+    internal static unsafe void jjd()
+    {
+        for (uint index = 0u; index < localInterfaceCount; index++)
+        {
+            FreeMemory(localInterfaces[index]);
+        }
+        localInterfaceCount = 0u;
+        FreeMemory(localInterfaces);
+        localInterfaces = null;
+        FreeMemory(eix);
+        eix = null;
+        ejp = false;
+        ede = 0u;
     }
 }

@@ -6,14 +6,7 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    internal static unsafe sbyte* cachedBuffer;
     internal static unsafe sbyte* storedBuffer;
-    internal static unsafe uint ede;
-    internal static unsafe sbyte* eix;
-    internal static unsafe NetInstanceGroup* ejo;
-    internal static unsafe bool ejp;
-    internal static unsafe WorkQueue* ejr;
-    internal static unsafe bool ejs;
 
     internal static unsafe NetServerClient** AddressOfClient(NetServerClient** value)
     {
@@ -536,52 +529,7 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void jjc(uint arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void jjd()
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void jjg()
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void jjh()
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void jjj()
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void jjk()
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void jjm(uint arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void jkj(ContainerQueue* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void jkw(AddressQueue* arg0, uint arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void jli(ContainerQueue* arg0, uint arg1)
     {
         throw new NotImplementedException();
     }
@@ -592,11 +540,6 @@ internal partial class Module1
     }
 
     internal static unsafe void jna(NativeStandard.fq* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void jnd(NativeStandard.fw* arg0, uint arg1)
     {
         throw new NotImplementedException();
     }
@@ -632,17 +575,7 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe NetInstanceContainer** jog(NetInstanceContainer** value)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void joh(NativeStandard.it* arg0, NetInstanceContainer** arg1, NetInstanceContainer** arg2)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void joi(NativeStandard.it* arg0, NetInstanceContainer** arg1, NetInstanceContainer** arg2)
     {
         throw new NotImplementedException();
     }
@@ -652,17 +585,7 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void joo(NetInstanceContainer** arg0, NetInstanceContainer** arg1, NativeStandard.it* arg2)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe NetAddress** jop(uint arg0, void* arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe NetInstanceContainer** joq(uint arg0, void* arg1)
     {
         throw new NotImplementedException();
     }
@@ -678,21 +601,6 @@ internal partial class Module1
     }
 
     internal static unsafe void kik(CompletionKey* arg0, uint arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void kiu(WorkQueue* queue, void* @object, CompletionKey* key)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe uint kiw(WorkQueue* queue)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void kle(NetInstanceContainer* arg0)
     {
         throw new NotImplementedException();
     }
@@ -831,11 +739,6 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe uint mlp(NetInstanceGroup* group)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void mot(int arg0)
     {
         throw new NotImplementedException();
@@ -862,11 +765,6 @@ internal partial class Module1
     }
 
     internal static unsafe void PushEventNode(NativeStandard.EventNodeBase* arg0, uint** arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe uint ReadFrameCounter()
     {
         throw new NotImplementedException();
     }
