@@ -1,281 +1,531 @@
 using System;
 using System.Runtime.InteropServices;
 
+// Packets. A Packet is 148 bytes of native memory, zero-filled when made, so a packet embedded in
+// another object (UpnpNatPortMapAction at 8, 164, 312, 464) works as it is: an empty packet with no
+// memory. Its handle is its address. Layout (values little-endian, sizes 4 bytes):
+//   +0  data pointer (calloc'd, null while the memory size is 0)
+//   +4  memory size (bytes allocated at +0)
+//   +8  used size (bytes of data)
+//   +12 cursor (read and write position, never past the used size)
+//   +16 client-from (client ID, set by receives)
+//   +20 instance (instance ID, set by receives)
+//   +24 operation (operation ID, set by receives)
+//   +28 age time stamp (clock() in ms when a receive filled it)
+//   +32 .. +39 unused
+//   +40 last encryption operation (the Encryption subsystem's slot; 0 when none)
+//   +44 .. +147 unused
+// AssignPacket copies +0 to +31 (the data into memory of its own); +32 on stays the packet's own.
 internal partial class Module1
 {
+    // GetString's buffer: the last one pbn made (ReplaceStoredBuffer frees the one before).
+    internal static unsafe sbyte* storedBuffer;
+
+    internal static unsafe Packet* ToPacket(long intPtr)
+    {
+        return (Packet*)(int)intPtr;
+    }
+
+    // Helpers for other subsystems: the data and its used size.
+    internal static unsafe byte* PacketData(Packet* packet)
+    {
+        return *(byte**)packet;
+    }
+
+    internal static unsafe uint PacketUsedSize(Packet* packet)
+    {
+        return *(uint*)((nint)packet + 8);
+    }
+
+    // Gives the packet memory of size bytes; keep keeps the data that fits (the used size and the
+    // cursor are cut to it), otherwise the packet is empty.
+    internal static unsafe void ResizePacketMemory(Packet* packet, uint size, [MarshalAs(UnmanagedType.U1)] bool keep)
+    {
+        byte* data = size == 0u ? null : (byte*)calloc(size, 1u);
+        uint used = keep ? Math.Min(*(uint*)((nint)packet + 8), size) : 0u;
+        if (used != 0u)
+        {
+            memmove(data, *(void**)packet, used);
+        }
+        free(*(void**)packet);
+        *(byte**)packet = data;
+        *(uint*)((nint)packet + 4) = size;
+        *(uint*)((nint)packet + 8) = used;
+        *(uint*)((nint)packet + 12) = Math.Min(*(uint*)((nint)packet + 12), used);
+    }
+
+    // For receives: the packet's data becomes length bytes from data (memory grows when needed),
+    // the cursor goes to the start.
+    internal static unsafe void SetPacketData(Packet* packet, byte* data, uint length)
+    {
+        if (*(uint*)((nint)packet + 4) < length)
+        {
+            ResizePacketMemory(packet, length, false);
+        }
+        if (length != 0u)
+        {
+            memmove(*(void**)packet, data, length);
+        }
+        *(uint*)((nint)packet + 8) = length;
+        *(uint*)((nint)packet + 12) = 0u;
+    }
+
+    // For receives: where the data came from; stamps the age.
+    internal static unsafe void SetPacketSource(Packet* packet, uint clientFrom, uint instance, uint operation)
+    {
+        *(uint*)((nint)packet + 16) = clientFrom;
+        *(uint*)((nint)packet + 20) = instance;
+        *(uint*)((nint)packet + 24) = operation;
+        *(int*)((nint)packet + 28) = clock();
+    }
+
+    // Frees the packet's memory (not the packet): for packets embedded in other objects.
+    internal static unsafe void ReleasePacketData(Packet* packet)
+    {
+        ResizePacketMemory(packet, 0u, false);
+    }
+
+    // Makes target a copy of source: the data in memory of the same size, the sizes, the cursor
+    // and where it came from.
+    internal static unsafe void AssignPacket(Packet* target, Packet* source)
+    {
+        if (target == source)
+        {
+            return;
+        }
+        ResizePacketMemory(target, *(uint*)((nint)source + 4), false);
+        memmove(*(void**)target, *(void**)source, *(uint*)((nint)source + 8));
+        memmove((void*)((nint)target + 8), (void*)((nint)source + 8), 24u);
+    }
+
+    // Writes count bytes at the cursor and moves it on; the used size follows the cursor.
+    internal static unsafe int WritePacket(Packet* packet, void* bytes, uint count, string command)
+    {
+        uint cursor = *(uint*)((nint)packet + 12);
+        if ((ulong)cursor + count > *(uint*)((nint)packet + 4))
+        {
+            ReportNewError(command, "Writing past the memory size");
+            return -1;
+        }
+        memmove((void*)(*(byte**)packet + cursor), bytes, count);
+        cursor += count;
+        *(uint*)((nint)packet + 12) = cursor;
+        if (cursor > *(uint*)((nint)packet + 8))
+        {
+            *(uint*)((nint)packet + 8) = cursor;
+        }
+        return 0;
+    }
+
+    // Reads count bytes at the cursor and moves it on; false (reported) past the used size.
+    internal static unsafe bool ReadPacket(Packet* packet, void* bytes, uint count, string command)
+    {
+        uint cursor = *(uint*)((nint)packet + 12);
+        if ((ulong)cursor + count > *(uint*)((nint)packet + 8))
+        {
+            ReportNewError(command, "Reading past the used size");
+            return false;
+        }
+        memmove(bytes, (void*)(*(byte**)packet + cursor), count);
+        *(uint*)((nint)packet + 12) = cursor + count;
+        return true;
+    }
+
+    // GetString's buffer: length characters at the cursor and a NUL; when nullTerminated the
+    // packet's NUL after them is consumed too. Null on error.
+    internal static unsafe sbyte* CreateStoredBuffer(int packet, uint length, [MarshalAs(UnmanagedType.U1)] bool nullTerminated)
+    {
+        Packet* self = (Packet*)packet;
+        if ((ulong)*(uint*)((nint)self + 12) + length + (nullTerminated ? 1u : 0u) > *(uint*)((nint)self + 8))
+        {
+            ReportNewError("GetString", "Reading past the used size");
+            return null;
+        }
+        sbyte* buffer = (sbyte*)calloc(length + 1u, 1u);
+        ReadPacket(self, buffer, length, "GetString");
+        *(uint*)((nint)self + 12) += nullTerminated ? 1u : 0u;
+        return buffer;
+    }
+
     // AddPacket
     internal static unsafe int pbx(long Destination, long From)
     {
-        throw new NotImplementedException();
+        Packet* from = ToPacket(From);
+        return WritePacket(ToPacket(Destination), *(void**)from, *(uint*)((nint)from + 8), "AddPacket");
     }
 
     // EqualPacket
     internal static unsafe int pby(long Destination, long From)
     {
-        throw new NotImplementedException();
+        AssignPacket(ToPacket(Destination), ToPacket(From));
+        return 0;
     }
 
     // ComparePacket
     internal static unsafe int pbz(long Packet1, long Packet2)
     {
-        throw new NotImplementedException();
+        Packet* first = ToPacket(Packet1);
+        Packet* second = ToPacket(Packet2);
+        uint used = *(uint*)((nint)first + 8);
+        if (used != *(uint*)((nint)second + 8))
+        {
+            return 0;
+        }
+        for (uint index = 0u; index < used; index++)
+        {
+            if ((*(byte**)first)[index] != (*(byte**)second)[index])
+            {
+                return 0;
+            }
+        }
+        return 1;
     }
 
     // AddInt
     internal static unsafe int pah(long Packet, int Add)
     {
-        throw new NotImplementedException();
+        return WritePacket(ToPacket(Packet), &Add, 4u, "AddInt");
     }
 
     // AddLong
     internal static unsafe int paj(long Packet, long Add)
     {
-        throw new NotImplementedException();
+        return WritePacket(ToPacket(Packet), &Add, 8u, "AddLong");
     }
 
     // AddFloat
     internal static unsafe int pak(long Packet, float Add)
     {
-        throw new NotImplementedException();
+        return WritePacket(ToPacket(Packet), &Add, 4u, "AddFloat");
     }
 
     // AddUnsignedByte
     internal static unsafe int pal(long Packet, byte Add)
     {
-        throw new NotImplementedException();
+        return WritePacket(ToPacket(Packet), &Add, 1u, "AddUnsignedByte");
     }
 
     // AddDouble
     internal static unsafe int pao(long Packet, double Add)
     {
-        throw new NotImplementedException();
+        return WritePacket(ToPacket(Packet), &Add, 8u, "AddDouble");
     }
 
     // AddUnsignedShort
     internal static unsafe int par(long Packet, ushort Add)
     {
-        throw new NotImplementedException();
+        return WritePacket(ToPacket(Packet), &Add, 2u, "AddUnsignedShort");
     }
 
     // AddUnsignedInt
     internal static unsafe int pag(long Packet, UInt32 Add)
     {
-        throw new NotImplementedException();
+        return WritePacket(ToPacket(Packet), &Add, 4u, "AddUnsignedInt");
     }
 
     // GetClientFrom
     internal static unsafe ulong own(long Packet)
     {
-        throw new NotImplementedException();
+        return *(uint*)((nint)ToPacket(Packet) + 16);
     }
 
     // GetInt
     internal static unsafe int pay(long Packet)
     {
-        throw new NotImplementedException();
+        int value = 0;
+        ReadPacket(ToPacket(Packet), &value, 4u, "GetInt");
+        return value;
     }
 
     // GetLong
     internal static unsafe long pba(long Packet)
     {
-        throw new NotImplementedException();
+        long value = 0;
+        ReadPacket(ToPacket(Packet), &value, 8u, "GetLong");
+        return value;
     }
 
     // GetUnsignedByte
     internal static unsafe byte pbc(long Packet)
     {
-        throw new NotImplementedException();
+        byte value = 0;
+        ReadPacket(ToPacket(Packet), &value, 1u, "GetUnsignedByte");
+        return value;
     }
 
     // GetDouble
     internal static unsafe double pbf(long Packet)
     {
-        throw new NotImplementedException();
+        double value = 0;
+        ReadPacket(ToPacket(Packet), &value, 8u, "GetDouble");
+        return value;
     }
 
     // GetUnsignedShort
     internal static unsafe ushort pbi(long Packet)
     {
-        throw new NotImplementedException();
+        ushort value = 0;
+        ReadPacket(ToPacket(Packet), &value, 2u, "GetUnsignedShort");
+        return value;
     }
 
     // GetUnsignedInt
     internal static unsafe ulong pax(long Packet)
     {
-        throw new NotImplementedException();
+        uint value = 0u;
+        ReadPacket(ToPacket(Packet), &value, 4u, "GetUnsignedInt");
+        return value;
     }
 
     // GetAge
     internal static unsafe ulong pbt(long Packet)
     {
-        throw new NotImplementedException();
+        return (uint)(clock() - *(int*)((nint)ToPacket(Packet) + 28));
     }
 
     // GetPacketRemainder
     internal static unsafe ulong paw(long Packet)
     {
-        throw new NotImplementedException();
+        Packet* packet = ToPacket(Packet);
+        return *(uint*)((nint)packet + 8) - *(uint*)((nint)packet + 12);
     }
 
     // ClearPacket
     internal static unsafe int pbw(long Packet)
     {
-        throw new NotImplementedException();
+        *(uint*)((nint)ToPacket(Packet) + 8) = 0u;
+        *(uint*)((nint)ToPacket(Packet) + 12) = 0u;
+        return 0;
     }
 
     // AddSizeT
     internal static unsafe int pas(long Packet, ulong Data)
     {
-        throw new NotImplementedException();
+        uint value = (uint)Data;
+        return WritePacket(ToPacket(Packet), &value, 4u, "AddSizeT");
     }
 
     // GetSizeT
     internal static unsafe ulong pbs(long Packet)
     {
-        throw new NotImplementedException();
+        uint value = 0u;
+        ReadPacket(ToPacket(Packet), &value, 4u, "GetSizeT");
+        return value;
     }
 
     // CreatePacket
     internal static unsafe long pca()
     {
-        throw new NotImplementedException();
+        return (int)calloc(1u, 148u);
     }
 
     // DeletePacket
     internal static unsafe int pcb(long Packet)
     {
-        throw new NotImplementedException();
+        Packet* packet = ToPacket(Packet);
+        ReleasePacketData(packet);
+        delete(packet);
+        return 0;
     }
 
     // SetMemorySize
     internal static unsafe int pcc(long Packet, ulong Size)
     {
-        throw new NotImplementedException();
+        ResizePacketMemory(ToPacket(Packet), (uint)Size, false);
+        return 0;
     }
 
     // GetMemorySize
     internal static unsafe ulong pcd(long Packet)
     {
-        throw new NotImplementedException();
+        return *(uint*)((nint)ToPacket(Packet) + 4);
     }
 
     // SetUsedSize
     internal static unsafe int pce(long Packet, ulong Size)
     {
-        throw new NotImplementedException();
+        Packet* packet = ToPacket(Packet);
+        if (Size > *(uint*)((nint)packet + 4))
+        {
+            ReportNewError("SetUsedSize", "Used size past the memory size");
+            return -1;
+        }
+        *(uint*)((nint)packet + 8) = (uint)Size;
+        *(uint*)((nint)packet + 12) = Math.Min(*(uint*)((nint)packet + 12), (uint)Size);
+        return 0;
     }
 
     // GetUsedSize
     internal static unsafe ulong pcf(long Packet)
     {
-        throw new NotImplementedException();
+        return PacketUsedSize(ToPacket(Packet));
     }
 
     // SetCursor
     internal static unsafe int pcg(long Packet, ulong Position)
     {
-        throw new NotImplementedException();
+        Packet* packet = ToPacket(Packet);
+        if (Position > *(uint*)((nint)packet + 8))
+        {
+            ReportNewError("SetCursor", "Cursor past the used size");
+            return -1;
+        }
+        *(uint*)((nint)packet + 12) = (uint)Position;
+        return 0;
     }
 
     // GetCursor
     internal static unsafe ulong pch(long Packet)
     {
-        throw new NotImplementedException();
+        return *(uint*)((nint)ToPacket(Packet) + 12);
     }
 
     // GetOperation
     internal static unsafe ulong pbu(long Packet)
     {
-        throw new NotImplementedException();
+        return *(uint*)((nint)ToPacket(Packet) + 24);
     }
 
     // GetInstance
     internal static unsafe ulong pbv(long Packet)
     {
-        throw new NotImplementedException();
+        return *(uint*)((nint)ToPacket(Packet) + 20);
     }
 
     // GetUnsignedLong
     internal static unsafe ulong pbr(long Packet)
     {
-        throw new NotImplementedException();
+        ulong value = 0uL;
+        ReadPacket(ToPacket(Packet), &value, 8u, "GetUnsignedLong");
+        return value;
     }
 
     // GetByte
     internal static unsafe SByte pbd(long Packet)
     {
-        throw new NotImplementedException();
+        sbyte value = 0;
+        ReadPacket(ToPacket(Packet), &value, 1u, "GetByte");
+        return value;
     }
 
     // GetShort
     internal static unsafe Int16 pbh(long Packet)
     {
-        throw new NotImplementedException();
+        short value = 0;
+        ReadPacket(ToPacket(Packet), &value, 2u, "GetShort");
+        return value;
     }
 
     // AddUnsignedLong
     internal static unsafe int pau(long Packet, ulong Add)
     {
-        throw new NotImplementedException();
+        return WritePacket(ToPacket(Packet), &Add, 8u, "AddUnsignedLong");
     }
 
     // AddByte
     internal static unsafe int pam(long Packet, SByte Add)
     {
-        throw new NotImplementedException();
+        return WritePacket(ToPacket(Packet), &Add, 1u, "AddByte");
     }
 
     // AddShort
     internal static unsafe int paq(long Packet, Int16 Add)
     {
-        throw new NotImplementedException();
+        return WritePacket(ToPacket(Packet), &Add, 2u, "AddShort");
     }
 
     // GetFloat
     internal static unsafe float pbb(long Packet)
     {
-        throw new NotImplementedException();
+        float value = 0f;
+        ReadPacket(ToPacket(Packet), &value, 4u, "GetFloat");
+        return value;
     }
 
     // GetString
     internal static unsafe sbyte* pbn(long Packet, ulong Length, [MarshalAs(UnmanagedType.U1)] bool NullTerminated)
     {
-        throw new NotImplementedException();
+        return ReplaceStoredBuffer((int)Packet, (uint)Length, NullTerminated);
     }
 
-    // GetString
+    // GetString: frees a string buffer; when it is storedBuffer, ReplaceStoredBuffer must not free
+    // it again.
     internal static unsafe void srr(sbyte* freeMe)
     {
-        throw new NotImplementedException();
+        if (freeMe == storedBuffer)
+        {
+            storedBuffer = null;
+        }
+        FreeMemory(freeMe);
     }
 
     // Erase
     internal static unsafe int pci(long Packet, ulong StartPos, ulong Amount)
     {
-        throw new NotImplementedException();
+        Packet* packet = ToPacket(Packet);
+        uint used = *(uint*)((nint)packet + 8);
+        if (StartPos + Amount > used)
+        {
+            ReportNewError("Erase", "Erasing past the used size");
+            return -1;
+        }
+        uint start = (uint)StartPos;
+        uint amount = (uint)Amount;
+        byte* data = *(byte**)packet;
+        memmove(data + start, data + start + amount, used - start - amount);
+        *(uint*)((nint)packet + 8) = used - amount;
+        uint cursor = *(uint*)((nint)packet + 12);
+        // A cursor behind the erased bytes moves with its data; one inside them goes to their start.
+        *(uint*)((nint)packet + 12) = cursor >= start + amount ? cursor - amount : Math.Min(cursor, start);
+        return 0;
     }
 
     // Insert
     internal static unsafe int pcj(long Packet, ulong Amount)
     {
-        throw new NotImplementedException();
+        Packet* packet = ToPacket(Packet);
+        uint used = *(uint*)((nint)packet + 8);
+        if (used + Amount > *(uint*)((nint)packet + 4))
+        {
+            ReportNewError("Insert", "Inserting past the memory size");
+            return -1;
+        }
+        uint amount = (uint)Amount;
+        byte* at = *(byte**)packet + *(uint*)((nint)packet + 12);
+        memmove(at + amount, at, used - *(uint*)((nint)packet + 12));
+        for (uint index = 0u; index < amount; index++)
+        {
+            at[index] = 0;
+        }
+        *(uint*)((nint)packet + 8) = used + amount;
+        return 0;
     }
 
     // CreatePacketFromPacket
     internal static unsafe long pck(long FromPacket)
     {
-        throw new NotImplementedException();
+        Packet* packet = (Packet*)calloc(1u, 148u);
+        AssignPacket(packet, ToPacket(FromPacket));
+        return (int)packet;
     }
 
     // ChangeMemorySize
     internal static unsafe int pcn(long Packet, ulong Size)
     {
-        throw new NotImplementedException();
+        ResizePacketMemory(ToPacket(Packet), (uint)Size, true);
+        return 0;
     }
 
     // GetStringSize
     internal static unsafe ulong pbj(long packet)
     {
-        throw new NotImplementedException();
+        Packet* self = ToPacket(packet);
+        uint cursor = *(uint*)((nint)self + 12);
+        uint end = cursor;
+        while (end < *(uint*)((nint)self + 8) && (*(byte**)self)[end] != 0)
+        {
+            end++;
+        }
+        return end - cursor;
     }
 }

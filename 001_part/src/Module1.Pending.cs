@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
     internal static unsafe sbyte* cachedBuffer;
-    internal static unsafe sbyte* storedBuffer;
     internal static unsafe uint ede;
     internal static unsafe sbyte* eix;
     internal static unsafe NetInstanceGroup* ejo;
@@ -77,11 +76,6 @@ internal partial class Module1
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AreIteratorsEqual(NativeStandard.HandleIterator* arg0, NativeStandard.HandleIterator* arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void AssignPacket(Packet* arg0, Packet* arg1)
     {
         throw new NotImplementedException();
     }
@@ -207,11 +201,6 @@ internal partial class Module1
     }
 
     internal static unsafe void CopyCountedLock(CountedLock* arg0, CountedLock* arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe sbyte* CreateStoredBuffer(int packet, uint length, [MarshalAs(UnmanagedType.U1)] bool nullTerminated)
     {
         throw new NotImplementedException();
     }
