@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    internal static unsafe sbyte* storedBuffer;
 
     internal static unsafe NetServerClient** AddressOfClient(NetServerClient** value)
     {
@@ -195,11 +194,6 @@ internal partial class Module1
     }
 
     internal static unsafe void CopyCountedLock(CountedLock* arg0, CountedLock* arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe sbyte* CreateStoredBuffer(int packet, uint length, [MarshalAs(UnmanagedType.U1)] bool nullTerminated)
     {
         throw new NotImplementedException();
     }
