@@ -224,41 +224,6 @@ internal partial class Module1
         UnlockSection((CriticalSection*)((nint)queue + 4));
     }
 
-    internal static unsafe NetInstanceContainer** jog(NetInstanceContainer** value)
-    {
-        return value;
-    }
-
-    internal static unsafe void joi(NativeStandard.it* allocator, NetInstanceContainer** slot, NetInstanceContainer** value)
-    {
-        *slot = *value;
-    }
-
-    // Pointers need no teardown.
-    internal static unsafe void joo(NetInstanceContainer** first, NetInstanceContainer** last, NativeStandard.it* allocator)
-    {
-    }
-
-    internal static unsafe NetInstanceContainer** joq(uint count, void* hint)
-    {
-        return (NetInstanceContainer**)calloc(count, 4u);
-    }
-
-    // Moves the vector into a buffer of capacity slots.
-    internal static unsafe void jnd(NativeStandard.fw* vector, uint capacity)
-    {
-        uint count = GetContainerCount(vector);
-        NetInstanceContainer** buffer = AllocateContainers((NativeStandard.it*)((nint)vector + 12), capacity);
-        if (*(int*)vector != 0)
-        {
-            memmove(buffer, (void*)(*(int*)vector), count * 4u);
-            FreeContainerBuffer((NativeStandard.it*)((nint)vector + 12), (NetInstanceContainer**)(*(int*)vector), GetContainerCapacity(vector));
-        }
-        *(int*)vector = (int)buffer;
-        *(int*)((nint)vector + 4) = (int)(buffer + count);
-        *(int*)((nint)vector + 8) = (int)(buffer + capacity);
-    }
-
     // First shutdown step: the runtime no longer counts as started.
     internal static void jjh()
     {
