@@ -1,341 +1,792 @@
 using System;
 using System.Runtime.InteropServices;
 
+// Sound: device capabilities, sound profiles and the input/output instances. The devices are the
+// stand-in in stubs/SoundDevices.cs; an instance keeps its open device in a slot (GCHandle).
+//
+// The instance lists (SoundLists, 32 bytes): +0 the input vector of SoundInstanceInput* (begin,
+// end, capacity end, allocator at +12), +16 the output vector of SoundInstanceOutput*, the same
+// way. Instance IDs are indexes into them.
+// A sound profile (SoundProfile, 20 bytes) is a PCM wave format: +0 format tag (1), +2 channels,
+// +4 samples per second, +8 bytes per second, +12 block align, +14 bits per sample, +16 extra size.
+// SoundInstanceOutput (36 bytes): +0 device slot (0 when not started), +4 device ID, +8 its
+// format (a profile's 20 bytes), +28 msStoredDataCap, +32 timeGapCap.
+// SoundInstanceInput (40 bytes): +0 device slot, +4 device ID, +8 format, +28 number of buffers,
+// +32 buffer time length (ms), +36 paused byte.
+internal struct SoundLists { }
+internal struct SoundProfile { }
+
 internal partial class Module1
 {
+    internal static unsafe SoundLists* soundLists;
+    // The last name GetDeviceName returned (valid until its next call).
+    internal static unsafe sbyte* soundDeviceName;
+
+    // The instance at an ID of a list (+0 inputs, +16 outputs); null after reporting an error.
+    // started: whether the call needs the instance started (true) or not started (false).
+    internal static unsafe void* GetSoundInstance(string command, int list, ulong id, bool started)
+    {
+        string kind = list == 0 ? "input" : "output";
+        if (soundLists == null)
+        {
+            ReportNewError(command, "Sound is not started");
+            return null;
+        }
+        void** begin = *(void***)((nint)soundLists + list);
+        void** end = *(void***)((nint)soundLists + list + 4);
+        if (id >= (ulong)(end - begin))
+        {
+            ReportNewError(command, "The " + kind + " instance ID is out of range");
+            return null;
+        }
+        void* instance = begin[id];
+        if ((*(int*)instance != 0) != started)
+        {
+            ReportNewError(command, "The " + kind + " instance is " + (started ? "not started" : "already started"));
+            return null;
+        }
+        return instance;
+    }
+
+    internal static unsafe SoundDevices.Output GetOutputDevice(string command, ulong id)
+    {
+        return GetOutputDevice(command, id, out _);
+    }
+
+    internal static unsafe SoundDevices.Output GetOutputDevice(string command, ulong id, out void* instance)
+    {
+        instance = GetSoundInstance(command, 16, id, true);
+        return instance == null ? null : (SoundDevices.Output)GetSlotObject((int*)instance, null);
+    }
+
+    internal static unsafe SoundDevices.Input GetInputDevice(string command, ulong id, out void* instance)
+    {
+        instance = GetSoundInstance(command, 0, id, true);
+        return instance == null ? null : (SoundDevices.Input)GetSlotObject((int*)instance, null);
+    }
+
+    internal static unsafe SoundProfile* ToSoundProfile(string command, long profile)
+    {
+        SoundProfile* result = (SoundProfile*)(nint)(int)profile;
+        if (result == null)
+        {
+            ReportNewError(command, "The sound profile is null");
+        }
+        return result;
+    }
+
+    internal static unsafe void SetWaveFormat(SoundProfile* profile, uint samplesPerSec, ushort bits, ushort channels)
+    {
+        ushort block = (ushort)(bits / 8 * channels);
+        *(ushort*)profile = 1;
+        *(ushort*)((nint)profile + 2) = channels;
+        *(uint*)((nint)profile + 4) = samplesPerSec;
+        *(uint*)((nint)profile + 8) = samplesPerSec * block;
+        *(ushort*)((nint)profile + 12) = block;
+        *(ushort*)((nint)profile + 14) = bits;
+    }
+
+    internal static unsafe SoundDevices.Caps GetSoundDeviceCaps(string command, uint deviceID, bool output)
+    {
+        SoundDevices.Caps caps = SoundDevices.GetCaps(deviceID, output);
+        if (caps == null)
+        {
+            ReportNewError(command, "The " + (output ? "output" : "input") + " device ID is out of range");
+        }
+        return caps;
+    }
+
+    // Checks a profile's format against a device, then copies it to the instance at +8.
+    internal static unsafe bool TakeSoundFormat(string command, void* instance, uint deviceID, bool output, long soundFormat)
+    {
+        SoundProfile* profile = ToSoundProfile(command, soundFormat);
+        if (profile == null || GetSoundDeviceCaps(command, deviceID, output) == null)
+        {
+            return false;
+        }
+        if (!SoundDevices.SupportsFormat(deviceID, output, *(uint*)((nint)profile + 4), *(ushort*)((nint)profile + 14), *(ushort*)((nint)profile + 2)))
+        {
+            ReportNewError(command, "The device does not support the sound profile's format");
+            return false;
+        }
+        memmove((void*)((nint)instance + 8), profile, 20u);
+        *(uint*)((nint)instance + 4) = deviceID;
+        return true;
+    }
+
+    // The packet's data and used size (Module1.Packets.cs).
+    internal static unsafe byte* SoundPacketData(long packet)
+    {
+        return *(byte**)(nint)(int)packet;
+    }
+
+    internal static unsafe uint SoundPacketSize(long packet)
+    {
+        return *(uint*)((nint)(int)packet + 4);
+    }
+
+    // Makes the packet's data a copy of the given bytes.
+    internal static unsafe void SoundPacketFill(long packet, byte[] data)
+    {
+        Packet* target = (Packet*)(nint)(int)packet;
+        if (*(uint*)((nint)target + 8) < (uint)data.Length)
+        {
+            free(*(void**)target);
+            *(void**)target = calloc((uint)data.Length, 1u);
+            *(uint*)((nint)target + 8) = (uint)data.Length;
+        }
+        Marshal.Copy(data, 0, (IntPtr)(*(void**)target), data.Length);
+        *(uint*)((nint)target + 4) = (uint)data.Length;
+        *(uint*)((nint)target + 12) = 0u;
+    }
+
     // StartSound
     internal static unsafe int nsx(ulong NoInputInstances, ulong NoOutputInstances)
     {
-        throw new NotImplementedException();
+        if (soundLists != null)
+        {
+            ReportNewError("StartSound", "Sound is already started");
+            return -1;
+        }
+        if (NoInputInstances > 0xFFFFFFu || NoOutputInstances > 0xFFFFFFu)
+        {
+            ReportNewError("StartSound", "Too many instances");
+            return -1;
+        }
+        uint inputs = (uint)NoInputInstances;
+        uint outputs = (uint)NoOutputInstances;
+        soundLists = (SoundLists*)calloc(1u, 32u);
+        SoundInstanceInput** inputBegin = (SoundInstanceInput**)calloc(inputs + 1u, 4u);
+        SoundInstanceOutput** outputBegin = (SoundInstanceOutput**)calloc(outputs + 1u, 4u);
+        SoundInstanceInput* noInput = null;
+        SoundInstanceOutput* noOutput = null;
+        AssignInputs(inputBegin, inputs, &noInput, (NativeStandard.InputAllocator*)((nint)soundLists + 12));
+        UninitializedFillOutputs(outputBegin, outputs, &noOutput, (NativeStandard.OutputAllocator*)((nint)soundLists + 28), NullOutputPointer(outputBegin), GetOutputIteratorTag(outputBegin, outputBegin));
+        for (uint index = 0u; index < inputs; index++)
+        {
+            inputBegin[index] = (SoundInstanceInput*)calloc(1u, 40u);
+        }
+        for (uint index = 0u; index < outputs; index++)
+        {
+            outputBegin[index] = (SoundInstanceOutput*)calloc(1u, 36u);
+        }
+        *(SoundInstanceInput***)soundLists = inputBegin;
+        *(SoundInstanceInput***)((nint)soundLists + 4) = inputBegin + inputs;
+        *(SoundInstanceInput***)((nint)soundLists + 8) = inputBegin + inputs;
+        *(SoundInstanceOutput***)((nint)soundLists + 16) = outputBegin;
+        *(SoundInstanceOutput***)((nint)soundLists + 20) = outputBegin + outputs;
+        *(SoundInstanceOutput***)((nint)soundLists + 24) = outputBegin + outputs;
+        return 0;
     }
 
     // FinishSound
     internal static unsafe int nsy()
     {
-        throw new NotImplementedException();
+        if (soundLists == null)
+        {
+            ReportNewError("FinishSound", "Sound is not started");
+            return -1;
+        }
+        for (int list = 0; list <= 16; list += 16)
+        {
+            void** begin = *(void***)((nint)soundLists + list);
+            void** end = *(void***)((nint)soundLists + list + 4);
+            for (void** item = begin; item != end; item++)
+            {
+                if (*(int*)*item != 0)
+                {
+                    if (list == 0)
+                    {
+                        ((SoundDevices.Input)GetSlotObject((int*)*item, null)).Close();
+                    }
+                    else
+                    {
+                        ((SoundDevices.Output)GetSlotObject((int*)*item, null)).Close();
+                    }
+                    FreeSlotObject((int*)*item);
+                }
+                delete(*item);
+            }
+            delete(begin);
+        }
+        delete(soundLists);
+        soundLists = null;
+        return 0;
+    }
+
+    internal static unsafe ulong CountSoundInstances(string command, int list)
+    {
+        if (soundLists == null)
+        {
+            ReportNewError(command, "Sound is not started");
+            return 0uL;
+        }
+        return (ulong)(*(void***)((nint)soundLists + list + 4) - *(void***)((nint)soundLists + list));
     }
 
     // GetNumInputInstances
     internal static unsafe ulong nsz()
     {
-        throw new NotImplementedException();
+        return CountSoundInstances("GetNumInputInstances", 0);
     }
 
     // GetNumOutputInstances
     internal static unsafe ulong nta()
     {
-        throw new NotImplementedException();
+        return CountSoundInstances("GetNumOutputInstances", 16);
     }
 
     // FinishOutput
     internal static unsafe int ntx(ulong InstanceID)
     {
-        throw new NotImplementedException();
+        SoundDevices.Output device = GetOutputDevice("FinishOutput", InstanceID, out void* instance);
+        if (device == null)
+        {
+            return -1;
+        }
+        device.Close();
+        FreeSlotObject((int*)instance);
+        return 0;
     }
 
     // PlayData
     internal static unsafe int nty(ulong InstanceID, long Packet)
     {
-        throw new NotImplementedException();
+        SoundDevices.Output device = GetOutputDevice("PlayData", InstanceID, out void* instance);
+        if (device == null)
+        {
+            return -1;
+        }
+        if (Packet == 0L)
+        {
+            ReportNewError("PlayData", "The packet is null");
+            return -1;
+        }
+        // What would be queued past msStoredDataCap is dropped.
+        long cap = (long)*(uint*)((nint)instance + 28) * device.ByteRate / 1000;
+        long size = Math.Min(SoundPacketSize(Packet), Math.Max(0L, cap - device.Queued()));
+        size -= size % device.Block;
+        if (size > 0)
+        {
+            byte[] data = new byte[size];
+            Marshal.Copy((IntPtr)SoundPacketData(Packet), data, 0, (int)size);
+            device.Write(data);
+        }
+        return 0;
+    }
+
+    // The packet's samples of 8 (unsigned, 128 silence) or 16 bits (signed little-endian) and
+    // their full scale; null after reporting an error.
+    internal static unsafe byte* GetSoundSamples(string command, ushort BitsPerSample, long Packet, out uint count, out int fullScale)
+    {
+        count = 0u;
+        fullScale = BitsPerSample == 8 ? 128 : 32768;
+        if (BitsPerSample != 8 && BitsPerSample != 16)
+        {
+            ReportNewError(command, "Bits per sample must be 8 or 16");
+            return null;
+        }
+        if (Packet == 0L)
+        {
+            ReportNewError(command, "The packet is null");
+            return null;
+        }
+        count = SoundPacketSize(Packet) / (BitsPerSample / 8u);
+        return SoundPacketData(Packet);
     }
 
     // SetDataVolume
     internal static unsafe int nuf(ushort BitsPerSample, long Packet, double PercentageChange)
     {
-        throw new NotImplementedException();
+        byte* data = GetSoundSamples("SetDataVolume", BitsPerSample, Packet, out uint count, out int fullScale);
+        if (data == null)
+        {
+            return -1;
+        }
+        double factor = (100.0 + PercentageChange) / 100.0;
+        for (uint index = 0u; index < count; index++)
+        {
+            int sample = BitsPerSample == 8 ? data[index] - 128 : ((short*)data)[index];
+            sample = (int)Math.Max(-fullScale, Math.Min(fullScale - 1, Math.Round(sample * factor)));
+            if (BitsPerSample == 8)
+            {
+                data[index] = (byte)(sample + 128);
+            }
+            else
+            {
+                ((short*)data)[index] = (short)sample;
+            }
+        }
+        return 0;
     }
 
     // GetDataVolume
     internal static unsafe int nug(ushort BitsPerSample, long Packet)
     {
-        throw new NotImplementedException();
+        byte* data = GetSoundSamples("GetDataVolume", BitsPerSample, Packet, out uint count, out int fullScale);
+        if (data == null)
+        {
+            return -1;
+        }
+        int loudest = 0;
+        for (uint index = 0u; index < count; index++)
+        {
+            loudest = Math.Max(loudest, Math.Abs(BitsPerSample == 8 ? data[index] - 128 : ((short*)data)[index]));
+        }
+        return loudest * 100 / fullScale;
+    }
+
+    // A field of a started instance's format (+8) or settings; 0 after reporting an error.
+    internal static unsafe uint GetSoundInstanceField(string command, int list, ulong id, int offset, bool word)
+    {
+        void* instance = GetSoundInstance(command, list, id, true);
+        if (instance == null)
+        {
+            return 0u;
+        }
+        return word ? *(ushort*)((nint)instance + offset) : *(uint*)((nint)instance + offset);
     }
 
     // GetOutputChannels
     internal static unsafe ushort nua(ulong InstanceID)
     {
-        throw new NotImplementedException();
+        return (ushort)GetSoundInstanceField("GetOutputChannels", 16, InstanceID, 10, true);
     }
 
     // GetOutputSamplesPerSec
     internal static unsafe ulong nub(ulong InstanceID)
     {
-        throw new NotImplementedException();
+        return GetSoundInstanceField("GetOutputSamplesPerSec", 16, InstanceID, 12, false);
     }
 
     // GetOutputBitsPerSample
     internal static unsafe ushort nuc(ulong InstanceID)
     {
-        throw new NotImplementedException();
+        return (ushort)GetSoundInstanceField("GetOutputBitsPerSample", 16, InstanceID, 22, true);
     }
 
     // GetOutputStoredDataCap
     internal static unsafe ulong nud(ulong InstanceID)
     {
-        throw new NotImplementedException();
+        return GetSoundInstanceField("GetOutputStoredDataCap", 16, InstanceID, 28, false);
     }
 
     // GetOutputLastAddedCap
     internal static unsafe ulong nue(ulong InstanceID)
     {
-        throw new NotImplementedException();
+        return GetSoundInstanceField("GetOutputLastAddedCap", 16, InstanceID, 32, false);
     }
 
     // GetHardwarePlaybackRate
     internal static unsafe double nuh(ulong InstanceID)
     {
-        throw new NotImplementedException();
+        SoundDevices.Output device = GetOutputDevice("GetHardwarePlaybackRate", InstanceID);
+        return device == null ? 0.0 : device.PlaybackRate;
     }
 
     // GetHardwarePitch
     internal static unsafe double nui(ulong InstanceID)
     {
-        throw new NotImplementedException();
+        SoundDevices.Output device = GetOutputDevice("GetHardwarePitch", InstanceID);
+        return device == null ? 0.0 : device.Pitch;
     }
 
     // GetHardwareVolumeLeft
     internal static unsafe ushort nuj(ulong InstanceID)
     {
-        throw new NotImplementedException();
+        SoundDevices.Output device = GetOutputDevice("GetHardwareVolumeLeft", InstanceID);
+        return device == null ? (ushort)0 : device.VolumeLeft;
     }
 
     // GetHardwareVolumeRight
     internal static unsafe ushort nuk(ulong InstanceID)
     {
-        throw new NotImplementedException();
+        SoundDevices.Output device = GetOutputDevice("GetHardwareVolumeRight", InstanceID);
+        return device == null ? (ushort)0 : device.VolumeRight;
     }
 
     // SetHardwarePlaybackRate
     internal static unsafe int nul(ulong InstanceID, double Rate)
     {
-        throw new NotImplementedException();
+        SoundDevices.Output device = GetOutputDevice("SetHardwarePlaybackRate", InstanceID);
+        if (device == null)
+        {
+            return -1;
+        }
+        if (!device.SetPlaybackRate(Rate))
+        {
+            ReportNewError("SetHardwarePlaybackRate", "The device has no playback rate control");
+            return -1;
+        }
+        return 0;
     }
 
     // SetHardwarePitch
     internal static unsafe int nun(ulong InstanceID, double Pitch)
     {
-        throw new NotImplementedException();
+        SoundDevices.Output device = GetOutputDevice("SetHardwarePitch", InstanceID);
+        if (device == null)
+        {
+            return -1;
+        }
+        if (!device.SetPitch(Pitch))
+        {
+            ReportNewError("SetHardwarePitch", "The device has no pitch control");
+            return -1;
+        }
+        return 0;
     }
 
     // SetHardwareVolume
     internal static unsafe int nuo(ulong InstanceID, ushort Left, ushort Right)
     {
-        throw new NotImplementedException();
+        SoundDevices.Output device = GetOutputDevice("SetHardwareVolume", InstanceID);
+        if (device == null)
+        {
+            return -1;
+        }
+        if (!device.SetVolume(Left, Right))
+        {
+            ReportNewError("SetHardwareVolume", "The device has no volume control");
+            return -1;
+        }
+        return 0;
     }
 
     // FinishInput
     internal static unsafe int ntl(ulong InstanceID)
     {
-        throw new NotImplementedException();
+        SoundDevices.Input device = GetInputDevice("FinishInput", InstanceID, out void* instance);
+        if (device == null)
+        {
+            return -1;
+        }
+        device.Close();
+        FreeSlotObject((int*)instance);
+        return 0;
+    }
+
+    internal static unsafe int PauseSoundInput(string command, ulong InstanceID, bool paused)
+    {
+        SoundDevices.Input device = GetInputDevice(command, InstanceID, out void* instance);
+        if (device == null)
+        {
+            return -1;
+        }
+        device.SetRunning(!paused);
+        *(byte*)((nint)instance + 36) = paused ? (byte)1 : (byte)0;
+        return 0;
     }
 
     // PauseInput
     internal static unsafe int ntm(ulong InstanceID)
     {
-        throw new NotImplementedException();
+        return PauseSoundInput("PauseInput", InstanceID, true);
     }
 
     // UnpauseInput
     internal static unsafe int ntn(ulong InstanceID)
     {
-        throw new NotImplementedException();
+        return PauseSoundInput("UnpauseInput", InstanceID, false);
     }
 
     // GetInputData
     internal static unsafe ulong ntq(ulong InstanceID, long Packet)
     {
-        throw new NotImplementedException();
+        SoundDevices.Input device = GetInputDevice("GetInputData", InstanceID, out _);
+        if (device == null)
+        {
+            return 0uL;
+        }
+        if (Packet == 0L)
+        {
+            ReportNewError("GetInputData", "The packet is null");
+            return 0uL;
+        }
+        byte[] data = device.Read();
+        SoundPacketFill(Packet, data);
+        return (ulong)data.Length;
     }
 
     // GetInputUnpaused
     internal static unsafe int nto(ulong InstanceID)
     {
-        throw new NotImplementedException();
+        void* instance = GetSoundInstance("GetInputUnpaused", 0, InstanceID, true);
+        return instance == null ? -1 : 1 - *(byte*)((nint)instance + 36);
     }
 
     // GetInputPaused
     internal static unsafe int ntp(ulong InstanceID)
     {
-        throw new NotImplementedException();
+        void* instance = GetSoundInstance("GetInputPaused", 0, InstanceID, true);
+        return instance == null ? -1 : *(byte*)((nint)instance + 36);
     }
 
     // GetInputChannels
     internal static unsafe ushort ntr(ulong InstanceID)
     {
-        throw new NotImplementedException();
+        return (ushort)GetSoundInstanceField("GetInputChannels", 0, InstanceID, 10, true);
     }
 
     // GetInputSamplesPerSec
     internal static unsafe ulong nts(ulong InstanceID)
     {
-        throw new NotImplementedException();
+        return GetSoundInstanceField("GetInputSamplesPerSec", 0, InstanceID, 12, false);
     }
 
     // GetInputBitsPerSample
     internal static unsafe ushort ntt(ulong InstanceID)
     {
-        throw new NotImplementedException();
+        return (ushort)GetSoundInstanceField("GetInputBitsPerSample", 0, InstanceID, 22, true);
     }
 
     // GetInputNoBuffers
     internal static unsafe ulong ntu(ulong InstanceID)
     {
-        throw new NotImplementedException();
+        return GetSoundInstanceField("GetInputNoBuffers", 0, InstanceID, 28, false);
     }
 
     // GetInputTimeLength
     internal static unsafe ulong ntv(ulong InstanceID)
     {
-        throw new NotImplementedException();
+        return GetSoundInstanceField("GetInputTimeLength", 0, InstanceID, 32, false);
     }
 
     // GetNumInputDevices
     internal static unsafe ulong nsj()
     {
-        throw new NotImplementedException();
+        return SoundDevices.Count(false);
     }
 
     // GetNumOutputDevices
     internal static unsafe ulong nsk()
     {
-        throw new NotImplementedException();
+        return SoundDevices.Count(true);
     }
 
     // GetDeviceManuID
     internal static unsafe ushort nsl(uint DeviceID, [MarshalAs(UnmanagedType.U1)] bool Output)
     {
-        throw new NotImplementedException();
+        return GetSoundDeviceCaps("GetDeviceManuID", DeviceID, Output)?.ManufacturerID ?? 0;
     }
 
     // GetDeviceProductID
     internal static unsafe ushort nsm(uint DeviceID, [MarshalAs(UnmanagedType.U1)] bool Output)
     {
-        throw new NotImplementedException();
+        return GetSoundDeviceCaps("GetDeviceProductID", DeviceID, Output)?.ProductID ?? 0;
     }
 
     // GetDeviceDriverMinorVersion
     internal static unsafe byte nsn(uint DeviceID, [MarshalAs(UnmanagedType.U1)] bool Output)
     {
-        throw new NotImplementedException();
+        return GetSoundDeviceCaps("GetDeviceDriverMinorVersion", DeviceID, Output)?.DriverMinor ?? 0;
     }
 
     // GetDeviceDriverMajorVersion
     internal static unsafe byte nso(uint DeviceID, [MarshalAs(UnmanagedType.U1)] bool Output)
     {
-        throw new NotImplementedException();
+        return GetSoundDeviceCaps("GetDeviceDriverMajorVersion", DeviceID, Output)?.DriverMajor ?? 0;
     }
 
     // GetDeviceName
     internal static unsafe sbyte* nsp(uint DeviceID, [MarshalAs(UnmanagedType.U1)] bool Output)
     {
-        throw new NotImplementedException();
+        SoundDevices.Caps caps = GetSoundDeviceCaps("GetDeviceName", DeviceID, Output);
+        if (caps == null)
+        {
+            return null;
+        }
+        free(soundDeviceName);
+        soundDeviceName = NewNativeString(caps.Name);
+        return soundDeviceName;
     }
 
-    // CreateSoundProfile
+    // CreateSoundProfile: high quality at first.
     internal static unsafe long ntb()
     {
-        throw new NotImplementedException();
+        SoundProfile* profile = (SoundProfile*)calloc(1u, 20u);
+        SetWaveFormat(profile, 44100u, 16, 2);
+        return (long)(nint)profile;
     }
 
     // DeleteSoundProfile
     internal static unsafe int ntc(long profile)
     {
-        throw new NotImplementedException();
+        SoundProfile* target = ToSoundProfile("DeleteSoundProfile", profile);
+        if (target == null)
+        {
+            return -1;
+        }
+        delete(target);
+        return 0;
     }
 
-    // SetSoundProfile
+    // SetSoundProfile: khz is samples per second.
     internal static unsafe int ntd(long profile, uint khz, ushort bitsPerSample, ushort channels)
     {
-        throw new NotImplementedException();
+        SoundProfile* target = ToSoundProfile("SetSoundProfile", profile);
+        if (target == null)
+        {
+            return -1;
+        }
+        if (khz == 0u || (bitsPerSample != 8 && bitsPerSample != 16) || channels == 0)
+        {
+            ReportNewError("SetSoundProfile", "The format must have samples, 8 or 16 bits and channels");
+            return -1;
+        }
+        SetWaveFormat(target, khz, bitsPerSample, channels);
+        return 0;
     }
 
     // SetSoundProfileHighQuality
     internal static unsafe int nte(long profile)
     {
-        throw new NotImplementedException();
+        SoundProfile* target = ToSoundProfile("SetSoundProfileHighQuality", profile);
+        if (target == null)
+        {
+            return -1;
+        }
+        SetWaveFormat(target, 44100u, 16, 2);
+        return 0;
     }
 
     // SetSoundProfileMediumQuality
     internal static unsafe int ntf(long profile)
     {
-        throw new NotImplementedException();
+        SoundProfile* target = ToSoundProfile("SetSoundProfileMediumQuality", profile);
+        if (target == null)
+        {
+            return -1;
+        }
+        SetWaveFormat(target, 22050u, 16, 1);
+        return 0;
     }
 
     // SetSoundProfileLowQuality
     internal static unsafe int ntg(long profile)
     {
-        throw new NotImplementedException();
+        SoundProfile* target = ToSoundProfile("SetSoundProfileLowQuality", profile);
+        if (target == null)
+        {
+            return -1;
+        }
+        SetWaveFormat(target, 11025u, 8, 1);
+        return 0;
     }
 
     // GetSoundProfileChannels
     internal static unsafe ushort nth(long profile)
     {
-        throw new NotImplementedException();
+        SoundProfile* target = ToSoundProfile("GetSoundProfileChannels", profile);
+        return target == null ? (ushort)0 : *(ushort*)((nint)target + 2);
     }
 
     // GetSoundProfileSamplesPerSecond
     internal static unsafe uint nti(long profile)
     {
-        throw new NotImplementedException();
+        SoundProfile* target = ToSoundProfile("GetSoundProfileSamplesPerSecond", profile);
+        return target == null ? 0u : *(uint*)((nint)target + 4);
     }
 
     // GetSoundProfileBitsPerSample
     internal static unsafe ushort ntj(long profile)
     {
-        throw new NotImplementedException();
+        SoundProfile* target = ToSoundProfile("GetSoundProfileBitsPerSample", profile);
+        return target == null ? (ushort)0 : *(ushort*)((nint)target + 14);
     }
 
     // StartOutput
     internal static unsafe int ntw(ulong instanceID, uint outputDeviceID, ulong msStoredDataCap, ulong timeGapCap, long soundFormat)
     {
-        throw new NotImplementedException();
+        void* instance = GetSoundInstance("StartOutput", 16, instanceID, false);
+        if (instance == null || !TakeSoundFormat("StartOutput", instance, outputDeviceID, true, soundFormat))
+        {
+            return -1;
+        }
+        SoundDevices.Output device = SoundDevices.OpenOutput(outputDeviceID, *(uint*)((nint)instance + 12), *(ushort*)((nint)instance + 22), *(ushort*)((nint)instance + 10));
+        if (device == null)
+        {
+            ReportNewError("StartOutput", "Opening the output device (it is in use)");
+            return -1;
+        }
+        *(uint*)((nint)instance + 28) = (uint)msStoredDataCap;
+        *(uint*)((nint)instance + 32) = (uint)timeGapCap;
+        GetSlotObject((int*)instance, () => device);
+        return 0;
     }
 
-    // StartInput
+    // StartInput: the device's buffers hold numBuffers times buffTimeLength ms.
     internal static unsafe int ntk(ulong instanceID, uint inputDeviceID, ulong numBuffers, ulong buffTimeLength, long soundFormat)
     {
-        throw new NotImplementedException();
+        void* instance = GetSoundInstance("StartInput", 0, instanceID, false);
+        if (instance == null || !TakeSoundFormat("StartInput", instance, inputDeviceID, false, soundFormat))
+        {
+            return -1;
+        }
+        long capacity = (long)Math.Min(numBuffers * buffTimeLength, int.MaxValue) * *(uint*)((nint)instance + 16) / 1000;
+        SoundDevices.Input device = SoundDevices.OpenInput(inputDeviceID, *(uint*)((nint)instance + 12), *(ushort*)((nint)instance + 22), *(ushort*)((nint)instance + 10), (int)Math.Min(capacity, int.MaxValue));
+        if (device == null)
+        {
+            ReportNewError("StartInput", "Opening the input device (it is in use)");
+            return -1;
+        }
+        *(uint*)((nint)instance + 28) = (uint)numBuffers;
+        *(uint*)((nint)instance + 32) = (uint)buffTimeLength;
+        *(byte*)((nint)instance + 36) = 0;
+        GetSlotObject((int*)instance, () => device);
+        return 0;
     }
 
     // GetDeviceFormatSupport
     internal static unsafe int nsq(uint deviceID, [MarshalAs(UnmanagedType.U1)] bool output, uint khz, ushort bits, ushort channels)
     {
-        throw new NotImplementedException();
+        if (GetSoundDeviceCaps("GetDeviceFormatSupport", deviceID, output) == null)
+        {
+            return -1;
+        }
+        return SoundDevices.SupportsFormat(deviceID, output, khz, bits, channels) ? 1 : 0;
     }
 
     // GetDeviceMaxChannels
     internal static unsafe ushort nsr(uint deviceID, [MarshalAs(UnmanagedType.U1)] bool output)
     {
-        throw new NotImplementedException();
+        return GetSoundDeviceCaps("GetDeviceMaxChannels", deviceID, output)?.MaxChannels ?? 0;
+    }
+
+    // A yes/no capability of an output device: 1, 0, or -1 after reporting an error.
+    internal static int OutputDeviceSupports(string command, uint outputDeviceID, Func<SoundDevices.Caps, bool> answer)
+    {
+        SoundDevices.Caps caps = GetSoundDeviceCaps(command, outputDeviceID, true);
+        return caps == null ? -1 : answer(caps) ? 1 : 0;
     }
 
     // GetIndependentVolumeControlSupported
     internal static unsafe int nss(uint outputDeviceID)
     {
-        throw new NotImplementedException();
+        return OutputDeviceSupports("GetIndependentVolumeControlSupported", outputDeviceID, caps => caps.IndependentVolume);
     }
 
     // GetVolumeControlSupported
     internal static unsafe int nsw(uint outputDeviceID)
     {
-        throw new NotImplementedException();
+        return OutputDeviceSupports("GetVolumeControlSupported", outputDeviceID, caps => caps.Volume);
     }
 
     // GetSampleAccurate
     internal static unsafe int nsv(uint outputDeviceID)
     {
-        throw new NotImplementedException();
+        return OutputDeviceSupports("GetSampleAccurate", outputDeviceID, caps => caps.SampleAccurate);
     }
 
     // GetPlaybackRateControlSupported
     internal static unsafe int nsu(uint outputDeviceID)
     {
-        throw new NotImplementedException();
+        return OutputDeviceSupports("GetPlaybackRateControlSupported", outputDeviceID, caps => caps.PlaybackRate);
     }
 
     // GetPitchControlSupported
     internal static unsafe int nst(uint outputDeviceID)
     {
-        throw new NotImplementedException();
+        return OutputDeviceSupports("GetPitchControlSupported", outputDeviceID, caps => caps.Pitch);
     }
 }
