@@ -100,4 +100,145 @@ public class SoundTests
             NetworkApi.ClearErrorFlag();
         }
     }
+
+    private static long MakePacket(byte[] data)
+    {
+        long packet = NativeNetworkApi.CreatePacket();
+        NativeNetworkApi.SetMemorySize(packet, (ulong)data.Length);
+        foreach (byte b in data)
+        {
+            NativeNetworkApi.AddUnsignedByte(packet, b);
+        }
+        return packet;
+    }
+
+    private static byte[] Read(long packet)
+    {
+        byte[] data = new byte[NativeNetworkApi.GetUsedSize(packet)];
+        NativeNetworkApi.SetCursor(packet, 0);
+        for (int i = 0; i < data.Length; i++)
+        {
+            data[i] = NativeNetworkApi.GetUnsignedByte(packet);
+        }
+        return data;
+    }
+
+    [Fact]
+    public void TheInputRecordsWhatTheOutputOfTheSameDevicePlayed()
+    {
+        int low = NetworkApi.CreateSoundProfile();
+        NetworkApi.SetSoundProfileLowQuality(low);
+        byte[] sent = new byte[2000];
+        for (int i = 0; i < sent.Length; i++)
+        {
+            sent[i] = (byte)(i % 100 + 1);
+        }
+        long packet = MakePacket(sent);
+        long recorded = NativeNetworkApi.CreatePacket();
+        Assert.Equal(0, NetworkApi.StartSound(1, 1));
+        try
+        {
+            Assert.Equal(0, NetworkApi.StartInput(0, 0, 4, 500, low));
+            // 100 ms at 11025 bytes a second: the output keeps 1102 bytes, the rest is dropped.
+            Assert.Equal(0, NativeNetworkApi.StartOutput(0, 0, 100, 0, low));
+            Assert.Equal(0, NativeNetworkApi.PlayData(0, packet));
+            var heard = new System.Collections.Generic.List<byte>();
+            for (int start = Environment.TickCount; Environment.TickCount - start < 3000 && heard.Count < 4000;)
+            {
+                Thread.Sleep(50);
+                ulong size = NativeNetworkApi.GetInputData(0, recorded);
+                Assert.Equal(size, NativeNetworkApi.GetUsedSize(recorded));
+                heard.AddRange(Read(recorded));
+            }
+            int first = heard.FindIndex(b => b != 128);
+            Assert.True(first >= 0);
+            Assert.Equal(new System.ArraySegment<byte>(sent, 0, 1102), heard.GetRange(first, 1102));
+            Assert.All(heard.GetRange(first + 1102, heard.Count - first - 1102), b => Assert.Equal(128, b));
+        }
+        finally
+        {
+            NetworkApi.FinishSound();
+            NetworkApi.DeleteSoundProfile(low);
+            NativeNetworkApi.DeletePacket(packet);
+            NativeNetworkApi.DeletePacket(recorded);
+        }
+    }
+
+    [Fact]
+    public void APausedInputRecordsNothing()
+    {
+        int profile = NetworkApi.CreateSoundProfile();
+        int packet = NetworkApi.CreatePacket();
+        Assert.Equal(0, NetworkApi.StartSound(1, 0));
+        try
+        {
+            Assert.Equal(0, NetworkApi.StartInput(0, 0, 2, 200, profile));
+            Assert.Equal((0, 1), (NetworkApi.GetInputPaused(0), NetworkApi.GetInputUnpaused(0)));
+            Assert.Equal(0, NetworkApi.PauseInput(0));
+            Assert.Equal((1, 0), (NetworkApi.GetInputPaused(0), NetworkApi.GetInputUnpaused(0)));
+            NetworkApi.GetInputData(0, packet);
+            Thread.Sleep(60);
+            Assert.Equal(0u, NetworkApi.GetInputData(0, packet));
+            Assert.Equal(0, NativeNetworkApi.UnpauseInput(0));
+            Thread.Sleep(60);
+            // Silence at 44100 Hz, 16 bits, 2 channels: whole frames of zeros.
+            uint size = NetworkApi.GetInputData(0, packet);
+            Assert.True(size > 0 && size % 4 == 0);
+            Assert.Equal(0, NetworkApi.GetDataVolume(16, packet));
+        }
+        finally
+        {
+            NetworkApi.FinishSound();
+            NetworkApi.DeleteSoundProfile(profile);
+            NetworkApi.DeletePacket(packet);
+        }
+    }
+
+    [Fact]
+    public void DataVolumeOf8BitSamplesIsClippedAtFullScale()
+    {
+        long packet = MakePacket(new byte[] { 128, 192, 64, 160 });
+        Assert.Equal(50, NativeNetworkApi.GetDataVolume(8, packet));
+        Assert.Equal(0, NativeNetworkApi.SetDataVolume(8, packet, 100));
+        Assert.Equal(new byte[] { 128, 255, 0, 192 }, Read(packet));
+        Assert.Equal(100, NativeNetworkApi.GetDataVolume(8, packet));
+        NativeNetworkApi.DeletePacket(packet);
+    }
+
+    [Fact]
+    public void DataVolumeOf16BitSamplesScales()
+    {
+        int packet = NetworkApi.CreatePacket();
+        NetworkApi.SetMemorySize(packet, 6);
+        foreach (short sample in new short[] { 1000, -16384, 8192 })
+        {
+            NetworkApi.AddUnsignedShort(packet, (ushort)sample);
+        }
+        Assert.Equal(50, NetworkApi.GetDataVolume(16, packet));
+        Assert.Equal(0, NetworkApi.SetDataVolume(16, packet, -50));
+        NetworkApi.SetCursor(packet, 0);
+        Assert.Equal(new short[] { 500, -8192, 4096 }, new[] { (short)NetworkApi.GetUnsignedShort(packet), (short)NetworkApi.GetUnsignedShort(packet), (short)NetworkApi.GetUnsignedShort(packet) });
+        Assert.Equal(25, NetworkApi.GetDataVolume(16, packet));
+        NetworkApi.DeletePacket(packet);
+    }
+
+    [Fact]
+    public void PlayDataNeedsAStartedOutput()
+    {
+        int packet = NetworkApi.CreatePacket();
+        Assert.Equal(0, NetworkApi.StartSound(0, 1));
+        try
+        {
+            NetworkApi.ClearErrorFlag();
+            Assert.Equal(-1, NetworkApi.PlayData(0, packet));
+            Assert.Equal("PlayData", NetworkApi.GetErrorCommand());
+            Assert.Equal("The output instance is not started", NetworkApi.GetErrorOperation());
+        }
+        finally
+        {
+            NetworkApi.FinishSound();
+            NetworkApi.DeletePacket(packet);
+            NetworkApi.ClearErrorFlag();
+        }
+    }
 }

@@ -114,32 +114,6 @@ internal partial class Module1
         return true;
     }
 
-    // The packet's data and used size (Module1.Packets.cs).
-    internal static unsafe byte* SoundPacketData(long packet)
-    {
-        return *(byte**)(nint)(int)packet;
-    }
-
-    internal static unsafe uint SoundPacketSize(long packet)
-    {
-        return *(uint*)((nint)(int)packet + 4);
-    }
-
-    // Makes the packet's data a copy of the given bytes.
-    internal static unsafe void SoundPacketFill(long packet, byte[] data)
-    {
-        Packet* target = (Packet*)(nint)(int)packet;
-        if (*(uint*)((nint)target + 8) < (uint)data.Length)
-        {
-            free(*(void**)target);
-            *(void**)target = calloc((uint)data.Length, 1u);
-            *(uint*)((nint)target + 8) = (uint)data.Length;
-        }
-        Marshal.Copy(data, 0, (IntPtr)(*(void**)target), data.Length);
-        *(uint*)((nint)target + 4) = (uint)data.Length;
-        *(uint*)((nint)target + 12) = 0u;
-    }
-
     // StartSound
     internal static unsafe int nsx(ulong NoInputInstances, ulong NoOutputInstances)
     {
@@ -264,12 +238,12 @@ internal partial class Module1
         }
         // What would be queued past msStoredDataCap is dropped.
         long cap = (long)*(uint*)((nint)instance + 28) * device.ByteRate / 1000;
-        long size = Math.Min(SoundPacketSize(Packet), Math.Max(0L, cap - device.Queued()));
+        long size = Math.Min(PacketUsedSize(ToPacket(Packet)), Math.Max(0L, cap - device.Queued()));
         size -= size % device.Block;
         if (size > 0)
         {
             byte[] data = new byte[size];
-            Marshal.Copy((IntPtr)SoundPacketData(Packet), data, 0, (int)size);
+            Marshal.Copy((IntPtr)PacketData(ToPacket(Packet)), data, 0, (int)size);
             device.Write(data);
         }
         return 0;
@@ -291,8 +265,8 @@ internal partial class Module1
             ReportNewError(command, "The packet is null");
             return null;
         }
-        count = SoundPacketSize(Packet) / (BitsPerSample / 8u);
-        return SoundPacketData(Packet);
+        count = PacketUsedSize(ToPacket(Packet)) / (BitsPerSample / 8u);
+        return PacketData(ToPacket(Packet));
     }
 
     // SetDataVolume
@@ -504,7 +478,10 @@ internal partial class Module1
             return 0uL;
         }
         byte[] data = device.Read();
-        SoundPacketFill(Packet, data);
+        fixed (byte* bytes = data)
+        {
+            SetPacketData(ToPacket(Packet), bytes, (uint)data.Length);
+        }
         return (ulong)data.Length;
     }
 
