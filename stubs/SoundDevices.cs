@@ -185,6 +185,7 @@ internal static class SoundDevices
         {
             lock (gate)
             {
+                openInputs[Id]?.Record();
                 openOutputs[Id] = null;
             }
         }

@@ -130,6 +130,7 @@ internal partial class Module1
         uint inputs = (uint)NoInputInstances;
         uint outputs = (uint)NoOutputInstances;
         soundLists = (SoundLists*)calloc(1u, 32u);
+        // One spare element each, so that a count of 0 still gets memory.
         SoundInstanceInput** inputBegin = (SoundInstanceInput**)calloc(inputs + 1u, 4u);
         SoundInstanceOutput** outputBegin = (SoundInstanceOutput**)calloc(outputs + 1u, 4u);
         SoundInstanceInput* noInput = null;
