@@ -194,7 +194,8 @@ internal partial class Module1
         bool wait = true;
         // The event state is reset first. The thread is stopped only when it is still running, and
         // jgc is called only when the caller asks to block.
-        CopyStateFrom((EventFlag*)((nint)thread + 16), null);
+        bool reset = false;
+        SetState((EventFlag*)((nint)thread + 16), &reset);
         if (IsRunning(thread))
         {
             jge(thread);
@@ -314,7 +315,8 @@ internal partial class Module1
 
     internal static unsafe void ResetEvent(ThreadSingle* thread)
     {
-        CopyStateFrom((EventFlag*)((nint)thread + 16), null);
+        bool reset = false;
+        SetState((EventFlag*)((nint)thread + 16), &reset);
     }
 
     internal static unsafe EventFlag* EnterEventLock(EventFlag* flag)

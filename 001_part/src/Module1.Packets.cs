@@ -39,12 +39,6 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    // AddUnsignedByte
-    internal static unsafe int pal(long Packet, byte Add)
-    {
-        throw new NotImplementedException();
-    }
-
     // AddDouble
     internal static unsafe int pao(long Packet, double Add)
     {
@@ -77,12 +71,6 @@ internal partial class Module1
 
     // GetLong
     internal static unsafe long pba(long Packet)
-    {
-        throw new NotImplementedException();
-    }
-
-    // GetUnsignedByte
-    internal static unsafe byte pbc(long Packet)
     {
         throw new NotImplementedException();
     }
@@ -135,24 +123,6 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    // CreatePacket
-    internal static unsafe long pca()
-    {
-        throw new NotImplementedException();
-    }
-
-    // DeletePacket
-    internal static unsafe int pcb(long Packet)
-    {
-        throw new NotImplementedException();
-    }
-
-    // SetMemorySize
-    internal static unsafe int pcc(long Packet, ulong Size)
-    {
-        throw new NotImplementedException();
-    }
-
     // GetMemorySize
     internal static unsafe ulong pcd(long Packet)
     {
@@ -161,18 +131,6 @@ internal partial class Module1
 
     // SetUsedSize
     internal static unsafe int pce(long Packet, ulong Size)
-    {
-        throw new NotImplementedException();
-    }
-
-    // GetUsedSize
-    internal static unsafe ulong pcf(long Packet)
-    {
-        throw new NotImplementedException();
-    }
-
-    // SetCursor
-    internal static unsafe int pcg(long Packet, ulong Position)
     {
         throw new NotImplementedException();
     }

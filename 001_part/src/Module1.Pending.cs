@@ -236,11 +236,6 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void DestroyEncryptKeyMembers(EncryptKey* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void DestroyItemRange(NativeStandard.MessageItemVector* arg0, ThreadMessageItem** arg1, ThreadMessageItem** arg2)
     {
         throw new NotImplementedException();
@@ -277,11 +272,6 @@ internal partial class Module1
     }
 
     internal static unsafe void FillKeepLastPointersCore(ThreadSingleMessageKeepLast** arg0, uint arg1, ThreadSingleMessageKeepLast** arg2, NativeStandard.KeepLastAllocator* arg3, ThreadSingleMessageKeepLast** arg4, NativeStandard._Scalar_ptr_iterator_tag arg5)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void FlushThreadMessages(ThreadSingleMessage* arg0, [MarshalAs(UnmanagedType.U1)] bool arg1)
     {
         throw new NotImplementedException();
     }
@@ -351,27 +341,12 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe int GetMessageA(tagMSG* arg0, HWND__* arg1, uint arg2, uint arg3)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe uint GetModeIncomingCount(NetModeTcp* arg0)
     {
         throw new NotImplementedException();
     }
 
     internal static unsafe uint GetModeOutgoingCount(NetModeTcp* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe byte GetNumRounds(int arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe byte* GetRoundKey(int arg0)
     {
         throw new NotImplementedException();
     }
@@ -451,21 +426,6 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void InverseMixColumns(ThreadMessageItemEncrypt* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void InverseShiftRows(ThreadMessageItemEncrypt* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void InverseSubstituteBytes(ThreadMessageItemEncrypt* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void irl(ConcurrencyEvent* arg0, [MarshalAs(UnmanagedType.U1)] bool arg1)
     {
         throw new NotImplementedException();
@@ -489,44 +449,7 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsThreadRunning(ThreadSingle* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void jdf(ThreadMessageItem* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void jeq(WorkQueue* arg0, uint arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void jgc(ThreadSingle* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void jge(ThreadSingle* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe ThreadSingle* jgl()
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void jgm(void* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool jhk(ThreadSingleMessage* arg0)
     {
         throw new NotImplementedException();
     }
@@ -826,11 +749,6 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void MixColumns(ThreadMessageItemEncrypt* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe uint mlp(NetInstanceGroup* group)
     {
         throw new NotImplementedException();
@@ -852,11 +770,6 @@ internal partial class Module1
     }
 
     internal static unsafe void PopEventNode(NativeStandard.EventNodeBase* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void PostThreadMessage(ThreadSingleMessage* arg0, ThreadMessageItem* arg1)
     {
         throw new NotImplementedException();
     }
@@ -912,16 +825,6 @@ internal partial class Module1
     }
 
     internal static unsafe void ReleaseInstance(NetInstance* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void ReleaseLastMessage(ThreadSingleMessageKeepLast* arg0, ThreadMessageItem** arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void ReleaseMessageItem(ThreadMessageItem* arg0)
     {
         throw new NotImplementedException();
     }
@@ -1031,11 +934,6 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void ShiftRows(ThreadMessageItemEncrypt* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void ShutdownTcpInstance(NetInstanceImplementedTCP* arg0)
     {
         throw new NotImplementedException();
@@ -1052,11 +950,6 @@ internal partial class Module1
     }
 
     internal static unsafe void StoreKeepLastPointer(ThreadSingleMessageKeepLast** arg0, ThreadSingleMessageKeepLast** arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void SubstituteBytes(ThreadMessageItemEncrypt* arg0)
     {
         throw new NotImplementedException();
     }
