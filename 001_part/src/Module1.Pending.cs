@@ -82,11 +82,6 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void irl(ConcurrencyEvent* arg0, [MarshalAs(UnmanagedType.U1)] bool arg1)
-    {
-        throw new NotImplementedException();
-    }
-
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsModeClientActive(NetModeTcp* arg0)
     {
