@@ -102,6 +102,9 @@ internal partial class Module1
             case MessageKindShutdown:
                 ShutdownMessageItem((ThreadMessageItemShutdown*)item);
                 break;
+            case MessageKindNat:
+                RunNatItem(item);
+                break;
         }
         FinishMessageItem(item);
     }

@@ -1,101 +1,352 @@
 using System;
+using System.IO;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
+// NAT port maps, on the router's port-mapping service (the stand-in stubs/UpnpRouter.cs). The UPnP
+// communication (one, made by StartNAT) runs every operation on its keep-last message worker; the
+// caller waits for the last one when Block (ResumeWorkers), PollNAT tells whether it is done.
+// Each operation ends with the router's table loaded into the port-map list; a port-map ID is an
+// index into that list.
+//
+// UpnpNatCommunication (148 bytes):
+//   +0, +4 unused
+//   +8   ThreadSingleMessageKeepLast (100 bytes): the worker
+//   +108 PointerVector2: the port-map list (UpnpNatPortMapAction pointers)
+//   +124 CriticalSection of the list (the worker swaps a loaded list in)
+// UpnpNatPortMapAction (612 bytes; fields as CopyPortMapAction copies them):
+//   +0 unused, +4 the mapping's ID in the router, +8 external IP (packet, text with its NUL),
+//   +156 external port, +160 internal port, +164 protocol (packet), +312 internal IP (packet),
+//   +460 enabled byte, +464 description (packet)
+// NAT message item (ThreadMessageItem of kind MessageKindNat, 64 bytes): +52 operation (Nat*),
+//   +56 the mapping's ID in the router, +60 the new internal port.
 internal partial class Module1
 {
+    internal const int MessageKindNat = 3;
+    internal const int NatLoad = 0;
+    internal const int NatEnable = 1;
+    internal const int NatDisable = 2;
+    internal const int NatInternalPort = 3;
+    internal const int NatDelete = 4;
+    // The public call of each operation, for the worker's error reports.
+    internal static readonly string[] natCommands = { "UpdateNAT", "EnablePortMap", "DisablePortMap", "SetPortMapInternalPort", "DeletePortMapA" };
+
+    internal static unsafe UpnpNatCommunication* natCommunication;
+
+    internal static unsafe UpnpNatCommunication* lze()
+    {
+        return natCommunication;
+    }
+
+    // After a blocking wait: the finished last message is let go of.
+    internal static unsafe void jhs()
+    {
+        ReleaseMessageItem(GetCommunicationMessage(lze()));
+    }
+
+    internal static unsafe ThreadSingleMessageKeepLast* NatWorker(UpnpNatCommunication* communication)
+    {
+        return (ThreadSingleMessageKeepLast*)((nint)communication + 8);
+    }
+
+    internal static unsafe NativeStandard.PointerVector2* NatList(UpnpNatCommunication* communication)
+    {
+        return (NativeStandard.PointerVector2*)((nint)communication + 108);
+    }
+
+    // The communication, or null after reporting that NAT is not started.
+    internal static unsafe UpnpNatCommunication* GetNat(string command)
+    {
+        if (natCommunication == null)
+        {
+            ReportNewError(command, "NAT is not started");
+        }
+        return natCommunication;
+    }
+
+    // The port map of the ID, or null after reporting the error.
+    internal static unsafe UpnpNatPortMapAction* GetPortMap(ulong portMapID, string command)
+    {
+        UpnpNatCommunication* communication = GetNat(command);
+        if (communication == null)
+        {
+            return null;
+        }
+        UpnpNatPortMapAction* action = null;
+        LockSection((CriticalSection*)((nint)communication + 124));
+        if (portMapID < GetSize(NatList(communication)))
+        {
+            action = *GetElementAt(NatList(communication), (uint)portMapID);
+        }
+        UnlockSection((CriticalSection*)((nint)communication + 124));
+        if (action == null)
+        {
+            ReportNewError(command, "The port map ID is past GetPortMapAmount");
+        }
+        return action;
+    }
+
+    internal static unsafe void SetPortMapText(Packet* packet, string text)
+    {
+        sbyte* copy = NewNativeString(text ?? "");
+        SetPacketData(packet, (byte*)copy, strlen(copy) + 1u);
+        free(copy);
+    }
+
+    internal static unsafe UpnpNatPortMapAction* NewPortMapAction(UpnpRouter.PortMap map)
+    {
+        UpnpNatPortMapAction* action = (UpnpNatPortMapAction*)calloc(1u, 612u);
+        *(int*)((nint)action + 4) = map.ID;
+        SetPortMapText(GetPortMapPacket(action, 0u), map.ExternalIP);
+        *(int*)((nint)action + 156) = map.ExternalPort;
+        *(int*)((nint)action + 160) = map.InternalPort;
+        SetPortMapText(GetPortMapRequest(action, 0u), map.Protocol);
+        SetPortMapText(GetPortMapResponse(action, 0u), map.InternalIP);
+        *(byte*)((nint)action + 460) = (byte)(map.Enabled ? 1 : 0);
+        SetPortMapText(GetPortMapData(action, 0u), map.Description);
+        return action;
+    }
+
+    // Deletes the list's port maps and frees its block.
+    internal static unsafe void ReleasePortMaps(NativeStandard.PointerVector2* list)
+    {
+        for (uint index = 0u; index < GetSize(list); index++)
+        {
+            UpnpNatPortMapAction* action = *GetElementAt(list, index);
+            ReleasePacketData(GetPortMapPacket(action, index));
+            ReleasePacketData(GetPortMapRequest(action, index));
+            ReleasePacketData(GetPortMapResponse(action, index));
+            ReleasePacketData(GetPortMapData(action, index));
+            delete(action);
+        }
+        ClearAndFree(list);
+    }
+
+    // The worker's side: loads the router's table into a new list and swaps it in for the old.
+    internal static unsafe void LoadPortMaps(UpnpNatCommunication* communication)
+    {
+        byte* list = stackalloc byte[16];
+        InitVectorWithAllocator((NativeStandard.VectorRoot*)list, null);
+        foreach (UpnpRouter.PortMap map in UpnpRouter.List())
+        {
+            UpnpNatPortMapAction* action = NewPortMapAction(map);
+            AppendElement((NativeStandard.PointerVector2*)list, &action);
+        }
+        byte* old = stackalloc byte[12];
+        LockSection((CriticalSection*)((nint)communication + 124));
+        memmove(old, NatList(communication), 12u);
+        memmove(NatList(communication), list, 12u);
+        UnlockSection((CriticalSection*)((nint)communication + 124));
+        memmove(list, old, 12u);
+        ReleasePortMaps((NativeStandard.PointerVector2*)list);
+    }
+
+    // The worker runs a NAT message item: the router call, then the table is loaded again.
+    internal static unsafe void RunNatItem(ThreadMessageItem* item)
+    {
+        UpnpNatCommunication* communication = lze();
+        int operation = *(int*)((nint)item + 52);
+        int id = *(int*)((nint)item + 56);
+        bool done = true;
+        switch (operation)
+        {
+            case NatEnable:
+                done = UpnpRouter.Enable(id);
+                break;
+            case NatDisable:
+                done = UpnpRouter.Disable(id);
+                break;
+            case NatInternalPort:
+                done = UpnpRouter.EditInternalPort(id, *(int*)((nint)item + 60));
+                break;
+            case NatDelete:
+                done = UpnpRouter.Remove(id);
+                break;
+        }
+        if (!done)
+        {
+            SetErrorReport((ThreadSingle*)NatWorker(communication), NewErrorReport(natCommands[operation], "The router has no such port map"));
+        }
+        LoadPortMaps(communication);
+    }
+
+    // Hands an operation to the worker; with block, waits for it. -1 when it failed.
+    internal static unsafe long RunNatOperation(UpnpNatCommunication* communication, int operation, UpnpNatPortMapAction* action, int internalPort, bool block)
+    {
+        ResetCommunicationError(communication);
+        ThreadMessageItem* item = (ThreadMessageItem*)calloc(1u, 64u);
+        *(int*)item = MessageKindNat;
+        *(int*)((nint)item + 52) = operation;
+        *(int*)((nint)item + 56) = action == null ? 0 : *(int*)((nint)action + 4);
+        *(int*)((nint)item + 60) = internalPort;
+        AddKeepLastMessage(NatWorker(communication), item);
+        ResumeWorkers(block);
+        return block && IsCommunicationBusy(communication) ? -1 : 0;
+    }
+
+    // A report of a failed public call, as ReportNewError makes it, for a worker to hold.
+    internal static unsafe ErrorReport* NewErrorReport(string command, string operation, [CallerFilePath] string file = "", [CallerLineNumber] int line = 0)
+    {
+        ErrorReport* report = (ErrorReport*)calloc(1u, 32u);
+        file = Path.GetFileName(file.Replace('\\', '/'));
+        *(sbyte**)report = NewNativeString(command);
+        *(sbyte**)((nint)report + 4) = NewNativeString(operation);
+        *(sbyte**)((nint)report + 8) = NewNativeString(file);
+        *(int*)((nint)report + 12) = line;
+        *(sbyte**)((nint)report + 20) = NewNativeString("Command: " + command + "\nOperation: " + operation + "\nFile: " + file + "\nLine: " + line + "\nCode: 0");
+        return report;
+    }
+
     // GetPortMapExternalIP
     internal static unsafe sbyte* pky(ulong PortMapID)
     {
-        throw new NotImplementedException();
+        UpnpNatPortMapAction* action = GetPortMap(PortMapID, "GetPortMapExternalIP");
+        return action == null ? null : (sbyte*)PacketData(GetPortMapPacket(action, (uint)PortMapID));
     }
 
     // GetPortMapProtocol
     internal static unsafe sbyte* plb(ulong PortMapID)
     {
-        throw new NotImplementedException();
+        UpnpNatPortMapAction* action = GetPortMap(PortMapID, "GetPortMapProtocol");
+        return action == null ? null : (sbyte*)PacketData(GetPortMapRequest(action, (uint)PortMapID));
     }
 
     // GetPortMapInternalIP
     internal static unsafe sbyte* plc(ulong PortMapID)
     {
-        throw new NotImplementedException();
+        UpnpNatPortMapAction* action = GetPortMap(PortMapID, "GetPortMapInternalIP");
+        return action == null ? null : (sbyte*)PacketData(GetPortMapResponse(action, (uint)PortMapID));
     }
 
     // GetPortMapDescription
     internal static unsafe sbyte* ple(ulong PortMapID)
     {
-        throw new NotImplementedException();
+        UpnpNatPortMapAction* action = GetPortMap(PortMapID, "GetPortMapDescription");
+        return action == null ? null : (sbyte*)PacketData(GetPortMapData(action, (uint)PortMapID));
     }
 
     // PollNAT
     internal static unsafe int plk()
     {
-        throw new NotImplementedException();
+        UpnpNatCommunication* communication = GetNat("PollNAT");
+        if (communication == null)
+        {
+            return -1;
+        }
+        // No last message: the last operation was waited for (Block) and its error reported then.
+        bool running = GetLastMessage(NatWorker(communication)) != null && CloseCommunicationResult(communication);
+        return IsCommunicationBusy(communication) ? -1 : running ? 0 : 1;
     }
 
     // StartNAT
     internal static unsafe long pko([MarshalAs(UnmanagedType.U1)] bool Block)
     {
-        throw new NotImplementedException();
+        if (natCommunication != null)
+        {
+            ReportNewError("StartNAT", "NAT is already started");
+            return -1;
+        }
+        UpnpNatCommunication* communication = (UpnpNatCommunication*)calloc(1u, 148u);
+        InitVectorWithAllocator((NativeStandard.VectorRoot*)NatList(communication), null);
+        StartThread((ThreadSingle*)NatWorker(communication), ThreadKindMessage, null);
+        natCommunication = communication;
+        return RunNatOperation(communication, NatLoad, null, 0, Block);
     }
 
     // FinishNAT
     internal static unsafe long pkp()
     {
-        throw new NotImplementedException();
+        UpnpNatCommunication* communication = GetNat("FinishNAT");
+        if (communication == null)
+        {
+            return -1;
+        }
+        ThreadSingle* worker = (ThreadSingle*)NatWorker(communication);
+        // The quit message comes after the queued operations: the worker runs them, then ends.
+        ShutdownMessageWorker((ThreadSingleMessage*)worker);
+        jgc(worker);
+        ReleaseLastMessage(NatWorker(communication), (ThreadMessageItem**)((nint)worker + 92));
+        ClearErrorReport(worker);
+        ReleaseSection((CriticalSection*)((nint)worker + 16));
+        ReleaseSection((CriticalSection*)((nint)worker + 52));
+        FreeSlotObject((int*)((nint)worker + 84));
+        ReleasePortMaps(NatList(communication));
+        ReleaseSection((CriticalSection*)((nint)communication + 124));
+        natCommunication = null;
+        delete(communication);
+        return 0;
     }
 
     // UpdateNAT
     internal static unsafe long pkq([MarshalAs(UnmanagedType.U1)] bool Block)
     {
-        throw new NotImplementedException();
+        UpnpNatCommunication* communication = GetNat("UpdateNAT");
+        return communication == null ? -1 : RunNatOperation(communication, NatLoad, null, 0, Block);
     }
 
     // GetPortMapAmount
     internal static unsafe ulong pks()
     {
-        throw new NotImplementedException();
+        UpnpNatCommunication* communication = GetNat("GetPortMapAmount");
+        if (communication == null)
+        {
+            return 0;
+        }
+        LockSection((CriticalSection*)((nint)communication + 124));
+        uint amount = GetSize(NatList(communication));
+        UnlockSection((CriticalSection*)((nint)communication + 124));
+        return amount;
+    }
+
+    // The port-map operations: the ID is checked here, the router is called by the worker.
+    internal static unsafe long RunPortMapOperation(ulong portMapID, int operation, int internalPort, bool block)
+    {
+        UpnpNatPortMapAction* action = GetPortMap(portMapID, natCommands[operation]);
+        return action == null ? -1 : RunNatOperation(natCommunication, operation, action, internalPort, block);
     }
 
     // EnablePortMap
     internal static unsafe long pkt(ulong PortMapID, [MarshalAs(UnmanagedType.U1)] bool Block)
     {
-        throw new NotImplementedException();
+        return RunPortMapOperation(PortMapID, NatEnable, 0, Block);
     }
 
     // DisablePortMap
     internal static unsafe long pku(ulong PortMapID, [MarshalAs(UnmanagedType.U1)] bool Block)
     {
-        throw new NotImplementedException();
+        return RunPortMapOperation(PortMapID, NatDisable, 0, Block);
     }
 
     // SetPortMapInternalPort
     internal static unsafe long pkw(ulong PortMapID, int InternalPort, [MarshalAs(UnmanagedType.U1)] bool Block)
     {
-        throw new NotImplementedException();
+        return RunPortMapOperation(PortMapID, NatInternalPort, InternalPort, Block);
     }
 
     // GetPortMapExternalPort
     internal static unsafe int pkz(ulong PortMapID)
     {
-        throw new NotImplementedException();
+        UpnpNatPortMapAction* action = GetPortMap(PortMapID, "GetPortMapExternalPort");
+        return action == null ? 0 : GetPortMapStatus(action, (uint)PortMapID);
     }
 
     // GetPortMapInternalPort
     internal static unsafe int pla(ulong PortMapID)
     {
-        throw new NotImplementedException();
+        UpnpNatPortMapAction* action = GetPortMap(PortMapID, "GetPortMapInternalPort");
+        return action == null ? 0 : GetPortMapCode(action, (uint)PortMapID);
     }
 
     // GetPortMapEnabled
     internal static unsafe int pld(ulong PortMapID)
     {
-        throw new NotImplementedException();
+        UpnpNatPortMapAction* action = GetPortMap(PortMapID, "GetPortMapEnabled");
+        return action == null ? -1 : IsPortMapEnabled(action, (uint)PortMapID) ? 1 : 0;
     }
 
     // DeletePortMapA
     internal static unsafe long plf(ulong PortMapID, [MarshalAs(UnmanagedType.U1)] bool Block)
     {
-        throw new NotImplementedException();
+        return RunPortMapOperation(PortMapID, NatDelete, 0, Block);
     }
 }

@@ -88,11 +88,6 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void jhs()
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void kgv(int arg0)
     {
         throw new NotImplementedException();
@@ -193,11 +188,6 @@ internal partial class Module1
     }
 
     internal static unsafe void lro(NetSend* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe UpnpNatCommunication* lze()
     {
         throw new NotImplementedException();
     }
