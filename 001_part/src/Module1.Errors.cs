@@ -44,14 +44,7 @@ internal partial class Module1
     // those of the native function that calls this.
     internal static unsafe void ReportNewError(string command, string operation, long code = 0, [CallerFilePath] string file = "", [CallerLineNumber] int line = 0)
     {
-        ErrorReport* report = (ErrorReport*)calloc(1u, 32u);
-        file = Path.GetFileName(file.Replace('\\', '/'));
-        *(sbyte**)report = NewNativeString(command);
-        *(sbyte**)((nint)report + 4) = NewNativeString(operation);
-        *(sbyte**)((nint)report + 8) = NewNativeString(file);
-        *(int*)((nint)report + 12) = line;
-        *(int*)((nint)report + 16) = (int)code;
-        *(sbyte**)((nint)report + 20) = NewNativeString("Command: " + command + "\nOperation: " + operation + "\nFile: " + file + "\nLine: " + line + "\nCode: " + code);
+        ErrorReport* report = NewErrorReport(command, operation, code, file, line);
         try
         {
             ReportError(report);
@@ -60,6 +53,20 @@ internal partial class Module1
         {
             FreeErrorReport(report, 1u);
         }
+    }
+
+    // A report of a failed public call, for ReportError or for a worker to hold.
+    internal static unsafe ErrorReport* NewErrorReport(string command, string operation, long code = 0, [CallerFilePath] string file = "", [CallerLineNumber] int line = 0)
+    {
+        ErrorReport* report = (ErrorReport*)calloc(1u, 32u);
+        file = Path.GetFileName(file.Replace('\\', '/'));
+        *(sbyte**)report = NewNativeString(command);
+        *(sbyte**)((nint)report + 4) = NewNativeString(operation);
+        *(sbyte**)((nint)report + 8) = NewNativeString(file);
+        *(int*)((nint)report + 12) = line;
+        *(int*)((nint)report + 16) = (int)code;
+        *(sbyte**)((nint)report + 20) = NewNativeString("Command: " + command + "\nOperation: " + operation + "\nFile: " + file + "\nLine: " + line + "\nCode: " + code);
+        return report;
     }
 
     // Follows the error modes: save keeps a copy as the last error and sets the error flag;

@@ -184,19 +184,6 @@ internal partial class Module1
         return block && IsCommunicationBusy(communication) ? -1 : 0;
     }
 
-    // A report of a failed public call, as ReportNewError makes it, for a worker to hold.
-    internal static unsafe ErrorReport* NewErrorReport(string command, string operation, [CallerFilePath] string file = "", [CallerLineNumber] int line = 0)
-    {
-        ErrorReport* report = (ErrorReport*)calloc(1u, 32u);
-        file = Path.GetFileName(file.Replace('\\', '/'));
-        *(sbyte**)report = NewNativeString(command);
-        *(sbyte**)((nint)report + 4) = NewNativeString(operation);
-        *(sbyte**)((nint)report + 8) = NewNativeString(file);
-        *(int*)((nint)report + 12) = line;
-        *(sbyte**)((nint)report + 20) = NewNativeString("Command: " + command + "\nOperation: " + operation + "\nFile: " + file + "\nLine: " + line + "\nCode: 0");
-        return report;
-    }
-
     // GetPortMapExternalIP
     internal static unsafe sbyte* pky(ulong PortMapID)
     {
