@@ -160,10 +160,15 @@ internal partial class Module1
         }
     }
 
-    // What a worker does with a posted item. The networking issues fill it; for now it does
-    // nothing with the keys it does not know.
+    // What a worker does with a posted item. The key is a socket's CompletionKey (NetSocket
+    // +100); the socket's kind at +116 says whose item it is (1 TCP).
     internal static unsafe void OnQueueItem(void* @object, CompletionKey* key)
     {
+        NetSocket* socket = (NetSocket*)((nint)key - 100);
+        if (*(int*)((nint)socket + 116) == 1)
+        {
+            OnTcpQueueItem(socket, @object);
+        }
     }
 
     internal static unsafe void kiu(WorkQueue* queue, void* @object, CompletionKey* key)
@@ -185,8 +190,8 @@ internal partial class Module1
         for (uint id = 0u; id < numInstances; id++)
         {
             // A NetInstanceContainer: +0 its instance ID, +4 its state byte (0 inactive, as
-            // GetState answers).
-            NetInstanceContainer* container = (NetInstanceContainer*)calloc(1u, 8u);
+            // GetState answers), +8 its NetInstance* (Module1.TcpInstances.cs).
+            NetInstanceContainer* container = (NetInstanceContainer*)calloc(1u, 12u);
             *(uint*)container = id;
             AddContainer((NativeStandard.fw*)((nint)group + 28), &container);
         }
@@ -196,13 +201,6 @@ internal partial class Module1
     internal static unsafe uint mlp(NetInstanceGroup* group)
     {
         return GetInstanceCount((ContainerQueue*)group);
-    }
-
-    // Tears down what a slot holds and leaves it inactive. The TCP issue releases the instance
-    // of an active slot here.
-    internal static unsafe void kle(NetInstanceContainer* container)
-    {
-        *(byte*)((nint)container + 4) = 0;
     }
 
     // The instance group's teardown: every slot, then the vector and the lock.

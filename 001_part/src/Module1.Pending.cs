@@ -33,11 +33,6 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe NetServerClient** AllocateClientArray(uint arg0, int arg1)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe DxElement** AllocateDxPointerBlock(uint arg0, void* arg1)
     {
         throw new NotImplementedException();
@@ -219,22 +214,12 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void DestroyClientRange(NetServerClient** arg0, NetServerClient** arg1, NativeStandard.ClientAllocator* arg2)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void DestroyEncryptKeyMembers(EncryptKey* arg0)
     {
         throw new NotImplementedException();
     }
 
     internal static unsafe void DestroyItemRange(NativeStandard.MessageItemVector* arg0, ThreadMessageItem** arg1, ThreadMessageItem** arg2)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void DestroyNetInstance(NetInstance* arg0)
     {
         throw new NotImplementedException();
     }
@@ -284,11 +269,6 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe uint GetClientAllocatorMaxSize(NativeStandard.ClientAllocator* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe uint** GetEventNodeBack(NativeStandard.EventNodeBase* arg0)
     {
         throw new NotImplementedException();
@@ -329,16 +309,6 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe NetAddress* GetListeningAddress(NetSocketListening* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe NetUtility.ConnectionStatus GetLockedStatusValue(LockedStatus* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe int GetMessageA(tagMSG* arg0, HWND__* arg1, uint arg2, uint arg3)
     {
         throw new NotImplementedException();
@@ -370,11 +340,6 @@ internal partial class Module1
     }
 
     internal static unsafe uint GetSocketLatency(NetSocketTCP* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe NetAddress* GetSocketLocalAddress(NetSocketTCP* arg0)
     {
         throw new NotImplementedException();
     }
@@ -585,21 +550,6 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void kgv(int arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void kij(CompletionKey* arg0, NetInstance* arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void kik(CompletionKey* arg0, uint arg1)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void lib(NetSocketSimple* arg0, NetSocketSimple* arg1)
     {
         throw new NotImplementedException();
@@ -611,49 +561,7 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void lig(NetSocketSimple* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void liw(NetSocketSimple* arg0, uint arg1, NetAddress* arg2)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe NetAddress* ljh(NetAddress* arg0, NetAddress* arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void ljw(NetSocket* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void ljx(NetSocket* arg0, uint arg1)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void lke(NetSocket* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool lki(NetSocket* socket, _OVERLAPPED* overlapped)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void lkl(NetSocket* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool lkm(NetSocket* arg0)
     {
         throw new NotImplementedException();
     }
@@ -705,11 +613,6 @@ internal partial class Module1
     }
 
     internal static unsafe NetSocketTCP* lor(int arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void los(NetSocketTCP* arg0)
     {
         throw new NotImplementedException();
     }
@@ -889,11 +792,6 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void ResizeClientVector(NativeStandard.ClientVector* arg0, uint arg1)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void ResizeItems(NativeStandard.MessageItemVector* arg0, uint arg1)
     {
         throw new NotImplementedException();
@@ -909,27 +807,12 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void SetCount(CountedLock* arg0, uint arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void SetLockedStatusValue(LockedStatus* arg0, NetUtility.ConnectionStatus arg1)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void SetModeAutoResize(NetModeTcp* arg0, [MarshalAs(UnmanagedType.U1)] bool arg1)
     {
         throw new NotImplementedException();
     }
 
     internal static unsafe void ShiftRows(ThreadMessageItemEncrypt* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void ShutdownTcpInstance(NetInstanceImplementedTCP* arg0)
     {
         throw new NotImplementedException();
     }

@@ -3,17 +3,7 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    // DisconnectClient
-    internal static unsafe int owr(ulong Instance, ulong ClientID)
-    {
-        throw new NotImplementedException();
-    }
 
-    // ClientConnected
-    internal static unsafe int ows(ulong Instance, ulong ClientID)
-    {
-        throw new NotImplementedException();
-    }
 
     // GetPercentTCP
     internal static unsafe double oyc(ulong Instance, ulong ClientID)
@@ -39,53 +29,13 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    // StartServer
-    internal static unsafe int owb(ulong Instance, ulong MaxClients, long Profile)
-    {
-        throw new NotImplementedException();
-    }
 
-    // SetServerTimeout
-    internal static unsafe int owd(ulong Instance, ulong Timeout_in_seconds)
-    {
-        throw new NotImplementedException();
-    }
 
-    // GetServerTimeout
-    internal static unsafe ulong owe(ulong Instance)
-    {
-        throw new NotImplementedException();
-    }
 
-    // ClientJoined
-    internal static unsafe uint owh(ulong Instance)
-    {
-        throw new NotImplementedException();
-    }
 
-    // ClientLeft
-    internal static unsafe ulong owi(ulong Instance)
-    {
-        throw new NotImplementedException();
-    }
 
-    // PollConnect
-    internal static unsafe int oxq(ulong Instance)
-    {
-        throw new NotImplementedException();
-    }
 
-    // StopConnect
-    internal static unsafe int oxs(ulong Instance)
-    {
-        throw new NotImplementedException();
-    }
 
-    // GetMaxClients
-    internal static unsafe ulong oxu(ulong Instance)
-    {
-        throw new NotImplementedException();
-    }
 
     // GetRecvSizeTCP
     internal static unsafe ulong oyd(ulong Instance, ulong ClientID)
@@ -93,53 +43,13 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    // GetState
-    internal static unsafe sbyte oxz(ulong Instance)
-    {
-        throw new NotImplementedException();
-    }
 
-    // GetLocalPortTCP
-    internal static unsafe ushort ozk(ulong Instance)
-    {
-        throw new NotImplementedException();
-    }
 
-    // GetConnectPortTCP
-    internal static unsafe ushort oxm(ulong Instance)
-    {
-        throw new NotImplementedException();
-    }
 
-    // GetClientPortTCP
-    internal static unsafe ushort owk(ulong Instance, ulong ClientID)
-    {
-        throw new NotImplementedException();
-    }
 
-    // GetClientID
-    internal static unsafe ulong oxt(ulong Instance)
-    {
-        throw new NotImplementedException();
-    }
 
-    // GetLocalIPTCP
-    internal static unsafe sbyte* ozj(ulong Instance)
-    {
-        throw new NotImplementedException();
-    }
 
-    // GetConnectIPTCP
-    internal static unsafe sbyte* oxl(ulong Instance)
-    {
-        throw new NotImplementedException();
-    }
 
-    // GetClientIPTCP
-    internal static unsafe sbyte* owj(ulong Instance, ulong ClientID)
-    {
-        throw new NotImplementedException();
-    }
 
     // FlushRecvTCP
     internal static unsafe int owv(ulong Instance, ulong Client)
@@ -171,35 +81,10 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    // GetHandshakeEnabledTCP
-    internal static unsafe int oyf(ulong Instance)
-    {
-        throw new NotImplementedException();
-    }
 
-    // GetModeTCP
-    internal static unsafe SByte oyg(ulong Instance)
-    {
-        throw new NotImplementedException();
-    }
 
-    // ShutdownClient
-    internal static unsafe int owq(ulong Instance, ulong Client)
-    {
-        throw new NotImplementedException();
-    }
 
-    // GetGracefulDisconnectEnabledTCP
-    internal static unsafe int oyh(ulong Instance)
-    {
-        throw new NotImplementedException();
-    }
 
-    // GetSendTimeout
-    internal static unsafe UInt32 oyi(ulong Instance)
-    {
-        throw new NotImplementedException();
-    }
 
     // GetStoreAmountTCP
     internal static unsafe ulong oyj(ulong Instance, ulong Client)
@@ -213,18 +98,7 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    // GetNagleEnabled
-    internal static unsafe int oym(ulong Instance)
-    {
-        throw new NotImplementedException();
-    }
 
-    // GetConnecting
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool oxr(ulong instanceID)
-    {
-        throw new NotImplementedException();
-    }
 
     // SetSendMemoryLimitTCP
     internal static unsafe int pec(ulong instanceID, ulong clientID, ulong newLimit)

@@ -322,6 +322,15 @@ public class NetworkApi {
         ret = (int) mn_CLR.oxq(Instance);
         return ret;
     }
+    /// <summary>
+    /// Starts a client's connection to a server; Block waits until it is connected. Profile is a
+    /// handle from CreateInstanceProfile.
+    /// </summary>
+    public static int Connect(uint Instance, string IP_TCP, ushort Port_TCP, string IP_UDP, ushort Port_UDP, uint Timeout_seconds, [MarshalAs(UnmanagedType.U1)] bool Block, int Profile) {
+        int ret;
+        ret = mn_CLR.oxk(Instance, IP_TCP, Port_TCP, IP_UDP, Port_UDP, Timeout_seconds, Block, Profile);
+        return ret;
+    }
     public static int StopConnect(uint Instance) {
         int ret;
         ret = mn_CLR.oxs(Instance);

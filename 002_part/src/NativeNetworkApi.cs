@@ -325,6 +325,11 @@ public unsafe class NativeNetworkApi
         int ret = (int)Module1.oxq(Instance);
         return ret;
     }
+    public static int Connect(UInt64 Instance, string IP_TCP, ushort Port_TCP, string IP_UDP, ushort Port_UDP, UInt64 Timeout_seconds, bool Block, long Profile)
+    {
+        int ret = Module1.oxk(Instance, IP_TCP, Port_TCP, IP_UDP, Port_UDP, Timeout_seconds, Block, Profile);
+        return ret;
+    }
     public static int StopConnect(UInt64 Instance)
     {
         int ret = Module1.oxs(Instance);
