@@ -257,7 +257,7 @@ internal partial class Module1
     {
         IPEndPoint ip = (IPEndPoint)endPoint;
         LockSection((CriticalSection*)address);
-        *(uint*)((nint)address + 28) = (uint)ip.Address.Address;
+        *(uint*)((nint)address + 28) = BitConverter.ToUInt32(ip.Address.GetAddressBytes(), 0);
         SetPort(address, (ushort)ip.Port);
         UnlockSection((CriticalSection*)address);
     }
