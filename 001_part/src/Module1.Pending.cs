@@ -227,27 +227,12 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void ReleaseInstance(NetInstance* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void ReleaseLastMessage(ThreadSingleMessageKeepLast* arg0, ThreadMessageItem** arg1)
     {
         throw new NotImplementedException();
     }
 
     internal static unsafe void ReleaseMessageItem(ThreadMessageItem* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void ReleaseServerClientInstance(NetServerClient* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void ReleaseServerInstance(NetInstanceServer* arg0)
     {
         throw new NotImplementedException();
     }

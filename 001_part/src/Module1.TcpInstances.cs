@@ -16,18 +16,18 @@ using System.Threading;
 // A slot (NetInstanceContainer, Module1.Host.cs): +0 ID, +4 state (0 inactive, 1 server,
 // 2 client), +8 the NetInstance*.
 // Both instance kinds: +0 kind (1 server, 2 client; the vtable's place), +4 instance ID,
-// +12 the socket (NetSocketListening* of a server, NetSocketTCP* of a client), +432 the
+// +12 the socket (NetSocketListening* of a server, NetSocketTCP* of a client), +464 the
 // instance's copy of its profile (112 bytes, Module1.Profiles.cs layout; its postfix and key
 // pointers are not copied).
-// NetInstanceServer (544 bytes): +16 ServerClientEntry (lock +20, ClientVector +44: slot n-1
+// NetInstanceServer (576 bytes): +16 ServerClientEntry (lock +20, ClientVector +44: slot n-1
 // holds client n or null), +64 max clients, +164 shutdown byte, +188 the time-out timer's
-// slot, +240 CountedLock: server time-out in ms.
-// NetInstanceClient (544 bytes): +44 LockedStatus: connection status, +72 CountedLock: its
+// slot, +240 CountedLock: server time-out in ms, +420 its NetInstance part (ResetServerInstance).
+// NetInstanceClient (576 bytes): +44 LockedStatus: connection status, +72 CountedLock: its
 // client ID, +128 connect result (PollConnect's answer), +132 connect deadline (clock, 0 none),
 // +168 connecting byte, +176 NetAddress: the server's address.
 // NetServerClient (160 bytes): +12 NetSocketTCP*, +16 NetAddress, +56 LockedStatus,
 // +84 time stamp of its last receive, +88 its ID, +92 joined byte (not yet handed out by
-// ClientJoined), +93 left byte (its connection ended; ClientLeft frees it), +104 connected.
+// ClientJoined), +93 left byte (its connection ended; ClientLeft frees it), +104 connected, +112 its NetInstance part (ResetServerClient).
 // NetSocketTCP (408 bytes): NetSocketSimple: +4 active, +5 operational, +8 NetAddress remote,
 // +48 bound, +49 connected, +50 closing, +51 listening, +52 closed, +96 GCHandle of the
 // System.Net.Sockets.Socket (-1 none); NetSocket: +100 CompletionKey (+100 NetInstance*,
@@ -39,7 +39,7 @@ using System.Threading;
 // NetSocketListening (104 bytes): +96 -1, +100 the listening NetSocketTCP*.
 internal partial class Module1
 {
-    internal const int ProfileCopy = 432;
+    internal const int ProfileCopy = 464;
     // The last address text handed out (GetLocalIPTCP and the like), replaced by the next.
     internal static unsafe sbyte* tcpAddressText;
 
@@ -88,7 +88,7 @@ internal partial class Module1
         {
             return null;
         }
-        NetInstance* instance = (NetInstance*)calloc(1u, 544u);
+        NetInstance* instance = (NetInstance*)calloc(1u, 576u);
         *(int*)instance = kind;
         *(uint*)((nint)instance + 4) = (uint)id;
         memmove((void*)((nint)instance + ProfileCopy), source, InstanceProfileSize);
@@ -152,21 +152,7 @@ internal partial class Module1
     {
         if (*(int*)instance == 1)
         {
-            NetInstanceServer* server = (NetInstanceServer*)instance;
-            NativeStandard.ClientVector* clients = (NativeStandard.ClientVector*)((nint)server + 44);
-            for (uint index = 0u; index < GetClientVectorSize(clients); index++)
-            {
-                if (*GetClientVectorItem(clients, index) != null)
-                {
-                    FreeServerClient(*GetClientVectorItem(clients, index));
-                }
-            }
-            ClearClientVector(clients);
-            NetSocketListening* listening = (NetSocketListening*)*(int*)((nint)server + 12);
-            FreeTcpSocket(GetTcpSocket(listening));
-            delete(listening);
-            ReleaseSection((CriticalSection*)((nint)server + 20));
-            DestroyLock((CountedLock*)((nint)server + 240));
+            ResetServerInstance((NetInstanceServer*)instance);
         }
         else
         {
@@ -176,6 +162,44 @@ internal partial class Module1
             ReleaseAddressLock((NetAddress*)((nint)instance + 176));
         }
         delete(instance);
+    }
+
+    // The server's part of its teardown, reached 420 bytes into it: its clients, its table and
+    // its listening socket.
+    internal static unsafe void ReleaseServerInstance(NetInstanceServer* part)
+    {
+        NetInstanceServer* server = (NetInstanceServer*)((nint)part - 420);
+        NativeStandard.ClientVector* clients = (NativeStandard.ClientVector*)((nint)server + 44);
+        for (uint index = 0u; index < GetClientVectorSize(clients); index++)
+        {
+            if (*GetClientVectorItem(clients, index) != null)
+            {
+                ResetServerClient(*GetClientVectorItem(clients, index));
+                delete(*GetClientVectorItem(clients, index));
+            }
+        }
+        ClearClientVector(clients);
+        NetSocketListening* listening = (NetSocketListening*)*(int*)((nint)server + 12);
+        FreeTcpSocket(GetTcpSocket(listening));
+        delete(listening);
+        ReleaseSection((CriticalSection*)((nint)server + 20));
+        DestroyLock((CountedLock*)((nint)server + 240));
+    }
+
+    // A server client's part of its teardown, reached 112 bytes into it: its socket (waiting for
+    // its receive loop to end) and its locks.
+    internal static unsafe void ReleaseServerClientInstance(NetServerClient* part)
+    {
+        NetServerClient* client = (NetServerClient*)((nint)part - 112);
+        FreeTcpSocket(GetClientSocket(client));
+        ReleaseAddressLock(GetClientAddress(client));
+        ReleaseSection((CriticalSection*)((nint)client + 56));
+    }
+
+    // The NetInstance part's teardown: the lock of its event flag at +16.
+    internal static unsafe void ReleaseInstance(NetInstance* part)
+    {
+        ReleaseSection((CriticalSection*)((nint)part + 16));
     }
 
     internal unsafe delegate void ClientAction(NetServerClient* client);
@@ -208,14 +232,6 @@ internal partial class Module1
         NetServerClient* client = *GetClientVectorItem(clients, (uint)id - 1u);
         UnlockSection((CriticalSection*)((nint)server + 20));
         return client;
-    }
-
-    internal static unsafe void FreeServerClient(NetServerClient* client)
-    {
-        FreeTcpSocket(GetClientSocket(client));
-        ReleaseAddressLock(GetClientAddress(client));
-        ReleaseSection((CriticalSection*)((nint)client + 56));
-        delete(client);
     }
 
     // ---- Sockets ----
@@ -732,7 +748,8 @@ internal partial class Module1
             return 0ul;
         }
         uint id = *(uint*)((nint)left + 88);
-        FreeServerClient(left);
+        ResetServerClient(left);
+        delete(left);
         return id;
     }
 
