@@ -323,6 +323,7 @@ internal partial class Module1
     internal static unsafe int pcb(long Packet)
     {
         Packet* packet = ToPacket(Packet);
+        ReleaseEncryptOperation(packet);
         ReleasePacketData(packet);
         delete(packet);
         return 0;

@@ -22,22 +22,7 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void DestroyEncryptKeyMembers(EncryptKey* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void DisconnectMode(NetModeTcp* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void FlushThreadMessages(ThreadSingleMessage* arg0, [MarshalAs(UnmanagedType.U1)] bool arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe int GetMessageA(tagMSG* arg0, HWND__* arg1, uint arg2, uint arg3)
     {
         throw new NotImplementedException();
     }
@@ -48,16 +33,6 @@ internal partial class Module1
     }
 
     internal static unsafe uint GetModeOutgoingCount(NetModeTcp* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe byte GetNumRounds(int arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe byte* GetRoundKey(int arg0)
     {
         throw new NotImplementedException();
     }
@@ -87,65 +62,8 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void InverseMixColumns(ThreadMessageItemEncrypt* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void InverseShiftRows(ThreadMessageItemEncrypt* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void InverseSubstituteBytes(ThreadMessageItemEncrypt* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void irl(ConcurrencyEvent* arg0, [MarshalAs(UnmanagedType.U1)] bool arg1)
-    {
-        throw new NotImplementedException();
-    }
-
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsModeClientActive(NetModeTcp* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsThreadRunning(ThreadSingle* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void jdf(ThreadMessageItem* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void jgc(ThreadSingle* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void jge(ThreadSingle* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe ThreadSingle* jgl()
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void jgm(void* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool jhk(ThreadSingleMessage* arg0)
     {
         throw new NotImplementedException();
     }
@@ -202,17 +120,7 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void MixColumns(ThreadMessageItemEncrypt* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void mot(int arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void PostThreadMessage(ThreadSingleMessage* arg0, ThreadMessageItem* arg1)
     {
         throw new NotImplementedException();
     }
@@ -227,32 +135,12 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void ReleaseLastMessage(ThreadSingleMessageKeepLast* arg0, ThreadMessageItem** arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void ReleaseMessageItem(ThreadMessageItem* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void ReleaseUdpInstance(NetInstanceUDP* arg0)
     {
         throw new NotImplementedException();
     }
 
     internal static unsafe void SetModeAutoResize(NetModeTcp* arg0, [MarshalAs(UnmanagedType.U1)] bool arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void ShiftRows(ThreadMessageItemEncrypt* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void SubstituteBytes(ThreadMessageItemEncrypt* arg0)
     {
         throw new NotImplementedException();
     }
