@@ -22,22 +22,7 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void DestroyNetInstance(NetInstance* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void DisconnectMode(NetModeTcp* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe NetAddress* GetListeningAddress(NetSocketListening* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe NetUtility.ConnectionStatus GetLockedStatusValue(LockedStatus* arg0)
     {
         throw new NotImplementedException();
     }
@@ -58,11 +43,6 @@ internal partial class Module1
     }
 
     internal static unsafe uint GetSocketLatency(NetSocketTCP* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe NetAddress* GetSocketLocalAddress(NetSocketTCP* arg0)
     {
         throw new NotImplementedException();
     }
@@ -88,21 +68,6 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void kgv(int arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void kij(CompletionKey* arg0, NetInstance* arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void kik(CompletionKey* arg0, uint arg1)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void lib(NetSocketSimple* arg0, NetSocketSimple* arg1)
     {
         throw new NotImplementedException();
@@ -114,49 +79,7 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void lig(NetSocketSimple* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void liw(NetSocketSimple* arg0, uint arg1, NetAddress* arg2)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe NetAddress* ljh(NetAddress* arg0, NetAddress* arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void ljw(NetSocket* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void ljx(NetSocket* arg0, uint arg1)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void lke(NetSocket* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool lki(NetSocket* socket, _OVERLAPPED* overlapped)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void lkl(NetSocket* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool lkm(NetSocket* arg0)
     {
         throw new NotImplementedException();
     }
@@ -173,11 +96,6 @@ internal partial class Module1
     }
 
     internal static unsafe NetSocketTCP* lor(int arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void los(NetSocketTCP* arg0)
     {
         throw new NotImplementedException();
     }
@@ -207,42 +125,12 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void ReleaseInstance(NetInstance* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void ReleaseServerClientInstance(NetServerClient* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void ReleaseServerInstance(NetInstanceServer* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void ReleaseUdpInstance(NetInstanceUDP* arg0)
     {
         throw new NotImplementedException();
     }
 
-    internal static unsafe void SetCount(CountedLock* arg0, uint arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void SetLockedStatusValue(LockedStatus* arg0, NetUtility.ConnectionStatus arg1)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe void SetModeAutoResize(NetModeTcp* arg0, [MarshalAs(UnmanagedType.U1)] bool arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void ShutdownTcpInstance(NetInstanceImplementedTCP* arg0)
     {
         throw new NotImplementedException();
     }
