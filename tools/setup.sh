@@ -18,7 +18,8 @@ if ! dpkg --print-foreign-architectures | grep -qx "$ARCH" || ! dpkg -s "libc6:$
   apt-get install -y --no-install-recommends "libc6:$ARCH" "zlib1g:$ARCH" "$GCC:$ARCH" "libgssapi-krb5-2:$ARCH"
 fi
 if [ ! -x "$DIR/root/usr/bin/mono-sgen" ]; then
-  mkdir -p "$DIR" && cd "$DIR"
+  mkdir -p "$DIR"
+  cd "$DIR"
   apt-get download "mono-runtime-sgen:$ARCH" "mono-runtime-common:$ARCH"
   for f in *.deb; do dpkg -x "$f" "$DIR/root"; done
   rm -f ./*.deb
