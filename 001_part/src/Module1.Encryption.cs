@@ -19,21 +19,17 @@ internal partial class Module1
     {
         Packet* packet = (Packet*)(int)Packet;
         // Pads with zeros to a multiple of 16, growing the memory when the padded size passes it.
-        uint used = *GetPacketSize(packet, 8);
+        uint used = PacketUsedSize(packet);
         uint padded = (used + 15u) & ~15u;
-        if (padded > *GetPacketSize(packet, 4))
+        if (padded > *(uint*)((nint)packet + 4))
         {
-            byte* data = (byte*)calloc(padded, 1u);
-            memmove(data, *GetPacketData(packet), used);
-            delete(*GetPacketData(packet));
-            *GetPacketData(packet) = data;
-            *GetPacketSize(packet, 4) = padded;
+            ResizePacketMemory(packet, padded, true);
         }
         for (uint index = used; index < padded; index++)
         {
-            (*GetPacketData(packet))[index] = 0;
+            PacketData(packet)[index] = 0;
         }
-        *GetPacketSize(packet, 8) = padded;
+        *(uint*)((nint)packet + 8) = padded;
         StartEncryption(packet, ToEncryptKey(Key), 1, Block);
         return 0;
     }
@@ -42,7 +38,7 @@ internal partial class Module1
     internal static unsafe int pbl(long Packet, long Key, [MarshalAs(UnmanagedType.U1)] bool Block)
     {
         Packet* packet = (Packet*)(int)Packet;
-        if ((*GetPacketSize(packet, 8) & 15u) != 0u)
+        if ((PacketUsedSize(packet) & 15u) != 0u)
         {
             ReportNewError("Decrypt", "The used size is not a multiple of 16");
             return -1;
@@ -94,24 +90,12 @@ internal partial class Module1
         return 0;
     }
 
-    // The packet's data pointer (+0); the packets subsystem owns the field.
-    internal static unsafe byte** GetPacketData(Packet* packet)
-    {
-        return (byte**)packet;
-    }
-
-    // The packet's memory size (offset 4) or used size (offset 8).
-    internal static unsafe uint* GetPacketSize(Packet* packet, int offset)
-    {
-        return (uint*)((nint)packet + offset);
-    }
-
     // Runs the packet's blocks through EncryptAllBlocks: in the caller when block, otherwise on the
     // encryption workers, one item per worker, each taking every n-th block.
     internal static unsafe void StartEncryption(Packet* packet, EncryptKey* key, byte direction, bool block)
     {
         ReleaseEncryptOperation(packet);
-        uint blocks = *GetPacketSize(packet, 8) / 16u;
+        uint blocks = PacketUsedSize(packet) / 16u;
         if (block)
         {
             byte* item = stackalloc byte[92];
@@ -137,8 +121,8 @@ internal partial class Module1
     internal static unsafe void SetEncryptItem(ThreadMessageItemEncrypt* item, Packet* packet, EncryptKey* key, byte direction, int start, int step)
     {
         *((byte*)item + 52) = direction;
-        *(byte**)((byte*)item + 56) = *GetPacketData(packet);
-        *(int*)((byte*)item + 60) = (int)*GetPacketSize(packet, 8);
+        *(byte**)((byte*)item + 56) = PacketData(packet);
+        *(int*)((byte*)item + 60) = (int)PacketUsedSize(packet);
         *(int*)((byte*)item + 64) = (int)key;
         *(int*)((byte*)item + 68) = start;
         *(int*)((byte*)item + 72) = step;
