@@ -52,16 +52,6 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void hoo(MemoryUsageRestricted* arg0, uint arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe uint hop(MemoryUsageRestricted* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsModeClientActive(NetModeTcp* arg0)
     {
@@ -111,16 +101,6 @@ internal partial class Module1
     }
 
     internal static unsafe void mot(int arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe uint ReadUdpCounter(NetInstanceUDP* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void ReleaseAddressComparator(ComparatorNetAddress* arg0)
     {
         throw new NotImplementedException();
     }

@@ -19,6 +19,7 @@ using System.Threading;
 // +12 the socket (NetSocketListening* of a server, NetSocketTCP* of a client), +464 the
 // instance's copy of its profile (112 bytes, Module1.Profiles.cs layout; its postfix and key
 // pointers are not copied).
+// Both kinds: +8 the NetSocketUDP* when UDP is on (Module1.UdpData.cs), 0 when off.
 // NetInstanceServer (576 bytes): +16 ServerClientEntry (lock +20, ClientVector +44: slot n-1
 // holds client n or null), +64 max clients, +164 shutdown byte, +188 the time-out timer's
 // slot, +240 CountedLock: server time-out in ms, +420 its NetInstance part (ResetServerInstance).
@@ -150,6 +151,7 @@ internal partial class Module1
     // Frees the instance after ShutdownTcpInstance, waiting for its loops to end.
     internal static unsafe void DestroyNetInstance(NetInstance* instance)
     {
+        StopUdp(instance);
         if (*(int*)instance == 1)
         {
             ResetServerInstance((NetInstanceServer*)instance);
@@ -671,6 +673,11 @@ internal partial class Module1
             DestroyNetInstance((NetInstance*)server);
             return -1;
         }
+        if (StartUdp((NetInstance*)server, Profile, null, 0, "StartServer") != 0)
+        {
+            DestroyNetInstance((NetInstance*)server);
+            return -1;
+        }
         *(byte*)((nint)socket + 48) = 1;
         *(byte*)((nint)socket + 51) = 1;
         IntPtr at = (IntPtr)server;
@@ -965,6 +972,11 @@ internal partial class Module1
             return -1;
         }
         *(uint*)((nint)socket + 96) = NewSocketHandle(handle);
+        if (StartUdp(client, Profile, IP_UDP, Port_UDP, "Connect") != 0)
+        {
+            DestroyNetInstance(client);
+            return -1;
+        }
         Publish(Instance, client);
         SetEventState((ConcurrencyEvent*)((nint)socket + 176), false);
         IntPtr at = (IntPtr)client;
