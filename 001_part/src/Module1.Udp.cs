@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Net;
 using System.Runtime.InteropServices;
 
 // The public UDP calls of servers and clients (Module1.UdpData.cs has the sockets, the wire
@@ -16,20 +18,13 @@ internal partial class Module1
         uint counter = *(int*)GetMode(UdpHolderOf(instance)) == 4 ? GetUdpCounter((NetInstanceUDP*)instance) : 0u;
         if (*(int*)instance == 2)
         {
-            return EndUdpSend(Packet, Keep_packet, SendDatagram(instance, ToPacket(Packet), GetUdpAddress(UdpSocketOf(instance)), counter, "SendUDP"));
+            return EndUdpSend(Packet, Keep_packet, SendDatagram(instance, ToPacket(Packet), EndPointOf(GetUdpAddress(UdpSocketOf(instance))), counter, "SendUDP"));
         }
-        LockSection((CriticalSection*)((nint)instance + 20));
-        NetServerClient* client = ConnectedClientOf(Instance, ClientID, "SendUDP");
-        int result = -1;
-        if (client != null)
-        {
-            LockSection((CriticalSection*)UdpHolderOf(instance));
-            NetAddress* address = UdpAddressOf(GetMode(UdpHolderOf(instance)), client);
-            UnlockSection((CriticalSection*)UdpHolderOf(instance));
-            result = SendDatagram(instance, ToPacket(Packet), address, counter, "SendUDP");
-        }
-        UnlockSection((CriticalSection*)((nint)instance + 20));
-        return result == 0 ? EndUdpSend(Packet, Keep_packet, 0) : -1;
+        byte* address = stackalloc byte[40];
+        bool found = ClientUdpAddressOf(Instance, ClientID, "SendUDP", (NetAddress*)address);
+        IPEndPoint to = EndPointOf((NetAddress*)address);
+        ReleaseAddressLock((NetAddress*)address);
+        return found ? EndUdpSend(Packet, Keep_packet, SendDatagram(instance, ToPacket(Packet), to, counter, "SendUDP")) : -1;
     }
 
     // SendAllUDP: a server sends to every connected client but Client_exclude.
@@ -42,18 +37,24 @@ internal partial class Module1
         }
         NetModeUdp* mode = GetMode(UdpHolderOf(server));
         uint counter = *(int*)mode == 4 ? GetUdpCounter((NetInstanceUDP*)server) : 0u;
-        int result = 0;
+        List<IPEndPoint> addresses = new List<IPEndPoint>();
         ForEachClient((NetInstanceServer*)server, client =>
         {
-            if (result == 0 && *(uint*)((nint)client + 88) != Client_exclude && GetClientStatus(client) == NetUtility.ConnectionStatus.CONNECTED)
+            if (*(uint*)((nint)client + 88) != Client_exclude && GetClientStatus(client) == NetUtility.ConnectionStatus.CONNECTED)
             {
                 LockSection((CriticalSection*)UdpHolderOf(server));
-                NetAddress* address = UdpAddressOf(mode, client);
+                addresses.Add(EndPointOf(UdpAddressOf(mode, client)));
                 UnlockSection((CriticalSection*)UdpHolderOf(server));
-                result = SendDatagram(server, ToPacket(Packet), address, counter, "SendAllUDP");
             }
         });
-        return result == 0 ? EndUdpSend(Packet, Keep_packet, 0) : -1;
+        foreach (IPEndPoint to in addresses)
+        {
+            if (SendDatagram(server, ToPacket(Packet), to, counter, "SendAllUDP") != 0)
+            {
+                return -1;
+            }
+        }
+        return EndUdpSend(Packet, Keep_packet, 0);
     }
 
     // RecvUDP: the oldest waiting datagram (mode 4: the operation's newest) into Packet; how many
@@ -133,15 +134,22 @@ internal partial class Module1
         {
             return false;
         }
+        NetServerClient* client = null;
         LockSection((CriticalSection*)((nint)server + 20));
-        NetServerClient* client = ConnectedClientOf(Instance, ClientID, command);
-        if (client != null)
+        try
         {
-            LockSection((CriticalSection*)UdpHolderOf(server));
-            CopyAddress(address, UdpAddressOf(GetMode(UdpHolderOf(server)), client));
-            UnlockSection((CriticalSection*)UdpHolderOf(server));
+            client = ConnectedClientOf(Instance, ClientID, command);
+            if (client != null)
+            {
+                LockSection((CriticalSection*)UdpHolderOf(server));
+                CopyAddress(address, UdpAddressOf(GetMode(UdpHolderOf(server)), client));
+                UnlockSection((CriticalSection*)UdpHolderOf(server));
+            }
         }
-        UnlockSection((CriticalSection*)((nint)server + 20));
+        finally
+        {
+            UnlockSection((CriticalSection*)((nint)server + 20));
+        }
         return client != null;
     }
 

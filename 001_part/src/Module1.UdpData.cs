@@ -477,8 +477,8 @@ internal partial class Module1
 
     // ---- Sending ----
 
-    // Sends the packet's data with the mode's header to the address; -1 (reported) on error.
-    internal static unsafe int SendDatagram(NetInstance* instance, Packet* packet, NetAddress* address, uint counter, string command)
+    // Sends the packet's data with the mode's header to the end point; -1 (reported) on error.
+    internal static unsafe int SendDatagram(NetInstance* instance, Packet* packet, IPEndPoint to, uint counter, string command)
     {
         NetSocketUDP* socket = UdpSocketOf(instance);
         int kind = *(int*)GetMode(UdpHolderOf(instance));
@@ -511,7 +511,7 @@ internal partial class Module1
         }
         try
         {
-            SocketOf((NetSocketSimple*)socket).SendTo(datagram, EndPointOf(address));
+            SocketOf((NetSocketSimple*)socket).SendTo(datagram, to);
         }
         catch (Exception exception)
         {
