@@ -22,48 +22,7 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void DisconnectMode(NetModeTcp* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe uint GetModeIncomingCount(NetModeTcp* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe uint GetModeOutgoingCount(NetModeTcp* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe NetUtility.ConnectionStatus GetSocketConnectionStatus(NetSocketTCP* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe uint GetSocketLatency(NetSocketTCP* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe uint GetSocketQueuedBytes(NetSocketTCP* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void hoo(MemoryUsageRestricted* arg0, uint arg1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe uint hop(MemoryUsageRestricted* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsModeClientActive(NetModeTcp* arg0)
     {
         throw new NotImplementedException();
     }
@@ -84,28 +43,12 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void llm(LockHandle* handle, LockHandle* other)
-    {
-        throw new NotImplementedException();
-    }
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool lln(LockHandle* handle)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe NetSocketTCP* lor(int arg0)
     {
         throw new NotImplementedException();
     }
 
     internal static unsafe void lpc(NetSocketTCP* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void lro(NetSend* arg0)
     {
         throw new NotImplementedException();
     }
@@ -126,11 +69,6 @@ internal partial class Module1
     }
 
     internal static unsafe void ReleaseUdpInstance(NetInstanceUDP* arg0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void SetModeAutoResize(NetModeTcp* arg0, [MarshalAs(UnmanagedType.U1)] bool arg1)
     {
         throw new NotImplementedException();
     }

@@ -17,8 +17,8 @@ using System.Threading;
 // 2 client), +8 the NetInstance*.
 // Both instance kinds: +0 kind (1 server, 2 client; the vtable's place), +4 instance ID,
 // +12 the socket (NetSocketListening* of a server, NetSocketTCP* of a client), +464 the
-// instance's copy of its profile (112 bytes, Module1.Profiles.cs layout; its postfix and key
-// pointers are not copied).
+// instance's copy of its profile (112 bytes, Module1.Profiles.cs layout; its postfix is a copy
+// of its own (Module1.TcpData.cs), its key pointer is not copied).
 // NetInstanceServer (576 bytes): +16 ServerClientEntry (lock +20, ClientVector +44: slot n-1
 // holds client n or null), +64 max clients, +164 shutdown byte, +188 the time-out timer's
 // slot, +240 CountedLock: server time-out in ms, +420 its NetInstance part (ResetServerInstance).
@@ -34,7 +34,7 @@ using System.Threading;
 // +104 client ID), +116 socket kind (1 TCP), +176 I/O event (set while no connect, accept or
 // receive runs), +188 the receive's overlapped, +192 bytes it received, +196 its success byte,
 // +208 receive buffer length, +212 slot of the receive buffer (byte[]), +232 close event;
-// NetSocketTCP: +352 accepted, +356 NetModeTcp* (the TCP data issue makes and feeds it),
+// NetSocketTCP: +352 accepted, +356 NetModeTcp* (Module1.TcpData.cs),
 // +360 NetAddress local, +400 handshake bytes received, +404 the handshake's 4 bytes.
 // NetSocketListening (104 bytes): +96 -1, +100 the listening NetSocketTCP*.
 internal partial class Module1
@@ -92,7 +92,7 @@ internal partial class Module1
         *(int*)instance = kind;
         *(uint*)((nint)instance + 4) = (uint)id;
         memmove((void*)((nint)instance + ProfileCopy), source, InstanceProfileSize);
-        *(int*)((nint)instance + ProfileCopy + 68) = 0;
+        *(Packet**)((nint)instance + ProfileCopy + 68) = CopyPostfix(source);
         *(int*)((nint)instance + ProfileCopy + 72) = 0;
         return instance;
     }
@@ -161,6 +161,7 @@ internal partial class Module1
             DestroyLock((CountedLock*)((nint)instance + 72));
             ReleaseAddressLock((NetAddress*)((nint)instance + 176));
         }
+        ReleasePostfixCopy(instance);
         delete(instance);
     }
 
@@ -246,12 +247,14 @@ internal partial class Module1
         AttachInstance((NetSocket*)socket, instance);
         SetClientId((NetSocket*)socket, clientID);
         SignalIoEvent((NetSocket*)socket);
+        *(NetModeTcp**)((nint)socket + 356) = NewTcpMode(instance, socket);
         return socket;
     }
 
     // Releases what Shutdown leaves (events, locks) and the socket's memory.
     internal static unsafe void FreeTcpSocket(NetSocketTCP* socket)
     {
+        ReleaseTcpSends(socket);
         StopTcp(socket);
         FreeSlotObject((int*)((nint)socket + 180));
         FreeSlotObject((int*)((nint)socket + 224));
@@ -346,6 +349,7 @@ internal partial class Module1
     // Closes the socket for input and output; its pending operations end with an error.
     internal static unsafe void lig(NetSocketSimple* socket)
     {
+        FinishTcpSends(socket);
         *(byte*)((nint)socket + 50) = 1;
         SocketOf(socket)?.Close();
     }
@@ -390,12 +394,6 @@ internal partial class Module1
     internal static unsafe bool lki(NetSocket* socket, _OVERLAPPED* overlapped)
     {
         return !IsOverlappedOwner(socket, overlapped);
-    }
-
-    // Releases the TCP mode.
-    internal static unsafe void kgv(int mode)
-    {
-        delete((void*)mode);
     }
 
     internal static unsafe NetAddress* GetSocketLocalAddress(NetSocketTCP* socket) => (NetAddress*)((nint)socket + 360);
@@ -478,13 +476,14 @@ internal partial class Module1
     }
 
     // Received bytes: a client takes its handshake from them; the rest is packet data for the
-    // TCP mode at +356 (the TCP data issue feeds it from here).
+    // TCP mode at +356.
     internal static unsafe void OnTcpReceived(NetSocketTCP* socket, int received)
     {
         NetInstance* instance = *(NetInstance**)((nint)socket + 100);
         if (*(int*)instance == 1)
         {
             UpdateClientTimestamp(ClientOf((NetInstanceServer*)instance, *(uint*)((nint)socket + 104), null));
+            FeedTcpMode(socket, (byte[])GetSlotObject((int*)((nint)socket + 212), null), 0, received);
             return;
         }
         byte[] buffer = (byte[])GetSlotObject((int*)((nint)socket + 212), null);
@@ -503,12 +502,14 @@ internal partial class Module1
             }
         }
         UnlockSection((CriticalSection*)((nint)instance + 44));
+        FeedTcpMode(socket, buffer, used, received - used);
     }
 
     // The receive loop ended: the connection is over.
     internal static unsafe void EndTcpReceive(NetSocketTCP* socket)
     {
         NetInstance* instance = *(NetInstance**)((nint)socket + 100);
+        DisconnectMode(GetTcpMode(socket));
         *(byte*)((nint)socket + 49) = 0;
         if (*(int*)instance == 1)
         {
