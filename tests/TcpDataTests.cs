@@ -156,6 +156,7 @@ public class TcpDataTests
         int profile = NetworkApi.CreateInstanceProfile();
         int packet = NewPacket(4, 9);
         int received = NewPacket(4, 5);
+        Assert.Equal(0, NetworkApi.SetProfileMemoryRecycleTCP(profile, 2, 64));
         try
         {
             Open(profile, 1);
@@ -200,6 +201,74 @@ public class TcpDataTests
         finally
         {
             Close(profile, packet);
+        }
+    }
+
+    [Fact]
+    public void MemoryLimitsRefuseSendsAndDropPackets()
+    {
+        int profile = NetworkApi.CreateInstanceProfile();
+        int packet = NewPacket(8, 3);
+        int empty = NetworkApi.CreatePacket();
+        Assert.Equal(0, NetworkApi.SetProfileRecvMemoryLimit(profile, 8, 0));
+        try
+        {
+            Open(profile, 1);
+            Assert.Equal(8u, NetworkApi.GetRecvMemoryLimitTCP(1, 0));
+            Assert.Equal(0, NetworkApi.SetSendMemoryLimitTCP(0, 1, 7));
+            Assert.Equal(7u, NetworkApi.GetSendMemoryLimitTCP(0, 1));
+            Assert.Equal(-1, NetworkApi.SendTCP(0, packet, 1, true, true));
+            Assert.Equal("The send memory limit is reached", NetworkApi.GetErrorOperation());
+            NetworkApi.ClearErrorFlag();
+            Assert.Equal(0, NetworkApi.SetSendMemoryLimitTCP(0, 1, 0));
+            for (int index = 0; index < 3; index++)
+            {
+                Assert.Equal(0, NetworkApi.SendTCP(0, packet, 1, true, true));
+            }
+            Assert.Equal(0, NetworkApi.SendTCP(0, empty, 1, true, true));
+            Assert.Equal(0u, NetworkApi.GetSendMemorySizeTCP(0, 1));
+            // The third packet would pass the client's limit of 8 bytes: it is dropped.
+            Assert.Equal(1L, WaitFor(() => NetworkApi.GetStoreAmountTCP(1, 0) == 3 ? 1 : 0));
+            Assert.Equal(8u, NetworkApi.GetRecvMemorySizeTCP(1, 0));
+            uint[] sizes = new uint[3];
+            for (int index = 0; index < 3; index++)
+            {
+                NetworkApi.RecvTCP(1, empty, 0);
+                sizes[index] = NetworkApi.GetUsedSize(empty);
+            }
+            Assert.Equal(new uint[] { 4, 4, 0 }, sizes);
+        }
+        finally
+        {
+            Close(profile, packet, empty);
+        }
+    }
+
+    [Fact]
+    public void AGracefulDisconnectLetsQueuedSendsFinish()
+    {
+        int profile = NetworkApi.CreateInstanceProfile();
+        int packet = NewPacket(200000);
+        int received = NetworkApi.CreatePacket();
+        NetworkApi.SetUsedSize(packet, 200000);
+        Assert.Equal(0, NetworkApi.SetProfileGracefulDisconnectEnabled(profile, true));
+        Assert.Equal(0, NetworkApi.SetProfileSendTimeout(profile, 5000));
+        try
+        {
+            Open(profile, 1);
+            for (int index = 0; index < 3; index++)
+            {
+                Assert.Equal(0, NetworkApi.SendTCP(0, packet, 1, true, false));
+            }
+            Assert.Equal(0, NetworkApi.DisconnectClient(0, 1));
+            Assert.Equal(1L, WaitFor(() => NetworkApi.ClientConnected(1, 0) == 0 ? 1 : 0));
+            Assert.Equal(3u, NetworkApi.GetStoreAmountTCP(1, 0));
+            Assert.Equal(3u, NetworkApi.RecvTCP(1, received, 0));
+            Assert.Equal(1, NetworkApi.ComparePacket(received, packet));
+        }
+        finally
+        {
+            Close(profile, packet, received);
         }
     }
 }
