@@ -282,14 +282,4 @@ internal partial class Module1
     // GetRecvMemorySizeUDP: bytes of data waiting.
     internal static unsafe ulong peb(ulong instanceID, ulong clientID) => RecordUInt(instanceID, clientID, "GetRecvMemorySizeUDP", 52);
 
-    // The limit of a MemoryUsageRestricted: +0 (0: none).
-    internal static unsafe void hoo(MemoryUsageRestricted* restricted, uint limit)
-    {
-        *(uint*)restricted = limit;
-    }
-
-    internal static unsafe uint hop(MemoryUsageRestricted* restricted)
-    {
-        return *(uint*)restricted;
-    }
 }
