@@ -488,7 +488,7 @@ internal unsafe partial class Module1 {
     /// <summary>A wrapper around reset.</summary>
     /// <param name="socket">The object upon which this event occurs</param>
     internal static void ShutdownStub(TestNetSocket* socket) {
-        lke((NetSocket*)socket);
+        Shutdown((NetSocket*)socket);
     }
 
     /// <summary>Setter function for the maximum allowed memory usage.</summary>
@@ -1099,7 +1099,7 @@ internal unsafe partial class Module1 {
     /// <summary>wrapper called in the subclass so that we have access to copy</summary>
     /// <param name="socket">The object upon which this event occurs</param>
     internal static void CloseTcp(NetSocketTCP* socket) {
-        lpc(socket);
+        Shutdown((NetSocket*)socket);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

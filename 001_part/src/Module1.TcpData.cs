@@ -44,7 +44,8 @@ using System.Threading;
 // NetSend: +0 kind (1 prefix, 2 postfix, 3 raw; the vtable's place), +4 NetSocketTCP*, +8 bytes
 //   on the wire, +12 bytes sent, +16 references (the queue's, a blocked sender's), +20 copy of
 //   the packet's data, +24 copy of the postfix, +28 sent byte (given: IsSendComplete), +32 done
-//   event (given: WaitForSend). The _WSABUFs (8 bytes: length, data) the given Get*Buffer name:
+//   event (given: WaitForSend), +44 clock() when it was queued. The _WSABUFs (8 bytes: length,
+//   data) the given Get*Buffer name:
 //   NetSendRaw (80 bytes) +72 data; NetSendPostfix (92 bytes) +76 data, +84 postfix;
 //   NetSendPrefix (240 bytes) +220 size, +228 data, +236 the size's 4 bytes.
 internal partial class Module1
@@ -321,6 +322,7 @@ internal partial class Module1
         }
         else if (length != (uint)buffer.Length)
         {
+            mot(*(int*)((nint)socket + 212));
             ljx((NetSocket*)socket, length);
         }
     }
@@ -457,6 +459,7 @@ internal partial class Module1
         *(NetSocketTCP**)((nint)send + 4) = socket;
         *(uint*)((nint)send + 8) = (kind == 1 ? 4u : 0u) + length + postfixLength;
         *(int*)((nint)send + 16) = 1;
+        *(int*)((nint)send + 44) = clock();
         byte* data = CopyBytes(PacketData(packet), length);
         *(byte**)((nint)send + 20) = data;
         _WSABUF* buffers = SendBuffers(send, out uint count);

@@ -356,11 +356,12 @@ internal partial class Module1
         SocketOf(socket)?.Close();
     }
 
-    // The receive buffer of the given length.
+    // A new receive buffer of the given length; the one before is released with mot first (as the
+    // given CopySocket does).
     internal static unsafe void ljx(NetSocket* socket, uint length)
     {
         *(uint*)((nint)socket + 208) = length;
-        FreeSlotObject((int*)((nint)socket + 212));
+        *(int*)((nint)socket + 212) = 0;
         GetSlotObject((int*)((nint)socket + 212), () => new byte[length == 0u ? 1024u : length]);
     }
 
@@ -1085,5 +1086,61 @@ internal partial class Module1
     {
         NetInstance* client = InstanceOf(Instance, "GetClientID", 2);
         return client == null ? 0ul : GetCount((CountedLock*)((nint)client + 72));
+    }
+
+    // Releases a receive buffer (the handle that +212 held).
+    internal static unsafe void mot(int buffer)
+    {
+        if (buffer != 0)
+        {
+            GCHandle.FromIntPtr((IntPtr)buffer).Free();
+        }
+    }
+
+    // ---- The given layer's copies of sockets and instances ----
+
+    // Two simple sockets are the same when they hold the same socket handle.
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool lic(NetSocketSimple* socket, NetSocketSimple* compare)
+    {
+        return *(int*)((nint)socket + 96) == *(int*)((nint)compare + 96);
+    }
+
+    // Copies a simple socket: its state bytes, its remote address and its handle.
+    internal static unsafe void lib(NetSocketSimple* socket, NetSocketSimple* source)
+    {
+        *(short*)((nint)socket + 4) = *(short*)((nint)source + 4);
+        CopyAddress(GetAddress(socket), GetAddress(source));
+        memmove((void*)((nint)socket + 48), (void*)((nint)source + 48), 5u);
+        *(int*)((nint)socket + 96) = *(int*)((nint)source + 96);
+    }
+
+    // The listening socket's TCP socket, from the word at +100.
+    internal static unsafe NetSocketTCP* lor(int socket)
+    {
+        return (NetSocketTCP*)socket;
+    }
+
+    // How long the send in flight has waited so far, in ms (0 when none): the time stamp at +44
+    // of the NetSend is taken when it is queued.
+    internal static unsafe uint GetSocketLatency(NetSocketTCP* socket)
+    {
+        SendQueue* queue = SendQueueOf(socket);
+        LockSection((CriticalSection*)((nint)queue + 4));
+        NetSend* send = (NetSend*)lln((LockHandle*)((nint)socket + 120));
+        uint waited = send == null ? 0u : (uint)(clock() - *(int*)((nint)send + 44));
+        UnlockSection((CriticalSection*)((nint)queue + 4));
+        return waited;
+    }
+
+    internal static unsafe void CopyCountedLock(CountedLock* countedLock, CountedLock* copyMe)
+    {
+        SetCount(countedLock, GetCount(copyMe));
+    }
+
+    // The NetInstanceTCP base: +0 kind, +4 ID, +8 (the given IsTcpActive byte).
+    internal static unsafe void AssignTcpBaseInstance(NetInstanceTCP* self, NetInstanceTCP* other)
+    {
+        memmove(self, other, 12u);
     }
 }

@@ -531,4 +531,20 @@ internal partial class Module1
         }
         return result;
     }
+
+    // The UDP part of an instance (given ResetUdpInstance: 16 bytes into it) ends with the UDP
+    // socket of its instance.
+    internal static unsafe void ReleaseUdpInstance(NetInstanceUDP* part)
+    {
+        StopUdp((NetInstance*)((nint)part - 16));
+    }
+
+    // Copies the UDP part (given AssignClientInstance); a null source leaves it as it is.
+    internal static unsafe void AssignUdpInstance(NetInstanceUDP* self, NetInstanceUDP* other)
+    {
+        if (other != null)
+        {
+            memmove(self, other, 12u);
+        }
+    }
 }
