@@ -47,8 +47,12 @@ internal partial class Module1
         return (ThreadSingle*)calloc(1u, 100u);
     }
 
+    // Deletes a thread object, with the locks and the event it holds (its thread has ended).
     internal static unsafe void jgm(void* thread)
     {
+        ReleaseSection((CriticalSection*)((nint)thread + 16));
+        ReleaseSection((CriticalSection*)((nint)thread + 52));
+        FreeSlotObject((int*)((nint)thread + 84));
         delete(thread);
     }
 
