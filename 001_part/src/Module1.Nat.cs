@@ -64,7 +64,11 @@ internal partial class Module1
         return natCommunication;
     }
 
-    // The port map of the ID, or null after reporting the error.
+    // The getters' copy of a port map: a reload on the worker frees the list's own, so the copy
+    // is made under the list's lock and stays until the next getter call.
+    internal static unsafe UpnpNatPortMapAction* natView;
+
+    // A copy of the port map of the ID, or null after reporting the error.
     internal static unsafe UpnpNatPortMapAction* GetPortMap(ulong portMapID, string command)
     {
         UpnpNatCommunication* communication = GetNat(command);
@@ -76,7 +80,11 @@ internal partial class Module1
         LockSection((CriticalSection*)((nint)communication + 124));
         if (portMapID < GetSize(NatList(communication)))
         {
-            action = *GetElementAt(NatList(communication), (uint)portMapID);
+            if (natView == null)
+            {
+                natView = (UpnpNatPortMapAction*)calloc(1u, 612u);
+            }
+            action = CopyPortMapAction(natView, *GetElementAt(NatList(communication), (uint)portMapID));
         }
         UnlockSection((CriticalSection*)((nint)communication + 124));
         if (action == null)
@@ -112,14 +120,18 @@ internal partial class Module1
     {
         for (uint index = 0u; index < GetSize(list); index++)
         {
-            UpnpNatPortMapAction* action = *GetElementAt(list, index);
-            ReleasePacketData(GetPortMapPacket(action, index));
-            ReleasePacketData(GetPortMapRequest(action, index));
-            ReleasePacketData(GetPortMapResponse(action, index));
-            ReleasePacketData(GetPortMapData(action, index));
-            delete(action);
+            ReleasePortMapAction(*GetElementAt(list, index));
         }
         ClearAndFree(list);
+    }
+
+    internal static unsafe void ReleasePortMapAction(UpnpNatPortMapAction* action)
+    {
+        ReleasePacketData(GetPortMapPacket(action, 0u));
+        ReleasePacketData(GetPortMapRequest(action, 0u));
+        ReleasePacketData(GetPortMapResponse(action, 0u));
+        ReleasePacketData(GetPortMapData(action, 0u));
+        delete(action);
     }
 
     // The worker's side: loads the router's table into a new list and swaps it in for the old.
@@ -163,11 +175,12 @@ internal partial class Module1
                 done = UpnpRouter.Remove(id);
                 break;
         }
+        // The list is reloaded before the error is stored: PollNAT answers -1 once a report is there.
+        LoadPortMaps(communication);
         if (!done)
         {
             SetErrorReport((ThreadSingle*)NatWorker(communication), NewErrorReport(natCommands[operation], "The router has no such port map"));
         }
-        LoadPortMaps(communication);
     }
 
     // Hands an operation to the worker; with block, waits for it. -1 when it failed.
@@ -259,6 +272,11 @@ internal partial class Module1
         FreeSlotObject((int*)((nint)worker + 84));
         ReleasePortMaps(NatList(communication));
         ReleaseSection((CriticalSection*)((nint)communication + 124));
+        if (natView != null)
+        {
+            ReleasePortMapAction(natView);
+            natView = null;
+        }
         natCommunication = null;
         delete(communication);
         return 0;
