@@ -198,7 +198,8 @@ public class UdpTests
             Assert.Equal(0, NetworkApi.FlushRecvUDP(0, 0));
             Assert.Equal(0u, NetworkApi.GetRecvMemorySizeUDP(0, 0));
             Assert.Equal(0, NetworkApi.SetSendMemoryLimitUDP(1, 2));
-            Assert.Equal(-1, NetworkApi.SendUDP(1, packet, 0, true, true));
+            Assert.Equal(-1, NetworkApi.SendUDP(1, packet, 0, false, true));
+            Assert.NotEqual(0u, NetworkApi.GetUsedSize(packet));
         }
         finally
         {

@@ -568,7 +568,7 @@ internal partial class Module1
         IntPtr address = (IntPtr)send;
         try
         {
-            handle.BeginSend(bytes, 0, bytes.Length, SocketFlags.None, result => OnSendDone(address, handle, result), null);
+            BeginSocketIo((NetSocketSimple*)socket, handle, () => handle.BeginSend(bytes, 0, bytes.Length, SocketFlags.None, result => OnSendDone(address, handle, result), null));
         }
         catch (Exception)
         {

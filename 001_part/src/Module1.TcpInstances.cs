@@ -352,8 +352,37 @@ internal partial class Module1
     internal static unsafe void lig(NetSocketSimple* socket)
     {
         FinishTcpSends(socket);
-        *(byte*)((nint)socket + 50) = 1;
-        SocketOf(socket)?.Close();
+        CloseSocketNow(socket);
+    }
+
+    // Marks the socket closing and closes it, as one step against BeginSocketIo: an operation
+    // started on a socket as it closes would never complete (and its waiters never wake).
+    internal static unsafe void CloseSocketNow(NetSocketSimple* socket)
+    {
+        Socket handle = SocketOf(socket);
+        if (handle == null)
+        {
+            *(byte*)((nint)socket + 50) = 1;
+            return;
+        }
+        lock (handle)
+        {
+            *(byte*)((nint)socket + 50) = 1;
+            handle.Close();
+        }
+    }
+
+    // Starts an operation on the socket unless it is closing (ObjectDisposedException then).
+    internal static unsafe void BeginSocketIo(NetSocketSimple* socket, Socket handle, Action begin)
+    {
+        lock (handle)
+        {
+            if (IsClosing(socket))
+            {
+                throw new ObjectDisposedException("socket");
+            }
+            begin();
+        }
     }
 
     // A new receive buffer of the given length; the one before is released with mot first (as the
@@ -451,7 +480,7 @@ internal partial class Module1
         IntPtr at = (IntPtr)socket;
         try
         {
-            handle.BeginReceive(buffer, 0, buffer.Length, SocketFlags.None, result => OnReceiveDone(at, handle, result), null);
+            BeginSocketIo((NetSocketSimple*)socket, handle, () => handle.BeginReceive(buffer, 0, buffer.Length, SocketFlags.None, result => OnReceiveDone(at, handle, result), null));
         }
         catch (Exception)
         {
@@ -549,7 +578,7 @@ internal partial class Module1
         IntPtr at = (IntPtr)listening;
         try
         {
-            handle.BeginAccept(result => OnTcpAccepted(at, handle, result), null);
+            BeginSocketIo((NetSocketSimple*)listening, handle, () => handle.BeginAccept(result => OnTcpAccepted(at, handle, result), null));
         }
         catch (Exception)
         {
@@ -635,8 +664,9 @@ internal partial class Module1
         {
             if (GetClientStatus(client) == NetUtility.ConnectionStatus.CONNECTED && (uint)(clock() - GetClientTimestamp(client)) > timeout)
             {
+                // Closed at once: a silent client would not drain a graceful close's sends.
                 ReleaseClient((NetServerClient*)((nint)client + 112), *(uint*)((nint)client + 88));
-                lig((NetSocketSimple*)GetClientSocket(client));
+                CloseSocketNow((NetSocketSimple*)GetClientSocket(client));
             }
         });
     }
@@ -984,7 +1014,7 @@ internal partial class Module1
         IntPtr at = (IntPtr)client;
         try
         {
-            handle.BeginConnect(new IPEndPoint(ip, Port_TCP), result => OnTcpConnected(at, handle, result), null);
+            BeginSocketIo((NetSocketSimple*)socket, handle, () => handle.BeginConnect(new IPEndPoint(ip, Port_TCP), result => OnTcpConnected(at, handle, result), null));
         }
         catch (Exception)
         {

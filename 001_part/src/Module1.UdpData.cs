@@ -222,6 +222,7 @@ internal partial class Module1
         FreeSlotObject((int*)((nint)socket + 236));
         ReleaseAddressLock(GetAddress((NetSocketSimple*)socket));
         ReleaseAddressLock(GetUdpAddress(socket));
+        ReleaseSection((CriticalSection*)((nint)socket + 304));
         ExitAsoLock(holder);
         delete(socket);
     }
@@ -525,7 +526,7 @@ internal partial class Module1
     // so Block_until_sent changes nothing.
     internal static unsafe int EndUdpSend(long Packet, bool Keep_packet, int result)
     {
-        if (!Keep_packet)
+        if (!Keep_packet && result == 0)
         {
             pbw(Packet);
         }
