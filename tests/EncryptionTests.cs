@@ -99,6 +99,10 @@ public class EncryptionTests
             }
             Assert.Equal(encrypt ? ReadPacket(expected) : plain, ReadPacket(packet));
         }
+        // The next operation on the packet starts when its workers are done with the last one.
+        Assert.Equal(0, NativeNetworkApi.Encrypt(packet, key, false));
+        Assert.Equal(0, NativeNetworkApi.Decrypt(packet, key, true));
+        Assert.Equal(plain, ReadPacket(packet));
         NativeNetworkApi.DeletePacket(expected);
         NativeNetworkApi.DeletePacket(packet);
         NativeNetworkApi.DeleteKey(key);

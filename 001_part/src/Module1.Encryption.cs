@@ -18,6 +18,7 @@ internal partial class Module1
     internal static unsafe int pbk(long Packet, long Key, [MarshalAs(UnmanagedType.U1)] bool Block)
     {
         Packet* packet = (Packet*)(int)Packet;
+        ReleaseEncryptOperation(packet);
         // Pads with zeros to a multiple of 16, growing the memory when the padded size passes it.
         uint used = PacketUsedSize(packet);
         uint padded = (used + 15u) & ~15u;
@@ -128,8 +129,8 @@ internal partial class Module1
         *(int*)((byte*)item + 72) = step;
     }
 
-    // Releases the packet's last encryption operation: each item is deleted once its worker is
-    // done with it. DeletePacket calls this too.
+    // Releases the packet's last encryption operation, once its workers are done with it.
+    // DeletePacket calls this too.
     internal static unsafe void ReleaseEncryptOperation(Packet* packet)
     {
         int* operation = *(int**)((nint)packet + 40);
@@ -137,6 +138,8 @@ internal partial class Module1
         {
             for (int index = 1; index <= operation[0]; index++)
             {
+                // The worker is done with the packet's data before it is freed or used again.
+                WaitFirstEvent((ThreadMessageItem*)operation[index]);
                 ReleaseMessageItem((ThreadMessageItem*)operation[index]);
             }
             delete(operation);

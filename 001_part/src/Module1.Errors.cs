@@ -129,9 +129,27 @@ internal partial class Module1
         return Volatile.Read(ref globalFlag) != 0;
     }
 
+    // The caller's own copy of a text of the last error, made under the lock (the report may be
+    // replaced by another thread at any time); it stays until this thread's next call.
+    [ThreadStatic]
+    internal static unsafe sbyte* lastErrorTextCopy;
+
     internal static unsafe sbyte* LastErrorText(int offset)
     {
-        return lastError == null ? null : *(sbyte**)((nint)lastError + offset);
+        lock (errorLock)
+        {
+            free(lastErrorTextCopy);
+            lastErrorTextCopy = lastError == null ? null : NewNativeString(ConvertStr(*(sbyte**)((nint)lastError + offset)));
+            return lastErrorTextCopy;
+        }
+    }
+
+    internal static unsafe int LastErrorNumber(int offset)
+    {
+        lock (errorLock)
+        {
+            return lastError == null ? 0 : *(int*)((nint)lastError + offset);
+        }
     }
 
     // GetErrorCommand
@@ -149,13 +167,13 @@ internal partial class Module1
     // GetErrorLine
     internal static unsafe int pcw()
     {
-        return lastError == null ? 0 : *(int*)((nint)lastError + 12);
+        return LastErrorNumber(12);
     }
 
     // GetErrorCode
     internal static unsafe long pcu()
     {
-        return lastError == null ? 0 : *(int*)((nint)lastError + 16);
+        return LastErrorNumber(16);
     }
 
     // GetErrorMode

@@ -18,7 +18,9 @@ using System.Runtime.InteropServices;
 // AssignPacket copies +0 to +31 (the data into memory of its own); +32 on stays the packet's own.
 internal partial class Module1
 {
-    // GetString's buffer: the last one pbn made (ReplaceStoredBuffer frees the one before).
+    // GetString's buffer: the last one pbn made on this thread (ReplaceStoredBuffer frees the one
+    // before), so that GetString on two threads does not free the other's buffer.
+    [ThreadStatic]
     internal static unsafe sbyte* storedBuffer;
 
     internal static unsafe Packet* ToPacket(long intPtr)
