@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using Xunit;
 
 [Collection("native")]
@@ -21,13 +20,7 @@ public class NatTests
 
     static int PollUntilDone()
     {
-        Stopwatch watch = Stopwatch.StartNew();
-        int state;
-        while ((state = NetworkApi.PollNAT()) == 0 && watch.ElapsedMilliseconds < 5000)
-        {
-            System.Threading.Thread.Sleep(5);
-        }
-        return state;
+        return (int)Poll.WaitFor(() => NetworkApi.PollNAT());
     }
 
     [Fact]

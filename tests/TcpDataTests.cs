@@ -1,25 +1,13 @@
 using System;
-using System.Diagnostics;
 using System.Threading;
 using Xunit;
+using static Poll;
 
 // TCP data between a server (instance 0) and clients (instances 1 on, client IDs 1 on) of this
 // library on 127.0.0.1 in one process.
 [Collection("native")]
 public class TcpDataTests
 {
-    // Polls until the answer is not zero, for at most 5 seconds.
-    static long WaitFor(Func<long> answer)
-    {
-        Stopwatch watch = Stopwatch.StartNew();
-        long value;
-        while ((value = answer()) == 0 && watch.ElapsedMilliseconds < 5000)
-        {
-            Thread.Sleep(5);
-        }
-        return value;
-    }
-
     // Starts the module, a server with the profile and the clients, each connected and joined.
     static void Open(int profile, uint clients)
     {

@@ -1,24 +1,12 @@
 using System;
 using System.Diagnostics;
-using System.Threading;
 using Xunit;
+using static Poll;
 
 // TCP servers and clients of this library on 127.0.0.1 in one process.
 [Collection("native")]
 public class TcpTests
 {
-    // Polls until the answer is not zero, for at most 5 seconds.
-    static long WaitFor(Func<long> answer)
-    {
-        Stopwatch watch = Stopwatch.StartNew();
-        long value;
-        while ((value = answer()) == 0 && watch.ElapsedMilliseconds < 5000)
-        {
-            Thread.Sleep(5);
-        }
-        return value;
-    }
-
     // Starts the module and a server of MaxClients on instance 0 at a free port.
     static int StartServer(uint instances, uint maxClients, out ushort port)
     {

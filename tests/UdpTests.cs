@@ -1,24 +1,12 @@
 using System;
-using System.Diagnostics;
 using System.Threading;
 using Xunit;
+using static Poll;
 
 // UDP datagrams between a server and clients of this library on 127.0.0.1 in one process.
 [Collection("native")]
 public class UdpTests
 {
-    // Polls until the answer is not zero, for at most 5 seconds.
-    static long WaitFor(Func<long> answer)
-    {
-        Stopwatch watch = Stopwatch.StartNew();
-        long value;
-        while ((value = answer()) == 0 && watch.ElapsedMilliseconds < 5000)
-        {
-            Thread.Sleep(5);
-        }
-        return value;
-    }
-
     static int Packet(params uint[] values)
     {
         int packet = NetworkApi.CreatePacket();
