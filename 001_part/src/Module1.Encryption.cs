@@ -17,7 +17,7 @@ internal partial class Module1
     // Encrypt
     internal static unsafe int pbk(long Packet, long Key, [MarshalAs(UnmanagedType.U1)] bool Block)
     {
-        Packet* packet = (Packet*)(int)Packet;
+        Packet* packet = ToPacket(Packet);
         ReleaseEncryptOperation(packet);
         // Pads with zeros to a multiple of 16, growing the memory when the padded size passes it.
         uint used = PacketUsedSize(packet);
@@ -38,7 +38,7 @@ internal partial class Module1
     // Decrypt
     internal static unsafe int pbl(long Packet, long Key, [MarshalAs(UnmanagedType.U1)] bool Block)
     {
-        Packet* packet = (Packet*)(int)Packet;
+        Packet* packet = ToPacket(Packet);
         if ((PacketUsedSize(packet) & 15u) != 0u)
         {
             ReportNewError("Decrypt", "The used size is not a multiple of 16");

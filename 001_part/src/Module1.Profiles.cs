@@ -158,7 +158,7 @@ internal partial class Module1
             ReportNewError("SetProfilePostfixTCP", "The packet handle is null");
             return -1;
         }
-        AssignPacket(*(Packet**)((nint)target + 68), (Packet*)(int)packet);
+        AssignPacket(*(Packet**)((nint)target + 68), ToPacket(packet));
         return 0;
     }
 

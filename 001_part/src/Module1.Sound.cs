@@ -616,41 +616,26 @@ internal partial class Module1
         return 0;
     }
 
-    // SetSoundProfileHighQuality
-    internal static unsafe int nte(long profile)
+    // A quality preset's format on the profile.
+    internal static unsafe int SetSoundProfilePreset(string command, long profile, uint samplesPerSecond, ushort bitsPerSample, ushort channels)
     {
-        SoundProfile* target = ToSoundProfile("SetSoundProfileHighQuality", profile);
+        SoundProfile* target = ToSoundProfile(command, profile);
         if (target == null)
         {
             return -1;
         }
-        SetWaveFormat(target, 44100u, 16, 2);
+        SetWaveFormat(target, samplesPerSecond, bitsPerSample, channels);
         return 0;
     }
+
+    // SetSoundProfileHighQuality
+    internal static unsafe int nte(long profile) => SetSoundProfilePreset("SetSoundProfileHighQuality", profile, 44100u, 16, 2);
 
     // SetSoundProfileMediumQuality
-    internal static unsafe int ntf(long profile)
-    {
-        SoundProfile* target = ToSoundProfile("SetSoundProfileMediumQuality", profile);
-        if (target == null)
-        {
-            return -1;
-        }
-        SetWaveFormat(target, 22050u, 16, 1);
-        return 0;
-    }
+    internal static unsafe int ntf(long profile) => SetSoundProfilePreset("SetSoundProfileMediumQuality", profile, 22050u, 16, 1);
 
     // SetSoundProfileLowQuality
-    internal static unsafe int ntg(long profile)
-    {
-        SoundProfile* target = ToSoundProfile("SetSoundProfileLowQuality", profile);
-        if (target == null)
-        {
-            return -1;
-        }
-        SetWaveFormat(target, 11025u, 8, 1);
-        return 0;
-    }
+    internal static unsafe int ntg(long profile) => SetSoundProfilePreset("SetSoundProfileLowQuality", profile, 11025u, 8, 1);
 
     // GetSoundProfileChannels
     internal static unsafe ushort nth(long profile)
