@@ -50,10 +50,16 @@ internal partial class Module1
     // Deletes a thread object, with the locks and the event it holds (its thread has ended).
     internal static unsafe void jgm(void* thread)
     {
+        ReleaseThreadParts((ThreadSingle*)thread);
+        delete(thread);
+    }
+
+    // Releases the locks and the event a thread object holds, for one embedded in another object.
+    internal static unsafe void ReleaseThreadParts(ThreadSingle* thread)
+    {
         ReleaseSection((CriticalSection*)((nint)thread + 16));
         ReleaseSection((CriticalSection*)((nint)thread + 52));
         FreeSlotObject((int*)((nint)thread + 84));
-        delete(thread);
     }
 
     // Starts the thread's function (kind) with its data.

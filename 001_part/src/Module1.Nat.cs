@@ -267,9 +267,7 @@ internal partial class Module1
         jgc(worker);
         ReleaseLastMessage(NatWorker(communication), (ThreadMessageItem**)((nint)worker + 92));
         ClearErrorReport(worker);
-        ReleaseSection((CriticalSection*)((nint)worker + 16));
-        ReleaseSection((CriticalSection*)((nint)worker + 52));
-        FreeSlotObject((int*)((nint)worker + 84));
+        ReleaseThreadParts(worker);
         ReleasePortMaps(NatList(communication));
         ReleaseSection((CriticalSection*)((nint)communication + 124));
         if (natView != null)
