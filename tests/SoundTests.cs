@@ -220,6 +220,13 @@ public class SoundTests
         Assert.Equal(new short[] { 500, -8192, 4096 }, new[] { (short)NetworkApi.GetUnsignedShort(packet), (short)NetworkApi.GetUnsignedShort(packet), (short)NetworkApi.GetUnsignedShort(packet) });
         Assert.Equal(25, NetworkApi.GetDataVolume(16, packet));
         NetworkApi.DeletePacket(packet);
+        // A packet with no memory has no samples: nothing to scale, volume 0.
+        packet = NetworkApi.CreatePacket();
+        NetworkApi.ClearErrorFlag();
+        Assert.Equal(0, NetworkApi.GetDataVolume(16, packet));
+        Assert.Equal(0, NetworkApi.SetDataVolume(16, packet, 50));
+        Assert.False(NetworkApi.GetErrorFlag());
+        NetworkApi.DeletePacket(packet);
     }
 
     [Fact]

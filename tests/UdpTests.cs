@@ -57,6 +57,7 @@ public class UdpTests
             Assert.Equal(0, NetworkApi.SendUDP(1, packet, 0, false, true));
             Assert.Equal(0u, NetworkApi.GetUsedSize(packet));
             Assert.Equal(0u, Receive(0, packet, 1));
+            Assert.Equal(64u, NetworkApi.GetMemorySize(packet));
             Assert.Equal(7u, NetworkApi.GetUnsignedInt(packet));
             Assert.Equal(1u, NetworkApi.GetClientFrom(packet));
             Assert.Equal(0u, NetworkApi.GetInstance(packet));
@@ -106,6 +107,33 @@ public class UdpTests
             Assert.Equal("Operation ID past the number of operations", NetworkApi.GetErrorOperation());
             Assert.Equal(1u, NetworkApi.RecvUDP(0, packet, 1, 1));
             Assert.Equal(1u, NetworkApi.GetOperation(packet));
+        }
+        finally
+        {
+            NetworkApi.Finish(uint.MaxValue);
+            NetworkApi.DeletePacket(packet);
+            NetworkApi.DeleteInstanceProfile(profile);
+        }
+    }
+
+    [Fact]
+    public void AClientGivenAFreedIDFindsNoDatagramsOfTheOneBefore()
+    {
+        int profile = NetworkApi.CreateInstanceProfile();
+        NetworkApi.SetProfileModeUDP(profile, 3);
+        int packet = Packet(8);
+        try
+        {
+            StartAll(profile, 1);
+            Assert.Equal(0, NetworkApi.SendUDP(1, packet, 0, true, true));
+            Assert.Equal(0, NetworkApi.SendUDP(1, packet, 0, true, true));
+            Assert.Equal(2L, WaitFor(() => NetworkApi.GetStoreAmountUDP(0, 1) == 2 ? 2 : 0));
+            Assert.Equal(0, NetworkApi.Finish(1));
+            Assert.Equal(1L, WaitFor(() => NetworkApi.ClientLeft(0)));
+            Assert.Equal(0, NetworkApi.Connect(1, "127.0.0.1", NetworkApi.GetLocalPortTCP(0), "127.0.0.1", NetworkApi.GetLocalPortUDP(0), 5, true, profile));
+            Assert.Equal(1u, NetworkApi.GetClientID(1));
+            Assert.Equal(0u, NetworkApi.GetStoreAmountUDP(0, 1));
+            Assert.Equal(0u, NetworkApi.RecvUDP(0, packet, 1, 0));
         }
         finally
         {

@@ -20,7 +20,7 @@ using System.Runtime.InteropServices;
 //   +60  uint     send timeout, ms (0: no limit)
 //   +64  uint     server timeout, ms (0: never)
 //   +68  Packet*  TCP postfix, the profile's own packet (empty)
-//   +72  EncryptKey* UDP decrypt key, only stored (null: none)
+//   +72  EncryptKey* UDP decrypt key: arriving datagrams are decrypted with it (null: none)
 //   +76  uint     number of UDP operations (1)
 //   +80  uint     send memory limit TCP (0: none)   +84 send memory limit UDP
 //   +88  uint     recv memory limit TCP (0: none)   +92 recv memory limit UDP

@@ -251,30 +251,31 @@ internal partial class Module1
     }
 
     // The packet's samples of 8 (unsigned, 128 silence) or 16 bits (signed little-endian) and
-    // their full scale; null after reporting an error.
-    internal static unsafe byte* GetSoundSamples(string command, ushort BitsPerSample, long Packet, out uint count, out int fullScale)
+    // their full scale; -1 after reporting an error, else 0 (a packet with no memory: no samples).
+    internal static unsafe int GetSoundSamples(string command, ushort BitsPerSample, long Packet, out byte* data, out uint count, out int fullScale)
     {
+        data = null;
         count = 0u;
         fullScale = BitsPerSample == 8 ? 128 : 32768;
         if (BitsPerSample != 8 && BitsPerSample != 16)
         {
             ReportNewError(command, "Bits per sample must be 8 or 16");
-            return null;
+            return -1;
         }
         if (Packet == 0L)
         {
             ReportNewError(command, "The packet is null");
-            return null;
+            return -1;
         }
         count = PacketUsedSize(ToPacket(Packet)) / (BitsPerSample / 8u);
-        return PacketData(ToPacket(Packet));
+        data = PacketData(ToPacket(Packet));
+        return 0;
     }
 
     // SetDataVolume
     internal static unsafe int nuf(ushort BitsPerSample, long Packet, double PercentageChange)
     {
-        byte* data = GetSoundSamples("SetDataVolume", BitsPerSample, Packet, out uint count, out int fullScale);
-        if (data == null)
+        if (GetSoundSamples("SetDataVolume", BitsPerSample, Packet, out byte* data, out uint count, out int fullScale) != 0)
         {
             return -1;
         }
@@ -298,8 +299,7 @@ internal partial class Module1
     // GetDataVolume
     internal static unsafe int nug(ushort BitsPerSample, long Packet)
     {
-        byte* data = GetSoundSamples("GetDataVolume", BitsPerSample, Packet, out uint count, out int fullScale);
-        if (data == null)
+        if (GetSoundSamples("GetDataVolume", BitsPerSample, Packet, out byte* data, out uint count, out int fullScale) != 0)
         {
             return -1;
         }

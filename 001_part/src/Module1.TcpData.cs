@@ -134,19 +134,63 @@ internal partial class Module1
         hoo((MemoryUsageRestricted*)((nint)socket + 304), ProfileUInt(instance, 80));
         *(uint*)((nint)mode + 88) = ProfileUInt(instance, 96);
         *(uint*)((nint)mode + 92) = ProfileUInt(instance, 100);
-        Stack<IntPtr> recycled = RecycledPackets(mode);
-        for (uint index = 0u; index < *(uint*)((nint)mode + 88); index++)
-        {
-            Packet* packet = (Packet*)calloc(1u, 148u);
-            ResizePacketMemory(packet, *(uint*)((nint)mode + 92), false);
-            recycled.Push((IntPtr)packet);
-        }
+        FillRecycledPackets((int*)((nint)mode + 68), *(uint*)((nint)mode + 88), *(uint*)((nint)mode + 92));
         return mode;
     }
 
     internal static unsafe Queue<IntPtr> StoredPackets(NetModeTcp* mode) => (Queue<IntPtr>)GetSlotObject((int*)((nint)mode + 64), () => new Queue<IntPtr>());
 
-    internal static unsafe Stack<IntPtr> RecycledPackets(NetModeTcp* mode) => (Stack<IntPtr>)GetSlotObject((int*)((nint)mode + 68), () => new Stack<IntPtr>());
+    // ---- Memory recycle (TCP's stored packets, UDP's queued datagrams) ----
+    // A slot of a Stack of Packet*: packets done with, kept for the next ones received.
+
+    internal static unsafe Stack<IntPtr> RecycledPackets(int* slot) => (Stack<IntPtr>)GetSlotObject(slot, () => new Stack<IntPtr>());
+
+    // The profile's number of packets, made beforehand with its memory size.
+    internal static unsafe void FillRecycledPackets(int* slot, uint count, uint size)
+    {
+        Stack<IntPtr> recycled = RecycledPackets(slot);
+        for (uint index = 0u; index < count; index++)
+        {
+            Packet* packet = (Packet*)calloc(1u, 148u);
+            ResizePacketMemory(packet, size, false);
+            recycled.Push((IntPtr)packet);
+        }
+    }
+
+    // A packet for data received: a recycled one when there is one.
+    internal static unsafe Packet* NewReceivedPacket(int* slot)
+    {
+        Stack<IntPtr> recycled = RecycledPackets(slot);
+        lock (recycled)
+        {
+            return recycled.Count != 0 ? (Packet*)recycled.Pop() : (Packet*)calloc(1u, 148u);
+        }
+    }
+
+    // A packet done with: recycled while the slot keeps fewer than count, deleted otherwise.
+    internal static unsafe void RecyclePacket(int* slot, uint count, Packet* packet)
+    {
+        Stack<IntPtr> recycled = RecycledPackets(slot);
+        lock (recycled)
+        {
+            if ((uint)recycled.Count < count)
+            {
+                recycled.Push((IntPtr)packet);
+                return;
+            }
+        }
+        DeleteStoredPacket(packet);
+    }
+
+    // Deletes the recycled packets and frees the slot.
+    internal static unsafe void FreeRecycledPackets(int* slot)
+    {
+        foreach (IntPtr packet in RecycledPackets(slot))
+        {
+            DeleteStoredPacket((Packet*)packet);
+        }
+        FreeSlotObject(slot);
+    }
 
     internal static unsafe void DeleteStoredPacket(Packet* packet)
     {
@@ -162,8 +206,7 @@ internal partial class Module1
         {
             return;
         }
-        Stack<IntPtr> recycled = RecycledPackets(mode);
-        Packet* packet = recycled.Count != 0 ? (Packet*)recycled.Pop() : (Packet*)calloc(1u, 148u);
+        Packet* packet = NewReceivedPacket((int*)((nint)mode + 68));
         SetPacketData(packet, data, length);
         SetPacketSource(packet, *(uint*)((nint)socket + 104), *(uint*)(*(int*)((nint)socket + 100) + 4), 0u);
         StoredPackets(mode).Enqueue((IntPtr)packet);
@@ -173,15 +216,7 @@ internal partial class Module1
     internal static unsafe void DropStoredPacket(NetModeTcp* mode, Packet* packet)
     {
         GiveMemory((MemoryUsageRestricted*)((nint)mode + 4), PacketUsedSize(packet));
-        Stack<IntPtr> recycled = RecycledPackets(mode);
-        if ((uint)recycled.Count < *(uint*)((nint)mode + 88))
-        {
-            recycled.Push((IntPtr)packet);
-        }
-        else
-        {
-            DeleteStoredPacket(packet);
-        }
+        RecyclePacket((int*)((nint)mode + 68), *(uint*)((nint)mode + 88), packet);
     }
 
     internal static unsafe void FlushTcpMode(NetModeTcp* mode)
@@ -205,16 +240,12 @@ internal partial class Module1
         }
         *(uint*)((nint)self + 88) = 0u;
         FlushTcpMode(self);
-        foreach (IntPtr packet in RecycledPackets(self))
-        {
-            DeleteStoredPacket((Packet*)packet);
-        }
+        FreeRecycledPackets((int*)((nint)self + 68));
         if (*(int*)((nint)self + 72) != 0)
         {
             DeleteStoredPacket(*(Packet**)((nint)self + 72));
         }
         FreeSlotObject((int*)((nint)self + 64));
-        FreeSlotObject((int*)((nint)self + 68));
         ReleaseSection((CriticalSection*)((nint)self + 36));
         ReleaseSection((CriticalSection*)((nint)self + 4));
         delete(self);

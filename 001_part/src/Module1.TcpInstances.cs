@@ -787,6 +787,14 @@ internal partial class Module1
             return 0ul;
         }
         uint id = *(uint*)((nint)left + 88);
+        if (IsUdpFlagSet((NetInstanceUDP*)server))
+        {
+            // Its UDP record goes with it: the next client with the ID starts empty.
+            UdpModeHolder* holder = UdpHolderOf((NetInstance*)server);
+            LockSection((CriticalSection*)holder);
+            ResetRecord(GetMode(holder), RecordAt(GetMode(holder), id), null);
+            UnlockSection((CriticalSection*)holder);
+        }
         ResetServerClient(left);
         delete(left);
         return id;

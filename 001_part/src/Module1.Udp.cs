@@ -81,8 +81,9 @@ internal partial class Module1
         {
             return 0ul;
         }
-        AssignPacket(ToPacket(Packet), packet);
-        DeleteQueued(packet);
+        SetPacketData(ToPacket(Packet), PacketData(packet), PacketUsedSize(packet));
+        memmove((void*)((nint)ToPacket(Packet) + 16), (void*)((nint)packet + 16), 16u);
+        DeleteQueued(mode, packet);
         return waiting;
     }
 

@@ -29,15 +29,18 @@ using System.Threading;
 // I/O event (set while no receive loop runs), +212 the receive buffer's slot, +304 the send memory
 // limit); +348 NetAddress: the server's UDP address (a client's; GetUdpAddress), +388
 // UdpModeHolder: lock (it guards the mode and its queues), +412 the NetModeUdp*.
-// NetModeUdp (28 bytes): +0 UDP mode, +4 record count, +8 number of operations, +12 the
+// NetModeUdp (36 bytes): +0 UDP mode, +4 record count, +8 number of operations, +12 the
 // records, +16 the mode 4 send counter (ReadUdpCounter), +20 the decrypt key (the instance's own
-// copy, null: none), +24 the instance ID.
+// copy, null: none), +24 the instance ID, +28 slot of the recycled packets (Stack of Packet*,
+// Module1.TcpData.cs's memory recycle), +32 memory recycle: number of packets.
 // A record (72 bytes; record 0: the instance's queue in modes 1/2 and a client's in 3/4,
 // record n: server client n): +0 NetAddress: the client's learned UDP address (port 0: none),
 // +40 first queued Packet*, +44 last, +48 count, +52 bytes of data queued, +56 recv memory limit
 // (0: none), +60 mode 4: per operation 12 bytes (+0 the newest Packet*, +4 its counter, +8 seen),
-// +64 the NetServerClient* the record belongs to (another client with the ID resets it).
-// A queued datagram is a Packet (148 bytes) with its source set; +44 links the next one.
+// +64 the NetServerClient* the record belongs to (another client with the ID resets it; it is
+// reset when ClientLeft hands out the ID).
+// A queued datagram is a Packet (148 bytes) with its source set; +44 links the next one. Done
+// with, it is recycled by the profile's UDP memory recycle.
 internal partial class Module1
 {
     internal const int UdpRecordSize = 72;
@@ -162,7 +165,7 @@ internal partial class Module1
 
     internal static unsafe NetModeUdp* NewUdpMode(NetInstance* instance, long profile)
     {
-        NetModeUdp* mode = (NetModeUdp*)calloc(1u, 28u);
+        NetModeUdp* mode = (NetModeUdp*)calloc(1u, 36u);
         uint count = *(int*)instance == 1 ? *(uint*)((nint)instance + 64) + 1u : 1u;
         uint operations = ProfileUInt(instance, 76);
         *(uint*)mode = ProfileUInt(instance, 56);
@@ -170,6 +173,8 @@ internal partial class Module1
         *(uint*)((nint)mode + 8) = operations;
         *(int*)((nint)mode + 12) = (int)calloc(count, (uint)UdpRecordSize);
         *(uint*)((nint)mode + 24) = *(uint*)((nint)instance + 4);
+        *(uint*)((nint)mode + 32) = ProfileUInt(instance, 104);
+        FillRecycledPackets((int*)((nint)mode + 28), *(uint*)((nint)mode + 32), ProfileUInt(instance, 108));
         for (uint index = 0u; index < count; index++)
         {
             *(uint*)(RecordAt(mode, index) + 56) = ProfileUInt(instance, 92);
@@ -204,6 +209,7 @@ internal partial class Module1
         UdpModeHolder* holder = (UdpModeHolder*)((nint)socket + 388);
         NetModeUdp* mode = GetMode(holder);
         SetMode(holder, null);
+        *(uint*)((nint)mode + 32) = 0u;
         for (uint index = 0u; index < *(uint*)((nint)mode + 4); index++)
         {
             FlushRecord(mode, RecordAt(mode, index));
@@ -211,6 +217,7 @@ internal partial class Module1
             ReleaseAddressLock((NetAddress*)RecordAt(mode, index));
         }
         delete(*(void**)((nint)mode + 12));
+        FreeRecycledPackets((int*)((nint)mode + 28));
         if (*(int*)((nint)mode + 20) != 0)
         {
             DestroyEncryptKey(*(EncryptKey**)((nint)mode + 20), 1u);
@@ -267,7 +274,7 @@ internal partial class Module1
         }
         uint named = header == 0 ? 0u : BitConverter.ToUInt32(buffer, 0);
         uint counter = header == 8 ? BitConverter.ToUInt32(buffer, 4) : 0u;
-        Packet* packet = (Packet*)calloc(1u, 148u);
+        Packet* packet = NewReceivedPacket((int*)((nint)mode + 28));
         fixed (byte* data = buffer)
         {
             SetPacketData(packet, data + header, (uint)(received - header));
@@ -282,7 +289,7 @@ internal partial class Module1
         }
         if ((key != null && size % 16u != 0u) || (kind == 4 && (size < 4u || operation >= *(uint*)((nint)mode + 8))))
         {
-            DeleteQueued(packet);
+            DeleteQueued(mode, packet);
             return;
         }
         bool server = *(int*)instance == 1;
@@ -300,7 +307,7 @@ internal partial class Module1
         SetPacketSource(packet, id, *(uint*)((nint)mode + 24), operation);
         if (server && id == 0u && kind >= 3)
         {
-            DeleteQueued(packet);
+            DeleteQueued(mode, packet);
         }
         else
         {
@@ -356,15 +363,21 @@ internal partial class Module1
         byte* record = RecordAt(mode, *(uint*)((nint)client + 88));
         if (*(NetServerClient**)(record + 64) != client)
         {
-            FlushRecord(mode, record);
-            ClearAddress((NetAddress*)record);
-            if (*(int*)(record + 60) != 0)
-            {
-                RtlSecureZeroMemory(*(void**)(record + 60), *(uint*)((nint)mode + 8) * 12u);
-            }
-            *(NetServerClient**)(record + 64) = client;
+            ResetRecord(mode, record, client);
         }
         return record;
+    }
+
+    // The record starts over for client (null: none), under the mode's lock.
+    internal static unsafe void ResetRecord(NetModeUdp* mode, byte* record, NetServerClient* client)
+    {
+        FlushRecord(mode, record);
+        ClearAddress((NetAddress*)record);
+        if (*(int*)(record + 60) != 0)
+        {
+            RtlSecureZeroMemory(*(void**)(record + 60), *(uint*)((nint)mode + 8) * 12u);
+        }
+        *(NetServerClient**)(record + 64) = client;
     }
 
     // A server client's UDP address: the one it taught, else its TCP address.
@@ -387,10 +400,10 @@ internal partial class Module1
             uint kept = *(uint*)(record + 52) - (older == null ? 0u : PacketUsedSize(older));
             if ((*(slot + 8) != 0 && (int)(counter - *(uint*)(slot + 4)) <= 0) || (limit != 0u && kept + size > limit))
             {
-                DeleteQueued(packet);
+                DeleteQueued(mode, packet);
                 return;
             }
-            DeleteQueued(older);
+            DeleteQueued(mode, older);
             *(Packet**)slot = packet;
             *(uint*)(slot + 4) = counter;
             *(slot + 8) = 1;
@@ -404,9 +417,10 @@ internal partial class Module1
         }
         if (limit != 0u && *(uint*)(record + 52) + size > limit)
         {
-            DeleteQueued(packet);
+            DeleteQueued(mode, packet);
             return;
         }
+        *(Packet**)((nint)packet + 44) = null;
         if (*(int*)(record + 44) != 0)
         {
             *(Packet**)(*(int*)(record + 44) + 44) = packet;
@@ -456,17 +470,17 @@ internal partial class Module1
             Packet* packet;
             while ((packet = TakeDatagram(mode, record, operation)) != null)
             {
-                DeleteQueued(packet);
+                DeleteQueued(mode, packet);
             }
         }
     }
 
-    internal static unsafe void DeleteQueued(Packet* packet)
+    // A datagram done with: recycled by the mode's memory recycle, deleted otherwise.
+    internal static unsafe void DeleteQueued(NetModeUdp* mode, Packet* packet)
     {
         if (packet != null)
         {
-            ReleasePacketData(packet);
-            delete(packet);
+            RecyclePacket((int*)((nint)mode + 28), *(uint*)((nint)mode + 32), packet);
         }
     }
 
