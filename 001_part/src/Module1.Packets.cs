@@ -72,6 +72,14 @@ internal partial class Module1
         *(uint*)((nint)packet + 12) = 0u;
     }
 
+    // For receives: target becomes a copy of a received packet's data (memory grows when needed)
+    // and of where it came from, with the cursor at the start.
+    internal static unsafe void SetPacketFromReceived(Packet* target, Packet* received)
+    {
+        SetPacketData(target, PacketData(received), PacketUsedSize(received));
+        memmove((void*)((nint)target + 16), (void*)((nint)received + 16), 16u);
+    }
+
     // For receives: where the data came from; stamps the age.
     internal static unsafe void SetPacketSource(Packet* packet, uint clientFrom, uint instance, uint operation)
     {

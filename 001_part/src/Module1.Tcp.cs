@@ -102,8 +102,7 @@ internal partial class Module1
         if (count != 0u)
         {
             Packet* oldest = (Packet*)stored.Dequeue();
-            SetPacketData(packet, PacketData(oldest), PacketUsedSize(oldest));
-            memmove((void*)((nint)packet + 16), (void*)((nint)oldest + 16), 16u);
+            SetPacketFromReceived(packet, oldest);
             DropStoredPacket(mode, oldest);
         }
         UnlockSection((CriticalSection*)((nint)mode + 36));

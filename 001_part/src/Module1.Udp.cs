@@ -81,8 +81,7 @@ internal partial class Module1
         {
             return 0ul;
         }
-        SetPacketData(ToPacket(Packet), PacketData(packet), PacketUsedSize(packet));
-        memmove((void*)((nint)ToPacket(Packet) + 16), (void*)((nint)packet + 16), 16u);
+        SetPacketFromReceived(ToPacket(Packet), packet);
         DeleteQueued(mode, packet);
         return waiting;
     }
