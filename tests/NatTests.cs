@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using Xunit;
 
 [Collection("native")]
@@ -146,5 +147,25 @@ public class NatTests
         {
             Assert.Equal(0, NetworkApi.FinishNAT());
         }
+    }
+
+    [Fact]
+    public unsafe void ErrorReportsStoredAtOnceOnTheWorkerAreFreedOnce()
+    {
+        ThreadSingle* worker = Module1.AllocateWorker();
+        ThreadStart store = () =>
+        {
+            for (int i = 0; i < 100000; i++)
+            {
+                Module1.SetErrorReport(worker, Module1.NewErrorReport("EnablePortMap", "The router has no such port map"));
+            }
+        };
+        Thread first = new Thread(store), second = new Thread(store);
+        first.Start();
+        second.Start();
+        first.Join();
+        second.Join();
+        Module1.ClearErrorReport(worker);
+        Module1.ReleaseWorker(worker);
     }
 }

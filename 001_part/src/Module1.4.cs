@@ -254,14 +254,16 @@ internal partial class Module1
 
     internal static unsafe void SetErrorReport(ThreadSingle* thread, ErrorReport* report)
     {
-        // Any report already held is freed before the new one is stored. The read and the write
-        // each take the holder's lock on their own, so another thread can act between them.
+        // Any report already held is freed before the new one is stored. The holder's lock is held
+        // across the read, the free and the write, so no two callers free the same report.
+        LockSection((CriticalSection*)((nint)thread + 52));
         ErrorReport* previous = GetErrorReportValue((ErrorHolder*)((nint)thread + 52));
         if (previous != null)
         {
             FreeErrorReport(previous, 1u);
         }
         SetErrorReportValue((ErrorHolder*)((nint)thread + 52), report);
+        UnlockSection((CriticalSection*)((nint)thread + 52));
     }
 
     internal static unsafe void* FreeErrorReport(ErrorReport* report, uint flags)
