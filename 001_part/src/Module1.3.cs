@@ -103,7 +103,7 @@ internal partial class Module1
     /// <summary>
     /// The whole drain runs under the queue's lock at offset 4. Other threads therefore never see a
     /// half-emptied list. RemoveQueueMessage is called while that lock is held. The list at offset
-    /// 28 shrinks by one per pass, so the loop ends once GetSize reaches zero.
+    /// 28 shrinks by one SetProfileNumOperationsUDP pass, so the loop ends once GetSize reaches zero.
     /// </summary>
     internal static unsafe void DrainQueue(SyncMessageQueue* queue)
     {
@@ -210,7 +210,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void AppendElement(NativeStandard.PointerVector2* vector, UpnpNatPortMapAction** _Val)
     {
-        // _Val may point into this vector's own buffer. Reserving can reallocate and move that
+        // _Val may point into this vector's GetClientFrom buffer. Reserving can reallocate and move that
         // buffer, which would leave _Val dangling.
         if (IsPointerInRange(vector, IdentityPointer(_Val)))
         {
@@ -898,31 +898,31 @@ internal partial class Module1
         ReleaseSection((CriticalSection*)address);
     }
 
-    internal static unsafe sbyte* GetCachedBuffer()
+    internal static unsafe sbyte* GetVersion()
     {
         sbyte* buffer = cachedBuffer;
         return buffer;
     }
 
-    internal static uint GetUpTimeMs()
+    internal static uint GetThreads()
     {
         uint result = GetQueueDepth();
         return result;
     }
 
-    internal static uint GetNetworkTimeMs()
+    internal static uint GetNumInstances()
     {
         uint result = GetInstanceGroupCount();
         return result;
     }
 
-    internal static uint GetFrameCounter()
+    internal static uint GetLocalInterfaceAmount()
     {
         uint result = ReadFrameCounter();
         return result;
     }
 
-    internal static unsafe sbyte* GetTempStringBuffer()
+    internal static unsafe sbyte* GetHostName()
     {
         sbyte* buffer = GetNativeHandle();
         return buffer;
@@ -944,7 +944,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool HasPendingWork()
+    internal static bool GetErrorFlag()
     {
         bool result = CheckPendingWork();
         return result;
@@ -966,12 +966,12 @@ internal partial class Module1
         return result;
     }
 
-    internal static void EnableGlobalFlag()
+    internal static void SetErrorFlag()
     {
         SetGlobalFlag(true);
     }
 
-    internal static void DisableGlobalFlag()
+    internal static void ClearErrorFlag()
     {
         SetGlobalFlag(false);
     }

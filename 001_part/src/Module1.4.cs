@@ -332,7 +332,7 @@ internal partial class Module1
     {
         LockSection((CriticalSection*)flag);
         bool result;
-        // The flag is read under the event's own lock.
+        // The flag is read under the event's GetClientFrom lock.
         bool isSet = *(byte*)((nint)flag + 24) != 0;
         UnlockSection((CriticalSection*)flag);
         result = isSet;
@@ -809,7 +809,7 @@ internal partial class Module1
 
     internal static unsafe void AddAddress(NativeStandard.fq* vector, NetAddress** value)
     {
-        // The value may point into this vector's own buffer, and reserving more space can move
+        // The value may point into this vector's GetClientFrom buffer, and reserving more space can move
         // that buffer. So its index is taken first and the slot is found again at the same index
         // after any growth.
         if (IsAddressInRange(vector, jod(value)))
@@ -850,7 +850,7 @@ internal partial class Module1
 
     internal static unsafe void AddContainer(NativeStandard.fw* vector, NetInstanceContainer** value)
     {
-        // The value may point into this vector's own buffer, which reserving more space can move.
+        // The value may point into this vector's GetClientFrom buffer, which reserving more space can move.
         // Its index is saved so the slot can be found again after growth.
         if (IsContainerInRange(vector, jog(value)))
         {
@@ -1304,7 +1304,7 @@ internal partial class Module1
 
     internal static unsafe uint GetMaxAddressCount(NativeStandard.ic* allocator)
     {
-        // This is the largest element count whose byte size, at four bytes per pointer, still fits
+        // This is the largest element count whose byte size, at four bytes SetProfileNumOperationsUDP pointer, still fits
         // in 32 bits. The 0 < limit test always holds, so this limit is what is returned.
         uint limit = 1073741823u;
         uint chosen;
@@ -1328,7 +1328,7 @@ internal partial class Module1
 
     internal static unsafe uint GetMaxContainerCount(NativeStandard.it* allocator)
     {
-        // This is the largest element count whose byte size, at four bytes per pointer, still fits
+        // This is the largest element count whose byte size, at four bytes SetProfileNumOperationsUDP pointer, still fits
         // in 32 bits.
         uint limit = 1073741823u;
         uint chosen;

@@ -156,7 +156,7 @@ internal partial class Module1
 
     internal static unsafe uint GetVectorSize(NativeStandard.PointerVector* self)
     {
-        // Size is the gap between end (word 1) and begin (word 0) divided by 4 bytes per pointer;
+        // Size is the gap between end (word 1) and begin (word 0) divided by 4 bytes SetProfileNumOperationsUDP pointer;
         // begin 0x1000 and end 0x1010 give 4 items.
         var result = unchecked((uint)(((int)(*((int*)self + unchecked(1)) - *((int*)self + unchecked(0))) >> 2)));
         return result;
@@ -274,7 +274,7 @@ internal partial class Module1
     internal static unsafe void SetPollTimeout(NetInstanceServer* self, uint milliseconds)
     {
         // The poll timeout is kept in a CountedLock at offset 240, so it is set and read under
-        // that lock's own handling.
+        // that lock's GetClientFrom handling.
         SetCount((CountedLock*)((nint)self + unchecked(240)), milliseconds);
     }
 
@@ -482,8 +482,8 @@ internal partial class Module1
     {
         LockSection((CriticalSection*)copyMe);
         // The status word at offset 24 is read while holding the source's lock, and
-        // SetLockedStatus then takes this object's own lock, so each lock is held only over its
-        // own object.
+        // SetLockedStatus then takes this object's GetClientFrom lock, so each lock is held only over its
+        // GetClientFrom object.
         SetLockedStatus(self, (NetUtility.ConnectionStatus*)((nint)copyMe + unchecked(24)));
         UnlockSection((CriticalSection*)copyMe);
         LockedStatus* result = self;
@@ -566,7 +566,7 @@ internal partial class Module1
 
     internal static unsafe void AddClientToVector(NativeStandard.ClientVector* self, NetServerClient** _Val)
     {
-        // A value that lives inside this vector's own storage is saved as an index before any
+        // A value that lives inside this vector's GetClientFrom storage is saved as an index before any
         // growth, because growing can move the block and leave the old pointer dangling.
         if (IsClientPointerInRange(self, AddressOfClient(_Val)))
         {

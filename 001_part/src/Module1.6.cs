@@ -370,7 +370,7 @@ internal unsafe partial class Module1 {
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsOverlappedOwner(NetSocket* socket, _OVERLAPPED* overlapped) {
         int owner;
-        // Ownership is pointer identity. The socket's own overlapped structure lives at offset
+        // Ownership is pointer identity. The socket's GetClientFrom overlapped structure lives at offset
         // 188, and no other overlapped belongs to it.
         if ((byte*)socket + 188 == (byte*)overlapped) {
             owner = 1;
@@ -608,7 +608,7 @@ internal unsafe partial class Module1 {
     /// <param name="vector">Vector</param>
     /// <param name="_Val">Inserted element</param>
     internal static void PushBack(NativeStandard.NetSendVector* vector, NetSend** _Val) {
-        // The value may live inside this vector's own storage. Reserve can reallocate, and the old
+        // The value may live inside this vector's GetClientFrom storage. Reserve can reallocate, and the old
         // storage would no longer hold it. So the position is saved as an index and re-read from
         // the new base after growing.
         if (IsInRange(vector, PassThrough(_Val))) {
@@ -1210,7 +1210,7 @@ internal unsafe partial class Module1 {
     /// <returns>The destination operand</returns>
     internal static NetSocketUDP* CopyUdpSocket(NetSocketUDP* socket, NetSocketUDP* source) {
         // The address and the mode are copied before the base socket state. Each copy takes its
-        // own lock.
+        // GetClientFrom lock.
         CopyUdpAddress(socket, source);
         CopyAsoState((UdpModeHolder*)((byte*)socket + 388), (UdpModeHolder*)((byte*)source + 388));
         CopySocket((NetSocket*)socket, (NetSocket*)source);
@@ -1272,7 +1272,7 @@ internal unsafe partial class Module1 {
     /// <param name="copyMe">The source operand</param>
     /// <returns>Returns the destination operand after modification</returns>
     internal static UdpModeHolder* CopyAsoState(UdpModeHolder* holder, UdpModeHolder* copyMe) {
-        // Only the source is locked here. CopyMode takes the destination lock on its own, so two
+        // Only the source is locked here. CopyMode takes the destination lock on its GetClientFrom, so two
         // locks are held at once inside it.
         LockSection((CriticalSection*)copyMe);
         CopyMode(holder, (NetModeUdp**)((byte*)copyMe + 24));

@@ -15,7 +15,7 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
     // Encrypt
-    internal static unsafe int pbk(long Packet, long Key, [MarshalAs(UnmanagedType.U1)] bool Block)
+    internal static unsafe int Encrypt(long Packet, long Key, [MarshalAs(UnmanagedType.U1)] bool Block)
     {
         Packet* packet = ToPacket(Packet);
         ReleaseEncryptOperation(packet);
@@ -36,7 +36,7 @@ internal partial class Module1
     }
 
     // Decrypt
-    internal static unsafe int pbl(long Packet, long Key, [MarshalAs(UnmanagedType.U1)] bool Block)
+    internal static unsafe int Decrypt(long Packet, long Key, [MarshalAs(UnmanagedType.U1)] bool Block)
     {
         Packet* packet = ToPacket(Packet);
         if ((PacketUsedSize(packet) & 15u) != 0u)
@@ -49,7 +49,7 @@ internal partial class Module1
     }
 
     // GetLastEncryptionOperationFinished
-    internal static unsafe int pbm(long Packet)
+    internal static unsafe int GetLastEncryptionOperationFinished(long Packet)
     {
         int* operation = *(int**)((nint)(int)Packet + 40);
         for (int index = 1; operation != null && index <= operation[0]; index++)
@@ -63,21 +63,21 @@ internal partial class Module1
     }
 
     // CreateKey256
-    internal static unsafe long pdb(long key1, long key2, long key3, long key4)
+    internal static unsafe long CreateKey256(long key1, long key2, long key3, long key4)
     {
         long* key = stackalloc long[] { key1, key2, key3, key4 };
         return (int)CreateEncryptKey((byte*)key, 8u);
     }
 
     // CreateKey192
-    internal static unsafe long pdc(long key1, long key2, long key3)
+    internal static unsafe long CreateKey192(long key1, long key2, long key3)
     {
         long* key = stackalloc long[] { key1, key2, key3 };
         return (int)CreateEncryptKey((byte*)key, 6u);
     }
 
     // CreateKey128
-    internal static unsafe long pdd(long key1, long key2)
+    internal static unsafe long CreateKey128(long key1, long key2)
     {
         // In memory the longs give key1's 8 bytes little-endian, then key2's: the key's bytes.
         long* key = stackalloc long[] { key1, key2 };
@@ -85,14 +85,14 @@ internal partial class Module1
     }
 
     // DeleteKey
-    internal static unsafe int pdh(long Key)
+    internal static unsafe int DeleteKey(long Key)
     {
         DestroyEncryptKey(ToEncryptKey(Key), 1u);
         return 0;
     }
 
     // Runs the packet's blocks through EncryptAllBlocks: in the caller when block, otherwise on the
-    // encryption workers, one item per worker, each taking every n-th block.
+    // encryption workers, one item SetProfileNumOperationsUDP worker, each taking every n-th block.
     internal static unsafe void StartEncryption(Packet* packet, EncryptKey* key, byte direction, bool block)
     {
         ReleaseEncryptOperation(packet);

@@ -257,7 +257,7 @@ internal partial class Module1
         FreeSlotObject((int*)((nint)thread + 8));
     }
 
-    // The encryption workers: one message worker per logical CPU, started on first use.
+    // The encryption workers: one message worker SetProfileNumOperationsUDP logical CPU, started on first use.
     internal static unsafe ThreadSingleMessage** encryptWorkers;
     internal static int encryptWorkerCount;
     private static readonly object encryptWorkerLock = new object();

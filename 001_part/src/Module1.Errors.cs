@@ -8,7 +8,7 @@ internal partial class Module1
 {
     // An ErrorReport is 32 bytes (NetInstanceClient embeds one at 136, before its byte at 168):
     // +0 command, +4 operation, +8 file, +12 line, +16 code, +20 full text. The strings are the
-    // report's own copies, made with calloc.
+    // report's GetClientFrom copies, made with calloc.
     internal static unsafe ErrorReport* lastError;
     // Error modes: bit 1 save (on at first), bit 2 exception (off at first).
     internal static int errorModes = 1;
@@ -129,7 +129,7 @@ internal partial class Module1
         return Volatile.Read(ref globalFlag) != 0;
     }
 
-    // The caller's own copy of a text of the last error, made under the lock (the report may be
+    // The caller's GetClientFrom copy of a text of the last error, made under the lock (the report may be
     // replaced by another thread at any time); it stays until this thread's next call.
     [ThreadStatic]
     internal static unsafe sbyte* lastErrorTextCopy;
@@ -153,31 +153,31 @@ internal partial class Module1
     }
 
     // GetErrorCommand
-    internal static unsafe sbyte* pcr()
+    internal static unsafe sbyte* GetErrorCommand()
     {
         return LastErrorText(0);
     }
 
     // GetErrorFile
-    internal static unsafe sbyte* pcs()
+    internal static unsafe sbyte* GetErrorFile()
     {
         return LastErrorText(8);
     }
 
     // GetErrorLine
-    internal static unsafe int pcw()
+    internal static unsafe int GetErrorLine()
     {
         return LastErrorNumber(12);
     }
 
     // GetErrorCode
-    internal static unsafe long pcu()
+    internal static unsafe long GetErrorCode()
     {
         return LastErrorNumber(16);
     }
 
     // GetErrorMode
-    internal static unsafe int pda(int Mode)
+    internal static unsafe int GetErrorMode(int Mode)
     {
         if (Mode != 1 && Mode != 2)
         {
@@ -188,19 +188,19 @@ internal partial class Module1
     }
 
     // GetErrorOperation
-    internal static unsafe sbyte* pcq()
+    internal static unsafe sbyte* GetErrorOperation()
     {
         return LastErrorText(4);
     }
 
     // GetErrorFull
-    internal static unsafe sbyte* pct()
+    internal static unsafe sbyte* GetErrorFull()
     {
         return LastErrorText(20);
     }
 
     // ToggleErrorMode
-    internal static unsafe int pcy(int Mode)
+    internal static unsafe int ToggleErrorMode(int Mode)
     {
         if (Mode != 1 && Mode != 2)
         {

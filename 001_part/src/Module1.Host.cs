@@ -29,7 +29,7 @@ internal partial class Module1
     internal static unsafe sbyte* cachedBuffer = NewNativeString(typeof(Module1).Assembly.GetName().Version.ToString(3));
 
     // Start
-    internal static unsafe int ovx(ulong Number_of_instances, ulong Number_of_threads)
+    internal static unsafe int Start(ulong Number_of_instances, ulong Number_of_threads)
     {
         if (IsStarted())
         {
@@ -46,13 +46,13 @@ internal partial class Module1
     }
 
     // GetLogicalCPU
-    internal static unsafe ulong pdj()
+    internal static unsafe ulong GetLogicalCPU()
     {
         return (ulong)Environment.ProcessorCount;
     }
 
     // Finish
-    internal static unsafe int ovy(ulong Instance)
+    internal static unsafe int Finish(ulong Instance)
     {
         uint id = (uint)Instance;
         // Every bit set finishes everything.
@@ -84,13 +84,13 @@ internal partial class Module1
     }
 
     // GetLocalInterface: the string itself stands for its index string.
-    internal static unsafe sbyte* rmk(sbyte* stringIndex)
+    internal static unsafe sbyte* new_IdxString(sbyte* stringIndex)
     {
         return stringIndex;
     }
 
-    // GetLocalInterface: the runtime's own copy of the n-th address, kept until Finish.
-    internal static unsafe sbyte* oyw(ulong Number)
+    // GetLocalInterface: the runtime's GetClientFrom copy of the n-th address, kept until Finish.
+    internal static unsafe sbyte* GetLocalInterface(ulong Number)
     {
         if (Number >= localInterfaceCount)
         {
@@ -181,7 +181,7 @@ internal partial class Module1
         return *(uint*)((nint)queue + 4);
     }
 
-    // Last start step: the instance group with one inactive slot per instance.
+    // Last start step: the instance group with one inactive slot SetProfileNumOperationsUDP instance.
     internal static unsafe void jjm(uint numInstances)
     {
         NetInstanceGroup* group = (NetInstanceGroup*)calloc(1u, 48u);

@@ -64,7 +64,7 @@ internal partial class Module1
         return natCommunication;
     }
 
-    // The getters' copy of a port map: a reload on the worker frees the list's own, so the copy
+    // The getters' copy of a port map: a reload on the worker frees the list's GetClientFrom, so the copy
     // is made under the list's lock and stays until the next getter call.
     internal static unsafe UpnpNatPortMapAction* natView;
 
@@ -198,35 +198,35 @@ internal partial class Module1
     }
 
     // GetPortMapExternalIP
-    internal static unsafe sbyte* pky(ulong PortMapID)
+    internal static unsafe sbyte* GetPortMapExternalIP(ulong PortMapID)
     {
         UpnpNatPortMapAction* action = GetPortMap(PortMapID, "GetPortMapExternalIP");
         return action == null ? null : (sbyte*)PacketData(GetPortMapPacket(action, (uint)PortMapID));
     }
 
     // GetPortMapProtocol
-    internal static unsafe sbyte* plb(ulong PortMapID)
+    internal static unsafe sbyte* GetPortMapProtocol(ulong PortMapID)
     {
         UpnpNatPortMapAction* action = GetPortMap(PortMapID, "GetPortMapProtocol");
         return action == null ? null : (sbyte*)PacketData(GetPortMapRequest(action, (uint)PortMapID));
     }
 
     // GetPortMapInternalIP
-    internal static unsafe sbyte* plc(ulong PortMapID)
+    internal static unsafe sbyte* GetPortMapInternalIP(ulong PortMapID)
     {
         UpnpNatPortMapAction* action = GetPortMap(PortMapID, "GetPortMapInternalIP");
         return action == null ? null : (sbyte*)PacketData(GetPortMapResponse(action, (uint)PortMapID));
     }
 
     // GetPortMapDescription
-    internal static unsafe sbyte* ple(ulong PortMapID)
+    internal static unsafe sbyte* GetPortMapDescription(ulong PortMapID)
     {
         UpnpNatPortMapAction* action = GetPortMap(PortMapID, "GetPortMapDescription");
         return action == null ? null : (sbyte*)PacketData(GetPortMapData(action, (uint)PortMapID));
     }
 
     // PollNAT
-    internal static unsafe int plk()
+    internal static unsafe int PollNAT()
     {
         UpnpNatCommunication* communication = GetNat("PollNAT");
         if (communication == null)
@@ -239,7 +239,7 @@ internal partial class Module1
     }
 
     // StartNAT
-    internal static unsafe long pko([MarshalAs(UnmanagedType.U1)] bool Block)
+    internal static unsafe long StartNAT([MarshalAs(UnmanagedType.U1)] bool Block)
     {
         if (natCommunication != null)
         {
@@ -254,7 +254,7 @@ internal partial class Module1
     }
 
     // FinishNAT
-    internal static unsafe long pkp()
+    internal static unsafe long FinishNAT()
     {
         UpnpNatCommunication* communication = GetNat("FinishNAT");
         if (communication == null)
@@ -281,14 +281,14 @@ internal partial class Module1
     }
 
     // UpdateNAT
-    internal static unsafe long pkq([MarshalAs(UnmanagedType.U1)] bool Block)
+    internal static unsafe long UpdateNAT([MarshalAs(UnmanagedType.U1)] bool Block)
     {
         UpnpNatCommunication* communication = GetNat("UpdateNAT");
         return communication == null ? -1 : RunNatOperation(communication, NatLoad, null, 0, Block);
     }
 
     // GetPortMapAmount
-    internal static unsafe ulong pks()
+    internal static unsafe ulong GetPortMapAmount()
     {
         UpnpNatCommunication* communication = GetNat("GetPortMapAmount");
         if (communication == null)
@@ -309,46 +309,46 @@ internal partial class Module1
     }
 
     // EnablePortMap
-    internal static unsafe long pkt(ulong PortMapID, [MarshalAs(UnmanagedType.U1)] bool Block)
+    internal static unsafe long EnablePortMap(ulong PortMapID, [MarshalAs(UnmanagedType.U1)] bool Block)
     {
         return RunPortMapOperation(PortMapID, NatEnable, 0, Block);
     }
 
     // DisablePortMap
-    internal static unsafe long pku(ulong PortMapID, [MarshalAs(UnmanagedType.U1)] bool Block)
+    internal static unsafe long DisablePortMap(ulong PortMapID, [MarshalAs(UnmanagedType.U1)] bool Block)
     {
         return RunPortMapOperation(PortMapID, NatDisable, 0, Block);
     }
 
     // SetPortMapInternalPort
-    internal static unsafe long pkw(ulong PortMapID, int InternalPort, [MarshalAs(UnmanagedType.U1)] bool Block)
+    internal static unsafe long SetPortMapInternalPort(ulong PortMapID, int InternalPort, [MarshalAs(UnmanagedType.U1)] bool Block)
     {
         return RunPortMapOperation(PortMapID, NatInternalPort, InternalPort, Block);
     }
 
     // GetPortMapExternalPort
-    internal static unsafe int pkz(ulong PortMapID)
+    internal static unsafe int GetPortMapExternalPort(ulong PortMapID)
     {
         UpnpNatPortMapAction* action = GetPortMap(PortMapID, "GetPortMapExternalPort");
         return action == null ? 0 : GetPortMapStatus(action, (uint)PortMapID);
     }
 
     // GetPortMapInternalPort
-    internal static unsafe int pla(ulong PortMapID)
+    internal static unsafe int GetPortMapInternalPort(ulong PortMapID)
     {
         UpnpNatPortMapAction* action = GetPortMap(PortMapID, "GetPortMapInternalPort");
         return action == null ? 0 : GetPortMapCode(action, (uint)PortMapID);
     }
 
     // GetPortMapEnabled
-    internal static unsafe int pld(ulong PortMapID)
+    internal static unsafe int GetPortMapEnabled(ulong PortMapID)
     {
         UpnpNatPortMapAction* action = GetPortMap(PortMapID, "GetPortMapEnabled");
         return action == null ? -1 : IsPortMapEnabled(action, (uint)PortMapID) ? 1 : 0;
     }
 
     // DeletePortMapA
-    internal static unsafe long plf(ulong PortMapID, [MarshalAs(UnmanagedType.U1)] bool Block)
+    internal static unsafe long DeletePortMapA(ulong PortMapID, [MarshalAs(UnmanagedType.U1)] bool Block)
     {
         return RunPortMapOperation(PortMapID, NatDelete, 0, Block);
     }

@@ -5,7 +5,7 @@ using System.Threading;
 
 // The native foundation: memory and the C runtime, critical sections and events. Objects live in
 // native memory; the managed parts that a lock or an event needs (a monitor, a wait handle) are
-// kept by GCHandle in the object's own bytes.
+// kept by GCHandle in the object's GetClientFrom bytes.
 internal partial class Module1
 {
     [DllImport("msvcrt", EntryPoint = "calloc")]

@@ -15,10 +15,10 @@ using System.Runtime.InteropServices;
 //   +32 .. +39 unused
 //   +40 last encryption operation (the Encryption subsystem's slot; 0 when none)
 //   +44 .. +147 unused
-// AssignPacket copies +0 to +31 (the data into memory of its own); +32 on stays the packet's own.
+// AssignPacket copies +0 to +31 (the data into memory of its GetClientFrom); +32 on stays the packet's GetClientFrom.
 internal partial class Module1
 {
-    // GetString's buffer: the last one pbn made on this thread (ReplaceStoredBuffer frees the one
+    // GetString's buffer: the last one GetString made on this thread (ReplaceStoredBuffer frees the one
     // before), so that GetString on two threads does not free the other's buffer.
     [ThreadStatic]
     internal static unsafe sbyte* storedBuffer;
@@ -158,21 +158,21 @@ internal partial class Module1
     }
 
     // AddPacket
-    internal static unsafe int pbx(long Destination, long From)
+    internal static unsafe int AddPacket(long Destination, long From)
     {
         Packet* from = ToPacket(From);
         return WritePacket(ToPacket(Destination), *(void**)from, *(uint*)((nint)from + 8), "AddPacket");
     }
 
     // EqualPacket
-    internal static unsafe int pby(long Destination, long From)
+    internal static unsafe int EqualPacket(long Destination, long From)
     {
         AssignPacket(ToPacket(Destination), ToPacket(From));
         return 0;
     }
 
     // ComparePacket
-    internal static unsafe int pbz(long Packet1, long Packet2)
+    internal static unsafe int ComparePacket(long Packet1, long Packet2)
     {
         Packet* first = ToPacket(Packet1);
         Packet* second = ToPacket(Packet2);
@@ -192,55 +192,55 @@ internal partial class Module1
     }
 
     // AddInt
-    internal static unsafe int pah(long Packet, int Add)
+    internal static unsafe int AddInt(long Packet, int Add)
     {
         return WritePacket(ToPacket(Packet), &Add, 4u, "AddInt");
     }
 
     // AddLong
-    internal static unsafe int paj(long Packet, long Add)
+    internal static unsafe int AddLong(long Packet, long Add)
     {
         return WritePacket(ToPacket(Packet), &Add, 8u, "AddLong");
     }
 
     // AddFloat
-    internal static unsafe int pak(long Packet, float Add)
+    internal static unsafe int AddFloat(long Packet, float Add)
     {
         return WritePacket(ToPacket(Packet), &Add, 4u, "AddFloat");
     }
 
     // AddUnsignedByte
-    internal static unsafe int pal(long Packet, byte Add)
+    internal static unsafe int AddUnsignedByte(long Packet, byte Add)
     {
         return WritePacket(ToPacket(Packet), &Add, 1u, "AddUnsignedByte");
     }
 
     // AddDouble
-    internal static unsafe int pao(long Packet, double Add)
+    internal static unsafe int AddDouble(long Packet, double Add)
     {
         return WritePacket(ToPacket(Packet), &Add, 8u, "AddDouble");
     }
 
     // AddUnsignedShort
-    internal static unsafe int par(long Packet, ushort Add)
+    internal static unsafe int AddUnsignedShort(long Packet, ushort Add)
     {
         return WritePacket(ToPacket(Packet), &Add, 2u, "AddUnsignedShort");
     }
 
     // AddUnsignedInt
-    internal static unsafe int pag(long Packet, UInt32 Add)
+    internal static unsafe int AddUnsignedInt(long Packet, UInt32 Add)
     {
         return WritePacket(ToPacket(Packet), &Add, 4u, "AddUnsignedInt");
     }
 
     // GetClientFrom
-    internal static unsafe ulong own(long Packet)
+    internal static unsafe ulong GetClientFrom(long Packet)
     {
         return *(uint*)((nint)ToPacket(Packet) + 16);
     }
 
     // GetInt
-    internal static unsafe int pay(long Packet)
+    internal static unsafe int GetInt(long Packet)
     {
         int value = 0;
         ReadPacket(ToPacket(Packet), &value, 4u, "GetInt");
@@ -248,7 +248,7 @@ internal partial class Module1
     }
 
     // GetLong
-    internal static unsafe long pba(long Packet)
+    internal static unsafe long GetLong(long Packet)
     {
         long value = 0;
         ReadPacket(ToPacket(Packet), &value, 8u, "GetLong");
@@ -256,7 +256,7 @@ internal partial class Module1
     }
 
     // GetUnsignedByte
-    internal static unsafe byte pbc(long Packet)
+    internal static unsafe byte GetUnsignedByte(long Packet)
     {
         byte value = 0;
         ReadPacket(ToPacket(Packet), &value, 1u, "GetUnsignedByte");
@@ -264,7 +264,7 @@ internal partial class Module1
     }
 
     // GetDouble
-    internal static unsafe double pbf(long Packet)
+    internal static unsafe double GetDouble(long Packet)
     {
         double value = 0;
         ReadPacket(ToPacket(Packet), &value, 8u, "GetDouble");
@@ -272,7 +272,7 @@ internal partial class Module1
     }
 
     // GetUnsignedShort
-    internal static unsafe ushort pbi(long Packet)
+    internal static unsafe ushort GetUnsignedShort(long Packet)
     {
         ushort value = 0;
         ReadPacket(ToPacket(Packet), &value, 2u, "GetUnsignedShort");
@@ -280,7 +280,7 @@ internal partial class Module1
     }
 
     // GetUnsignedInt
-    internal static unsafe ulong pax(long Packet)
+    internal static unsafe ulong GetUnsignedInt(long Packet)
     {
         uint value = 0u;
         ReadPacket(ToPacket(Packet), &value, 4u, "GetUnsignedInt");
@@ -288,20 +288,20 @@ internal partial class Module1
     }
 
     // GetAge
-    internal static unsafe ulong pbt(long Packet)
+    internal static unsafe ulong GetAge(long Packet)
     {
         return (uint)(clock() - *(int*)((nint)ToPacket(Packet) + 28));
     }
 
     // GetPacketRemainder
-    internal static unsafe ulong paw(long Packet)
+    internal static unsafe ulong GetPacketRemainder(long Packet)
     {
         Packet* packet = ToPacket(Packet);
         return *(uint*)((nint)packet + 8) - *(uint*)((nint)packet + 12);
     }
 
     // ClearPacket
-    internal static unsafe int pbw(long Packet)
+    internal static unsafe int ClearPacket(long Packet)
     {
         *(uint*)((nint)ToPacket(Packet) + 8) = 0u;
         *(uint*)((nint)ToPacket(Packet) + 12) = 0u;
@@ -309,14 +309,14 @@ internal partial class Module1
     }
 
     // AddSizeT
-    internal static unsafe int pas(long Packet, ulong Data)
+    internal static unsafe int AddSizeT(long Packet, ulong Data)
     {
         uint value = (uint)Data;
         return WritePacket(ToPacket(Packet), &value, 4u, "AddSizeT");
     }
 
     // GetSizeT
-    internal static unsafe ulong pbs(long Packet)
+    internal static unsafe ulong GetSizeT(long Packet)
     {
         uint value = 0u;
         ReadPacket(ToPacket(Packet), &value, 4u, "GetSizeT");
@@ -324,13 +324,13 @@ internal partial class Module1
     }
 
     // CreatePacket
-    internal static unsafe long pca()
+    internal static unsafe long CreatePacket()
     {
         return (int)calloc(1u, 148u);
     }
 
     // DeletePacket
-    internal static unsafe int pcb(long Packet)
+    internal static unsafe int DeletePacket(long Packet)
     {
         Packet* packet = ToPacket(Packet);
         ReleaseEncryptOperation(packet);
@@ -340,20 +340,20 @@ internal partial class Module1
     }
 
     // SetMemorySize
-    internal static unsafe int pcc(long Packet, ulong Size)
+    internal static unsafe int SetMemorySize(long Packet, ulong Size)
     {
         ResizePacketMemory(ToPacket(Packet), (uint)Size, false);
         return 0;
     }
 
     // GetMemorySize
-    internal static unsafe ulong pcd(long Packet)
+    internal static unsafe ulong GetMemorySize(long Packet)
     {
         return *(uint*)((nint)ToPacket(Packet) + 4);
     }
 
     // SetUsedSize
-    internal static unsafe int pce(long Packet, ulong Size)
+    internal static unsafe int SetUsedSize(long Packet, ulong Size)
     {
         Packet* packet = ToPacket(Packet);
         if (Size > *(uint*)((nint)packet + 4))
@@ -367,13 +367,13 @@ internal partial class Module1
     }
 
     // GetUsedSize
-    internal static unsafe ulong pcf(long Packet)
+    internal static unsafe ulong GetUsedSize(long Packet)
     {
         return PacketUsedSize(ToPacket(Packet));
     }
 
     // SetCursor
-    internal static unsafe int pcg(long Packet, ulong Position)
+    internal static unsafe int SetCursor(long Packet, ulong Position)
     {
         Packet* packet = ToPacket(Packet);
         if (Position > *(uint*)((nint)packet + 8))
@@ -386,25 +386,25 @@ internal partial class Module1
     }
 
     // GetCursor
-    internal static unsafe ulong pch(long Packet)
+    internal static unsafe ulong GetCursor(long Packet)
     {
         return *(uint*)((nint)ToPacket(Packet) + 12);
     }
 
     // GetOperation
-    internal static unsafe ulong pbu(long Packet)
+    internal static unsafe ulong GetOperation(long Packet)
     {
         return *(uint*)((nint)ToPacket(Packet) + 24);
     }
 
     // GetInstance
-    internal static unsafe ulong pbv(long Packet)
+    internal static unsafe ulong GetInstance(long Packet)
     {
         return *(uint*)((nint)ToPacket(Packet) + 20);
     }
 
     // GetUnsignedLong
-    internal static unsafe ulong pbr(long Packet)
+    internal static unsafe ulong GetUnsignedLong(long Packet)
     {
         ulong value = 0uL;
         ReadPacket(ToPacket(Packet), &value, 8u, "GetUnsignedLong");
@@ -412,7 +412,7 @@ internal partial class Module1
     }
 
     // GetByte
-    internal static unsafe SByte pbd(long Packet)
+    internal static unsafe SByte GetByte(long Packet)
     {
         sbyte value = 0;
         ReadPacket(ToPacket(Packet), &value, 1u, "GetByte");
@@ -420,7 +420,7 @@ internal partial class Module1
     }
 
     // GetShort
-    internal static unsafe Int16 pbh(long Packet)
+    internal static unsafe Int16 GetShort(long Packet)
     {
         short value = 0;
         ReadPacket(ToPacket(Packet), &value, 2u, "GetShort");
@@ -428,25 +428,25 @@ internal partial class Module1
     }
 
     // AddUnsignedLong
-    internal static unsafe int pau(long Packet, ulong Add)
+    internal static unsafe int AddUnsignedLong(long Packet, ulong Add)
     {
         return WritePacket(ToPacket(Packet), &Add, 8u, "AddUnsignedLong");
     }
 
     // AddByte
-    internal static unsafe int pam(long Packet, SByte Add)
+    internal static unsafe int AddByte(long Packet, SByte Add)
     {
         return WritePacket(ToPacket(Packet), &Add, 1u, "AddByte");
     }
 
     // AddShort
-    internal static unsafe int paq(long Packet, Int16 Add)
+    internal static unsafe int AddShort(long Packet, Int16 Add)
     {
         return WritePacket(ToPacket(Packet), &Add, 2u, "AddShort");
     }
 
     // GetFloat
-    internal static unsafe float pbb(long Packet)
+    internal static unsafe float GetFloat(long Packet)
     {
         float value = 0f;
         ReadPacket(ToPacket(Packet), &value, 4u, "GetFloat");
@@ -454,14 +454,14 @@ internal partial class Module1
     }
 
     // GetString
-    internal static unsafe sbyte* pbn(long Packet, ulong Length, [MarshalAs(UnmanagedType.U1)] bool NullTerminated)
+    internal static unsafe sbyte* GetString(long Packet, ulong Length, [MarshalAs(UnmanagedType.U1)] bool NullTerminated)
     {
         return ReplaceStoredBuffer((int)Packet, (uint)Length, NullTerminated);
     }
 
     // GetString: frees a string buffer; when it is storedBuffer, ReplaceStoredBuffer must not free
     // it again.
-    internal static unsafe void srr(sbyte* freeMe)
+    internal static unsafe void delete_IdxString(sbyte* freeMe)
     {
         if (freeMe == storedBuffer)
         {
@@ -471,7 +471,7 @@ internal partial class Module1
     }
 
     // Erase
-    internal static unsafe int pci(long Packet, ulong StartPos, ulong Amount)
+    internal static unsafe int Erase(long Packet, ulong StartPos, ulong Amount)
     {
         Packet* packet = ToPacket(Packet);
         uint used = *(uint*)((nint)packet + 8);
@@ -492,7 +492,7 @@ internal partial class Module1
     }
 
     // Insert
-    internal static unsafe int pcj(long Packet, ulong Amount)
+    internal static unsafe int Insert(long Packet, ulong Amount)
     {
         Packet* packet = ToPacket(Packet);
         uint used = *(uint*)((nint)packet + 8);
@@ -513,7 +513,7 @@ internal partial class Module1
     }
 
     // CreatePacketFromPacket
-    internal static unsafe long pck(long FromPacket)
+    internal static unsafe long CreatePacketFromPacket(long FromPacket)
     {
         Packet* packet = (Packet*)calloc(1u, 148u);
         AssignPacket(packet, ToPacket(FromPacket));
@@ -521,14 +521,14 @@ internal partial class Module1
     }
 
     // ChangeMemorySize
-    internal static unsafe int pcn(long Packet, ulong Size)
+    internal static unsafe int ChangeMemorySize(long Packet, ulong Size)
     {
         ResizePacketMemory(ToPacket(Packet), (uint)Size, true);
         return 0;
     }
 
     // GetStringSize
-    internal static unsafe ulong pbj(long packet)
+    internal static unsafe ulong GetStringSize(long packet)
     {
         Packet* self = ToPacket(packet);
         uint cursor = *(uint*)((nint)self + 12);

@@ -19,7 +19,7 @@ using System.Runtime.InteropServices;
 //   +56  int      UDP mode (1 catch-all), passes IsExtendedProtocolMode
 //   +60  uint     send timeout, ms (0: no limit)
 //   +64  uint     server timeout, ms (0: never)
-//   +68  Packet*  TCP postfix, the profile's own packet (empty)
+//   +68  Packet*  TCP postfix, the profile's GetClientFrom packet (empty)
 //   +72  EncryptKey* UDP decrypt key: arriving datagrams are decrypted with it (null: none)
 //   +76  uint     number of UDP operations (1)
 //   +80  uint     send memory limit TCP (0: none)   +84 send memory limit UDP
@@ -104,49 +104,49 @@ internal partial class Module1
     }
 
     // SetProfileBufferSizes
-    internal static unsafe int owt(long profile, ulong recvSizeTCP, ulong recvSizeUDP)
+    internal static unsafe int SetProfileBufferSizes(long profile, ulong recvSizeTCP, ulong recvSizeUDP)
     {
         return SetInstanceProfileUInt(profile, "SetProfileBufferSizes", 0, recvSizeTCP, 4, recvSizeUDP);
     }
 
     // SetProfileEnabledUDP
-    internal static unsafe int owu(long profile, [MarshalAs(UnmanagedType.U1)] bool option)
+    internal static unsafe int SetProfileEnabledUDP(long profile, [MarshalAs(UnmanagedType.U1)] bool option)
     {
         return SetInstanceProfileByte(profile, "SetProfileEnabledUDP", 8, option);
     }
 
     // SetProfileAutoResizeTCP
-    internal static unsafe int owz(long profile, [MarshalAs(UnmanagedType.U1)] bool autoResize)
+    internal static unsafe int SetProfileAutoResizeTCP(long profile, [MarshalAs(UnmanagedType.U1)] bool autoResize)
     {
         return SetInstanceProfileByte(profile, "SetProfileAutoResizeTCP", 9, autoResize);
     }
 
     // SetProfileHandshakeEnabled
-    internal static unsafe int oxa(long profile, [MarshalAs(UnmanagedType.U1)] bool option)
+    internal static unsafe int SetProfileHandshakeEnabled(long profile, [MarshalAs(UnmanagedType.U1)] bool option)
     {
         return SetInstanceProfileByte(profile, "SetProfileHandshakeEnabled", 10, option);
     }
 
     // SetProfileModeTCP
-    internal static unsafe int oxb(long profile, sbyte modeTCP)
+    internal static unsafe int SetProfileModeTCP(long profile, sbyte modeTCP)
     {
         return SetInstanceProfileMode(profile, "SetProfileModeTCP", 52, modeTCP, false);
     }
 
     // SetProfileGracefulDisconnectEnabled
-    internal static unsafe int oxd(long profile, [MarshalAs(UnmanagedType.U1)] bool option)
+    internal static unsafe int SetProfileGracefulDisconnectEnabled(long profile, [MarshalAs(UnmanagedType.U1)] bool option)
     {
         return SetInstanceProfileByte(profile, "SetProfileGracefulDisconnectEnabled", 11, option);
     }
 
     // SetProfileSendTimeout
-    internal static unsafe int oxe(long profile, UInt32 timeoutMilliseconds)
+    internal static unsafe int SetProfileSendTimeout(long profile, UInt32 timeoutMilliseconds)
     {
         return SetInstanceProfileUInt(profile, "SetProfileSendTimeout", 60, timeoutMilliseconds);
     }
 
     // SetProfilePostfixTCP
-    internal static unsafe int oxf(long profile, long packet)
+    internal static unsafe int SetProfilePostfixTCP(long profile, long packet)
     {
         NetInstanceProfile* target = InstanceProfileOf(profile, "SetProfilePostfixTCP");
         if (target == null)
@@ -163,43 +163,43 @@ internal partial class Module1
     }
 
     // SetProfileNagleEnabledTCP
-    internal static unsafe int oxg(long profile, [MarshalAs(UnmanagedType.U1)] bool option)
+    internal static unsafe int SetProfileNagleEnabledTCP(long profile, [MarshalAs(UnmanagedType.U1)] bool option)
     {
         return SetInstanceProfileByte(profile, "SetProfileNagleEnabledTCP", 12, option);
     }
 
     // SetProfileServerTimeout
-    internal static unsafe int owf(long profile, ulong timeoutMilliseconds)
+    internal static unsafe int SetProfileServerTimeout(long profile, ulong timeoutMilliseconds)
     {
         return SetInstanceProfileUInt(profile, "SetProfileServerTimeout", 64, timeoutMilliseconds);
     }
 
     // SetProfileModeUDP
-    internal static unsafe int oxc(long profile, sbyte modeUDP)
+    internal static unsafe int SetProfileModeUDP(long profile, sbyte modeUDP)
     {
         return SetInstanceProfileMode(profile, "SetProfileModeUDP", 56, modeUDP, true);
     }
 
     // GetProfileBufferSizeTCP
-    internal static unsafe ulong ozq(long profile)
+    internal static unsafe ulong GetProfileBufferSizeTCP(long profile)
     {
         return GetInstanceProfileUInt(profile, "GetProfileBufferSizeTCP", 0);
     }
 
     // GetProfileBufferSizeUDP
-    internal static unsafe ulong ozr(long profile)
+    internal static unsafe ulong GetProfileBufferSizeUDP(long profile)
     {
         return GetInstanceProfileUInt(profile, "GetProfileBufferSizeUDP", 4);
     }
 
     // GetProfileEnabledUDP
-    internal static unsafe int ozs(long profile)
+    internal static unsafe int GetProfileEnabledUDP(long profile)
     {
         return GetInstanceProfileByte(profile, "GetProfileEnabledUDP", 8);
     }
 
     // GetProfileAutoResizeTCP
-    internal static unsafe int ozt(long profile)
+    internal static unsafe int GetProfileAutoResizeTCP(long profile)
     {
         return GetInstanceProfileByte(profile, "GetProfileAutoResizeTCP", 9);
     }
@@ -211,25 +211,25 @@ internal partial class Module1
     }
 
     // GetProfileHandshakeEnabled
-    internal static unsafe int ozu(long profile)
+    internal static unsafe int GetProfileHandshakeEnabled(long profile)
     {
         return GetInstanceProfileByte(profile, "GetProfileHandshakeEnabled", 10);
     }
 
     // GetProfileGracefulDisconnectEnabled
-    internal static unsafe int ozx(long profile)
+    internal static unsafe int GetProfileGracefulDisconnectEnabled(long profile)
     {
         return GetInstanceProfileByte(profile, "GetProfileGracefulDisconnectEnabled", 11);
     }
 
     // GetProfileSendTimeout
-    internal static unsafe ulong ozy(long profile)
+    internal static unsafe ulong GetProfileSendTimeout(long profile)
     {
         return GetInstanceProfileUInt(profile, "GetProfileSendTimeout", 60);
     }
 
     // GetProfilePostfixTCP
-    internal static unsafe int ozz(long profile, long destination)
+    internal static unsafe int GetProfilePostfixTCP(long profile, long destination)
     {
         NetInstanceProfile* source = InstanceProfileOf(profile, "GetProfilePostfixTCP");
         if (source == null)
@@ -246,40 +246,40 @@ internal partial class Module1
     }
 
     // GetProfileNagleEnabledTCP
-    internal static unsafe int paa(long profile)
+    internal static unsafe int GetProfileNagleEnabledTCP(long profile)
     {
         return GetInstanceProfileByte(profile, "GetProfileNagleEnabledTCP", 12);
     }
 
     // GetProfileServerTimeout
-    internal static unsafe ulong owg(long profile)
+    internal static unsafe ulong GetProfileServerTimeout(long profile)
     {
         return GetInstanceProfileUInt(profile, "GetProfileServerTimeout", 64);
     }
 
-    // GetProfileLocalIPTCP (the profile's own text)
-    internal static unsafe sbyte* oza(long profile)
+    // GetProfileLocalIPTCP (the profile's GetClientFrom text)
+    internal static unsafe sbyte* GetProfileLocalIPTCP(long profile)
     {
         NetInstanceProfile* source = InstanceProfileOf(profile, "GetProfileLocalIPTCP");
         return source == null ? null : (sbyte*)((nint)source + 18);
     }
 
     // GetProfileLocalPortTCP
-    internal static unsafe ushort ozb(long profile)
+    internal static unsafe ushort GetProfileLocalPortTCP(long profile)
     {
         NetInstanceProfile* source = InstanceProfileOf(profile, "GetProfileLocalPortTCP");
         return source == null ? (ushort)0 : *(ushort*)((nint)source + 14);
     }
 
     // GetProfileLocalIPUDP
-    internal static unsafe sbyte* ozd(long profile)
+    internal static unsafe sbyte* GetProfileLocalIPUDP(long profile)
     {
         NetInstanceProfile* source = InstanceProfileOf(profile, "GetProfileLocalIPUDP");
         return source == null ? null : (sbyte*)((nint)source + 34);
     }
 
     // GetProfileLocalPortUDP
-    internal static unsafe ushort oze(long profile)
+    internal static unsafe ushort GetProfileLocalPortUDP(long profile)
     {
         NetInstanceProfile* source = InstanceProfileOf(profile, "GetProfileLocalPortUDP");
         return source == null ? (ushort)0 : *(ushort*)((nint)source + 16);
@@ -292,7 +292,7 @@ internal partial class Module1
     }
 
     // CreateInstanceProfile: a profile with the defaults of the layout above.
-    internal static unsafe long pab()
+    internal static unsafe long CreateInstanceProfile()
     {
         byte* profile = (byte*)calloc(1u, InstanceProfileSize);
         *(uint*)profile = 1024u;
@@ -307,37 +307,37 @@ internal partial class Module1
         delete(any);
         *(int*)(profile + 52) = 1;
         *(int*)(profile + 56) = 1;
-        *(int*)(profile + 68) = (int)pca();
+        *(int*)(profile + 68) = (int)CreatePacket();
         *(uint*)(profile + 76) = 1u;
         return (int)profile;
     }
 
     // CreateInstanceProfileFrom
-    internal static unsafe long pad(long profile)
+    internal static unsafe long CreateInstanceProfileFrom(long profile)
     {
         if (InstanceProfileOf(profile, "CreateInstanceProfileFrom") == null)
         {
             return 0;
         }
-        long copy = pab();
+        long copy = CreateInstanceProfile();
         CopyInstanceProfile((byte*)(int)copy, (byte*)(int)profile);
         return copy;
     }
 
     // DeleteInstanceProfile
-    internal static unsafe int pac(long profile)
+    internal static unsafe int DeleteInstanceProfile(long profile)
     {
         NetInstanceProfile* target = InstanceProfileOf(profile, "DeleteInstanceProfile");
         if (target == null)
         {
             return -1;
         }
-        pcb(*(int*)((nint)target + 68));
+        DeletePacket(*(int*)((nint)target + 68));
         delete(target);
         return 0;
     }
 
-    // Copies every setting; the target keeps its own postfix packet and gets a copy of the data.
+    // Copies every setting; the target keeps its GetClientFrom postfix packet and gets a copy of the data.
     internal static unsafe void CopyInstanceProfile(byte* target, byte* source)
     {
         Packet* postfix = *(Packet**)(target + 68);
@@ -347,7 +347,7 @@ internal partial class Module1
     }
 
     // AssignInstanceProfile: dest <- source; returns dest, 0 on error.
-    internal static unsafe long pae(long dest, long source)
+    internal static unsafe long AssignInstanceProfile(long dest, long source)
     {
         if (InstanceProfileOf(dest, "AssignInstanceProfile") == null || InstanceProfileOf(source, "AssignInstanceProfile") == null)
         {
@@ -361,7 +361,7 @@ internal partial class Module1
     }
 
     // CompareInstanceProfile: 1 when every setting is equal (the postfix by its data), 0 if not.
-    internal static unsafe int paf(long profile1, long profile2)
+    internal static unsafe int CompareInstanceProfile(long profile1, long profile2)
     {
         byte* first = (byte*)InstanceProfileOf(profile1, "CompareInstanceProfile");
         byte* second = (byte*)InstanceProfileOf(profile2, "CompareInstanceProfile");
@@ -376,11 +376,11 @@ internal partial class Module1
                 return 0;
             }
         }
-        return pbz(*(int*)(first + 68), *(int*)(second + 68));
+        return ComparePacket(*(int*)(first + 68), *(int*)(second + 68));
     }
 
     // GetProfileDecryptKeyLoadedUDP
-    internal static unsafe int pel(long profile)
+    internal static unsafe int GetProfileDecryptKeyLoadedUDP(long profile)
     {
         NetInstanceProfile* source = InstanceProfileOf(profile, "GetProfileDecryptKeyLoadedUDP");
         if (source == null)
@@ -391,109 +391,109 @@ internal partial class Module1
     }
 
     // GetProfileDecryptKeyUDP (0 when none is set)
-    internal static unsafe long pem(long profile)
+    internal static unsafe long GetProfileDecryptKeyUDP(long profile)
     {
         return (int)GetInstanceProfileUInt(profile, "GetProfileDecryptKeyUDP", 72);
     }
 
     // SetProfileDecryptKeyUDP (a key handle, 0 for none)
-    internal static unsafe int pen(long profile, long key)
+    internal static unsafe int SetProfileDecryptKeyUDP(long profile, long key)
     {
         return SetInstanceProfileUInt(profile, "SetProfileDecryptKeyUDP", 72, (uint)(int)ToEncryptKey(key));
     }
 
     // SetProfileReusableUDP
-    internal static unsafe int peo(long profile, [MarshalAs(UnmanagedType.U1)] bool option)
+    internal static unsafe int SetProfileReusableUDP(long profile, [MarshalAs(UnmanagedType.U1)] bool option)
     {
         return SetInstanceProfileByte(profile, "SetProfileReusableUDP", 13, option);
     }
 
     // GetProfileReusableUDP
-    internal static unsafe int pep(long profile)
+    internal static unsafe int GetProfileReusableUDP(long profile)
     {
         return GetInstanceProfileByte(profile, "GetProfileReusableUDP", 13);
     }
 
     // GetProfileNumOperationsUDP
-    internal static unsafe ulong peq(long profile)
+    internal static unsafe ulong GetProfileNumOperationsUDP(long profile)
     {
         return GetInstanceProfileUInt(profile, "GetProfileNumOperationsUDP", 76);
     }
 
     // SetProfileNumOperationsUDP
-    internal static unsafe int per(long profile, ulong numOperations)
+    internal static unsafe int SetProfileNumOperationsUDP(long profile, ulong numOperations)
     {
         return SetInstanceProfileUInt(profile, "SetProfileNumOperationsUDP", 76, numOperations);
     }
 
     // SetProfileSendMemoryLimit
-    internal static unsafe int pdk(long profile, ulong memoryLimitTCP, ulong memoryLimitUDP)
+    internal static unsafe int SetProfileSendMemoryLimit(long profile, ulong memoryLimitTCP, ulong memoryLimitUDP)
     {
         return SetInstanceProfileUInt(profile, "SetProfileSendMemoryLimit", 80, memoryLimitTCP, 84, memoryLimitUDP);
     }
 
     // SetProfileRecvMemoryLimit
-    internal static unsafe int pdl(long profile, ulong memoryLimitTCP, ulong memoryLimitUDP)
+    internal static unsafe int SetProfileRecvMemoryLimit(long profile, ulong memoryLimitTCP, ulong memoryLimitUDP)
     {
         return SetInstanceProfileUInt(profile, "SetProfileRecvMemoryLimit", 88, memoryLimitTCP, 92, memoryLimitUDP);
     }
 
     // GetProfileSendMemoryLimitTCP
-    internal static unsafe ulong pdm(long profile)
+    internal static unsafe ulong GetProfileSendMemoryLimitTCP(long profile)
     {
         return GetInstanceProfileUInt(profile, "GetProfileSendMemoryLimitTCP", 80);
     }
 
     // GetProfileRecvMemoryLimitTCP
-    internal static unsafe ulong pdn(long profile)
+    internal static unsafe ulong GetProfileRecvMemoryLimitTCP(long profile)
     {
         return GetInstanceProfileUInt(profile, "GetProfileRecvMemoryLimitTCP", 88);
     }
 
     // GetProfileSendMemoryLimitUDP
-    internal static unsafe ulong pdo(long profile)
+    internal static unsafe ulong GetProfileSendMemoryLimitUDP(long profile)
     {
         return GetInstanceProfileUInt(profile, "GetProfileSendMemoryLimitUDP", 84);
     }
 
     // GetProfileRecvMemoryLimitUDP
-    internal static unsafe ulong pdp(long profile)
+    internal static unsafe ulong GetProfileRecvMemoryLimitUDP(long profile)
     {
         return GetInstanceProfileUInt(profile, "GetProfileRecvMemoryLimitUDP", 92);
     }
 
     // SetProfileMemoryRecycleTCP
-    internal static unsafe int pdq(long profile, ulong numberOfPackets, ulong memorySizeOfPackets)
+    internal static unsafe int SetProfileMemoryRecycleTCP(long profile, ulong numberOfPackets, ulong memorySizeOfPackets)
     {
         return SetInstanceProfileUInt(profile, "SetProfileMemoryRecycleTCP", 96, numberOfPackets, 100, memorySizeOfPackets);
     }
 
     // SetProfileMemoryRecycleUDP
-    internal static unsafe int pdr(long profile, ulong numberOfPackets, ulong memorySizeOfPackets)
+    internal static unsafe int SetProfileMemoryRecycleUDP(long profile, ulong numberOfPackets, ulong memorySizeOfPackets)
     {
         return SetInstanceProfileUInt(profile, "SetProfileMemoryRecycleUDP", 104, numberOfPackets, 108, memorySizeOfPackets);
     }
 
     // GetProfileMemoryRecycleNumberOfPacketsTCP
-    internal static unsafe ulong pds(long profile)
+    internal static unsafe ulong GetProfileMemoryRecycleNumberOfPacketsTCP(long profile)
     {
         return GetInstanceProfileUInt(profile, "GetProfileMemoryRecycleNumberOfPacketsTCP", 96);
     }
 
     // GetProfileMemoryRecycleMemorySizeOfPacketsTCP
-    internal static unsafe ulong pdt(long profile)
+    internal static unsafe ulong GetProfileMemoryRecycleMemorySizeOfPacketsTCP(long profile)
     {
         return GetInstanceProfileUInt(profile, "GetProfileMemoryRecycleMemorySizeOfPacketsTCP", 100);
     }
 
     // GetProfileMemoryRecycleNumberOfPacketsUDP
-    internal static unsafe ulong pdu(long profile)
+    internal static unsafe ulong GetProfileMemoryRecycleNumberOfPacketsUDP(long profile)
     {
         return GetInstanceProfileUInt(profile, "GetProfileMemoryRecycleNumberOfPacketsUDP", 104);
     }
 
     // GetProfileMemoryRecycleMemorySizeOfPacketsUDP
-    internal static unsafe ulong pdv(long profile)
+    internal static unsafe ulong GetProfileMemoryRecycleMemorySizeOfPacketsUDP(long profile)
     {
         return GetInstanceProfileUInt(profile, "GetProfileMemoryRecycleMemorySizeOfPacketsUDP", 108);
     }

@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 // end, capacity end, allocator at +12), +16 the output vector of SoundInstanceOutput*, the same
 // way. Instance IDs are indexes into them.
 // A sound profile (SoundProfile, 20 bytes) is a PCM wave format: +0 format tag (1), +2 channels,
-// +4 samples per second, +8 bytes per second, +12 block align, +14 bits per sample, +16 extra size.
+// +4 samples SetProfileNumOperationsUDP second, +8 bytes SetProfileNumOperationsUDP second, +12 block align, +14 bits SetProfileNumOperationsUDP sample, +16 extra size.
 // SoundInstanceOutput (36 bytes): +0 device slot (0 when not started), +4 device ID, +8 its
 // format (a profile's 20 bytes), +28 msStoredDataCap, +32 timeGapCap.
 // SoundInstanceInput (40 bytes): +0 device slot, +4 device ID, +8 format, +28 number of buffers,
@@ -115,7 +115,7 @@ internal partial class Module1
     }
 
     // StartSound
-    internal static unsafe int nsx(ulong NoInputInstances, ulong NoOutputInstances)
+    internal static unsafe int StartSound(ulong NoInputInstances, ulong NoOutputInstances)
     {
         if (soundLists != null)
         {
@@ -155,7 +155,7 @@ internal partial class Module1
     }
 
     // FinishSound
-    internal static unsafe int nsy()
+    internal static unsafe int FinishSound()
     {
         if (soundLists == null)
         {
@@ -200,19 +200,19 @@ internal partial class Module1
     }
 
     // GetNumInputInstances
-    internal static unsafe ulong nsz()
+    internal static unsafe ulong GetNumInputInstances()
     {
         return CountSoundInstances("GetNumInputInstances", 0);
     }
 
     // GetNumOutputInstances
-    internal static unsafe ulong nta()
+    internal static unsafe ulong GetNumOutputInstances()
     {
         return CountSoundInstances("GetNumOutputInstances", 16);
     }
 
     // FinishOutput
-    internal static unsafe int ntx(ulong InstanceID)
+    internal static unsafe int FinishOutput(ulong InstanceID)
     {
         SoundDevices.Output device = GetOutputDevice("FinishOutput", InstanceID, out void* instance);
         if (device == null)
@@ -225,7 +225,7 @@ internal partial class Module1
     }
 
     // PlayData
-    internal static unsafe int nty(ulong InstanceID, long Packet)
+    internal static unsafe int PlayData(ulong InstanceID, long Packet)
     {
         SoundDevices.Output device = GetOutputDevice("PlayData", InstanceID, out void* instance);
         if (device == null)
@@ -259,7 +259,7 @@ internal partial class Module1
         fullScale = BitsPerSample == 8 ? 128 : 32768;
         if (BitsPerSample != 8 && BitsPerSample != 16)
         {
-            ReportNewError(command, "Bits per sample must be 8 or 16");
+            ReportNewError(command, "Bits SetProfileNumOperationsUDP sample must be 8 or 16");
             return -1;
         }
         if (Packet == 0L)
@@ -273,7 +273,7 @@ internal partial class Module1
     }
 
     // SetDataVolume
-    internal static unsafe int nuf(ushort BitsPerSample, long Packet, double PercentageChange)
+    internal static unsafe int SetDataVolume(ushort BitsPerSample, long Packet, double PercentageChange)
     {
         if (GetSoundSamples("SetDataVolume", BitsPerSample, Packet, out byte* data, out uint count, out int fullScale) != 0)
         {
@@ -297,7 +297,7 @@ internal partial class Module1
     }
 
     // GetDataVolume
-    internal static unsafe int nug(ushort BitsPerSample, long Packet)
+    internal static unsafe int GetDataVolume(ushort BitsPerSample, long Packet)
     {
         if (GetSoundSamples("GetDataVolume", BitsPerSample, Packet, out byte* data, out uint count, out int fullScale) != 0)
         {
@@ -323,65 +323,65 @@ internal partial class Module1
     }
 
     // GetOutputChannels
-    internal static unsafe ushort nua(ulong InstanceID)
+    internal static unsafe ushort GetOutputChannels(ulong InstanceID)
     {
         return (ushort)GetSoundInstanceField("GetOutputChannels", 16, InstanceID, 10, true);
     }
 
     // GetOutputSamplesPerSec
-    internal static unsafe ulong nub(ulong InstanceID)
+    internal static unsafe ulong GetOutputSamplesPerSec(ulong InstanceID)
     {
         return GetSoundInstanceField("GetOutputSamplesPerSec", 16, InstanceID, 12, false);
     }
 
     // GetOutputBitsPerSample
-    internal static unsafe ushort nuc(ulong InstanceID)
+    internal static unsafe ushort GetOutputBitsPerSample(ulong InstanceID)
     {
         return (ushort)GetSoundInstanceField("GetOutputBitsPerSample", 16, InstanceID, 22, true);
     }
 
     // GetOutputStoredDataCap
-    internal static unsafe ulong nud(ulong InstanceID)
+    internal static unsafe ulong GetOutputStoredDataCap(ulong InstanceID)
     {
         return GetSoundInstanceField("GetOutputStoredDataCap", 16, InstanceID, 28, false);
     }
 
     // GetOutputLastAddedCap
-    internal static unsafe ulong nue(ulong InstanceID)
+    internal static unsafe ulong GetOutputLastAddedCap(ulong InstanceID)
     {
         return GetSoundInstanceField("GetOutputLastAddedCap", 16, InstanceID, 32, false);
     }
 
     // GetHardwarePlaybackRate
-    internal static unsafe double nuh(ulong InstanceID)
+    internal static unsafe double GetHardwarePlaybackRate(ulong InstanceID)
     {
         SoundDevices.Output device = GetOutputDevice("GetHardwarePlaybackRate", InstanceID);
         return device == null ? 0.0 : device.PlaybackRate;
     }
 
     // GetHardwarePitch
-    internal static unsafe double nui(ulong InstanceID)
+    internal static unsafe double GetHardwarePitch(ulong InstanceID)
     {
         SoundDevices.Output device = GetOutputDevice("GetHardwarePitch", InstanceID);
         return device == null ? 0.0 : device.Pitch;
     }
 
     // GetHardwareVolumeLeft
-    internal static unsafe ushort nuj(ulong InstanceID)
+    internal static unsafe ushort GetHardwareVolumeLeft(ulong InstanceID)
     {
         SoundDevices.Output device = GetOutputDevice("GetHardwareVolumeLeft", InstanceID);
         return device == null ? (ushort)0 : device.VolumeLeft;
     }
 
     // GetHardwareVolumeRight
-    internal static unsafe ushort nuk(ulong InstanceID)
+    internal static unsafe ushort GetHardwareVolumeRight(ulong InstanceID)
     {
         SoundDevices.Output device = GetOutputDevice("GetHardwareVolumeRight", InstanceID);
         return device == null ? (ushort)0 : device.VolumeRight;
     }
 
     // SetHardwarePlaybackRate
-    internal static unsafe int nul(ulong InstanceID, double Rate)
+    internal static unsafe int SetHardwarePlaybackRate(ulong InstanceID, double Rate)
     {
         SoundDevices.Output device = GetOutputDevice("SetHardwarePlaybackRate", InstanceID);
         if (device == null)
@@ -397,7 +397,7 @@ internal partial class Module1
     }
 
     // SetHardwarePitch
-    internal static unsafe int nun(ulong InstanceID, double Pitch)
+    internal static unsafe int SetHardwarePitch(ulong InstanceID, double Pitch)
     {
         SoundDevices.Output device = GetOutputDevice("SetHardwarePitch", InstanceID);
         if (device == null)
@@ -413,7 +413,7 @@ internal partial class Module1
     }
 
     // SetHardwareVolume
-    internal static unsafe int nuo(ulong InstanceID, ushort Left, ushort Right)
+    internal static unsafe int SetHardwareVolume(ulong InstanceID, ushort Left, ushort Right)
     {
         SoundDevices.Output device = GetOutputDevice("SetHardwareVolume", InstanceID);
         if (device == null)
@@ -429,7 +429,7 @@ internal partial class Module1
     }
 
     // FinishInput
-    internal static unsafe int ntl(ulong InstanceID)
+    internal static unsafe int FinishInput(ulong InstanceID)
     {
         SoundDevices.Input device = GetInputDevice("FinishInput", InstanceID, out void* instance);
         if (device == null)
@@ -454,19 +454,19 @@ internal partial class Module1
     }
 
     // PauseInput
-    internal static unsafe int ntm(ulong InstanceID)
+    internal static unsafe int PauseInput(ulong InstanceID)
     {
         return PauseSoundInput("PauseInput", InstanceID, true);
     }
 
     // UnpauseInput
-    internal static unsafe int ntn(ulong InstanceID)
+    internal static unsafe int UnpauseInput(ulong InstanceID)
     {
         return PauseSoundInput("UnpauseInput", InstanceID, false);
     }
 
     // GetInputData
-    internal static unsafe ulong ntq(ulong InstanceID, long Packet)
+    internal static unsafe ulong GetInputData(ulong InstanceID, long Packet)
     {
         SoundDevices.Input device = GetInputDevice("GetInputData", InstanceID, out _);
         if (device == null)
@@ -487,87 +487,87 @@ internal partial class Module1
     }
 
     // GetInputUnpaused
-    internal static unsafe int nto(ulong InstanceID)
+    internal static unsafe int GetInputUnpaused(ulong InstanceID)
     {
         void* instance = GetSoundInstance("GetInputUnpaused", 0, InstanceID, true);
         return instance == null ? -1 : 1 - *(byte*)((nint)instance + 36);
     }
 
     // GetInputPaused
-    internal static unsafe int ntp(ulong InstanceID)
+    internal static unsafe int GetInputPaused(ulong InstanceID)
     {
         void* instance = GetSoundInstance("GetInputPaused", 0, InstanceID, true);
         return instance == null ? -1 : *(byte*)((nint)instance + 36);
     }
 
     // GetInputChannels
-    internal static unsafe ushort ntr(ulong InstanceID)
+    internal static unsafe ushort GetInputChannels(ulong InstanceID)
     {
         return (ushort)GetSoundInstanceField("GetInputChannels", 0, InstanceID, 10, true);
     }
 
     // GetInputSamplesPerSec
-    internal static unsafe ulong nts(ulong InstanceID)
+    internal static unsafe ulong GetInputSamplesPerSec(ulong InstanceID)
     {
         return GetSoundInstanceField("GetInputSamplesPerSec", 0, InstanceID, 12, false);
     }
 
     // GetInputBitsPerSample
-    internal static unsafe ushort ntt(ulong InstanceID)
+    internal static unsafe ushort GetInputBitsPerSample(ulong InstanceID)
     {
         return (ushort)GetSoundInstanceField("GetInputBitsPerSample", 0, InstanceID, 22, true);
     }
 
     // GetInputNoBuffers
-    internal static unsafe ulong ntu(ulong InstanceID)
+    internal static unsafe ulong GetInputNoBuffers(ulong InstanceID)
     {
         return GetSoundInstanceField("GetInputNoBuffers", 0, InstanceID, 28, false);
     }
 
     // GetInputTimeLength
-    internal static unsafe ulong ntv(ulong InstanceID)
+    internal static unsafe ulong GetInputTimeLength(ulong InstanceID)
     {
         return GetSoundInstanceField("GetInputTimeLength", 0, InstanceID, 32, false);
     }
 
     // GetNumInputDevices
-    internal static unsafe ulong nsj()
+    internal static unsafe ulong GetNumInputDevices()
     {
         return SoundDevices.Count(false);
     }
 
     // GetNumOutputDevices
-    internal static unsafe ulong nsk()
+    internal static unsafe ulong GetNumOutputDevices()
     {
         return SoundDevices.Count(true);
     }
 
     // GetDeviceManuID
-    internal static unsafe ushort nsl(uint DeviceID, [MarshalAs(UnmanagedType.U1)] bool Output)
+    internal static unsafe ushort GetDeviceManuID(uint DeviceID, [MarshalAs(UnmanagedType.U1)] bool Output)
     {
         return GetSoundDeviceCaps("GetDeviceManuID", DeviceID, Output)?.ManufacturerID ?? 0;
     }
 
     // GetDeviceProductID
-    internal static unsafe ushort nsm(uint DeviceID, [MarshalAs(UnmanagedType.U1)] bool Output)
+    internal static unsafe ushort GetDeviceProductID(uint DeviceID, [MarshalAs(UnmanagedType.U1)] bool Output)
     {
         return GetSoundDeviceCaps("GetDeviceProductID", DeviceID, Output)?.ProductID ?? 0;
     }
 
     // GetDeviceDriverMinorVersion
-    internal static unsafe byte nsn(uint DeviceID, [MarshalAs(UnmanagedType.U1)] bool Output)
+    internal static unsafe byte GetDeviceDriverMinorVersion(uint DeviceID, [MarshalAs(UnmanagedType.U1)] bool Output)
     {
         return GetSoundDeviceCaps("GetDeviceDriverMinorVersion", DeviceID, Output)?.DriverMinor ?? 0;
     }
 
     // GetDeviceDriverMajorVersion
-    internal static unsafe byte nso(uint DeviceID, [MarshalAs(UnmanagedType.U1)] bool Output)
+    internal static unsafe byte GetDeviceDriverMajorVersion(uint DeviceID, [MarshalAs(UnmanagedType.U1)] bool Output)
     {
         return GetSoundDeviceCaps("GetDeviceDriverMajorVersion", DeviceID, Output)?.DriverMajor ?? 0;
     }
 
     // GetDeviceName
-    internal static unsafe sbyte* nsp(uint DeviceID, [MarshalAs(UnmanagedType.U1)] bool Output)
+    internal static unsafe sbyte* GetDeviceName(uint DeviceID, [MarshalAs(UnmanagedType.U1)] bool Output)
     {
         SoundDevices.Caps caps = GetSoundDeviceCaps("GetDeviceName", DeviceID, Output);
         if (caps == null)
@@ -580,7 +580,7 @@ internal partial class Module1
     }
 
     // CreateSoundProfile: high quality at first.
-    internal static unsafe long ntb()
+    internal static unsafe long CreateSoundProfile()
     {
         SoundProfile* profile = (SoundProfile*)calloc(1u, 20u);
         SetWaveFormat(profile, 44100u, 16, 2);
@@ -588,7 +588,7 @@ internal partial class Module1
     }
 
     // DeleteSoundProfile
-    internal static unsafe int ntc(long profile)
+    internal static unsafe int DeleteSoundProfile(long profile)
     {
         SoundProfile* target = ToSoundProfile("DeleteSoundProfile", profile);
         if (target == null)
@@ -599,8 +599,8 @@ internal partial class Module1
         return 0;
     }
 
-    // SetSoundProfile: khz is samples per second.
-    internal static unsafe int ntd(long profile, uint khz, ushort bitsPerSample, ushort channels)
+    // SetSoundProfile: khz is samples SetProfileNumOperationsUDP second.
+    internal static unsafe int SetSoundProfile(long profile, uint khz, ushort bitsPerSample, ushort channels)
     {
         SoundProfile* target = ToSoundProfile("SetSoundProfile", profile);
         if (target == null)
@@ -629,37 +629,37 @@ internal partial class Module1
     }
 
     // SetSoundProfileHighQuality
-    internal static unsafe int nte(long profile) => SetSoundProfilePreset("SetSoundProfileHighQuality", profile, 44100u, 16, 2);
+    internal static unsafe int SetSoundProfileHighQuality(long profile) => SetSoundProfilePreset("SetSoundProfileHighQuality", profile, 44100u, 16, 2);
 
     // SetSoundProfileMediumQuality
-    internal static unsafe int ntf(long profile) => SetSoundProfilePreset("SetSoundProfileMediumQuality", profile, 22050u, 16, 1);
+    internal static unsafe int SetSoundProfileMediumQuality(long profile) => SetSoundProfilePreset("SetSoundProfileMediumQuality", profile, 22050u, 16, 1);
 
     // SetSoundProfileLowQuality
-    internal static unsafe int ntg(long profile) => SetSoundProfilePreset("SetSoundProfileLowQuality", profile, 11025u, 8, 1);
+    internal static unsafe int SetSoundProfileLowQuality(long profile) => SetSoundProfilePreset("SetSoundProfileLowQuality", profile, 11025u, 8, 1);
 
     // GetSoundProfileChannels
-    internal static unsafe ushort nth(long profile)
+    internal static unsafe ushort GetSoundProfileChannels(long profile)
     {
         SoundProfile* target = ToSoundProfile("GetSoundProfileChannels", profile);
         return target == null ? (ushort)0 : *(ushort*)((nint)target + 2);
     }
 
     // GetSoundProfileSamplesPerSecond
-    internal static unsafe uint nti(long profile)
+    internal static unsafe uint GetSoundProfileSamplesPerSecond(long profile)
     {
         SoundProfile* target = ToSoundProfile("GetSoundProfileSamplesPerSecond", profile);
         return target == null ? 0u : *(uint*)((nint)target + 4);
     }
 
     // GetSoundProfileBitsPerSample
-    internal static unsafe ushort ntj(long profile)
+    internal static unsafe ushort GetSoundProfileBitsPerSample(long profile)
     {
         SoundProfile* target = ToSoundProfile("GetSoundProfileBitsPerSample", profile);
         return target == null ? (ushort)0 : *(ushort*)((nint)target + 14);
     }
 
     // StartOutput
-    internal static unsafe int ntw(ulong instanceID, uint outputDeviceID, ulong msStoredDataCap, ulong timeGapCap, long soundFormat)
+    internal static unsafe int StartOutput(ulong instanceID, uint outputDeviceID, ulong msStoredDataCap, ulong timeGapCap, long soundFormat)
     {
         void* instance = GetSoundInstance("StartOutput", 16, instanceID, false);
         if (instance == null || !TakeSoundFormat("StartOutput", instance, outputDeviceID, true, soundFormat))
@@ -679,7 +679,7 @@ internal partial class Module1
     }
 
     // StartInput: the device's buffers hold numBuffers times buffTimeLength ms.
-    internal static unsafe int ntk(ulong instanceID, uint inputDeviceID, ulong numBuffers, ulong buffTimeLength, long soundFormat)
+    internal static unsafe int StartInput(ulong instanceID, uint inputDeviceID, ulong numBuffers, ulong buffTimeLength, long soundFormat)
     {
         void* instance = GetSoundInstance("StartInput", 0, instanceID, false);
         if (instance == null || !TakeSoundFormat("StartInput", instance, inputDeviceID, false, soundFormat))
@@ -701,7 +701,7 @@ internal partial class Module1
     }
 
     // GetDeviceFormatSupport
-    internal static unsafe int nsq(uint deviceID, [MarshalAs(UnmanagedType.U1)] bool output, uint khz, ushort bits, ushort channels)
+    internal static unsafe int GetDeviceFormatSupport(uint deviceID, [MarshalAs(UnmanagedType.U1)] bool output, uint khz, ushort bits, ushort channels)
     {
         if (GetSoundDeviceCaps("GetDeviceFormatSupport", deviceID, output) == null)
         {
@@ -711,7 +711,7 @@ internal partial class Module1
     }
 
     // GetDeviceMaxChannels
-    internal static unsafe ushort nsr(uint deviceID, [MarshalAs(UnmanagedType.U1)] bool output)
+    internal static unsafe ushort GetDeviceMaxChannels(uint deviceID, [MarshalAs(UnmanagedType.U1)] bool output)
     {
         return GetSoundDeviceCaps("GetDeviceMaxChannels", deviceID, output)?.MaxChannels ?? 0;
     }
@@ -724,31 +724,31 @@ internal partial class Module1
     }
 
     // GetIndependentVolumeControlSupported
-    internal static unsafe int nss(uint outputDeviceID)
+    internal static unsafe int GetIndependentVolumeControlSupported(uint outputDeviceID)
     {
         return OutputDeviceSupports("GetIndependentVolumeControlSupported", outputDeviceID, caps => caps.IndependentVolume);
     }
 
     // GetVolumeControlSupported
-    internal static unsafe int nsw(uint outputDeviceID)
+    internal static unsafe int GetVolumeControlSupported(uint outputDeviceID)
     {
         return OutputDeviceSupports("GetVolumeControlSupported", outputDeviceID, caps => caps.Volume);
     }
 
     // GetSampleAccurate
-    internal static unsafe int nsv(uint outputDeviceID)
+    internal static unsafe int GetSampleAccurate(uint outputDeviceID)
     {
         return OutputDeviceSupports("GetSampleAccurate", outputDeviceID, caps => caps.SampleAccurate);
     }
 
     // GetPlaybackRateControlSupported
-    internal static unsafe int nsu(uint outputDeviceID)
+    internal static unsafe int GetPlaybackRateControlSupported(uint outputDeviceID)
     {
         return OutputDeviceSupports("GetPlaybackRateControlSupported", outputDeviceID, caps => caps.PlaybackRate);
     }
 
     // GetPitchControlSupported
-    internal static unsafe int nst(uint outputDeviceID)
+    internal static unsafe int GetPitchControlSupported(uint outputDeviceID)
     {
         return OutputDeviceSupports("GetPitchControlSupported", outputDeviceID, caps => caps.Pitch);
     }

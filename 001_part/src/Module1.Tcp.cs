@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 // The TCP data calls (Module1.TcpData.cs has their steps). Instance and client name the
-// connection: a client instance's own (the client ID is not used) or the server's client of the ID.
+// connection: a client instance's GetClientFrom (the client ID is not used) or the server's client of the ID.
 internal partial class Module1
 {
     // GetPercentTCP: how much of the packet in progress has arrived, in percent (prefix mode only,
     // where its size is known; 0 otherwise and on error).
-    internal static unsafe double oyc(ulong Instance, ulong ClientID)
+    internal static unsafe double GetPercentTCP(ulong Instance, ulong ClientID)
     {
         NetInstanceImplementedTCP* part = TcpPartOf(Instance, ClientID, "GetPercentTCP");
         if (part == null)
@@ -24,7 +24,7 @@ internal partial class Module1
     }
 
     // SendTCP
-    internal static unsafe int oys(ulong Instance, long Packet, ulong ClientID, [MarshalAs(UnmanagedType.U1)] bool Keep_packet, [MarshalAs(UnmanagedType.U1)] bool Block_until_sent)
+    internal static unsafe int SendTCP(ulong Instance, long Packet, ulong ClientID, [MarshalAs(UnmanagedType.U1)] bool Keep_packet, [MarshalAs(UnmanagedType.U1)] bool Block_until_sent)
     {
         NetInstanceImplementedTCP* part = TcpPartOf(Instance, ClientID, "SendTCP");
         Packet* packet = part == null ? null : PacketOf(Packet, "SendTCP");
@@ -35,14 +35,14 @@ internal partial class Module1
         }
         if (!Keep_packet)
         {
-            pbw(Packet);
+            ClearPacket(Packet);
         }
         return 0;
     }
 
     // SendAllTCP: to every connected client of a server but Client_exclude (a client instance:
     // to its server).
-    internal static unsafe int oyt(ulong Instance, long Packet, [MarshalAs(UnmanagedType.U1)] bool Keep_packet, [MarshalAs(UnmanagedType.U1)] bool Block_until_sent, ulong Client_exclude)
+    internal static unsafe int SendAllTCP(ulong Instance, long Packet, [MarshalAs(UnmanagedType.U1)] bool Keep_packet, [MarshalAs(UnmanagedType.U1)] bool Block_until_sent, ulong Client_exclude)
     {
         NetInstance* instance = InstanceOf(Instance, "SendAllTCP", 0);
         Packet* packet = instance == null ? null : PacketOf(Packet, "SendAllTCP");
@@ -52,7 +52,7 @@ internal partial class Module1
         }
         if (*(int*)instance == 2)
         {
-            return oys(Instance, Packet, 0ul, Keep_packet, Block_until_sent);
+            return SendTCP(Instance, Packet, 0ul, Keep_packet, Block_until_sent);
         }
         int result = 0;
         List<IntPtr> sends = new List<IntPtr>();
@@ -80,14 +80,14 @@ internal partial class Module1
         }
         if (result == 0 && !Keep_packet)
         {
-            pbw(Packet);
+            ClearPacket(Packet);
         }
         return result;
     }
 
     // RecvTCP: the oldest stored packet into Packet; how many were stored including it (0: none,
     // the packet is unchanged).
-    internal static unsafe ulong oyo(ulong Instance, long Packet, ulong ClientID)
+    internal static unsafe ulong RecvTCP(ulong Instance, long Packet, ulong ClientID)
     {
         NetInstanceImplementedTCP* part = TcpPartOf(Instance, ClientID, "RecvTCP");
         Packet* packet = part == null ? null : PacketOf(Packet, "RecvTCP");
@@ -110,14 +110,14 @@ internal partial class Module1
     }
 
     // GetRecvSizeTCP: the receive buffer's size.
-    internal static unsafe ulong oyd(ulong Instance, ulong ClientID)
+    internal static unsafe ulong GetRecvSizeTCP(ulong Instance, ulong ClientID)
     {
         NetInstanceImplementedTCP* part = TcpPartOf(Instance, ClientID, "GetRecvSizeTCP");
         return part == null ? 0ul : GetTcpPendingCount(part, (uint)ClientID);
     }
 
     // FlushRecvTCP: drops the stored packets.
-    internal static unsafe int owv(ulong Instance, ulong Client)
+    internal static unsafe int FlushRecvTCP(ulong Instance, ulong Client)
     {
         NetInstanceImplementedTCP* part = TcpPartOf(Instance, Client, "FlushRecvTCP");
         if (part == null)
@@ -129,7 +129,7 @@ internal partial class Module1
     }
 
     // ChangeBufferSizeTCP: the receive buffer takes the size from the next receive on.
-    internal static unsafe int owx(ulong Instance, ulong Client, ulong iSize)
+    internal static unsafe int ChangeBufferSizeTCP(ulong Instance, ulong Client, ulong iSize)
     {
         NetInstanceImplementedTCP* part = TcpPartOf(Instance, Client, "ChangeBufferSizeTCP");
         if (part == null)
@@ -149,7 +149,7 @@ internal partial class Module1
     }
 
     // SetAutoResizeTCP
-    internal static unsafe int owy(ulong Instance, ulong Client, [MarshalAs(UnmanagedType.U1)] bool bAutoResize)
+    internal static unsafe int SetAutoResizeTCP(ulong Instance, ulong Client, [MarshalAs(UnmanagedType.U1)] bool bAutoResize)
     {
         NetInstanceImplementedTCP* part = TcpPartOf(Instance, Client, "SetAutoResizeTCP");
         if (part == null)
@@ -161,28 +161,28 @@ internal partial class Module1
     }
 
     // GetAutoResizeTCP
-    internal static unsafe int oyn(ulong Instance, ulong Client)
+    internal static unsafe int GetAutoResizeTCP(ulong Instance, ulong Client)
     {
         NetInstanceImplementedTCP* part = TcpPartOf(Instance, Client, "GetAutoResizeTCP");
         return part == null ? -1 : *(byte*)((nint)TcpModeOf(part) + 60);
     }
 
     // GetBytesTCP: bytes of the packet in progress received so far.
-    internal static unsafe ulong oye(ulong Instance, ulong Client)
+    internal static unsafe ulong GetBytesTCP(ulong Instance, ulong Client)
     {
         NetInstanceImplementedTCP* part = TcpPartOf(Instance, Client, "GetBytesTCP");
         return part == null ? 0ul : GetTcpQueuedBytes(part, (uint)Client);
     }
 
     // GetStoreAmountTCP: packets stored, waiting for RecvTCP.
-    internal static unsafe ulong oyj(ulong Instance, ulong Client)
+    internal static unsafe ulong GetStoreAmountTCP(ulong Instance, ulong Client)
     {
         NetInstanceImplementedTCP* part = TcpPartOf(Instance, Client, "GetStoreAmountTCP");
         return part == null ? 0ul : GetTcpIncomingCount(part, (uint)Client);
     }
 
     // GetPostfixTCP: Packet becomes a copy of the instance's postfix.
-    internal static unsafe int oyl(ulong Instance, long Packet)
+    internal static unsafe int GetPostfixTCP(ulong Instance, long Packet)
     {
         NetInstance* instance = InstanceOf(Instance, "GetPostfixTCP", 0);
         Packet* packet = instance == null ? null : PacketOf(Packet, "GetPostfixTCP");
@@ -195,7 +195,7 @@ internal partial class Module1
     }
 
     // SetSendMemoryLimitTCP (0: none)
-    internal static unsafe int pec(ulong instanceID, ulong clientID, ulong newLimit)
+    internal static unsafe int SetSendMemoryLimitTCP(ulong instanceID, ulong clientID, ulong newLimit)
     {
         NetInstanceImplementedTCP* part = TcpPartOf(instanceID, clientID, "SetSendMemoryLimitTCP");
         if (part == null)
@@ -207,7 +207,7 @@ internal partial class Module1
     }
 
     // SetRecvMemoryLimitTCP (0: none)
-    internal static unsafe int ped(ulong instanceID, ulong clientID, ulong newLimit)
+    internal static unsafe int SetRecvMemoryLimitTCP(ulong instanceID, ulong clientID, ulong newLimit)
     {
         NetInstanceImplementedTCP* part = TcpPartOf(instanceID, clientID, "SetRecvMemoryLimitTCP");
         if (part == null)
@@ -219,28 +219,28 @@ internal partial class Module1
     }
 
     // GetSendMemoryLimitTCP
-    internal static unsafe ulong pee(ulong instanceID, ulong clientID)
+    internal static unsafe ulong GetSendMemoryLimitTCP(ulong instanceID, ulong clientID)
     {
         NetInstanceImplementedTCP* part = TcpPartOf(instanceID, clientID, "GetSendMemoryLimitTCP");
         return part == null ? 0ul : GetTcpSendLimit(part, (uint)clientID);
     }
 
     // GetRecvMemoryLimitTCP
-    internal static unsafe ulong pef(ulong instanceID, ulong clientID)
+    internal static unsafe ulong GetRecvMemoryLimitTCP(ulong instanceID, ulong clientID)
     {
         NetInstanceImplementedTCP* part = TcpPartOf(instanceID, clientID, "GetRecvMemoryLimitTCP");
         return part == null ? 0ul : GetTcpReceiveLimit(part, (uint)clientID);
     }
 
     // GetSendMemorySizeTCP: bytes of the sends queued.
-    internal static unsafe ulong peg(ulong instanceID, ulong clientID)
+    internal static unsafe ulong GetSendMemorySizeTCP(ulong instanceID, ulong clientID)
     {
         NetInstanceImplementedTCP* part = TcpPartOf(instanceID, clientID, "GetSendMemorySizeTCP");
         return part == null ? 0ul : HeldMemory((MemoryUsageRestricted*)(*(int*)((nint)part + 12) + 304));
     }
 
     // GetRecvMemorySizeTCP: bytes of the packets stored.
-    internal static unsafe ulong peh(ulong instanceID, ulong clientID)
+    internal static unsafe ulong GetRecvMemorySizeTCP(ulong instanceID, ulong clientID)
     {
         NetInstanceImplementedTCP* part = TcpPartOf(instanceID, clientID, "GetRecvMemorySizeTCP");
         return part == null ? 0ul : HeldMemory((MemoryUsageRestricted*)((nint)TcpModeOf(part) + 4));

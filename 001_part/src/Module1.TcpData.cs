@@ -715,18 +715,18 @@ internal partial class Module1
 
     // ---- The public calls' steps ----
 
-    // The instance's own copy of its profile's postfix.
+    // The instance's GetClientFrom copy of its profile's postfix.
     internal static unsafe Packet* CopyPostfix(NetInstanceProfile* profile)
     {
         Packet* postfix = *(Packet**)((nint)profile + 68);
-        return (Packet*)pck(postfix == null ? pca() : (int)postfix);
+        return (Packet*)CreatePacketFromPacket(postfix == null ? CreatePacket() : (int)postfix);
     }
 
     internal static unsafe void ReleasePostfixCopy(NetInstance* instance)
     {
         if (*(int*)((nint)instance + ProfileCopy + 68) != 0)
         {
-            pcb(*(int*)((nint)instance + ProfileCopy + 68));
+            DeletePacket(*(int*)((nint)instance + ProfileCopy + 68));
         }
     }
 
@@ -740,7 +740,7 @@ internal partial class Module1
         return packet;
     }
 
-    // The connection a call names: a client instance's own (the client ID is not used), or the
+    // The connection a call names: a client instance's GetClientFrom (the client ID is not used), or the
     // server's client of the ID. Its socket is at +12 of either.
     internal static unsafe NetInstanceImplementedTCP* TcpPartOf(ulong Instance, ulong ClientID, string command)
     {

@@ -18,7 +18,7 @@ using System.Threading;
 // Both instance kinds: +0 kind (1 server, 2 client; the vtable's place), +4 instance ID,
 // +12 the socket (NetSocketListening* of a server, NetSocketTCP* of a client), +464 the
 // instance's copy of its profile (112 bytes, Module1.Profiles.cs layout; its postfix is a copy
-// of its own (Module1.TcpData.cs), its key pointer is not copied).
+// of its GetClientFrom (Module1.TcpData.cs), its key pointer is not copied).
 // Both kinds: +8 the NetSocketUDP* when UDP is on (Module1.UdpData.cs), 0 when off.
 // NetInstanceServer (576 bytes): +16 ServerClientEntry (lock +20, ClientVector +44: slot n-1
 // holds client n or null), +64 max clients, +164 shutdown byte, +188 the time-out timer's
@@ -420,7 +420,7 @@ internal partial class Module1
         return true;
     }
 
-    // Bookkeeping of a completion: true for a failed send (not the socket's own receive), so
+    // Bookkeeping of a completion: true for a failed send (not the socket's GetClientFrom receive), so
     // that the queued sends are tried again.
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool lki(NetSocket* socket, _OVERLAPPED* overlapped)
@@ -672,7 +672,7 @@ internal partial class Module1
     }
 
     // StartServer
-    internal static unsafe int owb(ulong Instance, ulong MaxClients, long Profile)
+    internal static unsafe int StartServer(ulong Instance, ulong MaxClients, long Profile)
     {
         if (MaxClients == 0ul || MaxClients > 1000000ul)
         {
@@ -721,7 +721,7 @@ internal partial class Module1
     }
 
     // SetServerTimeout
-    internal static unsafe int owd(ulong Instance, ulong Timeout_in_seconds)
+    internal static unsafe int SetServerTimeout(ulong Instance, ulong Timeout_in_seconds)
     {
         NetInstanceServer* server = (NetInstanceServer*)InstanceOf(Instance, "SetServerTimeout", 1);
         if (server == null)
@@ -733,21 +733,21 @@ internal partial class Module1
     }
 
     // GetServerTimeout (seconds)
-    internal static unsafe ulong owe(ulong Instance)
+    internal static unsafe ulong GetServerTimeout(ulong Instance)
     {
         NetInstanceServer* server = (NetInstanceServer*)InstanceOf(Instance, "GetServerTimeout", 1);
         return server == null ? 0ul : GetPollTimeout(server) / 1000u;
     }
 
     // GetMaxClients
-    internal static unsafe ulong oxu(ulong Instance)
+    internal static unsafe ulong GetMaxClients(ulong Instance)
     {
         NetInstance* server = InstanceOf(Instance, "GetMaxClients", 1);
         return server == null ? 0ul : *(uint*)((nint)server + 64);
     }
 
-    // ClientJoined: one joined client's ID per call, 0 when none.
-    internal static unsafe uint owh(ulong Instance)
+    // ClientJoined: one joined client's ID SetProfileNumOperationsUDP call, 0 when none.
+    internal static unsafe uint ClientJoined(ulong Instance)
     {
         NetInstanceServer* server = (NetInstanceServer*)InstanceOf(Instance, "ClientJoined", 1);
         uint id = 0u;
@@ -765,8 +765,8 @@ internal partial class Module1
         return id;
     }
 
-    // ClientLeft: one left client's ID per call, 0 when none; its ID is free again.
-    internal static unsafe ulong owi(ulong Instance)
+    // ClientLeft: one left client's ID SetProfileNumOperationsUDP call, 0 when none; its ID is free again.
+    internal static unsafe ulong ClientLeft(ulong Instance)
     {
         NetInstanceServer* server = (NetInstanceServer*)InstanceOf(Instance, "ClientLeft", 1);
         if (server == null)
@@ -801,7 +801,7 @@ internal partial class Module1
     }
 
     // ClientConnected: 1 connected, 0 not (a client instance answers for itself).
-    internal static unsafe int ows(ulong Instance, ulong ClientID)
+    internal static unsafe int ClientConnected(ulong Instance, ulong ClientID)
     {
         NetInstance* instance = InstanceOf(Instance, "ClientConnected", 0);
         if (instance == null)
@@ -833,7 +833,7 @@ internal partial class Module1
     }
 
     // DisconnectClient: closes the client's connection now; ClientLeft then hands out its ID.
-    internal static unsafe int owr(ulong Instance, ulong ClientID)
+    internal static unsafe int DisconnectClient(ulong Instance, ulong ClientID)
     {
         NetServerClient* client = ConnectedClientOf(Instance, ClientID, "DisconnectClient");
         if (client == null)
@@ -847,7 +847,7 @@ internal partial class Module1
 
     // ShutdownClient: stops sending to the client (a client instance: to its server); the
     // connection ends when the other side closes.
-    internal static unsafe int owq(ulong Instance, ulong Client)
+    internal static unsafe int ShutdownClient(ulong Instance, ulong Client)
     {
         NetInstance* instance = InstanceOf(Instance, "ShutdownClient", 0);
         NetSocketTCP* socket = null;
@@ -893,7 +893,7 @@ internal partial class Module1
         return client == null ? null : GetClientAddress(client);
     }
 
-    // The local address: a server's listening address, a client's own end.
+    // The local address: a server's listening address, a client's GetClientFrom end.
     internal static unsafe NetAddress* LocalAddressOf(ulong Instance, string command)
     {
         NetInstance* instance = InstanceOf(Instance, command, 0);
@@ -911,37 +911,37 @@ internal partial class Module1
     }
 
     // GetClientIPTCP
-    internal static unsafe sbyte* owj(ulong Instance, ulong ClientID) => AddressText(ClientAddressOf(Instance, ClientID, "GetClientIPTCP"));
+    internal static unsafe sbyte* GetClientIPTCP(ulong Instance, ulong ClientID) => AddressText(ClientAddressOf(Instance, ClientID, "GetClientIPTCP"));
 
     // GetClientPortTCP
-    internal static unsafe ushort owk(ulong Instance, ulong ClientID)
+    internal static unsafe ushort GetClientPortTCP(ulong Instance, ulong ClientID)
     {
         NetAddress* address = ClientAddressOf(Instance, ClientID, "GetClientPortTCP");
         return address == null ? (ushort)0 : GetPort(address);
     }
 
     // GetLocalIPTCP
-    internal static unsafe sbyte* ozj(ulong Instance) => AddressText(LocalAddressOf(Instance, "GetLocalIPTCP"));
+    internal static unsafe sbyte* GetLocalIPTCP(ulong Instance) => AddressText(LocalAddressOf(Instance, "GetLocalIPTCP"));
 
     // GetLocalPortTCP
-    internal static unsafe ushort ozk(ulong Instance)
+    internal static unsafe ushort GetLocalPortTCP(ulong Instance)
     {
         NetAddress* address = LocalAddressOf(Instance, "GetLocalPortTCP");
         return address == null ? (ushort)0 : GetPort(address);
     }
 
     // GetConnectIPTCP
-    internal static unsafe sbyte* oxl(ulong Instance) => AddressText(ConnectAddressOf(Instance, "GetConnectIPTCP"));
+    internal static unsafe sbyte* GetConnectIPTCP(ulong Instance) => AddressText(ConnectAddressOf(Instance, "GetConnectIPTCP"));
 
     // GetConnectPortTCP
-    internal static unsafe ushort oxm(ulong Instance)
+    internal static unsafe ushort GetConnectPortTCP(ulong Instance)
     {
         NetAddress* address = ConnectAddressOf(Instance, "GetConnectPortTCP");
         return address == null ? (ushort)0 : GetPort(address);
     }
 
     // GetState: 0 inactive, 1 server, 2 client, -1 error.
-    internal static unsafe sbyte oxz(ulong Instance)
+    internal static unsafe sbyte GetState(ulong Instance)
     {
         NetInstanceContainer* slot = SlotOf(Instance, "GetState");
         return slot == null ? (sbyte)-1 : *(sbyte*)((nint)slot + 4);
@@ -954,23 +954,23 @@ internal partial class Module1
     }
 
     // GetHandshakeEnabledTCP
-    internal static unsafe int oyf(ulong Instance) => ProfileAnswer(Instance, "GetHandshakeEnabledTCP", 10);
+    internal static unsafe int GetHandshakeEnabledTCP(ulong Instance) => ProfileAnswer(Instance, "GetHandshakeEnabledTCP", 10);
 
     // GetGracefulDisconnectEnabledTCP
-    internal static unsafe int oyh(ulong Instance) => ProfileAnswer(Instance, "GetGracefulDisconnectEnabledTCP", 11);
+    internal static unsafe int GetGracefulDisconnectEnabledTCP(ulong Instance) => ProfileAnswer(Instance, "GetGracefulDisconnectEnabledTCP", 11);
 
     // GetNagleEnabled
-    internal static unsafe int oym(ulong Instance) => ProfileAnswer(Instance, "GetNagleEnabled", 12);
+    internal static unsafe int GetNagleEnabled(ulong Instance) => ProfileAnswer(Instance, "GetNagleEnabled", 12);
 
     // GetModeTCP
-    internal static unsafe SByte oyg(ulong Instance)
+    internal static unsafe SByte GetModeTCP(ulong Instance)
     {
         NetInstance* instance = InstanceOf(Instance, "GetModeTCP", 0);
         return instance == null ? (sbyte)-1 : (sbyte)ProfileUInt(instance, 52);
     }
 
     // GetSendTimeout
-    internal static unsafe UInt32 oyi(ulong Instance)
+    internal static unsafe UInt32 GetSendTimeout(ulong Instance)
     {
         NetInstance* instance = InstanceOf(Instance, "GetSendTimeout", 0);
         return instance == null ? 0u : ProfileUInt(instance, 60);
@@ -979,7 +979,7 @@ internal partial class Module1
     // ---- Clients ----
 
     // Connect: 0 when connected (Block) or started (not Block), -1 on error.
-    internal static unsafe int oxk(ulong Instance, string IP_TCP, ushort Port_TCP, string IP_UDP, ushort Port_UDP, ulong Timeout_seconds, [MarshalAs(UnmanagedType.U1)] bool Block, long Profile)
+    internal static unsafe int Connect(ulong Instance, string IP_TCP, ushort Port_TCP, string IP_UDP, ushort Port_UDP, ulong Timeout_seconds, [MarshalAs(UnmanagedType.U1)] bool Block, long Profile)
     {
         IPAddress ip;
         if (IP_TCP == null || !IPAddress.TryParse(IP_TCP, out ip) || ip.AddressFamily != AddressFamily.InterNetwork)
@@ -1088,7 +1088,7 @@ internal partial class Module1
     }
 
     // PollConnect: 0 still connecting, 1 connected, 2 timed out, 3 refused (server full), -1 error.
-    internal static unsafe int oxq(ulong Instance)
+    internal static unsafe int PollConnect(ulong Instance)
     {
         NetInstance* client = InstanceOf(Instance, "PollConnect", 2);
         int state = client == null ? -1 : PollClient(client);
@@ -1100,7 +1100,7 @@ internal partial class Module1
     }
 
     // StopConnect: ends the client's connect attempt; the instance is inactive again.
-    internal static unsafe int oxs(ulong Instance)
+    internal static unsafe int StopConnect(ulong Instance)
     {
         NetInstance* client = InstanceOf(Instance, "StopConnect", 2);
         if (client == null)
@@ -1113,14 +1113,14 @@ internal partial class Module1
 
     // GetConnecting
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool oxr(ulong instanceID)
+    internal static unsafe bool GetConnecting(ulong instanceID)
     {
         NetInstance* client = InstanceOf(instanceID, "GetConnecting", 2);
         return client != null && PollClient(client) == 0;
     }
 
     // GetClientID: the ID the server told the client (0 without handshake).
-    internal static unsafe ulong oxt(ulong Instance)
+    internal static unsafe ulong GetClientID(ulong Instance)
     {
         NetInstance* client = InstanceOf(Instance, "GetClientID", 2);
         return client == null ? 0ul : GetCount((CountedLock*)((nint)client + 72));

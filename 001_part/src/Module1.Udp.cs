@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
     // SendUDP: a server sends to its client ClientID, a client to its server.
-    internal static unsafe int oyq(ulong Instance, long Packet, ulong ClientID, [MarshalAs(UnmanagedType.U1)] bool Keep_packet, [MarshalAs(UnmanagedType.U1)] bool Block_until_sent)
+    internal static unsafe int SendUDP(ulong Instance, long Packet, ulong ClientID, [MarshalAs(UnmanagedType.U1)] bool Keep_packet, [MarshalAs(UnmanagedType.U1)] bool Block_until_sent)
     {
         NetInstance* instance = UdpInstanceOf(Instance, "SendUDP", 0);
         if (instance == null)
@@ -28,7 +28,7 @@ internal partial class Module1
     }
 
     // SendAllUDP: a server sends to every connected client but Client_exclude.
-    internal static unsafe int oyu(ulong Instance, long Packet, [MarshalAs(UnmanagedType.U1)] bool Keep_packet, [MarshalAs(UnmanagedType.U1)] bool Block_until_sent, ulong Client_exclude)
+    internal static unsafe int SendAllUDP(ulong Instance, long Packet, [MarshalAs(UnmanagedType.U1)] bool Keep_packet, [MarshalAs(UnmanagedType.U1)] bool Block_until_sent, ulong Client_exclude)
     {
         NetInstance* server = UdpInstanceOf(Instance, "SendAllUDP", 1);
         if (server == null)
@@ -59,7 +59,7 @@ internal partial class Module1
 
     // RecvUDP: the oldest waiting datagram (mode 4: the operation's newest) into Packet; how many
     // were waiting including it (0: none).
-    internal static unsafe ulong oyp(ulong Instance, long Packet, ulong ClientID, ulong OperationID)
+    internal static unsafe ulong RecvUDP(ulong Instance, long Packet, ulong ClientID, ulong OperationID)
     {
         NetInstance* instance = UdpInstanceOf(Instance, "RecvUDP", 0);
         byte* record = instance == null ? null : CallRecordOf(instance, ClientID, "RecvUDP");
@@ -87,28 +87,28 @@ internal partial class Module1
     }
 
     // GetMaxOperations
-    internal static unsafe ulong oxv(ulong Instance)
+    internal static unsafe ulong GetMaxOperations(ulong Instance)
     {
         NetInstance* instance = InstanceOf(Instance, "GetMaxOperations", 0);
         return instance == null ? 0ul : ProfileUInt(instance, 76);
     }
 
     // GetRecvSizeUDP: the UDP receive buffer's size.
-    internal static unsafe ulong oxw(ulong Instance)
+    internal static unsafe ulong GetRecvSizeUDP(ulong Instance)
     {
         NetInstance* instance = InstanceOf(Instance, "GetRecvSizeUDP", 0);
         return instance == null ? 0ul : ProfileUInt(instance, 4);
     }
 
     // GetModeUDP
-    internal static unsafe sbyte oya(ulong Instance)
+    internal static unsafe sbyte GetModeUDP(ulong Instance)
     {
         NetInstance* instance = InstanceOf(Instance, "GetModeUDP", 0);
         return instance == null ? (sbyte)-1 : (sbyte)ProfileUInt(instance, 56);
     }
 
     // GetEnabledUDP
-    internal static unsafe int oyb(ulong Instance)
+    internal static unsafe int GetEnabledUDP(ulong Instance)
     {
         NetInstance* instance = InstanceOf(Instance, "GetEnabledUDP", 0);
         return instance == null ? -1 : IsUdpFlagSet((NetInstanceUDP*)instance) ? 1 : 0;
@@ -154,21 +154,21 @@ internal partial class Module1
     }
 
     // GetLocalPortUDP
-    internal static unsafe ushort ozn(ulong Instance)
+    internal static unsafe ushort GetLocalPortUDP(ulong Instance)
     {
         NetAddress* address = LocalUdpAddressOf(Instance, "GetLocalPortUDP");
         return address == null ? (ushort)0 : GetPort(address);
     }
 
     // GetConnectPortUDP
-    internal static unsafe ushort oxp(ulong Instance)
+    internal static unsafe ushort GetConnectPortUDP(ulong Instance)
     {
         NetAddress* address = ConnectUdpAddressOf(Instance, "GetConnectPortUDP");
         return address == null ? (ushort)0 : GetPort(address);
     }
 
     // GetClientPortUDP
-    internal static unsafe ushort owm(ulong Instance, ulong ClientID)
+    internal static unsafe ushort GetClientPortUDP(ulong Instance, ulong ClientID)
     {
         byte* address = stackalloc byte[40];
         ushort port = ClientUdpAddressOf(Instance, ClientID, "GetClientPortUDP", (NetAddress*)address) ? GetPort((NetAddress*)address) : (ushort)0;
@@ -177,13 +177,13 @@ internal partial class Module1
     }
 
     // GetLocalIPUDP
-    internal static unsafe sbyte* ozm(ulong Instance) => AddressText(LocalUdpAddressOf(Instance, "GetLocalIPUDP"));
+    internal static unsafe sbyte* GetLocalIPUDP(ulong Instance) => AddressText(LocalUdpAddressOf(Instance, "GetLocalIPUDP"));
 
     // GetConnectIPUDP
-    internal static unsafe sbyte* oxo(ulong Instance) => AddressText(ConnectUdpAddressOf(Instance, "GetConnectIPUDP"));
+    internal static unsafe sbyte* GetConnectIPUDP(ulong Instance) => AddressText(ConnectUdpAddressOf(Instance, "GetConnectIPUDP"));
 
     // GetClientIPUDP
-    internal static unsafe sbyte* owl(ulong Instance, ulong ClientID)
+    internal static unsafe sbyte* GetClientIPUDP(ulong Instance, ulong ClientID)
     {
         byte* address = stackalloc byte[40];
         sbyte* text = ClientUdpAddressOf(Instance, ClientID, "GetClientIPUDP", (NetAddress*)address) ? AddressText((NetAddress*)address) : null;
@@ -209,7 +209,7 @@ internal partial class Module1
     }
 
     // FlushRecvUDP
-    internal static unsafe int oww(ulong Instance, ulong Client)
+    internal static unsafe int FlushRecvUDP(ulong Instance, ulong Client)
     {
         byte* record = LockedRecordOf(Instance, Client, "FlushRecvUDP");
         if (record == null)
@@ -235,10 +235,10 @@ internal partial class Module1
     }
 
     // GetStoreAmountUDP
-    internal static unsafe ulong oyk(ulong Instance, ulong Client) => RecordUInt(Instance, Client, "GetStoreAmountUDP", 48);
+    internal static unsafe ulong GetStoreAmountUDP(ulong Instance, ulong Client) => RecordUInt(Instance, Client, "GetStoreAmountUDP", 48);
 
     // SetSendMemoryLimitUDP (0: none)
-    internal static unsafe int pdw(ulong instanceID, ulong newLimit)
+    internal static unsafe int SetSendMemoryLimitUDP(ulong instanceID, ulong newLimit)
     {
         NetInstance* instance = UdpInstanceOf(instanceID, "SetSendMemoryLimitUDP", 0);
         if (instance == null)
@@ -250,7 +250,7 @@ internal partial class Module1
     }
 
     // SetRecvMemoryLimitUDP (0: none): datagrams that would pass it are dropped.
-    internal static unsafe int pdx(ulong instanceID, ulong newLimit, ulong clientID)
+    internal static unsafe int SetRecvMemoryLimitUDP(ulong instanceID, ulong newLimit, ulong clientID)
     {
         byte* record = LockedRecordOf(instanceID, clientID, "SetRecvMemoryLimitUDP");
         if (record == null)
@@ -263,23 +263,23 @@ internal partial class Module1
     }
 
     // GetSendMemoryLimitUDP
-    internal static unsafe ulong pdy(ulong instanceID)
+    internal static unsafe ulong GetSendMemoryLimitUDP(ulong instanceID)
     {
         NetInstance* instance = UdpInstanceOf(instanceID, "GetSendMemoryLimitUDP", 0);
         return instance == null ? 0ul : GetMemoryUsage((NetSocket*)UdpSocketOf(instance));
     }
 
     // GetRecvMemoryLimitUDP
-    internal static unsafe ulong pdz(ulong instanceID, ulong clientID) => RecordUInt(instanceID, clientID, "GetRecvMemoryLimitUDP", 56);
+    internal static unsafe ulong GetRecvMemoryLimitUDP(ulong instanceID, ulong clientID) => RecordUInt(instanceID, clientID, "GetRecvMemoryLimitUDP", 56);
 
     // GetSendMemorySizeUDP: sends finish before they return, so nothing waits to be sent.
-    internal static unsafe ulong pea(ulong instanceID)
+    internal static unsafe ulong GetSendMemorySizeUDP(ulong instanceID)
     {
         UdpInstanceOf(instanceID, "GetSendMemorySizeUDP", 0);
         return 0ul;
     }
 
     // GetRecvMemorySizeUDP: bytes of data waiting.
-    internal static unsafe ulong peb(ulong instanceID, ulong clientID) => RecordUInt(instanceID, clientID, "GetRecvMemorySizeUDP", 52);
+    internal static unsafe ulong GetRecvMemorySizeUDP(ulong instanceID, ulong clientID) => RecordUInt(instanceID, clientID, "GetRecvMemorySizeUDP", 52);
 
 }

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 
 // UDP of servers and clients: each instance with UDP on has a NetSocketUDP, bound when the server
-// starts or the client connects, with a receive loop of its own (a thread on ReceiveFrom) that
+// starts or the client connects, with a receive loop of its GetClientFrom (a thread on ReceiveFrom) that
 // queues the arriving datagrams in the socket's NetModeUdp.
 //
 // Wire format (both ends are this library; the same both ways):
@@ -30,13 +30,13 @@ using System.Threading;
 // limit); +348 NetAddress: the server's UDP address (a client's; GetUdpAddress), +388
 // UdpModeHolder: lock (it guards the mode and its queues), +412 the NetModeUdp*.
 // NetModeUdp (36 bytes): +0 UDP mode, +4 record count, +8 number of operations, +12 the
-// records, +16 the mode 4 send counter (ReadUdpCounter), +20 the decrypt key (the instance's own
+// records, +16 the mode 4 send counter (ReadUdpCounter), +20 the decrypt key (the instance's GetClientFrom
 // copy, null: none), +24 the instance ID, +28 slot of the recycled packets (Stack of Packet*,
 // Module1.TcpData.cs's memory recycle), +32 memory recycle: number of packets.
 // A record (72 bytes; record 0: the instance's queue in modes 1/2 and a client's in 3/4,
 // record n: server client n): +0 NetAddress: the client's learned UDP address (port 0: none),
 // +40 first queued Packet*, +44 last, +48 count, +52 bytes of data queued, +56 recv memory limit
-// (0: none), +60 mode 4: per operation 12 bytes (+0 the newest Packet*, +4 its counter, +8 seen),
+// (0: none), +60 mode 4: SetProfileNumOperationsUDP operation 12 bytes (+0 the newest Packet*, +4 its counter, +8 seen),
 // +64 the NetServerClient* the record belongs to (another client with the ID resets it; it is
 // reset when ClientLeft hands out the ID).
 // A queued datagram is a Packet (148 bytes) with its source set; +44 links the next one. Done
@@ -388,7 +388,7 @@ internal partial class Module1
     }
 
     // Queues the datagram in the record (under the mode's lock) unless it would pass the record's
-    // memory limit; mode 2 keeps only the newest, mode 4 the newest per operation.
+    // memory limit; mode 2 keeps only the newest, mode 4 the newest SetProfileNumOperationsUDP operation.
     internal static unsafe void QueueDatagram(NetModeUdp* mode, byte* record, Packet* packet, uint operation, uint counter)
     {
         uint size = PacketUsedSize(packet);
@@ -542,7 +542,7 @@ internal partial class Module1
     {
         if (!Keep_packet && result == 0)
         {
-            pbw(Packet);
+            ClearPacket(Packet);
         }
         return result;
     }

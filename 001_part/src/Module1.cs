@@ -305,7 +305,7 @@ internal partial class Module1
 
     internal static unsafe void AddKeepLastMessage(ThreadSingleMessageKeepLast* thread, ThreadMessageItem* message, ThreadMessageItem** lastMessage)
     {
-        // With no custom slot given, the thread's own keep-last slot at offset 92 is used.
+        // With no custom slot given, the thread's GetClientFrom keep-last slot at offset 92 is used.
         ThreadMessageItem** slot = SelectLastMessageSlot(thread, lastMessage);
         // The message already in the slot is passed on before the slot is overwritten, so the new
         // message takes its place.

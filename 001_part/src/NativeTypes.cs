@@ -154,7 +154,7 @@ internal struct NetSocketSimple
 
 public class NetMode
 {
-    /// <summary>TCP: 1 prefix, 2 postfix, 3 raw. UDP: 1 catch-all, 2 catch-all newest, 3 per client, 4 per client per operation.</summary>
+    /// <summary>TCP: 1 prefix, 2 postfix, 3 raw. UDP: 1 catch-all, 2 catch-all newest, 3 SetProfileNumOperationsUDP client, 4 SetProfileNumOperationsUDP client SetProfileNumOperationsUDP operation.</summary>
     public enum ProtocolMode { }
 }
 

@@ -1,25 +1,24 @@
 using System.Runtime.InteropServices;
-using mn_CLR = Module1;
 
 /// <summary>
-/// Every member is a static pass-through to mn_CLR. Packets, keys and profiles are int handles and
+/// Every member is a static pass-through to Module1. Packets, keys and profiles are int handles and
 /// instances are uint IDs, all owned by the native layer. Results come back unchanged except where
 /// a member casts them.
 /// </summary>
 public class NetworkApi {
     public static int AddPacket(int Destination, int From) {
         int ret;
-        ret = mn_CLR.pbx(Destination, From);
+        ret = Module1.AddPacket(Destination, From);
         return ret;
     }
     public static int EqualPacket(int Destination, int From) {        
         int ret;
-        ret = mn_CLR.pby(Destination, From);
+        ret = Module1.EqualPacket(Destination, From);
         return ret;
     }
     public static int ComparePacket(int Packet1, int Packet2) {
         int ret;
-        ret = mn_CLR.pbz(Packet1, Packet2);
+        ret = Module1.ComparePacket(Packet1, Packet2);
         return ret;
 	}
     /// <summary>
@@ -29,8 +28,8 @@ public class NetworkApi {
     public unsafe static string GetErrorCommand() {
         string tstr = null;
         string ret;
-        sbyte* tPointer = mn_CLR.pcr();
-        tstr = mn_CLR.ConvertStr(tPointer);
+        sbyte* tPointer = Module1.GetErrorCommand();
+        tstr = Module1.ConvertStr(tPointer);
 
         ret = tstr;
         return ret;
@@ -38,15 +37,15 @@ public class NetworkApi {
     public unsafe static string GetErrorFile() {
         string tstr = null;
         string ret;
-        sbyte* tPointer = mn_CLR.pcs();
-        tstr = mn_CLR.ConvertStr(tPointer);
+        sbyte* tPointer = Module1.GetErrorFile();
+        tstr = Module1.ConvertStr(tPointer);
         
         ret = tstr;
         return ret;
     }
     public static uint GetNumInstances() {
         uint ret;
-        ret = mn_CLR.GetNetworkTimeMs();
+        ret = Module1.GetNumInstances();
         return ret;
     }
     /// <summary>
@@ -55,17 +54,17 @@ public class NetworkApi {
     /// </summary>
     public static int Encrypt(int Packet, int Key, [MarshalAs(UnmanagedType.U1)] bool Block) {
         int ret;
-        ret = mn_CLR.pbk(Packet, Key, Block);
+        ret = Module1.Encrypt(Packet, Key, Block);
         return ret;
     }
     public static int Decrypt(int Packet, int Key, [MarshalAs(UnmanagedType.U1)] bool Block) {
         int ret;
-        ret = mn_CLR.pbl(Packet, Key, Block);
+        ret = Module1.Decrypt(Packet, Key, Block);
         return ret;
     }
     public static int GetLastEncryptionOperationFinished(int Packet) {
         int ret;
-        ret = mn_CLR.pbm(Packet);
+        ret = Module1.GetLastEncryptionOperationFinished(Packet);
         return ret;
     }
     /// <summary>
@@ -74,7 +73,7 @@ public class NetworkApi {
     /// </summary>
     public static int CreateKey256(long key1, long key2, long key3, long key4) {
         int ret;
-        ret = (int)mn_CLR.pdb(key1, key2, key3, key4);
+        ret = (int)Module1.CreateKey256(key1, key2, key3, key4);
         return ret;
     }
     /// <summary>
@@ -82,7 +81,7 @@ public class NetworkApi {
     /// </summary>
     public static int CreateKey192(long key1, long key2, long key3) {
         int ret;
-        ret = (int)mn_CLR.pdc(key1, key2, key3);
+        ret = (int)Module1.CreateKey192(key1, key2, key3);
         return ret;
     }
     /// <summary>
@@ -90,7 +89,7 @@ public class NetworkApi {
     /// </summary>
     public static int CreateKey128(long key1, long key2) {
         int ret;
-        ret = (int)mn_CLR.pdd(key1, key2);
+        ret = (int)Module1.CreateKey128(key1, key2);
         return ret;
     }
     /// <summary>
@@ -98,135 +97,135 @@ public class NetworkApi {
     /// </summary>
     public static int DeleteKey(int Key) {
         int ret;
-        ret = mn_CLR.pdh(Key);
+        ret = Module1.DeleteKey(Key);
         return ret;
     }
     public static int DisconnectClient(uint Instance, uint ClientID) {
         int ret;
-        ret = mn_CLR.owr(Instance, ClientID);
+        ret = Module1.DisconnectClient(Instance, ClientID);
         return ret;
     }
     public static uint ClientConnected(uint Instance, uint ClientID) {
         uint ret;
         // The cast keeps the bit pattern, so a negative native result becomes a large unsigned
         // value. For example, -1 becomes 4294967295.
-        ret = (uint) mn_CLR.ows(Instance, ClientID);
+        ret = (uint) Module1.ClientConnected(Instance, ClientID);
         return ret;
     }
     public static long GetErrorLine() {
         long ret;
         // Widening to long keeps the numeric value exactly.
-        ret = (long) mn_CLR.pcw();
+        ret = (long) Module1.GetErrorLine();
         return ret;
     }
     public static long GetErrorCode() {
         long ret;
-        ret = mn_CLR.pcu();
+        ret = Module1.GetErrorCode();
         return ret;
     }
     public static int AddInt(int Packet, int Add) {
         int ret;
-        ret = mn_CLR.pah(Packet, Add);
+        ret = Module1.AddInt(Packet, Add);
         return ret;
     }
     public static int AddLong(int Packet, long Add) {
         int ret;
-        ret = mn_CLR.paj(Packet, Add);
+        ret = Module1.AddLong(Packet, Add);
         return ret;
     }
     public static int AddFloat(int Packet, float Add) {
         int ret;
-        ret = mn_CLR.pak(Packet, Add);
+        ret = Module1.AddFloat(Packet, Add);
         return ret;
     }
     public static int AddUnsignedByte(int Packet, byte Add) {
         int ret;
-        ret = mn_CLR.pal(Packet, Add);
+        ret = Module1.AddUnsignedByte(Packet, Add);
         return ret;
     }
     public static int AddDouble(int Packet, double Add) {
         int ret;
-        ret = mn_CLR.pao(Packet, Add);
+        ret = Module1.AddDouble(Packet, Add);
         return ret;
     }
     public static int AddUnsignedShort(int Packet, ushort Add) {
         int ret;
-        ret = mn_CLR.par(Packet, Add);
+        ret = Module1.AddUnsignedShort(Packet, Add);
         return ret;
     }
     public static int AddUnsignedInt(int Packet, uint Add) {
         int ret;
-        ret = mn_CLR.pag(Packet, Add);
+        ret = Module1.AddUnsignedInt(Packet, Add);
         return ret;
     }
     public static uint GetClientFrom(int Packet) {
         uint ret;
-        ret = (uint)mn_CLR.own(Packet);
+        ret = (uint)Module1.GetClientFrom(Packet);
         return ret;
     }
     public static uint GetLocalInterfaceAmount() {
         uint ret;
-        ret = mn_CLR.GetFrameCounter();
+        ret = Module1.GetLocalInterfaceAmount();
         return ret;
     }
     public static int GetInt(int Packet) {
         int ret;
-        ret = mn_CLR.pay(Packet);
+        ret = Module1.GetInt(Packet);
         return ret;
     }
     public static long GetLong(int Packet) {
         long ret;
-        ret = mn_CLR.pba(Packet);
+        ret = Module1.GetLong(Packet);
         return ret;
     }
     public static byte GetUnsignedByte(int Packet) {
         byte ret;
-        ret = mn_CLR.pbc(Packet);
+        ret = Module1.GetUnsignedByte(Packet);
         return ret;
     }
     public static double GetDouble(int Packet) {
         double ret;
-        ret = mn_CLR.pbf(Packet);
+        ret = Module1.GetDouble(Packet);
         return ret;
     }
     public static ushort GetUnsignedShort(int Packet) {
         ushort ret;
-        ret = mn_CLR.pbi(Packet);
+        ret = Module1.GetUnsignedShort(Packet);
         return ret;
     }
     public static uint GetUnsignedInt(int Packet) {
         uint ret;
-        ret = (uint)mn_CLR.pax(Packet);
+        ret = (uint)Module1.GetUnsignedInt(Packet);
         return ret;
     }
     public static uint GetAge(int Packet) {
         uint ret;
-        ret = (uint)mn_CLR.pbt(Packet);
+        ret = (uint)Module1.GetAge(Packet);
         return ret;
     }
     public static uint GetPacketRemainder(int Packet) {
         uint ret;
-        ret = (uint)mn_CLR.paw(Packet);
+        ret = (uint)Module1.GetPacketRemainder(Packet);
         return ret;
     }
     public static int ClearPacket(int Packet) {
         int ret;
-        ret = mn_CLR.pbw(Packet);
+        ret = Module1.ClearPacket(Packet);
         return ret;
     }
     public static double GetPercentTCP(uint Instance, uint ClientID) {
         double ret;
-        ret = mn_CLR.oyc(Instance, ClientID);
+        ret = Module1.GetPercentTCP(Instance, ClientID);
         return ret;
     }
     public static int AddSizeT(int Packet, uint Data) {
         int ret;
-        ret = mn_CLR.pas(Packet, Data);
+        ret = Module1.AddSizeT(Packet, Data);
         return ret;
     }
     public static uint GetSizeT(int Packet) {
         uint ret;
-        ret = (uint)mn_CLR.pbs(Packet);
+        ret = (uint)Module1.GetSizeT(Packet);
         return ret;
     }
     /// <summary>
@@ -235,12 +234,12 @@ public class NetworkApi {
     /// </summary>
     public static int SendUDP(uint Instance, int Packet, uint ClientID, [MarshalAs(UnmanagedType.U1)] bool Keep_packet, [MarshalAs(UnmanagedType.U1)] bool Block_until_sent) {
         int ret;
-        ret = mn_CLR.oyq(Instance, Packet, ClientID, Keep_packet, Block_until_sent);
+        ret = Module1.SendUDP(Instance, Packet, ClientID, Keep_packet, Block_until_sent);
         return ret;
     }
     public static int SendTCP(uint Instance, int Packet, uint ClientID, [MarshalAs(UnmanagedType.U1)] bool Keep_packet, [MarshalAs(UnmanagedType.U1)] bool Block_until_sent) {
         int ret;
-        ret = mn_CLR.oys(Instance, Packet, ClientID, Keep_packet, Block_until_sent);
+        ret = Module1.SendTCP(Instance, Packet, ClientID, Keep_packet, Block_until_sent);
         return ret;
     }
     /// <summary>
@@ -249,7 +248,7 @@ public class NetworkApi {
     /// </summary>
     public static int SendAllTCP(uint Instance, int Packet, [MarshalAs(UnmanagedType.U1)] bool Keep_packet, [MarshalAs(UnmanagedType.U1)] bool Block_until_sent, uint Client_exclude) {
         int ret;
-        ret = mn_CLR.oyt(Instance, Packet, Keep_packet, Block_until_sent, Client_exclude);
+        ret = Module1.SendAllTCP(Instance, Packet, Keep_packet, Block_until_sent, Client_exclude);
         return ret;
     }
     /// <summary>
@@ -257,12 +256,12 @@ public class NetworkApi {
     /// </summary>
     public static int SendAllUDP(uint Instance, int Packet, [MarshalAs(UnmanagedType.U1)] bool Keep_packet, [MarshalAs(UnmanagedType.U1)] bool Block_until_sent, uint Client_exclude) {
         int ret;
-        ret = mn_CLR.oyu(Instance, Packet, Keep_packet, Block_until_sent, Client_exclude);
+        ret = Module1.SendAllUDP(Instance, Packet, Keep_packet, Block_until_sent, Client_exclude);
         return ret;
     }
     public static uint RecvTCP(uint Instance, int Packet, uint ClientID) {
         uint ret;
-        ret = (uint)mn_CLR.oyo(Instance, Packet, ClientID);
+        ret = (uint)Module1.RecvTCP(Instance, Packet, ClientID);
         return ret;
     }
     /// <summary>
@@ -271,7 +270,7 @@ public class NetworkApi {
     /// </summary>
     public static uint RecvUDP(uint Instance, int Packet, uint ClientID, uint OperationID) {
         uint ret;
-        ret = (uint)mn_CLR.oyp(Instance, Packet, ClientID, OperationID);
+        ret = (uint)Module1.RecvUDP(Instance, Packet, ClientID, OperationID);
         return ret;
     }
     /// <summary>
@@ -280,7 +279,7 @@ public class NetworkApi {
     /// </summary>
     public static int Start(uint Number_of_instances, uint Number_of_threads) {
         int ret;
-        ret = mn_CLR.ovx(Number_of_instances, Number_of_threads);
+        ret = Module1.Start(Number_of_instances, Number_of_threads);
         return ret;
     }
     /// <summary>
@@ -288,7 +287,7 @@ public class NetworkApi {
     /// </summary>
     public static int StartServer(uint Instance, uint MaxClients, int Profile) {
         int ret;
-        ret = mn_CLR.owb(Instance, MaxClients, Profile);
+        ret = Module1.StartServer(Instance, MaxClients, Profile);
         return ret;
     }
     /// <summary>
@@ -297,29 +296,29 @@ public class NetworkApi {
     /// </summary>
     public static int SetServerTimeout(uint Instance, uint Timeout_in_seconds) {
         int ret;
-        ret = mn_CLR.owd(Instance, Timeout_in_seconds);
+        ret = Module1.SetServerTimeout(Instance, Timeout_in_seconds);
         return ret;
     }
     public static uint GetServerTimeout(uint Instance) {
         uint ret;
-        ret = (uint)mn_CLR.owe(Instance);
+        ret = (uint)Module1.GetServerTimeout(Instance);
         return ret;
     }
     public static uint ClientJoined(uint Instance) {
         uint ret;
-        ret = mn_CLR.owh(Instance);
+        ret = Module1.ClientJoined(Instance);
         return ret;
     }
     public static uint ClientLeft(uint Instance) {
         uint ret;
-        ret = (uint)mn_CLR.owi(Instance);
+        ret = (uint)Module1.ClientLeft(Instance);
         return ret;
     }
     public static int PollConnect(uint Instance) {
         int ret;
         // The cast keeps the bit pattern of the native result as a signed int. Callers compare
         // against signed values.
-        ret = (int) mn_CLR.oxq(Instance);
+        ret = (int) Module1.PollConnect(Instance);
         return ret;
     }
     /// <summary>
@@ -328,105 +327,105 @@ public class NetworkApi {
     /// </summary>
     public static int Connect(uint Instance, string IP_TCP, ushort Port_TCP, string IP_UDP, ushort Port_UDP, uint Timeout_seconds, [MarshalAs(UnmanagedType.U1)] bool Block, int Profile) {
         int ret;
-        ret = mn_CLR.oxk(Instance, IP_TCP, Port_TCP, IP_UDP, Port_UDP, Timeout_seconds, Block, Profile);
+        ret = Module1.Connect(Instance, IP_TCP, Port_TCP, IP_UDP, Port_UDP, Timeout_seconds, Block, Profile);
         return ret;
     }
     public static int StopConnect(uint Instance) {
         int ret;
-        ret = mn_CLR.oxs(Instance);
+        ret = Module1.StopConnect(Instance);
         return ret;
     }
     public static uint GetLogicalCPU() {
         uint ret;
-        ret = (uint)mn_CLR.pdj();
+        ret = (uint)Module1.GetLogicalCPU();
         return ret;
     }
     public static int Finish(uint Instance) {
         int ret;
-        ret = mn_CLR.ovy(Instance);
+        ret = Module1.Finish(Instance);
         return ret;
     }
     public static uint GetMaxClients(uint Instance) {
         uint ret;
-        ret = (uint)mn_CLR.oxu(Instance);
+        ret = (uint)Module1.GetMaxClients(Instance);
         return ret;
     }
     public static uint GetMaxOperations(uint Instance) {
         uint ret;
-        ret = (uint)mn_CLR.oxv(Instance);
+        ret = (uint)Module1.GetMaxOperations(Instance);
         return ret;
     }
     public static uint GetRecvSizeTCP(uint Instance, uint ClientID) {
         uint ret;
-        ret = (uint)mn_CLR.oyd(Instance, ClientID);
+        ret = (uint)Module1.GetRecvSizeTCP(Instance, ClientID);
         return ret;
     }
     public static uint GetRecvSizeUDP(uint Instance) {
         uint ret;
-        ret = (uint)mn_CLR.oxw(Instance);
+        ret = (uint)Module1.GetRecvSizeUDP(Instance);
         return ret;
     }
     public static uint GetThreads() {
         uint ret;
-        ret = mn_CLR.GetUpTimeMs();
+        ret = Module1.GetThreads();
         return ret;
     }
     public static sbyte GetState(uint Instance) {
         sbyte ret;
         // Only the low byte of the native result is kept, read as signed. A native value of 255
         // comes back as -1.
-        ret = (sbyte)mn_CLR.oxz(Instance);
+        ret = (sbyte)Module1.GetState(Instance);
         return ret;
     }
     public static sbyte GetModeUDP(uint Instance) {
         sbyte ret;
         // Only the low byte is kept and read as signed, as in GetState.
-        ret = (sbyte) mn_CLR.oya(Instance);
+        ret = (sbyte) Module1.GetModeUDP(Instance);
         return ret;
     }
     public static int GetErrorMode(int Mode) {
         int ret;
-        ret = mn_CLR.pda(Mode);
+        ret = Module1.GetErrorMode(Mode);
         return ret;
     }
     public static int GetEnabledUDP(uint Instance) {
         int ret;
-        ret = mn_CLR.oyb(Instance);
+        ret = Module1.GetEnabledUDP(Instance);
         return ret;
     }
     public static ushort GetLocalPortTCP(uint Instance) {
         ushort ret;
-        ret = mn_CLR.ozk(Instance);
+        ret = Module1.GetLocalPortTCP(Instance);
         return ret;
     }
     public static ushort GetLocalPortUDP(uint Instance) {
         ushort ret;
-        ret = mn_CLR.ozn(Instance);
+        ret = Module1.GetLocalPortUDP(Instance);
         return ret;
     }
     public static ushort GetConnectPortTCP(uint Instance) {
         ushort ret;
-        ret = mn_CLR.oxm(Instance);
+        ret = Module1.GetConnectPortTCP(Instance);
         return ret;
     }
     public static ushort GetConnectPortUDP(uint Instance) {
         ushort ret;
-        ret = mn_CLR.oxp(Instance);
+        ret = Module1.GetConnectPortUDP(Instance);
         return ret;
     }
     public static ushort GetClientPortTCP(uint Instance, uint ClientID) {
         ushort ret;
-        ret = mn_CLR.owk(Instance, ClientID);
+        ret = Module1.GetClientPortTCP(Instance, ClientID);
         return ret;
     }
     public static ushort GetClientPortUDP(uint Instance, uint ClientID) {
         ushort ret;
-        ret = mn_CLR.owm(Instance, ClientID);
+        ret = Module1.GetClientPortUDP(Instance, ClientID);
         return ret;
     }
     public static uint GetClientID(uint Instance) {
         uint ret;
-        ret = (uint)mn_CLR.oxt(Instance);
+        ret = (uint)Module1.GetClientID(Instance);
         return ret;
     }
     /// <summary>
@@ -435,12 +434,12 @@ public class NetworkApi {
     /// </summary>
     public static int CreatePacket() {
         int ret;
-        ret = (int)mn_CLR.pca();
+        ret = (int)Module1.CreatePacket();
         return ret;
     }
     public static int DeletePacket(int Packet) {
         int ret;
-        ret = mn_CLR.pcb(Packet);
+        ret = Module1.DeletePacket(Packet);
         return ret;
     }
     /// <summary>
@@ -449,22 +448,22 @@ public class NetworkApi {
     /// </summary>
     public static int SetMemorySize(int Packet, uint Size) {
         int ret;
-        ret = mn_CLR.pcc(Packet, Size);
+        ret = Module1.SetMemorySize(Packet, Size);
         return ret;
     }
     public static uint GetMemorySize(int Packet) {
         uint ret;
-        ret = (uint)mn_CLR.pcd(Packet);
+        ret = (uint)Module1.GetMemorySize(Packet);
         return ret;
     }
     public static int SetUsedSize(int Packet, uint Size) {
         int ret;
-        ret = mn_CLR.pce(Packet, Size);
+        ret = Module1.SetUsedSize(Packet, Size);
         return ret;
     }
     public static uint GetUsedSize(int Packet) {
         uint ret;
-        ret = (uint)mn_CLR.pcf(Packet);
+        ret = (uint)Module1.GetUsedSize(Packet);
         return ret;
     }
     /// <summary>
@@ -473,29 +472,29 @@ public class NetworkApi {
     /// </summary>
     public static int SetCursor(int Packet, uint Position) {
         int ret;
-        ret = mn_CLR.pcg(Packet, Position);
+        ret = Module1.SetCursor(Packet, Position);
         return ret;
     }
     public static uint GetCursor(int Packet) {
         uint ret;
-        ret = (uint)mn_CLR.pch(Packet);
+        ret = (uint)Module1.GetCursor(Packet);
         return ret;
     }
     public static uint GetOperation(int Packet) {
         uint ret;
-        ret = (uint)mn_CLR.pbu(Packet);
+        ret = (uint)Module1.GetOperation(Packet);
         return ret;
     }
     public static uint GetInstance(int Packet) {
         uint ret;
-        ret = (uint)mn_CLR.pbv(Packet);
+        ret = (uint)Module1.GetInstance(Packet);
         return ret;
     }
     public unsafe static string GetLocalInterface(uint Number) {
         string tstr = null;
         string ret;
-        sbyte* tPointer = mn_CLR.rmk(mn_CLR.oyw(Number));
-        tstr = mn_CLR.ConvertStr(tPointer);
+        sbyte* tPointer = Module1.new_IdxString(Module1.GetLocalInterface(Number));
+        tstr = Module1.ConvertStr(tPointer);
 
         ret = tstr;
         return ret;
@@ -503,47 +502,47 @@ public class NetworkApi {
     public unsafe static string GetHostName() {
         string tstr = null;
         string ret;
-        sbyte* tPointer = mn_CLR.GetTempStringBuffer();
-        tstr = mn_CLR.ConvertStr(tPointer);
+        sbyte* tPointer = Module1.GetHostName();
+        tstr = Module1.ConvertStr(tPointer);
 
         ret = tstr;
         return ret;
     }
     public static ulong GetUnsignedLong(int Packet) {
         ulong ret;
-        ret = mn_CLR.pbr(Packet);
+        ret = Module1.GetUnsignedLong(Packet);
         return ret;
     }
     public static sbyte GetByte(int Packet) {
         sbyte ret;
-        ret = mn_CLR.pbd(Packet);
+        ret = Module1.GetByte(Packet);
         return ret;
     }
     public static short GetShort(int Packet) {
         short ret;
-        ret = mn_CLR.pbh(Packet);
+        ret = Module1.GetShort(Packet);
         return ret;
     }
     public static int AddUnsignedLong(int Packet, ulong Add) {
         int ret;
-        ret = mn_CLR.pau(Packet, Add);
+        ret = Module1.AddUnsignedLong(Packet, Add);
         return ret;
     }
     public static int AddByte(int Packet, sbyte Add) {
         int ret;
-        ret = mn_CLR.pam(Packet, Add);
+        ret = Module1.AddByte(Packet, Add);
         return ret;
     }
     public static int AddShort(int Packet, short Add) {
         int ret;
-        ret = mn_CLR.paq(Packet, Add);
+        ret = Module1.AddShort(Packet, Add);
         return ret;
     }
     public unsafe static string GetErrorOperation() {
         string tstr = null;
         string ret;
-        sbyte* tPointer = mn_CLR.pcq();
-        tstr = mn_CLR.ConvertStr(tPointer);
+        sbyte* tPointer = Module1.GetErrorOperation();
+        tstr = Module1.ConvertStr(tPointer);
 
         ret = tstr;
         return ret;
@@ -551,15 +550,15 @@ public class NetworkApi {
     public unsafe static string GetErrorFull() {
         string tstr = null;
         string ret;
-        sbyte* tPointer = mn_CLR.pct();
-        tstr = mn_CLR.ConvertStr(tPointer);
+        sbyte* tPointer = Module1.GetErrorFull();
+        tstr = Module1.ConvertStr(tPointer);
 
         ret = tstr;
         return ret;
     }
     public static float GetFloat(int Packet) {
         float ret;
-        ret = mn_CLR.pbb(Packet);
+        ret = Module1.GetFloat(Packet);
         return ret;
     }
     /// <summary>
@@ -569,13 +568,13 @@ public class NetworkApi {
     public unsafe static string GetString(int Packet, uint Length, [MarshalAs(UnmanagedType.U1)] bool NullTerminated) {
         sbyte* buf;
         string str = null;
-        buf = mn_CLR.pbn(Packet, Length, NullTerminated);
+        buf = Module1.GetString(Packet, Length, NullTerminated);
         // This conversion must run before delete_IdxString. Reading buf after the delete would
         // read memory that has already been released.
-        str = mn_CLR.ConvertStr(buf);
+        str = Module1.ConvertStr(buf);
         // Release only this buffer. The other string getters convert their pointers without
         // releasing them.
-        mn_CLR.srr(buf);
+        Module1.delete_IdxString(buf);
 
         string ret = str;
         return ret;
@@ -583,8 +582,8 @@ public class NetworkApi {
 	public unsafe static string GetLocalIPTCP(uint Instance) {
         string tstr = null;
         string ret;
-        sbyte* tPointer = mn_CLR.ozj(Instance);
-        tstr = mn_CLR.ConvertStr(tPointer);
+        sbyte* tPointer = Module1.GetLocalIPTCP(Instance);
+        tstr = Module1.ConvertStr(tPointer);
 
         ret = tstr;
         return ret;
@@ -592,8 +591,8 @@ public class NetworkApi {
     public unsafe static string GetLocalIPUDP(uint Instance) {
         string tstr = null;
         string ret;
-        sbyte* tPointer = mn_CLR.ozm(Instance);
-        tstr = mn_CLR.ConvertStr(tPointer);
+        sbyte* tPointer = Module1.GetLocalIPUDP(Instance);
+        tstr = Module1.ConvertStr(tPointer);
 
         ret = tstr;
         return ret;
@@ -601,8 +600,8 @@ public class NetworkApi {
     public unsafe static string GetConnectIPTCP(uint Instance) {
         string tstr = null;
         string ret;
-        sbyte* tPointer = mn_CLR.oxl(Instance);
-        tstr = mn_CLR.ConvertStr(tPointer);
+        sbyte* tPointer = Module1.GetConnectIPTCP(Instance);
+        tstr = Module1.ConvertStr(tPointer);
 
         ret = tstr;
         return ret;
@@ -610,8 +609,8 @@ public class NetworkApi {
     public unsafe static string GetConnectIPUDP(uint Instance) {
         string tstr = null;
         string ret;
-        sbyte* tPointer = mn_CLR.oxo(Instance);
-        tstr = mn_CLR.ConvertStr(tPointer);
+        sbyte* tPointer = Module1.GetConnectIPUDP(Instance);
+        tstr = Module1.ConvertStr(tPointer);
 
         ret = tstr;
         return ret;
@@ -619,8 +618,8 @@ public class NetworkApi {
     public unsafe static string GetClientIPTCP(uint Instance, uint ClientID) {
         string tstr = null;
         string ret;
-        sbyte* tPointer = mn_CLR.owj(Instance, ClientID);
-        tstr = mn_CLR.ConvertStr(tPointer);
+        sbyte* tPointer = Module1.GetClientIPTCP(Instance, ClientID);
+        tstr = Module1.ConvertStr(tPointer);
 
         ret = tstr;
         return ret;
@@ -628,8 +627,8 @@ public class NetworkApi {
 	public unsafe static string GetClientIPUDP(uint Instance, uint ClientID) {
         string tstr = null;
         string ret;
-        sbyte* tPointer = mn_CLR.owl(Instance, ClientID);
-        tstr = mn_CLR.ConvertStr(tPointer);
+        sbyte* tPointer = Module1.GetClientIPUDP(Instance, ClientID);
+        tstr = Module1.ConvertStr(tPointer);
 
         ret = tstr;
         return ret;
@@ -637,8 +636,8 @@ public class NetworkApi {
     public unsafe static string GetPortMapExternalIP(uint PortMapID) {
         string tstr = null;
         string ret;
-        sbyte* tPointer = mn_CLR.pky(PortMapID);
-        tstr = mn_CLR.ConvertStr(tPointer);
+        sbyte* tPointer = Module1.GetPortMapExternalIP(PortMapID);
+        tstr = Module1.ConvertStr(tPointer);
 
         ret = tstr;
         return ret;
@@ -646,8 +645,8 @@ public class NetworkApi {
     public unsafe static string GetPortMapProtocol(uint PortMapID) {
         string tstr = null;
         string ret;
-        sbyte* tPointer = mn_CLR.plb(PortMapID);
-        tstr = mn_CLR.ConvertStr(tPointer);
+        sbyte* tPointer = Module1.GetPortMapProtocol(PortMapID);
+        tstr = Module1.ConvertStr(tPointer);
 
         ret = tstr;
         return ret;
@@ -655,8 +654,8 @@ public class NetworkApi {
     public unsafe static string GetPortMapInternalIP(uint PortMapID) {
         string tstr = null;
         string ret;
-        sbyte* tPointer = mn_CLR.plc(PortMapID);
-        tstr = mn_CLR.ConvertStr(tPointer);
+        sbyte* tPointer = Module1.GetPortMapInternalIP(PortMapID);
+        tstr = Module1.ConvertStr(tPointer);
 
         ret = tstr;
         return ret;
@@ -664,35 +663,35 @@ public class NetworkApi {
     public unsafe static string GetPortMapDescription(uint PortMapID) {
         string tstr = null;
         string ret;
-        sbyte* tPointer = mn_CLR.ple(PortMapID);
-        tstr = mn_CLR.ConvertStr(tPointer);
+        sbyte* tPointer = Module1.GetPortMapDescription(PortMapID);
+        tstr = Module1.ConvertStr(tPointer);
 
         ret = tstr;
         return ret;
     }
     public static int PollNAT() {
         int ret;
-        ret = mn_CLR.plk();
+        ret = Module1.PollNAT();
         return ret;
     }
     public static int StartNAT([MarshalAs(UnmanagedType.U1)] bool Block) {
         int ret;
-        ret = (int)mn_CLR.pko(Block);
+        ret = (int)Module1.StartNAT(Block);
         return ret;
     }
     public static int FinishNAT() {
         int ret;
-        ret = (int)mn_CLR.pkp();
+        ret = (int)Module1.FinishNAT();
         return ret;
     }
     public static int UpdateNAT([MarshalAs(UnmanagedType.U1)] bool Block) {
         int ret;
-        ret = (int)mn_CLR.pkq(Block);      
+        ret = (int)Module1.UpdateNAT(Block);      
         return ret;
     }
     public static uint GetPortMapAmount() {
         uint ret;
-        ret = (uint)mn_CLR.pks();
+        ret = (uint)Module1.GetPortMapAmount();
         return ret;
     }
     /// <summary>
@@ -701,12 +700,12 @@ public class NetworkApi {
     /// </summary>
     public static int EnablePortMap(uint PortMapID, [MarshalAs(UnmanagedType.U1)] bool Block) {
         int ret;
-        ret = (int)mn_CLR.pkt(PortMapID, Block);
+        ret = (int)Module1.EnablePortMap(PortMapID, Block);
         return ret;
     }
     public static int DisablePortMap(uint PortMapID, [MarshalAs(UnmanagedType.U1)] bool Block) {
         int ret;
-        ret = (int)mn_CLR.pku(PortMapID, Block);
+        ret = (int)Module1.DisablePortMap(PortMapID, Block);
         return ret;
     }
     /// <summary>
@@ -715,34 +714,34 @@ public class NetworkApi {
     /// </summary>
     public static int SetPortMapInternalPort(uint PortMapID, int InternalPort, [MarshalAs(UnmanagedType.U1)] bool Block) {
         int ret;
-        ret = (int)mn_CLR.pkw(PortMapID, InternalPort, Block);
+        ret = (int)Module1.SetPortMapInternalPort(PortMapID, InternalPort, Block);
         return ret;
     }
     public static int GetPortMapExternalPort(uint PortMapID) {
         int ret;
-        ret = mn_CLR.pkz(PortMapID);
+        ret = Module1.GetPortMapExternalPort(PortMapID);
         return ret;
     }
     public static int GetPortMapInternalPort(uint PortMapID) {
         int ret;
-        ret = mn_CLR.pla(PortMapID);
+        ret = Module1.GetPortMapInternalPort(PortMapID);
         return ret;
     }
     public static int GetPortMapEnabled(uint PortMapID) {
         int ret;
-        ret = mn_CLR.pld(PortMapID);
+        ret = Module1.GetPortMapEnabled(PortMapID);
         return ret;
     }
     public static int DeletePortMapA(uint PortMapID, [MarshalAs(UnmanagedType.U1)] bool Block) {
         int ret;
-        ret = (int)mn_CLR.plf(PortMapID, Block);
+        ret = (int)Module1.DeletePortMapA(PortMapID, Block);
         return ret;
     }
     public unsafe static string GetVersion() {
         string tstr = null;
         string ret;
-        sbyte* tPointer = mn_CLR.GetCachedBuffer();
-        tstr = mn_CLR.ConvertStr(tPointer);
+        sbyte* tPointer = Module1.GetVersion();
+        tstr = Module1.ConvertStr(tPointer);
 
         ret = tstr;
         return ret;
@@ -754,18 +753,18 @@ public class NetworkApi {
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool GetErrorFlag() {
         bool ret;
-        ret = mn_CLR.HasPendingWork();
+        ret = Module1.GetErrorFlag();
         return ret;
     }
     public static void SetErrorFlag() {
-        mn_CLR.EnableGlobalFlag();
+        Module1.SetErrorFlag();
     }
     public static void ClearErrorFlag() {
-        mn_CLR.DisableGlobalFlag();
+        Module1.ClearErrorFlag();
     }
     public static int ToggleErrorMode(int Mode) {
         int ret;
-        ret = mn_CLR.pcy(Mode);
+        ret = Module1.ToggleErrorMode(Mode);
         return ret;
     }
     /// <summary>
@@ -773,91 +772,91 @@ public class NetworkApi {
     /// </summary>
     public static int Erase(int Packet, uint StartPos, uint Amount) {
         int ret;
-        ret = mn_CLR.pci(Packet, StartPos, Amount);
+        ret = Module1.Erase(Packet, StartPos, Amount);
         return ret;
     }
     public static int Insert(int Packet, uint Amount) {
         int ret;
-        ret = mn_CLR.pcj(Packet, Amount);
+        ret = Module1.Insert(Packet, Amount);
         return ret;
     }
     /// <summary>
-    /// The new packet is a separate handle and must be deleted on its own.
+    /// The new packet is a separate handle and must be deleted on its GetClientFrom.
     /// </summary>
     public static int CreatePacketFromPacket(int FromPacket) {
         int ret;
-        ret = (int)mn_CLR.pck(FromPacket);
+        ret = (int)Module1.CreatePacketFromPacket(FromPacket);
         return ret;
     }
     public static int ChangeMemorySize(int Packet, uint Size) {
         int ret;
-        ret = mn_CLR.pcn(Packet, Size);
+        ret = Module1.ChangeMemorySize(Packet, Size);
         return ret;
     }
     public static int FlushRecvTCP(uint Instance, uint Client) {
         int ret;
-        ret = mn_CLR.owv(Instance, Client);
+        ret = Module1.FlushRecvTCP(Instance, Client);
         return ret;
     }
     public static int FlushRecvUDP(uint Instance, uint Client) {
         int ret;
-        ret = mn_CLR.oww(Instance, Client);
+        ret = Module1.FlushRecvUDP(Instance, Client);
         return ret;
     }
     public static int ChangeBufferSizeTCP(uint Instance, uint Client, uint iSize) {
         int ret;
-        ret = mn_CLR.owx(Instance, Client, iSize);
+        ret = Module1.ChangeBufferSizeTCP(Instance, Client, iSize);
         return ret;
     }
     public static int SetAutoResizeTCP(uint Instance, uint Client, [MarshalAs(UnmanagedType.U1)] bool bAutoResize) {
         int ret;
-        ret = mn_CLR.owy(Instance, Client, bAutoResize);
+        ret = Module1.SetAutoResizeTCP(Instance, Client, bAutoResize);
         return ret;
     }
     public static int GetAutoResizeTCP(uint Instance, uint Client) {
         int ret;
-        ret =  mn_CLR.oyn(Instance, Client);
+        ret =  Module1.GetAutoResizeTCP(Instance, Client);
         return ret;
     }
     public static uint GetBytesTCP(uint Instance, uint Client) {
         uint ret;
-        ret = (uint)mn_CLR.oye(Instance, Client);
+        ret = (uint)Module1.GetBytesTCP(Instance, Client);
         return ret;
     }
     public static int GetHandshakeEnabledTCP(uint Instance) {
         int ret;
-        ret = mn_CLR.oyf(Instance);
+        ret = Module1.GetHandshakeEnabledTCP(Instance);
         return ret;
     }
     public static sbyte GetModeTCP(uint Instance) {
         sbyte ret;
         // Only the low byte is kept and read as signed, as in GetState.
-        ret = (sbyte) mn_CLR.oyg(Instance);
+        ret = (sbyte) Module1.GetModeTCP(Instance);
         return ret;
     }
     public static int ShutdownClient(uint Instance, uint Client) {
         int ret;
-        ret = mn_CLR.owq(Instance, Client);
+        ret = Module1.ShutdownClient(Instance, Client);
         return ret;
     }
     public static int GetGracefulDisconnectEnabledTCP(uint Instance) {
         int ret;
-        ret = mn_CLR.oyh(Instance);
+        ret = Module1.GetGracefulDisconnectEnabledTCP(Instance);
         return ret;
     }
     public static uint GetSendTimeout(uint Instance) {
         uint ret;
-        ret = mn_CLR.oyi(Instance);
+        ret = Module1.GetSendTimeout(Instance);
         return ret;
     }
     public static uint GetStoreAmountTCP(uint Instance, uint Client) {
         uint ret;
-        ret = (uint)mn_CLR.oyj(Instance, Client);
+        ret = (uint)Module1.GetStoreAmountTCP(Instance, Client);
         return ret;
     }
     public static uint GetStoreAmountUDP(uint Instance, uint Client) {
         uint ret;
-        ret = (uint)mn_CLR.oyk(Instance, Client);
+        ret = (uint)Module1.GetStoreAmountUDP(Instance, Client);
         return ret;
     }
     /// <summary>
@@ -865,39 +864,39 @@ public class NetworkApi {
     /// </summary>
     public static int GetPostfixTCP(uint Instance, int Packet) {
         int ret;
-        ret = mn_CLR.oyl(Instance, Packet);
+        ret = Module1.GetPostfixTCP(Instance, Packet);
         return ret;
     }
     public static int StartSound(int NoInputInstances, int NoOutputInstances) {
         int ret;
         // Both counts are cast from int to uint without a range check, so a negative value wraps.
         // For example, -1 becomes 4294967295.
-        ret = mn_CLR.nsx((uint)NoInputInstances, (uint)NoOutputInstances);
+        ret = Module1.StartSound((uint)NoInputInstances, (uint)NoOutputInstances);
         return ret;
     }
     public static int FinishSound() {
         int ret;
-        ret = mn_CLR.nsy();
+        ret = Module1.FinishSound();
         return ret;
     }
     public static uint GetNumInputInstances() {
         uint ret;
-        ret = (uint)mn_CLR.nsz();
+        ret = (uint)Module1.GetNumInputInstances();
         return ret;
     }
     public static uint GetNumOutputInstances() {
         uint ret;
-        ret = (uint)mn_CLR.nta();
+        ret = (uint)Module1.GetNumOutputInstances();
         return ret;
     }
     public static int FinishOutput(uint InstanceID) {
         int ret;
-        ret = mn_CLR.ntx(InstanceID);
+        ret = Module1.FinishOutput(InstanceID);
         return ret;
     }
     public static int PlayData(uint InstanceID, int Packet) {
         int ret;
-        ret = mn_CLR.nty(InstanceID, Packet);
+        ret = Module1.PlayData(InstanceID, Packet);
         return ret;
     }
     /// <summary>
@@ -906,7 +905,7 @@ public class NetworkApi {
     /// </summary>
     public static int SetDataVolume(ushort BitsPerSample, int Packet, int PercentageChange) {
         int ret;
-        ret = mn_CLR.nuf(BitsPerSample, Packet, PercentageChange);
+        ret = Module1.SetDataVolume(BitsPerSample, Packet, PercentageChange);
         return ret;
     }
     /// <summary>
@@ -914,132 +913,132 @@ public class NetworkApi {
     /// </summary>
     public static int GetDataVolume(ushort BitsPerSample, int Packet) {
         int ret;
-        ret = mn_CLR.nug(BitsPerSample, Packet);
+        ret = Module1.GetDataVolume(BitsPerSample, Packet);
         return ret;
     }
     public static ushort GetOutputChannels(uint InstanceID) {
         ushort ret;
-        ret = mn_CLR.nua(InstanceID);
+        ret = Module1.GetOutputChannels(InstanceID);
         return ret;
     }
     public static uint GetOutputSamplesPerSec(uint InstanceID) {
         uint ret;
-        ret = (uint)mn_CLR.nub(InstanceID);
+        ret = (uint)Module1.GetOutputSamplesPerSec(InstanceID);
         return ret;
     }
     public static ushort GetOutputBitsPerSample(uint InstanceID) {
         ushort ret;
-        ret = mn_CLR.nuc(InstanceID);
+        ret = Module1.GetOutputBitsPerSample(InstanceID);
         return ret;
     }
     public static uint GetOutputStoredDataCap(uint InstanceID) {
         uint ret;
-        ret = (uint)mn_CLR.nud(InstanceID);
+        ret = (uint)Module1.GetOutputStoredDataCap(InstanceID);
         return ret;
     }
     public static uint GetOutputLastAddedCap(uint InstanceID) {
         uint ret;
-        ret = (uint)mn_CLR.nue(InstanceID);
+        ret = (uint)Module1.GetOutputLastAddedCap(InstanceID);
         return ret;
     }
     public static double GetHardwarePlaybackRate(uint InstanceID) {
         double ret;
-        ret = mn_CLR.nuh(InstanceID);
+        ret = Module1.GetHardwarePlaybackRate(InstanceID);
         return ret;
     }
     public static double GetHardwarePitch(uint InstanceID) {
         double ret;
-        ret = mn_CLR.nui(InstanceID);
+        ret = Module1.GetHardwarePitch(InstanceID);
         return ret;
     }
     public static ushort GetHardwareVolumeLeft(uint InstanceID) {
         ushort ret;
-        ret = mn_CLR.nuj(InstanceID);
+        ret = Module1.GetHardwareVolumeLeft(InstanceID);
         return ret;
     }
     public static ushort GetHardwareVolumeRight(uint InstanceID) {
         ushort ret;
-        ret = mn_CLR.nuk(InstanceID);
+        ret = Module1.GetHardwareVolumeRight(InstanceID);
         return ret;
     }
     public static int SetHardwarePlaybackRate(uint InstanceID, double Rate) {
         int ret;
-        ret = mn_CLR.nul(InstanceID, Rate);
+        ret = Module1.SetHardwarePlaybackRate(InstanceID, Rate);
         return ret;
     }
     public static int SetHardwarePitch(uint InstanceID, double Pitch) {
         int ret;
-        ret = mn_CLR.nun(InstanceID, Pitch);
+        ret = Module1.SetHardwarePitch(InstanceID, Pitch);
         return ret;
     }
     public static int SetHardwareVolume(uint InstanceID, ushort Left, ushort Right) {
         int ret;
-        ret = mn_CLR.nuo(InstanceID, Left, Right);
+        ret = Module1.SetHardwareVolume(InstanceID, Left, Right);
         return ret;
     }
     public static int FinishInput(uint InstanceID) {
         int ret;
-        ret = mn_CLR.ntl(InstanceID);
+        ret = Module1.FinishInput(InstanceID);
         return ret;
     }
     public static int PauseInput(uint InstanceID) {
         int ret;
-        ret = mn_CLR.ntm(InstanceID);
+        ret = Module1.PauseInput(InstanceID);
         return ret;
     }
     public static int UnpauseInput(uint InstanceID) {
         int ret;
-        ret = mn_CLR.ntn(InstanceID);
+        ret = Module1.UnpauseInput(InstanceID);
         return ret;
     }
     public static uint GetInputData(uint InstanceID, int Packet) {
         uint ret;
-        ret = (uint)mn_CLR.ntq(InstanceID, Packet);
+        ret = (uint)Module1.GetInputData(InstanceID, Packet);
         return ret;
     }
     public static int GetInputUnpaused(uint InstanceID) {
         int ret = 0;
-        ret = mn_CLR.nto(InstanceID);      
+        ret = Module1.GetInputUnpaused(InstanceID);      
         return ret;
     }
     public static int GetInputPaused(uint InstanceID) {
         int ret = 0;
-        ret = mn_CLR.ntp(InstanceID);
+        ret = Module1.GetInputPaused(InstanceID);
         return ret;
     }
     public static ushort GetInputChannels(uint InstanceID) {
         ushort ret;
-        ret = mn_CLR.ntr(InstanceID);
+        ret = Module1.GetInputChannels(InstanceID);
         return ret;
     }
     public static uint GetInputSamplesPerSec(uint InstanceID) {
         uint ret;
-        ret = (uint)mn_CLR.nts(InstanceID);
+        ret = (uint)Module1.GetInputSamplesPerSec(InstanceID);
         return ret;
     }
     public static ushort GetInputBitsPerSample(uint InstanceID) {
         ushort ret;
-        ret = mn_CLR.ntt(InstanceID);
+        ret = Module1.GetInputBitsPerSample(InstanceID);
         return ret;
     }
     public static uint GetInputNoBuffers(uint InstanceID) {
         uint ret;
-        ret = (uint)mn_CLR.ntu(InstanceID);
+        ret = (uint)Module1.GetInputNoBuffers(InstanceID);
         return ret;
     }
     public static uint GetInputTimeLength(uint InstanceID) {
         uint ret;
-        ret = (uint)mn_CLR.ntv(InstanceID);
+        ret = (uint)Module1.GetInputTimeLength(InstanceID);
         return ret;
     }
     public static uint GetNumInputDevices() {
         uint ret;
-        ret = (uint)mn_CLR.nsj();
+        ret = (uint)Module1.GetNumInputDevices();
         return ret;
     }
     public static uint GetNumOutputDevices() {
         uint ret;
-        ret = (uint)mn_CLR.nsk();
+        ret = (uint)Module1.GetNumOutputDevices();
         return ret;
     }
     /// <summary>
@@ -1048,36 +1047,36 @@ public class NetworkApi {
     /// </summary>
     public static ushort GetDeviceManuID(uint DeviceID, [MarshalAs(UnmanagedType.U1)] bool Output) {
         ushort ret;
-        ret = mn_CLR.nsl(DeviceID, Output);      
+        ret = Module1.GetDeviceManuID(DeviceID, Output);      
         return ret;
     }
     public static ushort GetDeviceProductID(uint DeviceID, [MarshalAs(UnmanagedType.U1)] bool Output) {
         ushort ret;
-        ret = mn_CLR.nsm(DeviceID, Output);
+        ret = Module1.GetDeviceProductID(DeviceID, Output);
         return ret;
     }
     public static byte GetDeviceDriverMinorVersion(uint DeviceID, [MarshalAs(UnmanagedType.U1)] bool Output) {
         byte ret;
-        ret = mn_CLR.nsn(DeviceID, Output);
+        ret = Module1.GetDeviceDriverMinorVersion(DeviceID, Output);
         return ret;
     }
     public static byte GetDeviceDriverMajorVersion(uint DeviceID, [MarshalAs(UnmanagedType.U1)] bool Output) {
         byte ret;
-        ret = mn_CLR.nso(DeviceID, Output);
+        ret = Module1.GetDeviceDriverMajorVersion(DeviceID, Output);
         return ret;
     }
     public unsafe static string GetDeviceName(uint DeviceID, [MarshalAs(UnmanagedType.U1)] bool Output) {
         string tstr = null;
         string ret;
-        sbyte* tPointer = mn_CLR.nsp(DeviceID, Output);
-        tstr = mn_CLR.ConvertStr(tPointer);
+        sbyte* tPointer = Module1.GetDeviceName(DeviceID, Output);
+        tstr = Module1.ConvertStr(tPointer);
         
         ret = tstr;
         return ret;
     }
     public static int GetNagleEnabled(uint Instance) {
         int ret;
-        ret = mn_CLR.oym(Instance);
+        ret = Module1.GetNagleEnabled(Instance);
         return ret;
     }
     /// <summary>
@@ -1086,37 +1085,37 @@ public class NetworkApi {
     /// </summary>
     public static uint GetStringSize(int packet) {
         uint ret;
-        ret = (uint)mn_CLR.pbj(packet);
+        ret = (uint)Module1.GetStringSize(packet);
         return ret;
     }
     public static int SetProfileBufferSizes(int profile, uint recvSizeTCP, uint recvSizeUDP) {
         int ret;
-        ret = mn_CLR.owt(profile, recvSizeTCP, recvSizeUDP);      
+        ret = Module1.SetProfileBufferSizes(profile, recvSizeTCP, recvSizeUDP);      
         return ret;
     }
     public static int SetProfileEnabledUDP(int profile, [MarshalAs(UnmanagedType.U1)] bool option) {
         int ret;
-        ret = mn_CLR.owu(profile, option);      
+        ret = Module1.SetProfileEnabledUDP(profile, option);      
         return ret;
     }
     public static int SetProfileAutoResizeTCP(int profile, [MarshalAs(UnmanagedType.U1)] bool autoResize) {
         int ret;
-        ret = mn_CLR.owz(profile, autoResize);       
+        ret = Module1.SetProfileAutoResizeTCP(profile, autoResize);       
         return ret;
     }
     public static int SetProfileHandshakeEnabled(int profile, [MarshalAs(UnmanagedType.U1)] bool option) {
         int ret;
-        ret = mn_CLR.oxa(profile, option);        
+        ret = Module1.SetProfileHandshakeEnabled(profile, option);        
         return ret;
     }
     public static int SetProfileModeTCP(int profile, sbyte modeTCP) {
         int ret;
-        ret = mn_CLR.oxb(profile, modeTCP);         
+        ret = Module1.SetProfileModeTCP(profile, modeTCP);         
         return ret;
     }
     public static int SetProfileGracefulDisconnectEnabled(int profile, [MarshalAs(UnmanagedType.U1)] bool option) {
         int ret;
-        ret = mn_CLR.oxd(profile, option);    
+        ret = Module1.SetProfileGracefulDisconnectEnabled(profile, option);    
         return ret;
     }
     /// <summary>
@@ -1124,7 +1123,7 @@ public class NetworkApi {
     /// </summary>
     public static int SetProfileSendTimeout(int profile, uint timeoutMilliseconds) {
         int ret;
-        ret = mn_CLR.oxe(profile, timeoutMilliseconds);               
+        ret = Module1.SetProfileSendTimeout(profile, timeoutMilliseconds);               
         return ret;
     }
     /// <summary>
@@ -1132,12 +1131,12 @@ public class NetworkApi {
     /// </summary>
     public static int SetProfilePostfixTCP(int profile, int packet) {
         int ret;
-        ret = mn_CLR.oxf(profile, packet);          
+        ret = Module1.SetProfilePostfixTCP(profile, packet);          
         return ret;
     }
     public static int SetProfileNagleEnabledTCP(int profile, [MarshalAs(UnmanagedType.U1)] bool option) {
         int ret;
-        ret = mn_CLR.oxg(profile, option);               
+        ret = Module1.SetProfileNagleEnabledTCP(profile, option);               
         return ret;
     }
     /// <summary>
@@ -1145,54 +1144,54 @@ public class NetworkApi {
     /// </summary>
     public static int SetProfileServerTimeout(int profile, uint timeoutMilliseconds) {
         int ret;
-        ret = mn_CLR.owf(profile, timeoutMilliseconds);        
+        ret = Module1.SetProfileServerTimeout(profile, timeoutMilliseconds);        
         return ret;
     }
     public static int SetProfileModeUDP(int profile, sbyte modeUDP) {
         int ret;
-        ret = mn_CLR.oxc(profile, modeUDP);            
+        ret = Module1.SetProfileModeUDP(profile, modeUDP);            
         return ret;
     }
     public static uint GetProfileBufferSizeTCP(int profile) {
         uint ret;
-        ret = (uint)mn_CLR.ozq(profile);  
+        ret = (uint)Module1.GetProfileBufferSizeTCP(profile);  
         return ret;
     }
     public static uint GetProfileBufferSizeUDP(int profile) {
         uint ret;
-        ret = (uint)mn_CLR.ozr(profile);          
+        ret = (uint)Module1.GetProfileBufferSizeUDP(profile);          
         return ret;
     }
     public static int GetProfileEnabledUDP(int profile) {
         int ret;
-        ret = mn_CLR.ozs(profile);         
+        ret = Module1.GetProfileEnabledUDP(profile);         
         return ret;
     }
     public static int GetProfileAutoResizeTCP(int profile) {
         int ret;
-        ret = mn_CLR.ozt(profile);    
+        ret = Module1.GetProfileAutoResizeTCP(profile);    
         return ret;
     }
     public static NetMode.ProtocolMode GetProfileModeTCP(int profile) {
         NetMode.ProtocolMode ret;
         // A cast to an enum does not check the value. A native value with no ProtocolMode member
         // is returned as that raw number.
-        ret = (NetMode.ProtocolMode)mn_CLR.ozv(profile);    
+        ret = (NetMode.ProtocolMode)Module1.ozv(profile);    
         return ret;
     }
     public static int GetProfileHandshakeEnabled(int profile) {
         int ret;
-        ret = mn_CLR.ozu(profile);         
+        ret = Module1.GetProfileHandshakeEnabled(profile);         
         return ret;
     }
     public static int GetProfileGracefulDisconnectEnabled(int profile) {
         int ret;
-        ret = mn_CLR.ozx(profile);            
+        ret = Module1.GetProfileGracefulDisconnectEnabled(profile);            
         return ret;
     }
     public static uint GetProfileSendTimeout(int profile) {
         uint ret;
-        ret = (uint)mn_CLR.ozy(profile);          
+        ret = (uint)Module1.GetProfileSendTimeout(profile);          
         return ret;
     }
     /// <summary>
@@ -1200,66 +1199,66 @@ public class NetworkApi {
     /// </summary>
     public static int GetProfilePostfixTCP(int profile, int destination) {
         int ret;
-        ret = mn_CLR.ozz(profile, destination);          
+        ret = Module1.GetProfilePostfixTCP(profile, destination);          
         return ret;
     }
     public static int GetProfileNagleEnabledTCP(int profile) {
         int ret;
-        ret = mn_CLR.paa(profile);         
+        ret = Module1.GetProfileNagleEnabledTCP(profile);         
         return ret;
     }
     public static uint GetProfileServerTimeout(int profile) {
         uint ret;
-        ret = (uint)mn_CLR.owg(profile);           
+        ret = (uint)Module1.GetProfileServerTimeout(profile);           
         return ret;
     }
     public unsafe static string GetProfileLocalIPTCP(int profile) {
         string tstr = null;
         string ret;
-        sbyte* tPointer = mn_CLR.oza(profile);
-        tstr = mn_CLR.ConvertStr(tPointer);
+        sbyte* tPointer = Module1.GetProfileLocalIPTCP(profile);
+        tstr = Module1.ConvertStr(tPointer);
 
         ret = tstr;
         return ret;
     }
     public static ushort GetProfileLocalPortTCP(int profile) {
         ushort ret;
-        ret = mn_CLR.ozb(profile);         
+        ret = Module1.GetProfileLocalPortTCP(profile);         
         return ret;
     }
     public unsafe static string GetProfileLocalIPUDP(int profile) {
         string tstr = null;
         string ret;
-        sbyte* tPointer = mn_CLR.ozd(profile);
-        tstr = mn_CLR.ConvertStr(tPointer);
+        sbyte* tPointer = Module1.GetProfileLocalIPUDP(profile);
+        tstr = Module1.ConvertStr(tPointer);
 
         ret = tstr;
         return ret;
     }
     public static ushort GetProfileLocalPortUDP(int profile) {
         ushort ret;
-        ret = mn_CLR.oze(profile);         
+        ret = Module1.GetProfileLocalPortUDP(profile);         
         return ret;
     }
     public static NetMode.ProtocolMode GetProfileModeUDP(int profile) {
         NetMode.ProtocolMode ret;
         // As in GetProfileModeTCP, values outside ProtocolMode pass through the cast unchanged.
-        ret = (NetMode.ProtocolMode)mn_CLR.ozw(profile);      
+        ret = (NetMode.ProtocolMode)Module1.ozw(profile);      
         return ret;
     }
     public static int CreateInstanceProfile() {
         int profile;
-        profile = (int)mn_CLR.pab();
+        profile = (int)Module1.CreateInstanceProfile();
         return profile;
     }
     public static int CreateInstanceProfileFrom(int profile) {
         int ret;
-        ret = (int)mn_CLR.pad(profile);
+        ret = (int)Module1.CreateInstanceProfileFrom(profile);
         return ret;
     }
     public static int DeleteInstanceProfile(int profile) {
         int ret;
-        ret = mn_CLR.pac(profile);
+        ret = Module1.DeleteInstanceProfile(profile);
         return ret;
     }
     /// <summary>
@@ -1267,12 +1266,12 @@ public class NetworkApi {
     /// </summary>
     public static int AssignInstanceProfile(int dest, int source) {
         int ret;
-        ret = (int)mn_CLR.pae(dest, source);
+        ret = (int)Module1.AssignInstanceProfile(dest, source);
         return ret;
     }
     public static int CompareInstanceProfile(int profile1, int profile2) {
         int ret;
-        ret = mn_CLR.paf(profile1, profile2);
+        ret = Module1.CompareInstanceProfile(profile1, profile2);
         return ret;
     }
 	/// <summary>
@@ -1281,17 +1280,17 @@ public class NetworkApi {
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool GetConnecting(uint instanceID) {
 		bool ret;
-        ret = mn_CLR.oxr(instanceID);
+        ret = Module1.GetConnecting(instanceID);
         return ret;
 	}
     public static int CreateSoundProfile() {
         int profile;
-        profile = (int)mn_CLR.ntb();
+        profile = (int)Module1.CreateSoundProfile();
         return profile;
     }
     public static int DeleteSoundProfile(int profile) {
         int ret;
-        ret = mn_CLR.ntc(profile);
+        ret = Module1.DeleteSoundProfile(profile);
         return ret;
     }
     /// <summary>
@@ -1300,37 +1299,37 @@ public class NetworkApi {
     /// </summary>
     public static int SetSoundProfile(int profile, uint khz, ushort bitsPerSample, ushort channels) {
         int ret;
-        ret = mn_CLR.ntd(profile, khz, bitsPerSample, channels);
+        ret = Module1.SetSoundProfile(profile, khz, bitsPerSample, channels);
         return ret;
     }
     public static int SetSoundProfileHighQuality(int profile) {
         int ret;
-        ret = mn_CLR.nte(profile);
+        ret = Module1.SetSoundProfileHighQuality(profile);
         return ret;
     }
     public static int SetSoundProfileMediumQuality(int profile) {
         int ret;
-        ret = mn_CLR.ntf(profile);
+        ret = Module1.SetSoundProfileMediumQuality(profile);
         return ret;
     }
     public static int SetSoundProfileLowQuality(int profile) {
         int ret;
-        ret = mn_CLR.ntg(profile);
+        ret = Module1.SetSoundProfileLowQuality(profile);
         return ret;
     }
     public static ushort GetSoundProfileChannels(int profile) {
         ushort ret;
-        ret = mn_CLR.nth(profile);
+        ret = Module1.GetSoundProfileChannels(profile);
         return ret;
     }
     public static uint GetSoundProfileSamplesPerSecond(int profile) {
         uint ret;
-        ret = mn_CLR.nti(profile);
+        ret = Module1.GetSoundProfileSamplesPerSecond(profile);
         return ret;
     }
     public static ushort GetSoundProfileBitsPerSample(int profile) {
         ushort ret;
-        ret = mn_CLR.ntj(profile);
+        ret = Module1.GetSoundProfileBitsPerSample(profile);
         return ret;
     }
     /// <summary>
@@ -1338,7 +1337,7 @@ public class NetworkApi {
     /// </summary>
     public static int StartOutput(uint instanceID, uint outputDeviceID, uint msStoredDataCap, uint timeGapCap, int soundFormat) {
         int ret;
-        ret = mn_CLR.ntw(instanceID, outputDeviceID, msStoredDataCap, timeGapCap, soundFormat);
+        ret = Module1.StartOutput(instanceID, outputDeviceID, msStoredDataCap, timeGapCap, soundFormat);
         return ret;
     }
     /// <summary>
@@ -1346,7 +1345,7 @@ public class NetworkApi {
     /// </summary>
     public static int StartInput(uint instanceID, uint inputDeviceID, uint numBuffers, uint buffTimeLength, int soundFormat) {
         int ret;
-        ret = mn_CLR.ntk(instanceID, inputDeviceID, numBuffers, buffTimeLength, soundFormat);        
+        ret = Module1.StartInput(instanceID, inputDeviceID, numBuffers, buffTimeLength, soundFormat);        
         return ret;
     }
     /// <summary>
@@ -1355,200 +1354,200 @@ public class NetworkApi {
     /// </summary>
     public static int GetDeviceFormatSupport(uint deviceID, [MarshalAs(UnmanagedType.U1)] bool output, uint khz, ushort bits, ushort channels) {
         int ret;
-        ret = mn_CLR.nsq(deviceID, output, khz, bits, channels);        
+        ret = Module1.GetDeviceFormatSupport(deviceID, output, khz, bits, channels);        
         return ret;
     }
     public static ushort GetDeviceMaxChannels(uint deviceID, [MarshalAs(UnmanagedType.U1)] bool output) {
         ushort ret;
-        ret = mn_CLR.nsr(deviceID, output);
+        ret = Module1.GetDeviceMaxChannels(deviceID, output);
         return ret;
     }
     public static int GetIndependentVolumeControlSupported(uint outputDeviceID) {
         int ret;
-        ret = mn_CLR.nss(outputDeviceID);
+        ret = Module1.GetIndependentVolumeControlSupported(outputDeviceID);
         return ret;
     }
     public static int GetVolumeControlSupported(uint outputDeviceID) {
         int ret;
-        ret = mn_CLR.nsw(outputDeviceID);
+        ret = Module1.GetVolumeControlSupported(outputDeviceID);
         return ret;
     }
     public static int GetSampleAccurate(uint outputDeviceID) {
         int ret;
-        ret = mn_CLR.nsv(outputDeviceID);
+        ret = Module1.GetSampleAccurate(outputDeviceID);
         return ret;
     }
     public static int GetPlaybackRateControlSupported(uint outputDeviceID) {
         int ret;
-        ret = mn_CLR.nsu(outputDeviceID);
+        ret = Module1.GetPlaybackRateControlSupported(outputDeviceID);
         return ret;
     }
     public static int GetPitchControlSupported(uint outputDeviceID) {
         int ret;
-        ret = mn_CLR.nst(outputDeviceID);
+        ret = Module1.GetPitchControlSupported(outputDeviceID);
         return ret;
     }
     public static int GetProfileDecryptKeyLoadedUDP(int profile) {
         int ret;
-        ret = mn_CLR.pel(profile);
+        ret = Module1.GetProfileDecryptKeyLoadedUDP(profile);
         return ret;
     }
 
     public static int GetProfileDecryptKeyUDP(int profile) {
         int ret;
-        ret = (int)mn_CLR.pem(profile);
+        ret = (int)Module1.GetProfileDecryptKeyUDP(profile);
         return ret;
     }
 
     public static int SetProfileDecryptKeyUDP(int profile, int key) {
         int ret;
-        ret = mn_CLR.pen(profile, key);
+        ret = Module1.SetProfileDecryptKeyUDP(profile, key);
         return ret;
     }
 
     public static int SetProfileReusableUDP(int profile, [MarshalAs(UnmanagedType.U1)] bool option) {
         int ret;
-        ret = mn_CLR.peo(profile, option);
+        ret = Module1.SetProfileReusableUDP(profile, option);
         return ret;
     }
 
     public static int GetProfileReusableUDP(int profile) {
         int ret;
-        ret = mn_CLR.pep(profile);
+        ret = Module1.GetProfileReusableUDP(profile);
         return ret;
     }
 
     public static uint GetProfileNumOperationsUDP(int profile) {
         uint ret;
-        ret = (uint)mn_CLR.peq(profile);
+        ret = (uint)Module1.GetProfileNumOperationsUDP(profile);
         return ret;
     }
 
     public static int SetProfileNumOperationsUDP(int profile, uint numOperations) {
         int ret;
-        ret = mn_CLR.per(profile, numOperations);
+        ret = Module1.SetProfileNumOperationsUDP(profile, numOperations);
         return ret;
     }
 
     /// <summary>
-    /// The TCP and UDP limits are set together in one call, but each is read back with its own
+    /// The TCP and UDP limits are set together in one call, but each is read back with its GetClientFrom
     /// getter.
     /// </summary>
     public static int SetProfileSendMemoryLimit(int profile, uint memoryLimitTCP, uint memoryLimitUDP) {
         int ret;
-        ret = mn_CLR.pdk(profile, memoryLimitTCP, memoryLimitUDP);
+        ret = Module1.SetProfileSendMemoryLimit(profile, memoryLimitTCP, memoryLimitUDP);
         return ret;
     }
 
     public static int SetProfileRecvMemoryLimit(int profile, uint memoryLimitTCP, uint memoryLimitUDP) {
         int ret;
-        ret = mn_CLR.pdl(profile, memoryLimitTCP, memoryLimitUDP);
+        ret = Module1.SetProfileRecvMemoryLimit(profile, memoryLimitTCP, memoryLimitUDP);
         return ret;
     }
 
     public static uint GetProfileSendMemoryLimitTCP(int profile) {
         uint ret;
-        ret = (uint)mn_CLR.pdm(profile);
+        ret = (uint)Module1.GetProfileSendMemoryLimitTCP(profile);
         return ret;
     }
 
     public static uint GetProfileRecvMemoryLimitTCP(int profile) {
         uint ret;
-        ret = (uint)mn_CLR.pdn(profile);
+        ret = (uint)Module1.GetProfileRecvMemoryLimitTCP(profile);
         return ret;
     }
 
     public static uint GetProfileSendMemoryLimitUDP(int profile) {
         uint ret;
-        ret = (uint)mn_CLR.pdo(profile);
+        ret = (uint)Module1.GetProfileSendMemoryLimitUDP(profile);
         return ret;
     }
 
     public static uint GetProfileRecvMemoryLimitUDP(int profile) {
         uint ret;
-        ret = (uint)mn_CLR.pdp(profile);
+        ret = (uint)Module1.GetProfileRecvMemoryLimitUDP(profile);
         return ret;
     }
 
     /// <summary>
-    /// The recycle settings take a packet count and a per-packet memory size. Each value has its
-    /// own getter.
+    /// The recycle settings take a packet count and a SetProfileNumOperationsUDP-packet memory size. Each value has its
+    /// GetClientFrom getter.
     /// </summary>
     public static int SetProfileMemoryRecycleTCP(int profile, uint numberOfPackets, uint memorySizeOfPackets) {
         int ret;
-        ret = mn_CLR.pdq(profile, numberOfPackets, memorySizeOfPackets);
+        ret = Module1.SetProfileMemoryRecycleTCP(profile, numberOfPackets, memorySizeOfPackets);
         return ret;
     }
 
     public static int SetProfileMemoryRecycleUDP(int profile, uint numberOfPackets, uint memorySizeOfPackets) {
         int ret;
-        ret = mn_CLR.pdr(profile, numberOfPackets, memorySizeOfPackets);
+        ret = Module1.SetProfileMemoryRecycleUDP(profile, numberOfPackets, memorySizeOfPackets);
         return ret;
     }
 
     public static uint GetProfileMemoryRecycleNumberOfPacketsTCP(int profile) {
         uint ret;
-        ret = (uint)mn_CLR.pds(profile);
+        ret = (uint)Module1.GetProfileMemoryRecycleNumberOfPacketsTCP(profile);
         return ret;
     }
 
     public static uint GetProfileMemoryRecycleMemorySizeOfPacketsTCP(int profile) {
         uint ret;
-        ret = (uint)mn_CLR.pdt(profile);
+        ret = (uint)Module1.GetProfileMemoryRecycleMemorySizeOfPacketsTCP(profile);
         return ret;
     }
 
     public static uint GetProfileMemoryRecycleNumberOfPacketsUDP(int profile) {
         uint ret;
-        ret = (uint)mn_CLR.pdu(profile);
+        ret = (uint)Module1.GetProfileMemoryRecycleNumberOfPacketsUDP(profile);
         return ret;
     }
 
     public static uint GetProfileMemoryRecycleMemorySizeOfPacketsUDP(int profile) {
         uint ret;
-        ret = (uint)mn_CLR.pdv(profile);
+        ret = (uint)Module1.GetProfileMemoryRecycleMemorySizeOfPacketsUDP(profile);
         return ret;
     }
 
     public static int SetSendMemoryLimitTCP(uint instanceID, uint clientID, uint newLimit) {
         int ret;
-        ret = mn_CLR.pec(instanceID, clientID, newLimit);
+        ret = Module1.SetSendMemoryLimitTCP(instanceID, clientID, newLimit);
         return ret;
     }
 
     public static int SetRecvMemoryLimitTCP(uint instanceID, uint clientID, uint newLimit) {
         int ret;
-        ret = mn_CLR.ped(instanceID, clientID, newLimit);
+        ret = Module1.SetRecvMemoryLimitTCP(instanceID, clientID, newLimit);
         return ret;
     }
 
     public static uint GetSendMemoryLimitTCP(uint instanceID, uint clientID) {
         uint ret;
-        ret = (uint)mn_CLR.pee(instanceID, clientID);
+        ret = (uint)Module1.GetSendMemoryLimitTCP(instanceID, clientID);
         return ret;
     }
 
     public static uint GetRecvMemoryLimitTCP(uint instanceID, uint clientID) {
         uint ret;
-        ret = (uint)mn_CLR.pef(instanceID, clientID);
+        ret = (uint)Module1.GetRecvMemoryLimitTCP(instanceID, clientID);
         return ret;
     }
 
     public static uint GetSendMemorySizeTCP(uint instanceID, uint clientID) {
         uint ret;
-        ret = (uint)mn_CLR.peg(instanceID, clientID);
+        ret = (uint)Module1.GetSendMemorySizeTCP(instanceID, clientID);
         return ret;
     }
 
     public static uint GetRecvMemorySizeTCP(uint instanceID, uint clientID) {
         uint ret;
-        ret = (uint)mn_CLR.peh(instanceID, clientID);
+        ret = (uint)Module1.GetRecvMemorySizeTCP(instanceID, clientID);
         return ret;
     }
 
     public static int SetSendMemoryLimitUDP(uint instanceID, uint newLimit) {
         int ret;
-        ret = mn_CLR.pdw(instanceID, newLimit);
+        ret = Module1.SetSendMemoryLimitUDP(instanceID, newLimit);
         return ret;
     }
 
@@ -1558,35 +1557,35 @@ public class NetworkApi {
     /// </summary>
     public static int SetRecvMemoryLimitUDP(uint instanceID, uint newLimit, uint clientID) {
         int ret;
-        ret = mn_CLR.pdx(instanceID, newLimit, clientID);
+        ret = Module1.SetRecvMemoryLimitUDP(instanceID, newLimit, clientID);
         return ret;
     }
 
     public static uint GetSendMemoryLimitUDP(uint instanceID) {
         uint ret;
-        ret = (uint)mn_CLR.pdy(instanceID);
+        ret = (uint)Module1.GetSendMemoryLimitUDP(instanceID);
         return ret;
     }
 
     /// <summary>
-    /// The UDP receive limit is read per client, while the UDP send limit is read per instance
+    /// The UDP receive limit is read SetProfileNumOperationsUDP client, while the UDP send limit is read SetProfileNumOperationsUDP instance
     /// only.
     /// </summary>
     public static uint GetRecvMemoryLimitUDP(uint instanceID, uint clientID) {
         uint ret;
-        ret = (uint)mn_CLR.pdz(instanceID, clientID);
+        ret = (uint)Module1.GetRecvMemoryLimitUDP(instanceID, clientID);
         return ret;
     }
 
     public static uint GetSendMemorySizeUDP(uint instanceID) {
         uint ret;
-        ret = (uint)mn_CLR.pea(instanceID);
+        ret = (uint)Module1.GetSendMemorySizeUDP(instanceID);
         return ret;
     }
 
     public static uint GetRecvMemorySizeUDP(uint instanceID, uint clientID) {
         uint ret;
-        ret = (uint)mn_CLR.peb(instanceID, clientID);
+        ret = (uint)Module1.GetRecvMemorySizeUDP(instanceID, clientID);
         return ret;
     }
 }
