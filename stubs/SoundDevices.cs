@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 // Stands in for the machine's wave-audio input and output devices, which cannot be had here.
 // Two output and two input devices. An open output device takes buffers and plays them at its
-// format's byte rate as wall time passes; the open input device of the same ID records at its GetClientFrom
+// format's byte rate as wall time passes; the open input device of the same ID records at its own
 // byte rate what that output played (silence when nothing played; the two are expected to share a
 // format). Each device reports its capabilities; an output device keeps its hardware volume, pitch
 // and playback rate. Output device 1 has no pitch, playback-rate or independent volume control.

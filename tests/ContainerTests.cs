@@ -17,7 +17,7 @@ public unsafe class ContainerTests
             Module1.AddMessageItem(items, &value);
             Assert.Equal(expectedCapacity[i], Module1.GetMessageItemCapacity(items));
         }
-        // Full: appending its GetClientFrom first element moves the block, and the copy is read from the new one.
+        // Full: appending its own first element moves the block, and the copy is read from the new one.
         Module1.AddMessageItem(items, Module1.GetItemAt(items, 0u));
         Assert.Equal(6u, Module1.GetMessageItemCapacity(items));
         Assert.Equal(5u, Module1.GetCountOfItems(items));

@@ -117,7 +117,7 @@ public class ProfileTests
         Assert.Equal(1, NetworkApi.CompareInstanceProfile((int)a, (int)b));
         NativeNetworkApi.SetProfileNumOperationsUDP(copy, 3);
         Assert.Equal(0, NativeNetworkApi.CompareInstanceProfile(copy, b));
-        // Each keeps its GetClientFrom postfix: deleting one leaves the others whole.
+        // Each keeps its own postfix: deleting one leaves the others whole.
         NativeNetworkApi.DeleteInstanceProfile(a);
         long read = NativeNetworkApi.CreatePacket();
         NativeNetworkApi.GetProfilePostfixTCP(b, read);

@@ -6,7 +6,7 @@ internal partial class Module1
 {
     #region Methods
 
-    internal static unsafe DxIterator* GetBackIteratorFor(DxVector* a, DxIterator* b)
+    internal static unsafe DxIterator* GetHandlesEnd(DxVector* a, DxIterator* b)
     {
         // The iterator is built from the last pointer at +4, so it sits one past the final
         // element.
@@ -108,7 +108,7 @@ internal partial class Module1
         // skipped and only the three pointers are reset.
         if (*((int*)a) != 0)
         {
-            mox((_Container_base0*)a);
+            OrphanAllIterators((_Container_base0*)a);
             DestroyKeepLastRange(a, *((ThreadSingleMessageKeepLast***)a), *((ThreadSingleMessageKeepLast***)((byte*)a + 4)));
             // Elements are pointers, so capacity in elements is (end-of-storage at +8 minus first
             // at +0) >> 2, the byte span divided by 4. For example, a span of 40 bytes frees a
@@ -132,7 +132,7 @@ internal partial class Module1
     {
         if ((int)(*((int*)a)) != 0)
         {
-            mox((_Container_base0*)a);
+            OrphanAllIterators((_Container_base0*)a);
             DestroyDxRange(a, *((DxElement***)a), *((DxElement***)((byte*)a + 4)));
             // Frees the whole reserved block, based on capacity rather than count, after the
             // element range has been destroyed.
@@ -426,7 +426,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyKeepLastRange(KeepLastVector* a, ThreadSingleMessageKeepLast** _First, ThreadSingleMessageKeepLast** _Last)
     {
-        FreeMessageRange(_First, _Last, (KeepLastAllocator*)((byte*)a + 12));
+        DestroyKeepLastPointerRange(_First, _Last, (KeepLastAllocator*)((byte*)a + 12));
     }
 
     /// <summary>
@@ -940,7 +940,7 @@ internal partial class Module1
 
     internal static unsafe ThreadSingleMessageKeepLast** MoveKeepLastRange(KeepLastVector* a, ThreadSingleMessageKeepLast** _First, ThreadSingleMessageKeepLast** _Last, ThreadSingleMessageKeepLast** _Ptr)
     {
-        ThreadSingleMessageKeepLast** result = CopyMessagePointerRangeChecked(_First, _Last, _Ptr, (KeepLastAllocator*)((byte*)a + 12));
+        ThreadSingleMessageKeepLast** result = UninitializedCopyKeepLastPointers(_First, _Last, _Ptr, (KeepLastAllocator*)((byte*)a + 12));
         return result;
     }
 
@@ -949,9 +949,9 @@ internal partial class Module1
         FillKeepLastPointersCore(_First, _Count, _Pval, _Al, MakeNullMessageIterator(_First), GetKeepLastPointerTag(_First, _First));
     }
 
-    internal static unsafe void FreeMessageRange(ThreadSingleMessageKeepLast** _First, ThreadSingleMessageKeepLast** _Last, KeepLastAllocator* _Al)
+    internal static unsafe void DestroyKeepLastPointerRange(ThreadSingleMessageKeepLast** _First, ThreadSingleMessageKeepLast** _Last, KeepLastAllocator* _Al)
     {
-        FreeMessageRange(_First, _Last, _Al, GetKeepLastPointerTag(_First, _Last));
+        DestroyKeepLastPointerRange(_First, _Last, _Al, GetKeepLastPointerTag(_First, _Last));
     }
 
     internal static unsafe void ConstructItemPointerValue(ItemPointerAllocator* a, ThreadMessageItem** _Ptr, ThreadMessageItem** _Val)

@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    internal static unsafe ThreadSingleMessageKeepLast** CopyMessagePointerRangeChecked(ThreadSingleMessageKeepLast** _First, ThreadSingleMessageKeepLast** _Last, ThreadSingleMessageKeepLast** _Dest, NativeStandard.KeepLastAllocator* _Al)
+    internal static unsafe ThreadSingleMessageKeepLast** UninitializedCopyKeepLastPointers(ThreadSingleMessageKeepLast** _First, ThreadSingleMessageKeepLast** _Last, ThreadSingleMessageKeepLast** _Dest, NativeStandard.KeepLastAllocator* _Al)
     {
         ThreadSingleMessageKeepLast** result;
         NativeStandard._Scalar_ptr_iterator_tag tag = SelectMessageCopyTag(_First, _Dest);
@@ -19,7 +19,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void FreeMessageRange(ThreadSingleMessageKeepLast** _First, ThreadSingleMessageKeepLast** _Last, NativeStandard.KeepLastAllocator* _Al, NativeStandard._Scalar_ptr_iterator_tag tag)
+    internal static unsafe void DestroyKeepLastPointerRange(ThreadSingleMessageKeepLast** _First, ThreadSingleMessageKeepLast** _Last, NativeStandard.KeepLastAllocator* _Al, NativeStandard._Scalar_ptr_iterator_tag tag)
     {
     }
 
@@ -103,7 +103,7 @@ internal partial class Module1
     /// <summary>
     /// The whole drain runs under the queue's lock at offset 4. Other threads therefore never see a
     /// half-emptied list. RemoveQueueMessage is called while that lock is held. The list at offset
-    /// 28 shrinks by one SetProfileNumOperationsUDP pass, so the loop ends once GetSize reaches zero.
+    /// 28 shrinks by one per pass, so the loop ends once GetSize reaches zero.
     /// </summary>
     internal static unsafe void DrainQueue(SyncMessageQueue* queue)
     {
@@ -210,7 +210,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void AppendElement(NativeStandard.PointerVector2* vector, UpnpNatPortMapAction** _Val)
     {
-        // _Val may point into this vector's GetClientFrom buffer. Reserving can reallocate and move that
+        // _Val may point into this vector's own buffer. Reserving can reallocate and move that
         // buffer, which would leave _Val dangling.
         if (IsPointerInRange(vector, IdentityPointer(_Val)))
         {
@@ -223,7 +223,7 @@ internal partial class Module1
             {
                 ReserveElements(vector, 1u);
             }
-            ConstructEmptyRange(vector, *(UpnpNatPortMapAction***)((nint)vector + 4), *(UpnpNatPortMapAction***)((nint)vector + 4));
+            NoOpPortMaps(vector, *(UpnpNatPortMapAction***)((nint)vector + 4), *(UpnpNatPortMapAction***)((nint)vector + 4));
             // The copy source is rebuilt as begin + index, so it stays valid even if
             // ReserveElements moved the buffer.
             ConstructCopyAt((NativeStandard.VectorAllocator2*)((nint)vector + 12), *(UpnpNatPortMapAction***)((nint)vector + 4), *(UpnpNatPortMapAction***)vector + index);
@@ -237,7 +237,7 @@ internal partial class Module1
             {
                 ReserveElements(vector, 1u);
             }
-            ConstructEmptyRange(vector, *(UpnpNatPortMapAction***)((nint)vector + 4), *(UpnpNatPortMapAction***)((nint)vector + 4));
+            NoOpPortMaps(vector, *(UpnpNatPortMapAction***)((nint)vector + 4), *(UpnpNatPortMapAction***)((nint)vector + 4));
             ConstructMoveAt((NativeStandard.VectorAllocator2*)((nint)vector + 12), *(UpnpNatPortMapAction***)((nint)vector + 4), _Val);
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
         }
@@ -314,7 +314,7 @@ internal partial class Module1
     {
         if (*(int*)vector != 0)
         {
-            mox((NativeStandard._Container_base0*)vector);
+            OrphanAllIterators((NativeStandard._Container_base0*)vector);
             DestroyRange(vector, *(UpnpNatPortMapAction***)vector, *(UpnpNatPortMapAction***)((nint)vector + 4));
             // The buffer is freed with its full capacity count, not its size, because it was
             // allocated at capacity.
@@ -325,7 +325,7 @@ internal partial class Module1
         *(int*)((nint)vector + 8) = 0;
     }
 
-    internal static unsafe void ConstructEmptyRange(NativeStandard.PointerVector2* vector, UpnpNatPortMapAction** first, UpnpNatPortMapAction** last)
+    internal static unsafe void NoOpPortMaps(NativeStandard.PointerVector2* vector, UpnpNatPortMapAction** first, UpnpNatPortMapAction** last)
     {
     }
 
@@ -577,7 +577,7 @@ internal partial class Module1
     /// Blocks with no timeout until the first event of the last message is set. Only after that
     /// does it check for an error report and pass it on.
     /// </summary>
-    internal static unsafe void ReleaseCommunication(UpnpNatCommunication* communication)
+    internal static unsafe void WaitForCommunication(UpnpNatCommunication* communication)
     {
         WaitFirstEvent(GetLastMessage((ThreadSingleMessageKeepLast*)((nint)communication + 8)));
         if (GetErrorReport((ThreadSingle*)((nint)communication + 8)) != null)
@@ -590,7 +590,7 @@ internal partial class Module1
     /// Reads the flag before forwarding any error, and returns the value read at that moment.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool CloseCommunicationResult(UpnpNatCommunication* communication)
+    internal static unsafe bool PollCommunication(UpnpNatCommunication* communication)
     {
         bool result;
         bool unset = IsFirstEventUnset(GetLastMessage((ThreadSingleMessageKeepLast*)((nint)communication + 8)));
@@ -602,7 +602,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe ThreadMessageItem* GetCommunicationMessage(UpnpNatCommunication* communication)
+    internal static unsafe ThreadMessageItem* TakeCommunicationMessage(UpnpNatCommunication* communication)
     {
         ThreadMessageItem* message = TakeLastMessage((ThreadSingleMessageKeepLast*)((nint)communication + 8));
         return message;
@@ -615,7 +615,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsCommunicationBusy(UpnpNatCommunication* communication)
+    internal static unsafe bool HasCommunicationError(UpnpNatCommunication* communication)
     {
         bool result = HasErrorReport((ThreadSingle*)((nint)communication + 8));
         return result;
@@ -630,31 +630,31 @@ internal partial class Module1
     /// portMapID is not used; the field at offset 8 is returned for any ID. The same holds for the
     /// getters below.
     /// </summary>
-    internal static unsafe Packet* GetPortMapPacket(UpnpNatPortMapAction* action, uint portMapID)
+    internal static unsafe Packet* GetActionExternalIP(UpnpNatPortMapAction* action, uint portMapID)
     {
         Packet* packet = (Packet*)((nint)action + 8);
         return packet;
     }
 
-    internal static unsafe int GetPortMapStatus(UpnpNatPortMapAction* action, uint portMapID)
+    internal static unsafe int GetActionExternalPort(UpnpNatPortMapAction* action, uint portMapID)
     {
         int value = *(int*)((nint)action + 156);
         return value;
     }
 
-    internal static unsafe int GetPortMapCode(UpnpNatPortMapAction* action, uint portMapID)
+    internal static unsafe int GetActionInternalPort(UpnpNatPortMapAction* action, uint portMapID)
     {
         int value = *(int*)((nint)action + 160);
         return value;
     }
 
-    internal static unsafe Packet* GetPortMapRequest(UpnpNatPortMapAction* action, uint portMapID)
+    internal static unsafe Packet* GetActionProtocol(UpnpNatPortMapAction* action, uint portMapID)
     {
         Packet* packet = (Packet*)((nint)action + 164);
         return packet;
     }
 
-    internal static unsafe Packet* GetPortMapResponse(UpnpNatPortMapAction* action, uint portMapID)
+    internal static unsafe Packet* GetActionInternalIP(UpnpNatPortMapAction* action, uint portMapID)
     {
         Packet* packet = (Packet*)((nint)action + 312);
         return packet;
@@ -667,7 +667,7 @@ internal partial class Module1
         return enabled;
     }
 
-    internal static unsafe Packet* GetPortMapData(UpnpNatPortMapAction* action, uint portMapID)
+    internal static unsafe Packet* GetActionDescription(UpnpNatPortMapAction* action, uint portMapID)
     {
         Packet* packet = (Packet*)((nint)action + 464);
         return packet;
@@ -741,7 +741,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsTcpConnected(NetInstanceImplementedTCP* instance)
+    internal static unsafe bool HasTcpPendingBuffer(NetInstanceImplementedTCP* instance)
     {
         // The socket pointer is kept at offset 12 of the instance, and every TCP query below reads
         // it from there. clientID is not used by these calls.
@@ -758,32 +758,32 @@ internal partial class Module1
 
     internal static unsafe uint GetTcpOutgoingCount(NetInstanceImplementedTCP* instance, uint clientID)
     {
-        uint result = GetModeOutgoingCount(GetTcpModeAlt(*(NetSocketTCP**)((nint)instance + 12)));
+        uint result = GetModeOutgoingCount(ReadTcpMode(*(NetSocketTCP**)((nint)instance + 12)));
         return result;
     }
 
-    internal static unsafe uint GetTcpPendingCount(NetInstanceImplementedTCP* instance, uint clientID)
+    internal static unsafe uint GetTcpRecvBufferSize(NetInstanceImplementedTCP* instance, uint clientID)
     {
-        uint result = GetSocketId((NetSocket*)*(NetSocketTCP**)((nint)instance + 12));
+        uint result = GetRecvBufferLength((NetSocket*)*(NetSocketTCP**)((nint)instance + 12));
         return result;
     }
 
     internal static unsafe uint GetTcpIncomingCount(NetInstanceImplementedTCP* instance, uint clientID)
     {
-        uint result = GetModeIncomingCount(GetTcpModeAlt(*(NetSocketTCP**)((nint)instance + 12)));
+        uint result = GetModeIncomingCount(ReadTcpMode(*(NetSocketTCP**)((nint)instance + 12)));
         return result;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsTcpClientActive(NetInstanceImplementedTCP* instance, uint clientID)
     {
-        bool result = IsModeClientActive(GetTcpModeAlt(*(NetSocketTCP**)((nint)instance + 12)));
+        bool result = IsModeClientActive(ReadTcpMode(*(NetSocketTCP**)((nint)instance + 12)));
         return result;
     }
 
     internal static unsafe void SetTcpAutoResize(NetInstanceImplementedTCP* instance, [MarshalAs(UnmanagedType.U1)] bool newAutoResizeTCP, uint clientID)
     {
-        SetModeAutoResize(GetTcpModeAlt(*(NetSocketTCP**)((nint)instance + 12)), newAutoResizeTCP);
+        SetModeAutoResize(ReadTcpMode(*(NetSocketTCP**)((nint)instance + 12)), newAutoResizeTCP);
     }
 
     internal static unsafe NetAddress* GetTcpLocalAddress(NetInstanceImplementedTCP* instance)
@@ -800,7 +800,7 @@ internal partial class Module1
 
     internal static unsafe void DisconnectTcpClient(NetInstanceImplementedTCP* instance, uint clientID)
     {
-        DisconnectMode(GetTcpModeAlt(*(NetSocketTCP**)((nint)instance + 12)));
+        DisconnectMode(ReadTcpMode(*(NetSocketTCP**)((nint)instance + 12)));
     }
 
     internal static unsafe void ResetTcpClient(NetInstanceImplementedTCP* instance, uint clientID)
@@ -809,7 +809,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsTcpEnabled(NetInstanceImplementedTCP* instance)
+    internal static unsafe bool IsTcpClosed(NetInstanceImplementedTCP* instance)
     {
         bool result = IsClosed((NetSocketSimple*)*(NetSocketTCP**)((nint)instance + 12));
         return result;
@@ -833,13 +833,13 @@ internal partial class Module1
 
     internal static unsafe uint GetTcpSendLimit(NetInstanceImplementedTCP* instance, uint clientID)
     {
-        uint result = GetMemoryUsage((NetSocket*)*(NetSocketTCP**)((nint)instance + 12));
+        uint result = GetMemoryLimit((NetSocket*)*(NetSocketTCP**)((nint)instance + 12));
         return result;
     }
 
     internal static unsafe uint GetTcpReceiveLimit(NetInstanceImplementedTCP* instance, uint clientID)
     {
-        uint result = GetTcpMemoryUsage(*(NetSocketTCP**)((nint)instance + 12));
+        uint result = GetTcpMemoryLimit(*(NetSocketTCP**)((nint)instance + 12));
         return result;
     }
 
@@ -906,25 +906,25 @@ internal partial class Module1
 
     internal static uint GetThreads()
     {
-        uint result = GetQueueDepth();
+        uint result = GetWorkerThreadCount();
         return result;
     }
 
     internal static uint GetNumInstances()
     {
-        uint result = GetInstanceGroupCount();
+        uint result = GetRuntimeInstanceCount();
         return result;
     }
 
     internal static uint GetLocalInterfaceAmount()
     {
-        uint result = ReadFrameCounter();
+        uint result = GetLocalInterfaceCount();
         return result;
     }
 
     internal static unsafe sbyte* GetHostName()
     {
-        sbyte* buffer = GetNativeHandle();
+        sbyte* buffer = GetHostNameString();
         return buffer;
     }
 
@@ -946,7 +946,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool GetErrorFlag()
     {
-        bool result = CheckPendingWork();
+        bool result = IsErrorFlagSet();
         return result;
     }
 
@@ -968,12 +968,12 @@ internal partial class Module1
 
     internal static void SetErrorFlag()
     {
-        SetGlobalFlag(true);
+        WriteErrorFlag(true);
     }
 
     internal static void ClearErrorFlag()
     {
-        SetGlobalFlag(false);
+        WriteErrorFlag(false);
     }
 
     internal static unsafe void FreeStringBuffer(sbyte* freeMe)
@@ -1145,7 +1145,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void* GetNullHandle(ThreadMessageItem* item)
+    internal static unsafe void* RunBaseMessageItem(ThreadMessageItem* item)
     {
         void* handle = null;
         return handle;

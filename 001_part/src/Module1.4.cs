@@ -13,10 +13,10 @@ internal partial class Module1
     {
         LockSection((CriticalSection*)((nint)queue + 4));
         // The lock is held for the whole drain. Each pass removes index 0 until the count reaches
-        // zero, so jeq must shrink the vector or this loop never ends.
-        while (him((NativeStandard.fp*)((nint)queue + 28)) > 0u)
+        // zero, so RemoveQueuedThread must shrink the vector or this loop never ends.
+        while (GetThreadVectorCount((NativeStandard.ThreadVector*)((nint)queue + 28)) > 0u)
         {
-            jeq(queue, 0u);
+            RemoveQueuedThread(queue, 0u);
         }
         UnlockSection((CriticalSection*)((nint)queue + 4));
     }
@@ -25,7 +25,7 @@ internal partial class Module1
     {
         uint count = 0u;
         LockSection((CriticalSection*)((nint)queue + 4));
-        count = him((NativeStandard.fp*)((nint)queue + 28));
+        count = GetThreadVectorCount((NativeStandard.ThreadVector*)((nint)queue + 28));
         UnlockSection((CriticalSection*)((nint)queue + 4));
         uint result = count;
         return result;
@@ -53,111 +53,111 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe NativeStandard.gn* CreateIterator(NativeStandard.fp* vector, NativeStandard.gn* iterator)
+    internal static unsafe NativeStandard.ThreadIterator* CreateIterator(NativeStandard.ThreadVector* vector, NativeStandard.ThreadIterator* iterator)
     {
         InitIteratorAt(iterator, (ThreadSingle**)(*(int*)vector), (NativeStandard._Container_base0*)vector);
-        NativeStandard.gn* result = iterator;
+        NativeStandard.ThreadIterator* result = iterator;
         return result;
     }
 
-    internal static unsafe NativeStandard.ar* CreateIterator(NativeStandard.fp* vector, NativeStandard.ar* iterator)
+    internal static unsafe NativeStandard.ThreadConstIterator* CreateIterator(NativeStandard.ThreadVector* vector, NativeStandard.ThreadConstIterator* iterator)
     {
         BindIterator(iterator, (ThreadSingle**)(*(int*)vector), (NativeStandard._Container_base0*)vector);
-        NativeStandard.ar* result = iterator;
+        NativeStandard.ThreadConstIterator* result = iterator;
         return result;
     }
 
-    internal static unsafe NativeStandard.ar* CreateEndIterator(NativeStandard.fp* vector, NativeStandard.ar* iterator)
+    internal static unsafe NativeStandard.ThreadConstIterator* CreateEndIterator(NativeStandard.ThreadVector* vector, NativeStandard.ThreadConstIterator* iterator)
     {
         BindIterator(iterator, (ThreadSingle**)(*(int*)((nint)vector + 4)), (NativeStandard._Container_base0*)vector);
-        NativeStandard.ar* result = iterator;
+        NativeStandard.ThreadConstIterator* result = iterator;
         return result;
     }
 
-    internal static unsafe void ReleaseBuffer(NativeStandard.fp* vector)
+    internal static unsafe void ReleaseBuffer(NativeStandard.ThreadVector* vector)
     {
         // Elements are destroyed and memory is freed only when a buffer exists. The three pointers
         // are zeroed in every case, so calling this again does nothing.
         if (*(int*)vector != 0)
         {
-            mox((NativeStandard._Container_base0*)vector);
-            hja(vector, (ThreadSingle**)(*(int*)vector), (ThreadSingle**)(*(int*)((nint)vector + 4)));
+            OrphanAllIterators((NativeStandard._Container_base0*)vector);
+            DestroyThreadRange(vector, (ThreadSingle**)(*(int*)vector), (ThreadSingle**)(*(int*)((nint)vector + 4)));
             // Capacity in elements is the third pointer minus the first pointer, divided by 4. For
             // example, a gap of 40 bytes gives 10 elements.
-            hjd((NativeStandard.ia*)((nint)vector + 12), (ThreadSingle**)(*(int*)vector), (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 2));
+            FreeThreadBuffer((NativeStandard.ThreadAllocator*)((nint)vector + 12), (ThreadSingle**)(*(int*)vector), (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 2));
         }
         *(int*)vector = 0;
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
     }
 
-    internal static unsafe NativeStandard.go* InitItemVector(NativeStandard.go* vector, NativeStandard.ia* allocator)
+    internal static unsafe NativeStandard.ThreadVectorBase* InitItemVector(NativeStandard.ThreadVectorBase* vector, NativeStandard.ThreadAllocator* allocator)
     {
-        AssignAllocator((NativeStandard.ia*)((nint)vector + 12), allocator);
+        AssignAllocator((NativeStandard.ThreadAllocator*)((nint)vector + 12), allocator);
         *(int*)vector = 0;
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
         return vector;
     }
 
-    internal static unsafe void DisposeItemVector(NativeStandard.go* vector)
+    internal static unsafe void DisposeItemVector(NativeStandard.ThreadVectorBase* vector)
     {
     }
 
-    internal static unsafe NativeStandard.ia* GetAllocator(NativeStandard.ia* allocator)
+    internal static unsafe NativeStandard.ThreadAllocator* GetAllocator(NativeStandard.ThreadAllocator* allocator)
     {
         return allocator;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe NativeStandard.ia* AssignAllocator(NativeStandard.ia* allocator, NativeStandard.ia* other)
+    internal static unsafe NativeStandard.ThreadAllocator* AssignAllocator(NativeStandard.ThreadAllocator* allocator, NativeStandard.ThreadAllocator* other)
     {
         return allocator;
     }
 
-    internal static unsafe ThreadSingle** GetBufferHead(NativeStandard.ar* iterator)
+    internal static unsafe ThreadSingle** GetThreadIteratorPointer(NativeStandard.ThreadConstIterator* iterator)
     {
         ThreadSingle** head = (ThreadSingle**)(*(int*)iterator);
         return head;
     }
 
-    internal static unsafe NativeStandard.gn* InitIteratorAt(NativeStandard.gn* iterator, ThreadSingle** position, NativeStandard._Container_base0* container)
+    internal static unsafe NativeStandard.ThreadIterator* InitIteratorAt(NativeStandard.ThreadIterator* iterator, ThreadSingle** position, NativeStandard._Container_base0* container)
     {
-        BindIterator((NativeStandard.ar*)iterator, position, container);
+        BindIterator((NativeStandard.ThreadConstIterator*)iterator, position, container);
         return iterator;
     }
 
-    internal static unsafe NativeStandard.gn* AdvanceIterator(NativeStandard.gn* iterator, int offset)
+    internal static unsafe NativeStandard.ThreadIterator* AdvanceIterator(NativeStandard.ThreadIterator* iterator, int offset)
     {
-        MoveIterator((NativeStandard.ar*)iterator, offset);
-        NativeStandard.gn* result = iterator;
+        MoveIterator((NativeStandard.ThreadConstIterator*)iterator, offset);
+        NativeStandard.ThreadIterator* result = iterator;
         return result;
     }
 
-    internal static unsafe NativeStandard.ar* BindIterator(NativeStandard.ar* iterator, ThreadSingle** position, NativeStandard._Container_base0* container)
+    internal static unsafe NativeStandard.ThreadConstIterator* BindIterator(NativeStandard.ThreadConstIterator* iterator, ThreadSingle** position, NativeStandard._Container_base0* container)
     {
         *(int*)iterator = (int)position;
         AdoptContainer((NativeStandard._Iterator_base0*)iterator, (void*)container);
         return iterator;
     }
 
-    internal static unsafe NativeStandard.ar* RetreatIterator(NativeStandard.ar* iterator, int offset)
+    internal static unsafe NativeStandard.ThreadConstIterator* RetreatIterator(NativeStandard.ThreadConstIterator* iterator, int offset)
     {
-        NativeStandard.ar* result = MoveIterator(iterator, -offset);
+        NativeStandard.ThreadConstIterator* result = MoveIterator(iterator, -offset);
         return result;
     }
 
-    internal static unsafe NativeStandard.ar* MoveIterator(NativeStandard.ar* iterator, int offset)
+    internal static unsafe NativeStandard.ThreadConstIterator* MoveIterator(NativeStandard.ThreadConstIterator* iterator, int offset)
     {
         *(int*)iterator = *(int*)iterator + offset * 4;
-        NativeStandard.ar* result = iterator;
+        NativeStandard.ThreadConstIterator* result = iterator;
         return result;
     }
 
     internal static unsafe ThreadSingle** CopyRange(ThreadSingle** _First, ThreadSingle** _Last, ThreadSingle** _Dest)
     {
         ThreadSingle** end;
-        NativeStandard._Scalar_ptr_iterator_tag tag = hjr(_First, _Dest);
+        NativeStandard._Scalar_ptr_iterator_tag tag = SelectThreadCopyTag(_First, _Dest);
         end = CopyRange(_First, _Last, _Dest, tag);
         return end;
     }
@@ -183,7 +183,7 @@ internal partial class Module1
         return data;
     }
 
-    internal static unsafe uint GetMessageCount(ThreadSingle* thread)
+    internal static unsafe uint GetThreadId(ThreadSingle* thread)
     {
         uint count = (uint)(*(int*)((nint)thread + 8));
         return count;
@@ -193,16 +193,16 @@ internal partial class Module1
     {
         bool wait = true;
         // The event state is reset first. The thread is stopped only when it is still running, and
-        // jgc is called only when the caller asks to block.
+        // JoinThread is called only when the caller asks to block.
         bool reset = false;
         SetState((EventFlag*)((nint)thread + 16), &reset);
         if (IsRunning(thread))
         {
-            jge(thread);
+            RequestThreadExit(thread);
         }
         if (block == wait)
         {
-            jgc(thread);
+            JoinThread(thread);
         }
     }
 
@@ -235,7 +235,7 @@ internal partial class Module1
         return count;
     }
 
-    internal static uint GetCurrentOwnerId()
+    internal static uint GetStartThreadId()
     {
         uint id = ede;
         return id;
@@ -243,12 +243,12 @@ internal partial class Module1
 
     internal static unsafe void ReleaseWorker(ThreadSingle* @object)
     {
-        jgm((void*)@object);
+        DeleteThreadObject((void*)@object);
     }
 
     internal static unsafe ThreadSingle* AllocateWorker()
     {
-        ThreadSingle* worker = (ThreadSingle*)jgl();
+        ThreadSingle* worker = (ThreadSingle*)NewThreadObject();
         return worker;
     }
 
@@ -268,7 +268,7 @@ internal partial class Module1
 
     internal static unsafe void* FreeErrorReport(ErrorReport* report, uint flags)
     {
-        mdi(report);
+        DestroyErrorReportMembers(report);
         // Bit 0 of flags says whether the memory is also deleted. Without it, only the teardown
         // step runs.
         if ((flags & 1u) != 0u)
@@ -321,7 +321,7 @@ internal partial class Module1
         SetState((EventFlag*)((nint)thread + 16), &reset);
     }
 
-    internal static unsafe EventFlag* EnterEventLock(EventFlag* flag)
+    internal static unsafe EventFlag* InitEventFlag(EventFlag* flag)
     {
         InitializeSection((CriticalSection*)flag);
         return flag;
@@ -332,7 +332,7 @@ internal partial class Module1
     {
         LockSection((CriticalSection*)flag);
         bool result;
-        // The flag is read under the event's GetClientFrom lock.
+        // The flag is read under the event's own lock.
         bool isSet = *(byte*)((nint)flag + 24) != 0;
         UnlockSection((CriticalSection*)flag);
         result = isSet;
@@ -387,7 +387,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe ErrorHolder* EnterErrorLock(ErrorHolder* holder)
+    internal static unsafe ErrorHolder* InitErrorHolder(ErrorHolder* holder)
     {
         InitializeSection((CriticalSection*)holder);
         return holder;
@@ -418,7 +418,7 @@ internal partial class Module1
 
     internal static unsafe void ShutdownMessageWorker(ThreadSingleMessage* worker)
     {
-        jge((ThreadSingle*)worker);
+        RequestThreadExit((ThreadSingle*)worker);
         WaitForEvent((ConcurrencyEvent*)((nint)worker + 80));
     }
 
@@ -426,8 +426,8 @@ internal partial class Module1
     internal static unsafe bool HasPendingMessage(ThreadSingleMessage* worker)
     {
         int flag;
-        // Returns true only when jhk reports a message and the thread's event is not set.
-        if (jhk(worker) && IsEventUnset((ThreadSingle*)worker))
+        // Returns true only when HasQueuedMessage reports a message and the thread's event is not set.
+        if (HasQueuedMessage(worker) && IsEventUnset((ThreadSingle*)worker))
         {
             flag = 1;
         }
@@ -439,25 +439,25 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void ShutdownTestItem(ThreadMessageItemTest* item)
+    internal static unsafe void DestroyTestItem(ThreadMessageItemTest* item)
     {
-        jdf((ThreadMessageItem*)item);
+        ReleaseMessageItemParts((ThreadMessageItem*)item);
     }
 
-    internal static unsafe void ResumeWorkers([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool block)
+    internal static unsafe void WaitForLastNatOperation([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool block)
     {
         bool expected = true;
-        // ReleaseCommunication and jhs run only when block is true.
+        // WaitForCommunication and ReleaseNatLastMessage run only when block is true.
         if (block == expected)
         {
-            ReleaseCommunication(lze());
-            jhs();
+            WaitForCommunication(GetNatCommunication());
+            ReleaseNatLastMessage();
         }
     }
 
     internal static unsafe sbyte* strchr(sbyte* _Str, int _Ch)
     {
-        sbyte* found = msg(_Str, _Ch);
+        sbyte* found = crt_strchr(_Str, _Ch);
         return found;
     }
 
@@ -581,14 +581,14 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe uint GetQueueDepth()
+    internal static unsafe uint GetWorkerThreadCount()
     {
         bool expected = true;
         uint depth;
         // Returns 0 when no queue exists, instead of reading from it.
         if (HasQueue() == expected)
         {
-            depth = kiw(ejr);
+            depth = GetWorkQueueThreadCount(ejr);
         }
         else
         {
@@ -597,20 +597,20 @@ internal partial class Module1
         return depth;
     }
 
-    internal static uint ReadQueueDepth()
+    internal static uint ReadWorkerThreadCount()
     {
-        uint depth = GetQueueDepth();
+        uint depth = GetWorkerThreadCount();
         return depth;
     }
 
-    internal static uint NextQueueSlot()
+    internal static uint GetWorkerThreadCountPlusOne()
     {
         // One past the current depth. With no queue this returns 1.
-        uint slot = GetQueueDepth() + 1u;
+        uint slot = GetWorkerThreadCount() + 1u;
         return slot;
     }
 
-    internal static unsafe sbyte* GetNativeHandle()
+    internal static unsafe sbyte* GetHostNameString()
     {
         sbyte* handle = eix;
         return handle;
@@ -634,7 +634,7 @@ internal partial class Module1
 
     internal static unsafe void PostQueueItem(void* @object, CompletionKey* key)
     {
-        kiu(ejr, @object, key);
+        PostWorkQueueItem(ejr, @object, key);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -645,7 +645,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static bool IsStopping()
+    internal static bool IsHostReady()
     {
         bool stopping = ejp;
         return stopping;
@@ -675,7 +675,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyInstanceGroup(NetInstanceGroup* group)
     {
-        jkj((ContainerQueue*)group);
+        DestroyContainerQueue((ContainerQueue*)group);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -697,20 +697,20 @@ internal partial class Module1
     internal static void InitializeRuntime(uint numThreads, uint numInstances)
     {
         // The setup steps run in a fixed order: thread count first, then instance count.
-        jjj();
-        jjg();
-        jjc(numThreads);
-        jjm(numInstances);
+        MarkRuntimeStarted();
+        InitializeHostInfo();
+        StartCompletionQueue(numThreads);
+        CreateInstanceGroup(numInstances);
     }
 
     internal static void ShutdownRuntime()
     {
-        // jjh runs before the instance group is released. The group pointer is then set to null,
+        // MarkRuntimeStopped runs before the instance group is released. The group pointer is then set to null,
         // so a second shutdown finds no group and does not free it twice.
-        jjh();
+        MarkRuntimeStopped();
         ReleaseInstanceGroup();
-        jjk();
-        jjd();
+        StopCompletionQueue();
+        ReleaseHostInfo();
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -719,7 +719,7 @@ internal partial class Module1
         int flag;
         // Returns true only when the runtime is started, an instance group exists, the stopping
         // flag is set, and a queue exists.
-        if (IsStarted() && HasInstanceGroup() && IsStopping() && HasQueue())
+        if (IsStarted() && HasInstanceGroup() && IsHostReady() && HasQueue())
         {
             flag = 1;
         }
@@ -731,7 +731,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe uint GetInstanceGroupCount()
+    internal static unsafe uint GetRuntimeInstanceCount()
     {
         uint count;
         if (!HasInstanceGroup())
@@ -740,28 +740,28 @@ internal partial class Module1
         }
         else
         {
-            count = mlp(ejo);
+            count = GetGroupInstanceCount(ejo);
         }
         return count;
     }
 
-    internal static unsafe void ReleaseQueueState(AddressQueue* queue)
+    internal static unsafe void DrainAddressQueue(AddressQueue* queue)
     {
         LockSection((CriticalSection*)((nint)queue + 4));
         // The lock is held while entries are removed from the front until none remain. Each call
-        // to jkw must remove one entry, or this loop never ends.
-        while (GetAddressCount((NativeStandard.fq*)((nint)queue + 28)) > 0u)
+        // to RemoveQueuedAddress must remove one entry, or this loop never ends.
+        while (GetAddressCount((NativeStandard.AddressVector*)((nint)queue + 28)) > 0u)
         {
-            jkw(queue, 0u);
+            RemoveQueuedAddress(queue, 0u);
         }
         UnlockSection((CriticalSection*)((nint)queue + 4));
     }
 
-    internal static unsafe uint GetQueueStateCount(AddressQueue* queue)
+    internal static unsafe uint GetAddressQueueCount(AddressQueue* queue)
     {
         uint count = 0u;
         LockSection((CriticalSection*)((nint)queue + 4));
-        count = GetAddressCount((NativeStandard.fq*)((nint)queue + 28));
+        count = GetAddressCount((NativeStandard.AddressVector*)((nint)queue + 28));
         UnlockSection((CriticalSection*)((nint)queue + 4));
         uint result = count;
         return result;
@@ -771,9 +771,9 @@ internal partial class Module1
     {
         LockSection((CriticalSection*)((nint)queue + 4));
         // The lock is held while the front entry is removed until the list is empty.
-        while (GetContainerCount((NativeStandard.fw*)((nint)queue + 28)) > 0u)
+        while (GetContainerCount((NativeStandard.InstanceContainerVector*)((nint)queue + 28)) > 0u)
         {
-            jli(queue, 0u);
+            RemoveContainerAt(queue, 0u);
         }
         UnlockSection((CriticalSection*)((nint)queue + 4));
     }
@@ -782,7 +782,7 @@ internal partial class Module1
     {
         uint count = 0u;
         LockSection((CriticalSection*)((nint)queue + 4));
-        count = GetContainerCount((NativeStandard.fw*)((nint)queue + 28));
+        count = GetContainerCount((NativeStandard.InstanceContainerVector*)((nint)queue + 28));
         UnlockSection((CriticalSection*)((nint)queue + 4));
         uint result = count;
         return result;
@@ -793,7 +793,7 @@ internal partial class Module1
         *(sbyte*)((nint)queue + 44) = 0;
     }
 
-    internal static unsafe uint GetAddressCount(NativeStandard.fq* vector)
+    internal static unsafe uint GetAddressCount(NativeStandard.AddressVector* vector)
     {
         // The element count is the end pointer minus the begin pointer, shifted right by 2 for
         // 4-byte slots. For example, a gap of 12 bytes gives 3.
@@ -801,27 +801,27 @@ internal partial class Module1
         return count;
     }
 
-    internal static unsafe NetAddress** GetAddressAt(NativeStandard.fq* vector, uint position)
+    internal static unsafe NetAddress** GetAddressAt(NativeStandard.AddressVector* vector, uint position)
     {
         NetAddress** slot = (NetAddress**)(*(int*)vector + (int)(position * 4u));
         return slot;
     }
 
-    internal static unsafe void AddAddress(NativeStandard.fq* vector, NetAddress** value)
+    internal static unsafe void AddAddress(NativeStandard.AddressVector* vector, NetAddress** value)
     {
-        // The value may point into this vector's GetClientFrom buffer, and reserving more space can move
+        // The value may point into this vector's own buffer, and reserving more space can move
         // that buffer. So its index is taken first and the slot is found again at the same index
         // after any growth.
-        if (IsAddressInRange(vector, jod(value)))
+        if (IsAddressInRange(vector, AddressOfNetAddress(value)))
         {
-            uint index = (uint)(int)((nint)jod(value) - *(int*)vector >> 2);
+            uint index = (uint)(int)((nint)AddressOfNetAddress(value) - *(int*)vector >> 2);
             // When the vector is full, it grows by one before the slot at the end is written.
             if (*(int*)((nint)vector + 4) == *(int*)((nint)vector + 8))
             {
                 ReserveAddresses(vector, 1u);
             }
-            NotifyAddressRange(vector, (NetAddress**)(*(int*)((nint)vector + 4)), (NetAddress**)(*(int*)((nint)vector + 4)));
-            joe((NativeStandard.ic*)((nint)vector + 12), (NetAddress**)(*(int*)((nint)vector + 4)), (NetAddress**)(*(int*)vector + (int)(index * 4u)));
+            NoOpAddresses(vector, (NetAddress**)(*(int*)((nint)vector + 4)), (NetAddress**)(*(int*)((nint)vector + 4)));
+            ConstructAddressPointerAt((NativeStandard.AddressAllocator*)((nint)vector + 12), (NetAddress**)(*(int*)((nint)vector + 4)), (NetAddress**)(*(int*)vector + (int)(index * 4u)));
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
         }
         else
@@ -830,37 +830,37 @@ internal partial class Module1
             {
                 ReserveAddresses(vector, 1u);
             }
-            NotifyAddressRange(vector, (NetAddress**)(*(int*)((nint)vector + 4)), (NetAddress**)(*(int*)((nint)vector + 4)));
-            jof((NativeStandard.ic*)((nint)vector + 12), (NetAddress**)(*(int*)((nint)vector + 4)), value);
+            NoOpAddresses(vector, (NetAddress**)(*(int*)((nint)vector + 4)), (NetAddress**)(*(int*)((nint)vector + 4)));
+            ConstructAddressPointer((NativeStandard.AddressAllocator*)((nint)vector + 12), (NetAddress**)(*(int*)((nint)vector + 4)), value);
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
         }
     }
 
-    internal static unsafe uint GetContainerCount(NativeStandard.fw* vector)
+    internal static unsafe uint GetContainerCount(NativeStandard.InstanceContainerVector* vector)
     {
         uint count = (uint)(*(int*)((nint)vector + 4) - *(int*)vector >> 2);
         return count;
     }
 
-    internal static unsafe NetInstanceContainer** GetContainerAt(NativeStandard.fw* vector, uint position)
+    internal static unsafe NetInstanceContainer** GetContainerAt(NativeStandard.InstanceContainerVector* vector, uint position)
     {
         NetInstanceContainer** slot = (NetInstanceContainer**)(*(int*)vector + (int)(position * 4u));
         return slot;
     }
 
-    internal static unsafe void AddContainer(NativeStandard.fw* vector, NetInstanceContainer** value)
+    internal static unsafe void AddContainer(NativeStandard.InstanceContainerVector* vector, NetInstanceContainer** value)
     {
-        // The value may point into this vector's GetClientFrom buffer, which reserving more space can move.
+        // The value may point into this vector's own buffer, which reserving more space can move.
         // Its index is saved so the slot can be found again after growth.
-        if (IsContainerInRange(vector, jog(value)))
+        if (IsContainerInRange(vector, AddressOfContainer(value)))
         {
-            uint index = (uint)(int)((nint)jog(value) - *(int*)vector >> 2);
+            uint index = (uint)(int)((nint)AddressOfContainer(value) - *(int*)vector >> 2);
             if (*(int*)((nint)vector + 4) == *(int*)((nint)vector + 8))
             {
                 ReserveContainers(vector, 1u);
             }
-            NotifyContainerRange(vector, (NetInstanceContainer**)(*(int*)((nint)vector + 4)), (NetInstanceContainer**)(*(int*)((nint)vector + 4)));
-            joh((NativeStandard.it*)((nint)vector + 12), (NetInstanceContainer**)(*(int*)((nint)vector + 4)), (NetInstanceContainer**)(*(int*)vector + (int)(index * 4u)));
+            NoOpContainers(vector, (NetInstanceContainer**)(*(int*)((nint)vector + 4)), (NetInstanceContainer**)(*(int*)((nint)vector + 4)));
+            ConstructContainerPointerAt((NativeStandard.InstanceContainerAllocator*)((nint)vector + 12), (NetInstanceContainer**)(*(int*)((nint)vector + 4)), (NetInstanceContainer**)(*(int*)vector + (int)(index * 4u)));
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
         }
         else
@@ -869,8 +869,8 @@ internal partial class Module1
             {
                 ReserveContainers(vector, 1u);
             }
-            NotifyContainerRange(vector, (NetInstanceContainer**)(*(int*)((nint)vector + 4)), (NetInstanceContainer**)(*(int*)((nint)vector + 4)));
-            joi((NativeStandard.it*)((nint)vector + 12), (NetInstanceContainer**)(*(int*)((nint)vector + 4)), value);
+            NoOpContainers(vector, (NetInstanceContainer**)(*(int*)((nint)vector + 4)), (NetInstanceContainer**)(*(int*)((nint)vector + 4)));
+            ConstructContainerPointer((NativeStandard.InstanceContainerAllocator*)((nint)vector + 12), (NetInstanceContainer**)(*(int*)((nint)vector + 4)), value);
             *(int*)((nint)vector + 4) = *(int*)((nint)vector + 4) + 4;
         }
     }
@@ -891,42 +891,42 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe NativeStandard.gp* CreateAddressIterator(NativeStandard.fq* vector, NativeStandard.gp* iterator)
+    internal static unsafe NativeStandard.AddressIterator* CreateAddressIterator(NativeStandard.AddressVector* vector, NativeStandard.AddressIterator* iterator)
     {
         BindAddressIterator(iterator, (NetAddress**)(*(int*)vector), (NativeStandard._Container_base0*)vector);
-        NativeStandard.gp* result = iterator;
+        NativeStandard.AddressIterator* result = iterator;
         return result;
     }
 
-    internal static unsafe NativeStandard.at* CreateAddressIterator(NativeStandard.fq* vector, NativeStandard.at* iterator)
+    internal static unsafe NativeStandard.AddressConstIterator* CreateAddressIterator(NativeStandard.AddressVector* vector, NativeStandard.AddressConstIterator* iterator)
     {
         BindAddressCursor(iterator, (NetAddress**)(*(int*)vector), (NativeStandard._Container_base0*)vector);
-        NativeStandard.at* result = iterator;
+        NativeStandard.AddressConstIterator* result = iterator;
         return result;
     }
 
-    internal static unsafe NativeStandard.gp* CreateAddressEndIterator(NativeStandard.fq* vector, NativeStandard.gp* iterator)
+    internal static unsafe NativeStandard.AddressIterator* CreateAddressEndIterator(NativeStandard.AddressVector* vector, NativeStandard.AddressIterator* iterator)
     {
         BindAddressIterator(iterator, (NetAddress**)(*(int*)((nint)vector + 4)), (NativeStandard._Container_base0*)vector);
-        NativeStandard.gp* result = iterator;
+        NativeStandard.AddressIterator* result = iterator;
         return result;
     }
 
-    internal static unsafe NativeStandard.at* CreateAddressEndIterator(NativeStandard.fq* vector, NativeStandard.at* iterator)
+    internal static unsafe NativeStandard.AddressConstIterator* CreateAddressEndIterator(NativeStandard.AddressVector* vector, NativeStandard.AddressConstIterator* iterator)
     {
         BindAddressCursor(iterator, (NetAddress**)(*(int*)((nint)vector + 4)), (NativeStandard._Container_base0*)vector);
-        NativeStandard.at* result = iterator;
+        NativeStandard.AddressConstIterator* result = iterator;
         return result;
     }
 
-    internal static unsafe NetAddress** GetAddressSlot(NativeStandard.fq* vector, uint position)
+    internal static unsafe NetAddress** GetAddressSlot(NativeStandard.AddressVector* vector, uint position)
     {
         NetAddress** slot = (NetAddress**)(*(int*)vector + (int)(position * 4u));
         return slot;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsAddressInRange(NativeStandard.fq* vector, NetAddress** pointer)
+    internal static unsafe bool IsAddressInRange(NativeStandard.AddressVector* vector, NetAddress** pointer)
     {
         int flag;
         // True only when the pointer lies in [begin, end) of the used part of the buffer. The end
@@ -943,64 +943,64 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void ReserveAddresses(NativeStandard.fq* vector, uint count)
+    internal static unsafe void ReserveAddresses(NativeStandard.AddressVector* vector, uint count)
     {
         uint size = GetAddressCount(vector);
         // Written as max minus count so that size plus count can never overflow uint. When the
-        // request would pass the maximum, jna is called instead of growing.
+        // request would pass the maximum, ThrowAddressVectorLength is called instead of growing.
         if (GetAddressMaxSize(vector) - count < size)
         {
-            jna(vector);
+            ThrowAddressVectorLength(vector);
         }
         else
         {
             size = size + count;
             if (size > GetAddressCapacity(vector))
             {
-                jmu(vector, GrowAddressCapacity(vector, size));
+                ReallocateAddressVector(vector, GrowAddressCapacity(vector, size));
             }
         }
     }
 
-    internal static unsafe void ClearAddresses(NativeStandard.fq* vector)
+    internal static unsafe void ClearAddresses(NativeStandard.AddressVector* vector)
     {
         // Storage is destroyed only when a buffer exists. The pointers are always reset, so an
         // empty vector can be cleared any number of times.
         if (*(int*)vector != 0)
         {
-            mox((NativeStandard._Container_base0*)vector);
+            OrphanAllIterators((NativeStandard._Container_base0*)vector);
             DestroyAddressRange(vector, (NetAddress**)(*(int*)vector), (NetAddress**)(*(int*)((nint)vector + 4)));
-            FreeAddressBuffer((NativeStandard.ic*)((nint)vector + 12), (NetAddress**)(*(int*)vector), (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 2));
+            FreeAddressBuffer((NativeStandard.AddressAllocator*)((nint)vector + 12), (NetAddress**)(*(int*)vector), (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 2));
         }
         *(int*)vector = 0;
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
     }
 
-    internal static unsafe void NotifyAddressRange(NativeStandard.fq* vector, NetAddress** first, NetAddress** last)
+    internal static unsafe void NoOpAddresses(NativeStandard.AddressVector* vector, NetAddress** first, NetAddress** last)
     {
     }
 
-    internal static unsafe NativeStandard.gq* InitAddressHolder(NativeStandard.gq* vector, NativeStandard.ic* allocator)
+    internal static unsafe NativeStandard.AddressVectorBase* InitAddressHolder(NativeStandard.AddressVectorBase* vector, NativeStandard.AddressAllocator* allocator)
     {
-        AssignAddressAllocator((NativeStandard.ic*)((nint)vector + 12), allocator);
+        AssignAddressAllocator((NativeStandard.AddressAllocator*)((nint)vector + 12), allocator);
         *(int*)vector = 0;
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
         return vector;
     }
 
-    internal static unsafe void DisposeAddressHolder(NativeStandard.gq* vector)
+    internal static unsafe void DisposeAddressHolder(NativeStandard.AddressVectorBase* vector)
     {
     }
 
-    internal static unsafe NativeStandard.ic* GetAddressAllocator(NativeStandard.ic* allocator)
+    internal static unsafe NativeStandard.AddressAllocator* GetAddressAllocator(NativeStandard.AddressAllocator* allocator)
     {
         return allocator;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe NativeStandard.ic* AssignAddressAllocator(NativeStandard.ic* allocator, NativeStandard.ic* other)
+    internal static unsafe NativeStandard.AddressAllocator* AssignAddressAllocator(NativeStandard.AddressAllocator* allocator, NativeStandard.AddressAllocator* other)
     {
         return allocator;
     }
@@ -1021,29 +1021,29 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe NativeStandard.hb* CreateContainerIterator(NativeStandard.fw* vector, NativeStandard.hb* iterator)
+    internal static unsafe NativeStandard.InstanceContainerIterator* CreateContainerIterator(NativeStandard.InstanceContainerVector* vector, NativeStandard.InstanceContainerIterator* iterator)
     {
         BindContainerIterator(iterator, (NetInstanceContainer**)(*(int*)vector), (NativeStandard._Container_base0*)vector);
-        NativeStandard.hb* result = iterator;
+        NativeStandard.InstanceContainerIterator* result = iterator;
         return result;
     }
 
-    internal static unsafe NativeStandard.az* CreateContainerIterator(NativeStandard.fw* vector, NativeStandard.az* iterator)
+    internal static unsafe NativeStandard.InstanceContainerConstIterator* CreateContainerIterator(NativeStandard.InstanceContainerVector* vector, NativeStandard.InstanceContainerConstIterator* iterator)
     {
         BindContainerCursor(iterator, (NetInstanceContainer**)(*(int*)vector), (NativeStandard._Container_base0*)vector);
-        NativeStandard.az* result = iterator;
+        NativeStandard.InstanceContainerConstIterator* result = iterator;
         return result;
     }
 
-    internal static unsafe NativeStandard.az* CreateContainerEndIterator(NativeStandard.fw* vector, NativeStandard.az* iterator)
+    internal static unsafe NativeStandard.InstanceContainerConstIterator* CreateContainerEndIterator(NativeStandard.InstanceContainerVector* vector, NativeStandard.InstanceContainerConstIterator* iterator)
     {
         BindContainerCursor(iterator, (NetInstanceContainer**)(*(int*)((nint)vector + 4)), (NativeStandard._Container_base0*)vector);
-        NativeStandard.az* result = iterator;
+        NativeStandard.InstanceContainerConstIterator* result = iterator;
         return result;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsContainerInRange(NativeStandard.fw* vector, NetInstanceContainer** pointer)
+    internal static unsafe bool IsContainerInRange(NativeStandard.InstanceContainerVector* vector, NetInstanceContainer** pointer)
     {
         int flag;
         // True only when the pointer lies in [begin, end) of the used part of the buffer.
@@ -1059,53 +1059,53 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void ReserveContainers(NativeStandard.fw* vector, uint count)
+    internal static unsafe void ReserveContainers(NativeStandard.InstanceContainerVector* vector, uint count)
     {
         uint size = GetContainerCount(vector);
         // Written as max minus count so that size plus count can never overflow uint. When the
-        // request would pass the maximum, jnj is called instead of growing.
+        // request would pass the maximum, ThrowContainerVectorLength is called instead of growing.
         if (GetContainerMaxSize(vector) - count < size)
         {
-            jnj(vector);
+            ThrowContainerVectorLength(vector);
         }
         else
         {
             size = size + count;
             if (size > GetContainerCapacity(vector))
             {
-                jnd(vector, GrowContainerCapacity(vector, size));
+                ReallocateContainerVector(vector, GrowContainerCapacity(vector, size));
             }
         }
     }
 
-    internal static unsafe void ClearContainers(NativeStandard.fw* vector)
+    internal static unsafe void ClearContainers(NativeStandard.InstanceContainerVector* vector)
     {
         if (*(int*)vector != 0)
         {
-            mox((NativeStandard._Container_base0*)vector);
+            OrphanAllIterators((NativeStandard._Container_base0*)vector);
             DestroyContainerRange(vector, (NetInstanceContainer**)(*(int*)vector), (NetInstanceContainer**)(*(int*)((nint)vector + 4)));
-            FreeContainerBuffer((NativeStandard.it*)((nint)vector + 12), (NetInstanceContainer**)(*(int*)vector), (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 2));
+            FreeContainerBuffer((NativeStandard.InstanceContainerAllocator*)((nint)vector + 12), (NetInstanceContainer**)(*(int*)vector), (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 2));
         }
         *(int*)vector = 0;
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
     }
 
-    internal static unsafe void NotifyContainerRange(NativeStandard.fw* vector, NetInstanceContainer** first, NetInstanceContainer** last)
+    internal static unsafe void NoOpContainers(NativeStandard.InstanceContainerVector* vector, NetInstanceContainer** first, NetInstanceContainer** last)
     {
     }
 
-    internal static unsafe void DisposeContainerHolder(NativeStandard.hc* vector)
+    internal static unsafe void DisposeContainerHolder(NativeStandard.InstanceContainerVectorBase* vector)
     {
     }
 
-    internal static unsafe NetAddress** GetAddressBase(NativeStandard.at* iterator)
+    internal static unsafe NetAddress** GetAddressBase(NativeStandard.AddressConstIterator* iterator)
     {
         NetAddress** position = (NetAddress**)(*(int*)iterator);
         return position;
     }
 
-    internal static unsafe NetInstanceContainer** GetContainerBase(NativeStandard.az* iterator)
+    internal static unsafe NetInstanceContainer** GetContainerBase(NativeStandard.InstanceContainerConstIterator* iterator)
     {
         NetInstanceContainer** position = (NetInstanceContainer**)(*(int*)iterator);
         return position;
@@ -1124,7 +1124,7 @@ internal partial class Module1
 
     internal static unsafe void* DestroyContainer(NetInstanceContainer* container, uint flags)
     {
-        kle(container);
+        DeactivateSlot(container);
         if ((flags & 1u) != 0u)
         {
             delete((void*)container);
@@ -1133,24 +1133,24 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe uint GetAddressCapacity(NativeStandard.fq* vector)
+    internal static unsafe uint GetAddressCapacity(NativeStandard.AddressVector* vector)
     {
         uint capacity = (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 2);
         return capacity;
     }
 
-    internal static unsafe uint GetAddressMaxSize(NativeStandard.fq* vector)
+    internal static unsafe uint GetAddressMaxSize(NativeStandard.AddressVector* vector)
     {
-        uint maxSize = GetMaxAddressCount((NativeStandard.ic*)((nint)vector + 12));
+        uint maxSize = GetMaxAddressCount((NativeStandard.AddressAllocator*)((nint)vector + 12));
         return maxSize;
     }
 
-    internal static unsafe void DestroyAddressRange(NativeStandard.fq* vector, NetAddress** _First, NetAddress** _Last)
+    internal static unsafe void DestroyAddressRange(NativeStandard.AddressVector* vector, NetAddress** _First, NetAddress** _Last)
     {
-        jom(_First, _Last, (NativeStandard.ic*)((nint)vector + 12));
+        DestroyAddressPointers(_First, _Last, (NativeStandard.AddressAllocator*)((nint)vector + 12));
     }
 
-    internal static unsafe uint GrowAddressCapacity(NativeStandard.fq* vector, uint count)
+    internal static unsafe uint GrowAddressCapacity(NativeStandard.AddressVector* vector, uint count)
     {
         uint capacity = GetAddressCapacity(vector);
         int grown;
@@ -1177,30 +1177,30 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void FreeAddressBuffer(NativeStandard.ic* allocator, NetAddress** _Ptr, uint count)
+    internal static unsafe void FreeAddressBuffer(NativeStandard.AddressAllocator* allocator, NetAddress** _Ptr, uint count)
     {
         // The count is ignored, because the whole block is released with delete.
         delete((void*)_Ptr);
     }
 
-    internal static unsafe uint GetContainerCapacity(NativeStandard.fw* vector)
+    internal static unsafe uint GetContainerCapacity(NativeStandard.InstanceContainerVector* vector)
     {
         uint capacity = (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 2);
         return capacity;
     }
 
-    internal static unsafe uint GetContainerMaxSize(NativeStandard.fw* vector)
+    internal static unsafe uint GetContainerMaxSize(NativeStandard.InstanceContainerVector* vector)
     {
-        uint maxSize = GetMaxContainerCount((NativeStandard.it*)((nint)vector + 12));
+        uint maxSize = GetMaxContainerCount((NativeStandard.InstanceContainerAllocator*)((nint)vector + 12));
         return maxSize;
     }
 
-    internal static unsafe void DestroyContainerRange(NativeStandard.fw* vector, NetInstanceContainer** _First, NetInstanceContainer** _Last)
+    internal static unsafe void DestroyContainerRange(NativeStandard.InstanceContainerVector* vector, NetInstanceContainer** _First, NetInstanceContainer** _Last)
     {
-        joo(_First, _Last, (NativeStandard.it*)((nint)vector + 12));
+        DestroyContainerPointers(_First, _Last, (NativeStandard.InstanceContainerAllocator*)((nint)vector + 12));
     }
 
-    internal static unsafe uint GrowContainerCapacity(NativeStandard.fw* vector, uint count)
+    internal static unsafe uint GrowContainerCapacity(NativeStandard.InstanceContainerVector* vector, uint count)
     {
         uint capacity = GetContainerCapacity(vector);
         int grown;
@@ -1223,42 +1223,42 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void FreeContainerBuffer(NativeStandard.it* allocator, NetInstanceContainer** _Ptr, uint count)
+    internal static unsafe void FreeContainerBuffer(NativeStandard.InstanceContainerAllocator* allocator, NetInstanceContainer** _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe NativeStandard.gp* BindAddressIterator(NativeStandard.gp* iterator, NetAddress** position, NativeStandard._Container_base0* container)
+    internal static unsafe NativeStandard.AddressIterator* BindAddressIterator(NativeStandard.AddressIterator* iterator, NetAddress** position, NativeStandard._Container_base0* container)
     {
-        BindAddressCursor((NativeStandard.at*)iterator, position, container);
+        BindAddressCursor((NativeStandard.AddressConstIterator*)iterator, position, container);
         return iterator;
     }
 
-    internal static unsafe NativeStandard.gp* OffsetAddressIterator(NativeStandard.gp* iterator, int offset)
+    internal static unsafe NativeStandard.AddressIterator* OffsetAddressIterator(NativeStandard.AddressIterator* iterator, int offset)
     {
-        AdvanceAddressCursor((NativeStandard.at*)iterator, offset);
-        NativeStandard.gp* result = iterator;
+        AdvanceAddressCursor((NativeStandard.AddressConstIterator*)iterator, offset);
+        NativeStandard.AddressIterator* result = iterator;
         return result;
     }
 
-    internal static unsafe NativeStandard.at* BindAddressCursor(NativeStandard.at* iterator, NetAddress** position, NativeStandard._Container_base0* container)
+    internal static unsafe NativeStandard.AddressConstIterator* BindAddressCursor(NativeStandard.AddressConstIterator* iterator, NetAddress** position, NativeStandard._Container_base0* container)
     {
         *(int*)iterator = (int)position;
         AdoptContainer((NativeStandard._Iterator_base0*)iterator, (void*)container);
         return iterator;
     }
 
-    internal static unsafe NativeStandard.at* RetreatAddressCursor(NativeStandard.at* iterator, int offset)
+    internal static unsafe NativeStandard.AddressConstIterator* RetreatAddressCursor(NativeStandard.AddressConstIterator* iterator, int offset)
     {
-        NativeStandard.at* result = AdvanceAddressCursor(iterator, -offset);
+        NativeStandard.AddressConstIterator* result = AdvanceAddressCursor(iterator, -offset);
         return result;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsNotEqualAddressCursor(NativeStandard.at* iterator, NativeStandard.at* _Right)
+    internal static unsafe bool IsNotEqualAddressCursor(NativeStandard.AddressConstIterator* iterator, NativeStandard.AddressConstIterator* _Right)
     {
         int flag;
-        if (!jnz(iterator, _Right))
+        if (!AreAddressCursorsEqual(iterator, _Right))
         {
             flag = 1;
         }
@@ -1270,41 +1270,41 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe NativeStandard.hb* BindContainerIterator(NativeStandard.hb* iterator, NetInstanceContainer** position, NativeStandard._Container_base0* container)
+    internal static unsafe NativeStandard.InstanceContainerIterator* BindContainerIterator(NativeStandard.InstanceContainerIterator* iterator, NetInstanceContainer** position, NativeStandard._Container_base0* container)
     {
-        BindContainerCursor((NativeStandard.az*)iterator, position, container);
+        BindContainerCursor((NativeStandard.InstanceContainerConstIterator*)iterator, position, container);
         return iterator;
     }
 
-    internal static unsafe NativeStandard.hb* OffsetContainerIterator(NativeStandard.hb* iterator, int offset)
+    internal static unsafe NativeStandard.InstanceContainerIterator* OffsetContainerIterator(NativeStandard.InstanceContainerIterator* iterator, int offset)
     {
-        joa((NativeStandard.az*)iterator, offset);
-        NativeStandard.hb* result = iterator;
+        AdvanceContainerCursor((NativeStandard.InstanceContainerConstIterator*)iterator, offset);
+        NativeStandard.InstanceContainerIterator* result = iterator;
         return result;
     }
 
-    internal static unsafe NativeStandard.az* BindContainerCursor(NativeStandard.az* iterator, NetInstanceContainer** position, NativeStandard._Container_base0* container)
+    internal static unsafe NativeStandard.InstanceContainerConstIterator* BindContainerCursor(NativeStandard.InstanceContainerConstIterator* iterator, NetInstanceContainer** position, NativeStandard._Container_base0* container)
     {
         *(int*)iterator = (int)position;
         AdoptContainer((NativeStandard._Iterator_base0*)iterator, (void*)container);
         return iterator;
     }
 
-    internal static unsafe NativeStandard.az* RetreatContainerCursor(NativeStandard.az* iterator, int offset)
+    internal static unsafe NativeStandard.InstanceContainerConstIterator* RetreatContainerCursor(NativeStandard.InstanceContainerConstIterator* iterator, int offset)
     {
-        NativeStandard.az* result = joa(iterator, -offset);
+        NativeStandard.InstanceContainerConstIterator* result = AdvanceContainerCursor(iterator, -offset);
         return result;
     }
 
-    internal static unsafe NetAddress** AllocateAddresses(NativeStandard.ic* allocator, uint count)
+    internal static unsafe NetAddress** AllocateAddresses(NativeStandard.AddressAllocator* allocator, uint count)
     {
-        NetAddress** buffer = jop(count, null);
+        NetAddress** buffer = AllocateAddressPointerBlock(count, null);
         return buffer;
     }
 
-    internal static unsafe uint GetMaxAddressCount(NativeStandard.ic* allocator)
+    internal static unsafe uint GetMaxAddressCount(NativeStandard.AddressAllocator* allocator)
     {
-        // This is the largest element count whose byte size, at four bytes SetProfileNumOperationsUDP pointer, still fits
+        // This is the largest element count whose byte size, at four bytes per pointer, still fits
         // in 32 bits. The 0 < limit test always holds, so this limit is what is returned.
         uint limit = 1073741823u;
         uint chosen;
@@ -1320,15 +1320,15 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe NetInstanceContainer** AllocateContainers(NativeStandard.it* allocator, uint count)
+    internal static unsafe NetInstanceContainer** AllocateContainers(NativeStandard.InstanceContainerAllocator* allocator, uint count)
     {
-        NetInstanceContainer** buffer = joq(count, null);
+        NetInstanceContainer** buffer = AllocateContainerPointerBlock(count, null);
         return buffer;
     }
 
-    internal static unsafe uint GetMaxContainerCount(NativeStandard.it* allocator)
+    internal static unsafe uint GetMaxContainerCount(NativeStandard.InstanceContainerAllocator* allocator)
     {
-        // This is the largest element count whose byte size, at four bytes SetProfileNumOperationsUDP pointer, still fits
+        // This is the largest element count whose byte size, at four bytes per pointer, still fits
         // in 32 bits.
         uint limit = 1073741823u;
         uint chosen;
@@ -1344,10 +1344,10 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe NativeStandard.at* AdvanceAddressCursor(NativeStandard.at* iterator, int offset)
+    internal static unsafe NativeStandard.AddressConstIterator* AdvanceAddressCursor(NativeStandard.AddressConstIterator* iterator, int offset)
     {
         *(int*)iterator = *(int*)iterator + offset * 4;
-        NativeStandard.at* result = iterator;
+        NativeStandard.AddressConstIterator* result = iterator;
         return result;
     }
 }

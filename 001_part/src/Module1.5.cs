@@ -19,7 +19,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsUdpFlagSet(NetInstanceUDP* self)
+    internal static unsafe bool IsUdpEnabled(NetInstanceUDP* self)
     {
         int flag;
         if (*(int*)((nint)self + unchecked(8)) != 0)
@@ -34,9 +34,9 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe uint GetUdpCounter(NetInstanceUDP* self)
+    internal static unsafe uint NextUdpCounter(NetInstanceUDP* self)
     {
-        uint result = ReadUdpCounter(self);
+        uint result = IncrementUdpCounter(self);
         return result;
     }
 
@@ -65,7 +65,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsClientFlagSet(NetServerClient* self)
+    internal static unsafe bool IsClientConnected(NetServerClient* self)
     {
         var result = *((byte*)self + unchecked(104)) != 0;
         return result;
@@ -107,7 +107,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe NetSocketTCP* GetClientSocketForward(NetServerClient* self)
+    internal static unsafe NetSocketTCP* ReadClientSocket(NetServerClient* self)
     {
         NetSocketTCP* result = (NetSocketTCP*)*(int*)((nint)self + unchecked(12));
         return result;
@@ -133,7 +133,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void ReleaseClient(NetServerClient* self, uint clientID)
+    internal static unsafe void MarkClientDisconnecting(NetServerClient* self, uint clientID)
     {
         // The pointer passed in sits 112 bytes into its NetServerClient, so stepping back 112
         // reaches the owning client before its lock at offset 56 is taken.
@@ -148,7 +148,7 @@ internal partial class Module1
         UnlockSection((CriticalSection*)((nint)self - unchecked(112) + unchecked(56)));
     }
 
-    internal static unsafe LockedStatus* EnterLockedStatus(LockedStatus* self)
+    internal static unsafe LockedStatus* InitLockedStatus(LockedStatus* self)
     {
         InitializeSection((CriticalSection*)self);
         return self;
@@ -156,7 +156,7 @@ internal partial class Module1
 
     internal static unsafe uint GetVectorSize(NativeStandard.PointerVector* self)
     {
-        // Size is the gap between end (word 1) and begin (word 0) divided by 4 bytes SetProfileNumOperationsUDP pointer;
+        // Size is the gap between end (word 1) and begin (word 0) divided by 4 bytes per pointer;
         // begin 0x1000 and end 0x1010 give 4 items.
         var result = unchecked((uint)(((int)(*((int*)self + unchecked(1)) - *((int*)self + unchecked(0))) >> 2)));
         return result;
@@ -175,7 +175,7 @@ internal partial class Module1
         // words are still zeroed afterwards.
         if (*((int*)self + unchecked(0)) != 0)
         {
-            mox((NativeStandard._Container_base0*)self);
+            OrphanAllIterators((NativeStandard._Container_base0*)self);
             DeallocateRange(self, (int*)*((int*)self + unchecked(0)), (int*)*((int*)self + unchecked(1)));
             // The block's length in items is capacity (word 2) minus begin over 4.
             DeallocateBlock((NativeStandard.PointerAllocator*)((nint)self + unchecked(12)), (int*)*((int*)self + unchecked(0)), unchecked((uint)(((int)(*((int*)self + unchecked(2)) - *((int*)self + unchecked(0))) >> 2))));
@@ -192,7 +192,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateRange(NativeStandard.PointerVector* self, int* _First, int* _Last)
     {
-        DeallocateRangeWithAllocator(_First, _Last, (NativeStandard.PointerAllocator*)((nint)self + unchecked(12)));
+        DestroyPointerRange(_First, _Last, (NativeStandard.PointerAllocator*)((nint)self + unchecked(12)));
     }
 
     internal static unsafe void DeallocateBlock(NativeStandard.PointerAllocator* self, int* _Ptr, uint count)
@@ -200,10 +200,10 @@ internal partial class Module1
         delete(((void*)_Ptr));
     }
 
-    internal static unsafe void DeallocateRangeWithAllocator(int* _First, int* _Last, NativeStandard.PointerAllocator* _Al)
+    internal static unsafe void DestroyPointerRange(int* _First, int* _Last, NativeStandard.PointerAllocator* _Al)
     {
         NativeStandard._Scalar_ptr_iterator_tag tag = CreateIteratorTag(_First, _Last);
-        DeallocateRangeTagged(_First, _Last, _Al, tag);
+        DestroyPointerRangeTagged(_First, _Last, _Al, tag);
     }
 
     internal static unsafe NativeStandard._Scalar_ptr_iterator_tag CreateIteratorTag(int* first, int* last)
@@ -212,7 +212,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void DeallocateRangeTagged(int* _First, int* _Last, NativeStandard.PointerAllocator* _Al, NativeStandard._Scalar_ptr_iterator_tag tag)
+    internal static unsafe void DestroyPointerRangeTagged(int* _First, int* _Last, NativeStandard.PointerAllocator* _Al, NativeStandard._Scalar_ptr_iterator_tag tag)
     {
     }
 
@@ -232,7 +232,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void ApplyAddressComparator(ComparatorServerClientFindByAddressUDP* self)
+    internal static unsafe void ReleaseFindByAddressComparator(ComparatorServerClientFindByAddressUDP* self)
     {
         ReleaseAddressComparator((ComparatorNetAddress*)self);
     }
@@ -263,7 +263,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasSocket(NetInstanceServer* self)
+    internal static unsafe bool HasServerPendingBuffer(NetInstanceServer* self)
     {
         // The listening socket pointer is read 12 bytes before this object plus 24, that is 12
         // bytes past its start.
@@ -274,7 +274,7 @@ internal partial class Module1
     internal static unsafe void SetPollTimeout(NetInstanceServer* self, uint milliseconds)
     {
         // The poll timeout is kept in a CountedLock at offset 240, so it is set and read under
-        // that lock's GetClientFrom handling.
+        // that lock's own handling.
         SetCount((CountedLock*)((nint)self + unchecked(240)), milliseconds);
     }
 
@@ -310,7 +310,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasPendingClients(NetInstanceServer* self)
+    internal static unsafe bool IsServerUdpEnabled(NetInstanceServer* self)
     {
         int flag;
         if (*(int*)((nint)self + unchecked(8)) != 0)
@@ -326,7 +326,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsSimpleSocketValid(NetInstanceServer* self)
+    internal static unsafe bool IsServerSocketClosed(NetInstanceServer* self)
     {
         var result = IsClosed((NetSocketSimple*)GetTcpSocket((NetSocketListening*)*(int*)((nint)self - unchecked(12) + unchecked(24))));
         return result;
@@ -376,7 +376,7 @@ internal partial class Module1
         // the loop does nothing.
         for (uint index = oldSize; index < newSize; index++)
         {
-            *((int*)GetClientVectorItemAlt((NativeStandard.ClientVector*)((nint)self + unchecked(28)), index)) = unchecked((int)(0));
+            *((int*)GetClientVectorSlot((NativeStandard.ClientVector*)((nint)self + unchecked(28)), index)) = unchecked((int)(0));
         }
 
         UnlockSection((CriticalSection*)((nint)self + unchecked(4)));
@@ -482,8 +482,8 @@ internal partial class Module1
     {
         LockSection((CriticalSection*)copyMe);
         // The status word at offset 24 is read while holding the source's lock, and
-        // SetLockedStatus then takes this object's GetClientFrom lock, so each lock is held only over its
-        // GetClientFrom object.
+        // SetLockedStatus then takes this object's own lock, so each lock is held only over its
+        // own object.
         SetLockedStatus(self, (NetUtility.ConnectionStatus*)((nint)copyMe + unchecked(24)));
         UnlockSection((CriticalSection*)copyMe);
         LockedStatus* result = self;
@@ -500,7 +500,7 @@ internal partial class Module1
         // Self-assignment is skipped, so the source is never freed while it is being read.
         if (self != _Right)
         {
-            mox((NativeStandard._Container_base0*)self);
+            OrphanAllIterators((NativeStandard._Container_base0*)self);
             // An empty source just erases this vector and keeps its block.
             if (GetClientVectorSize(_Right) == 0)
             {
@@ -512,7 +512,7 @@ internal partial class Module1
                 // and the tail beyond the copy is destroyed; the end becomes begin plus source
                 // size*4.
                 NetServerClient** copyEnd = CopyClientRange((NetServerClient**)*((int*)_Right + unchecked(0)), (NetServerClient**)*((int*)_Right + unchecked(1)), (NetServerClient**)*((int*)self + unchecked(0)));
-                DeallocateClientRange(self, copyEnd, (NetServerClient**)*((int*)self + unchecked(1)));
+                DestroyClientVectorRange(self, copyEnd, (NetServerClient**)*((int*)self + unchecked(1)));
                 *((int*)self + unchecked(1)) = *((int*)self + unchecked(0)) + unchecked((int)(GetClientVectorSize(_Right) * 4));
             }
             else if (GetClientVectorSize(_Right) <= GetClientVectorCapacity(self))
@@ -531,7 +531,7 @@ internal partial class Module1
                 // leaves the vector empty.
                 if (*((int*)self + unchecked(0)) != 0)
                 {
-                    DeallocateClientRange(self, (NetServerClient**)*((int*)self + unchecked(0)), (NetServerClient**)*((int*)self + unchecked(1)));
+                    DestroyClientVectorRange(self, (NetServerClient**)*((int*)self + unchecked(0)), (NetServerClient**)*((int*)self + unchecked(1)));
                     DeallocateClientBlock((NativeStandard.ClientAllocator*)((nint)self + unchecked(12)), (NetServerClient**)*((int*)self + unchecked(0)), unchecked((uint)(((int)(*((int*)self + unchecked(2)) - *((int*)self + unchecked(0))) >> 2))));
                 }
 
@@ -558,7 +558,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe NetServerClient** GetClientVectorItemAlt(NativeStandard.ClientVector* self, uint _Pos)
+    internal static unsafe NetServerClient** GetClientVectorSlot(NativeStandard.ClientVector* self, uint _Pos)
     {
         NetServerClient** result = (NetServerClient**)(*((int*)self + unchecked(0)) + unchecked((int)(_Pos * 4)));
         return result;
@@ -566,7 +566,7 @@ internal partial class Module1
 
     internal static unsafe void AddClientToVector(NativeStandard.ClientVector* self, NetServerClient** _Val)
     {
-        // A value that lives inside this vector's GetClientFrom storage is saved as an index before any
+        // A value that lives inside this vector's own storage is saved as an index before any
         // growth, because growing can move the block and leave the old pointer dangling.
         if (IsClientPointerInRange(self, AddressOfClient(_Val)))
         {
@@ -579,7 +579,7 @@ internal partial class Module1
                 ReserveClientAdditional(self, 1);
             }
 
-            KeepClientVectorSlot(self, (NetServerClient**)*((int*)self + unchecked(1)), (NetServerClient**)*((int*)self + unchecked(1)));
+            NoOpClients(self, (NetServerClient**)*((int*)self + unchecked(1)), (NetServerClient**)*((int*)self + unchecked(1)));
             ConstructClientAt((NativeStandard.ClientAllocator*)((nint)self + unchecked(12)), (NetServerClient**)*((int*)self + unchecked(1)), (NetServerClient**)(*((int*)self + unchecked(0)) + unchecked((int)(index * 4))));
             *((int*)self + unchecked(1)) = *((int*)self + unchecked(1)) + 4;
         }
@@ -590,7 +590,7 @@ internal partial class Module1
                 ReserveClientAdditional(self, 1);
             }
 
-            KeepClientVectorSlot(self, (NetServerClient**)*((int*)self + unchecked(1)), (NetServerClient**)*((int*)self + unchecked(1)));
+            NoOpClients(self, (NetServerClient**)*((int*)self + unchecked(1)), (NetServerClient**)*((int*)self + unchecked(1)));
             ConstructClient((NativeStandard.ClientAllocator*)((nint)self + unchecked(12)), (NetServerClient**)*((int*)self + unchecked(1)), _Val);
             *((int*)self + unchecked(1)) = *((int*)self + unchecked(1)) + 4;
         }
@@ -752,7 +752,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe NetInstanceClient** GetHandleVectorItemAlt(NativeStandard.HandleVector* self, uint _Pos)
+    internal static unsafe NetInstanceClient** GetHandleVectorSlot(NativeStandard.HandleVector* self, uint _Pos)
     {
         NetInstanceClient** result = (NetInstanceClient**)(*((int*)self + unchecked(0)) + unchecked((int)(_Pos * 4)));
         return result;
@@ -770,7 +770,7 @@ internal partial class Module1
                 ReserveHandleAdditional(self, 1);
             }
 
-            KeepHandleVectorSlot(self, (NetInstanceClient**)*((int*)self + unchecked(1)), (NetInstanceClient**)*((int*)self + unchecked(1)));
+            NoOpClientHandles(self, (NetInstanceClient**)*((int*)self + unchecked(1)), (NetInstanceClient**)*((int*)self + unchecked(1)));
             ConstructHandleAt((NativeStandard.HandleAllocator*)((nint)self + unchecked(12)), (NetInstanceClient**)*((int*)self + unchecked(1)), (NetInstanceClient**)(*((int*)self + unchecked(0)) + unchecked((int)(index * 4))));
             *((int*)self + unchecked(1)) = *((int*)self + unchecked(1)) + 4;
         }
@@ -781,7 +781,7 @@ internal partial class Module1
                 ReserveHandleAdditional(self, 1);
             }
 
-            KeepHandleVectorSlot(self, (NetInstanceClient**)*((int*)self + unchecked(1)), (NetInstanceClient**)*((int*)self + unchecked(1)));
+            NoOpClientHandles(self, (NetInstanceClient**)*((int*)self + unchecked(1)), (NetInstanceClient**)*((int*)self + unchecked(1)));
             ConstructHandle((NativeStandard.HandleAllocator*)((nint)self + unchecked(12)), (NetInstanceClient**)*((int*)self + unchecked(1)), _Val);
             *((int*)self + unchecked(1)) = *((int*)self + unchecked(1)) + 4;
         }
@@ -795,7 +795,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEntryEmpty(ServerClientEntry* self)
+    internal static unsafe bool IsEntryFlagClear(ServerClientEntry* self)
     {
         int flag;
         // An entry counts as empty while its byte at offset 44 is zero; CopyEntryFrom sets it and
@@ -876,7 +876,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void DeallocateClientRange(NativeStandard.ClientVector* self, NetServerClient** _First, NetServerClient** _Last)
+    internal static unsafe void DestroyClientVectorRange(NativeStandard.ClientVector* self, NetServerClient** _First, NetServerClient** _Last)
     {
         DestroyClientRange(_First, _Last, (NativeStandard.ClientAllocator*)((nint)self + unchecked(12)));
     }
@@ -920,8 +920,8 @@ internal partial class Module1
     {
         if (*((int*)self + unchecked(0)) != 0)
         {
-            mox((NativeStandard._Container_base0*)self);
-            DeallocateClientRange(self, (NetServerClient**)*((int*)self + unchecked(0)), (NetServerClient**)*((int*)self + unchecked(1)));
+            OrphanAllIterators((NativeStandard._Container_base0*)self);
+            DestroyClientVectorRange(self, (NetServerClient**)*((int*)self + unchecked(0)), (NetServerClient**)*((int*)self + unchecked(1)));
             DeallocateClientBlock((NativeStandard.ClientAllocator*)((nint)self + unchecked(12)), (NetServerClient**)*((int*)self + unchecked(0)), unchecked((uint)(((int)(*((int*)self + unchecked(2)) - *((int*)self + unchecked(0))) >> 2))));
         }
 
@@ -930,7 +930,7 @@ internal partial class Module1
         *((int*)self + unchecked(2)) = unchecked((int)(0));
     }
 
-    internal static unsafe void KeepClientVectorSlot(NativeStandard.ClientVector* self, NetServerClient** first, NetServerClient** last)
+    internal static unsafe void NoOpClients(NativeStandard.ClientVector* self, NetServerClient** first, NetServerClient** last)
     {
     }
 
@@ -1014,7 +1014,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsHandleEmpty(HandleEntry* self)
+    internal static unsafe bool IsHandleFlagClear(HandleEntry* self)
     {
         int flag;
         if (*((byte*)self + unchecked(44)) == 0)
@@ -1088,7 +1088,7 @@ internal partial class Module1
     {
         if (*((int*)self + unchecked(0)) != 0)
         {
-            mox((NativeStandard._Container_base0*)self);
+            OrphanAllIterators((NativeStandard._Container_base0*)self);
             DeallocateHandleRange(self, (NetInstanceClient**)*((int*)self + unchecked(0)), (NetInstanceClient**)*((int*)self + unchecked(1)));
             DeallocateHandleBlock((NativeStandard.HandleAllocator*)((nint)self + unchecked(12)), (NetInstanceClient**)*((int*)self + unchecked(0)), unchecked((uint)(((int)(*((int*)self + unchecked(2)) - *((int*)self + unchecked(0))) >> 2))));
         }
@@ -1098,7 +1098,7 @@ internal partial class Module1
         *((int*)self + unchecked(2)) = unchecked((int)(0));
     }
 
-    internal static unsafe void KeepHandleVectorSlot(NativeStandard.HandleVector* self, NetInstanceClient** first, NetInstanceClient** last)
+    internal static unsafe void NoOpClientHandles(NativeStandard.HandleVector* self, NetInstanceClient** first, NetInstanceClient** last)
     {
     }
 
@@ -1163,13 +1163,13 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe NetServerClient** GetFirstClient(NativeStandard.ClientIterator* self)
+    internal static unsafe NetServerClient** GetClientIteratorPointer(NativeStandard.ClientIterator* self)
     {
         NetServerClient** result = (NetServerClient**)*((int*)self + unchecked(0));
         return result;
     }
 
-    internal static unsafe NetInstanceClient** GetFirstHandle(NativeStandard.HandleVectorIterator* self)
+    internal static unsafe NetInstanceClient** GetHandleIteratorPointer(NativeStandard.HandleVectorIterator* self)
     {
         NetInstanceClient** result = (NetInstanceClient**)*((int*)self + unchecked(0));
         return result;

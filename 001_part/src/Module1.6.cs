@@ -8,7 +8,7 @@ internal unsafe partial class Module1 {
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool AreSocketsDifferent(NetSocketSimple* socket, NetSocketSimple* compare) {
         int different;
-        if (!lic(socket, compare)) {
+        if (!SocketHandlesEqual(socket, compare)) {
             different = 1;
         } else {
             different = 0;
@@ -23,7 +23,7 @@ internal unsafe partial class Module1 {
     /// <param name="source">The source socket</param>
     /// <returns>A pointer to the destination</returns>
     internal static NetSocketSimple* CopySocketSimple(NetSocketSimple* socket, NetSocketSimple* source) {
-        lib(socket, source);
+        AssignSocketSimple(socket, source);
         NetSocketSimple* result = socket;
         return result;
     }
@@ -115,7 +115,7 @@ internal unsafe partial class Module1 {
     /// <param name="copyMe">The source</param>
     /// <returns>Returns the result of the copy.</returns>
     internal static NetAddress* CopyAddress(NetAddress* address, NetAddress* copyMe) {
-        NetAddress* result = ljh(address, copyMe);
+        NetAddress* result = CopyAddressLocked(address, copyMe);
         return result;
     }
 
@@ -254,12 +254,12 @@ internal unsafe partial class Module1 {
     /// <param name="bufferLength">Length of the buffer.</param>
     internal static void InitializeBuffers(NetSocket* socket, uint bufferLength) {
         *(int*)((byte*)socket + 204) = (int)GetEventHandle((ConcurrencyEvent*)((byte*)socket + 176));
-        ljx(socket, bufferLength);
+        NewReceiveBuffer(socket, bufferLength);
     }
 
     /// <summary>A wrapper around exit. Makes this file a bit easier to read.</summary>
     /// <param name="handle">The argument to protect</param>
-    internal static void ExitArgLock(LockHandle* handle) {
+    internal static void ReleaseLockHandle(LockHandle* handle) {
         ReleaseSection((CriticalSection*)handle);
     }
 
@@ -269,17 +269,17 @@ internal unsafe partial class Module1 {
     /// <param name="success">true if and only if the event succeeded</param>
     /// <param name="shuttingDown">States whether or not we're shutting down the entire server</param>
     internal static void OnIoCompleted(NetSocket* socket, _OVERLAPPED* overlapped, [MarshalAs(UnmanagedType.U1)] bool success, [MarshalAs(UnmanagedType.U1)] bool shuttingDown) {
-        // lki runs on every completion, successful or not. Only a failure that lki answers with
+        // IsForeignOverlapped runs on every completion, successful or not. Only a failure that IsForeignOverlapped answers with
         // true, while the server is not shutting down, raises the pending-send event so that the
         // queued send is tried again.
         bool expected = true;
         if (!success) {
-            if (lki(socket, overlapped) == expected && !shuttingDown) {
+            if (IsForeignOverlapped(socket, overlapped) == expected && !shuttingDown) {
                 SignalPendingSend(socket);
             }
         } else {
-            // The result is ignored on success; lki is called only for its bookkeeping.
-            lki(socket, overlapped);
+            // The result is ignored on success; IsForeignOverlapped is called only for its bookkeeping.
+            IsForeignOverlapped(socket, overlapped);
         }
     }
 
@@ -293,12 +293,12 @@ internal unsafe partial class Module1 {
         // are released and rebuilt with the source's value. When they match, the existing buffers
         // are kept.
         if (*(int*)((byte*)socket + 208) != *(int*)((byte*)source + 208)) {
-            mot(*(int*)((byte*)socket + 212));
-            ljx(socket, (uint)(*(int*)((byte*)source + 208)));
+            FreeBufferHandle(*(int*)((byte*)socket + 212));
+            NewReceiveBuffer(socket, (uint)(*(int*)((byte*)source + 208)));
         }
 
         // The current buffer list is copied last, after the buffers it refers to are set up.
-        llm((LockHandle*)((byte*)socket + 120), (LockHandle*)((byte*)source + 120));
+        CopyHandleValue((LockHandle*)((byte*)socket + 120), (LockHandle*)((byte*)source + 120));
         NetSocket* result = socket;
         return result;
     }
@@ -319,26 +319,26 @@ internal unsafe partial class Module1 {
     internal static void Shutdown(NetSocket* socket) {
         bool expected = true;
         // A handle of -1 means nothing was opened, so the whole teardown, including the final
-        // release by ljw, is skipped.
+        // release by FreeSocketHandles, is skipped.
         if (HasValidHandle((NetSocketSimple*)socket) == expected) {
-            lig((NetSocketSimple*)socket);
+            CloseSocket((NetSocketSimple*)socket);
             WaitForEvent((ConcurrencyEvent*)((byte*)socket + 176));
-            // With a completion queue, the loop polls lkm every millisecond until it reports true,
-            // then waits on the close event at 232. Without one, lkl runs directly and the close
+            // With a completion queue, the loop polls TryFinishClose every millisecond until it reports true,
+            // then waits on the close event at 232. Without one, MarkSocketClosed runs directly and the close
             // event is set here, so nothing later waits on it.
             if (HasQueue() == expected) {
-                while (!lkm(socket)) {
+                while (!TryFinishClose(socket)) {
                     Sleep(1u);
                 }
                 WaitForEvent((ConcurrencyEvent*)((byte*)socket + 232));
             } else {
-                lkl(socket);
+                MarkSocketClosed(socket);
                 SetEventState((ConcurrencyEvent*)((byte*)socket + 232), true);
             }
 
             // Memory is released only after the I/O event and the close event have both been
             // handled above.
-            ljw(socket);
+            FreeSocketHandles(socket);
         }
     }
 
@@ -359,7 +359,7 @@ internal unsafe partial class Module1 {
     /// <summary>Getter function for the client id</summary>
     /// <param name="socket">The object upon which this event occurs</param>
     /// <returns>Returns the client id</returns>
-    internal static uint GetSocketId(NetSocket* socket) {
+    internal static uint GetRecvBufferLength(NetSocket* socket) {
         uint result = (uint)(*(int*)((byte*)socket + 208));
         return result;
     }
@@ -370,7 +370,7 @@ internal unsafe partial class Module1 {
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsOverlappedOwner(NetSocket* socket, _OVERLAPPED* overlapped) {
         int owner;
-        // Ownership is pointer identity. The socket's GetClientFrom overlapped structure lives at offset
+        // Ownership is pointer identity. The socket's own overlapped structure lives at offset
         // 188, and no other overlapped belongs to it.
         if ((byte*)socket + 188 == (byte*)overlapped) {
             owner = 1;
@@ -415,7 +415,7 @@ internal unsafe partial class Module1 {
     internal static bool HasPendingBuffer(NetSocket* socket) {
         int pending;
         // A null current buffer list means nothing is pending.
-        if (lln((LockHandle*)((byte*)socket + 120)) != null) {
+        if (GetHandleValue((LockHandle*)((byte*)socket + 120)) != null) {
             pending = 1;
         } else {
             pending = 0;
@@ -430,30 +430,30 @@ internal unsafe partial class Module1 {
     internal static void SaveBufferList(NetSocket* socket) {
         // The current list is copied into the saved slot before it is cleared. Reversing these two
         // lines would lose the list.
-        llm((LockHandle*)((byte*)socket + 148), (LockHandle*)((byte*)socket + 120));
-        llm((LockHandle*)((byte*)socket + 120), null);
+        CopyHandleValue((LockHandle*)((byte*)socket + 148), (LockHandle*)((byte*)socket + 120));
+        CopyHandleValue((LockHandle*)((byte*)socket + 120), null);
     }
 
     /// <summary>Moves the saved buffer list back into the current slot and clears the saved one</summary>
     /// <param name="socket">The object upon which this event occurs</param>
     internal static void RestoreBufferList(NetSocket* socket) {
         // Same order as SaveBufferList: copy first, then clear the source slot.
-        llm((LockHandle*)((byte*)socket + 120), (LockHandle*)((byte*)socket + 148));
-        llm((LockHandle*)((byte*)socket + 148), null);
+        CopyHandleValue((LockHandle*)((byte*)socket + 120), (LockHandle*)((byte*)socket + 148));
+        CopyHandleValue((LockHandle*)((byte*)socket + 148), null);
     }
 
     /// <summary>Associates this socket with a given instance.</summary>
     /// <param name="socket">The object upon which this event occurs</param>
     /// <param name="instance">The instance to associate with</param>
     internal static void AttachInstance(NetSocket* socket, NetInstance* instance) {
-        kij((CompletionKey*)((byte*)socket + 100), instance);
+        SetKeyInstance((CompletionKey*)((byte*)socket + 100), instance);
     }
 
     /// <summary>Associates this socket with a given client</summary>
     /// <param name="socket">The object upon which this event occurs</param>
     /// <param name="clientID">The client to associate with</param>
     internal static void SetClientId(NetSocket* socket, uint clientID) {
-        kik((CompletionKey*)((byte*)socket + 100), clientID);
+        SetKeyClientId((CompletionKey*)((byte*)socket + 100), clientID);
     }
 
     /// <summary>Test stub</summary>
@@ -487,7 +487,7 @@ internal unsafe partial class Module1 {
 
     /// <summary>A wrapper around reset.</summary>
     /// <param name="socket">The object upon which this event occurs</param>
-    internal static void ShutdownStub(TestNetSocket* socket) {
+    internal static void ShutdownTestSocket(TestNetSocket* socket) {
         Shutdown((NetSocket*)socket);
     }
 
@@ -497,21 +497,21 @@ internal unsafe partial class Module1 {
     internal static void SetMemoryLimit(NetSocket* socket, uint memoryLimit) {
         // The memory limit lives inside the socket at offset 292 + 12. The TCP versions below use
         // the limit held in the mode instead.
-        hoo((MemoryUsageRestricted*)((byte*)socket + 292 + 12), memoryLimit);
+        SetUsageLimit((MemoryUsageRestricted*)((byte*)socket + 292 + 12), memoryLimit);
     }
 
     /// <summary>Getter function for the maximum allowed memory usage.</summary>
     /// <param name="socket">The socket upon which this event occurs</param>
     /// <returns>The maximum allowable memory usage for this socket</returns>
-    internal static uint GetMemoryUsage(NetSocket* socket) {
-        uint result = hop((MemoryUsageRestricted*)((byte*)socket + 292 + 12));
+    internal static uint GetMemoryLimit(NetSocket* socket) {
+        uint result = GetUsageLimit((MemoryUsageRestricted*)((byte*)socket + 292 + 12));
         return result;
     }
 
     /// <summary>A wrapper around enter, which locks the protected argument so that nobody else can access it. Might be nice for future instrumentation anyway.</summary>
     /// <param name="handle">The argument to protect</param>
     /// <returns>Returns the protected argument</returns>
-    internal static LockHandle* EnterArgLock(LockHandle* handle) {
+    internal static LockHandle* InitLockHandle(LockHandle* handle) {
         InitializeSection((CriticalSection*)handle);
         return handle;
     }
@@ -523,7 +523,7 @@ internal unsafe partial class Module1 {
         // check and the removal. Each pass removes index 0 until the size is zero.
         LockSection((CriticalSection*)((byte*)queue + 4));
         while (GetSize((NativeStandard.NetSendVector*)((byte*)queue + 28)) > 0u) {
-            llr(queue, 0u);
+            RemoveQueuedSend(queue, 0u);
         }
 
         UnlockSection((CriticalSection*)((byte*)queue + 4));
@@ -534,7 +534,7 @@ internal unsafe partial class Module1 {
     /// <param name="element">The index to the send</param>
     /// <returns>Returns the send or NULL</returns>
     internal static NetSend* GetSendAt(SendQueue* queue, uint element) {
-        NetSend* result = llq(queue, element);
+        NetSend* result = GetSendAtLocked(queue, element);
         return result;
     }
 
@@ -608,7 +608,7 @@ internal unsafe partial class Module1 {
     /// <param name="vector">Vector</param>
     /// <param name="_Val">Inserted element</param>
     internal static void PushBack(NativeStandard.NetSendVector* vector, NetSend** _Val) {
-        // The value may live inside this vector's GetClientFrom storage. Reserve can reallocate, and the old
+        // The value may live inside this vector's own storage. Reserve can reallocate, and the old
         // storage would no longer hold it. So the position is saved as an index and re-read from
         // the new base after growing.
         if (IsInRange(vector, PassThrough(_Val))) {
@@ -621,7 +621,7 @@ internal unsafe partial class Module1 {
                 Reserve(vector, 1u);
             }
 
-            EmptyHook(vector, *(NetSend***)((byte*)vector + 4), *(NetSend***)((byte*)vector + 4));
+            NoOpSends(vector, *(NetSend***)((byte*)vector + 4), *(NetSend***)((byte*)vector + 4));
             ConstructAt((NativeStandard.VectorAllocator*)((byte*)vector + 12), *(NetSend***)((byte*)vector + 4), *(NetSend***)vector + _Idx);
             *(NetSend***)((byte*)vector + 4) = *(NetSend***)((byte*)vector + 4) + 1;
         } else {
@@ -629,7 +629,7 @@ internal unsafe partial class Module1 {
                 Reserve(vector, 1u);
             }
 
-            EmptyHook(vector, *(NetSend***)((byte*)vector + 4), *(NetSend***)((byte*)vector + 4));
+            NoOpSends(vector, *(NetSend***)((byte*)vector + 4), *(NetSend***)((byte*)vector + 4));
             ConstructCopyAt((NativeStandard.VectorAllocator*)((byte*)vector + 12), *(NetSend***)((byte*)vector + 4), _Val);
             *(NetSend***)((byte*)vector + 4) = *(NetSend***)((byte*)vector + 4) + 1;
         }
@@ -668,7 +668,7 @@ internal unsafe partial class Module1 {
     /// <param name="vector">Receiving vector.</param>
     /// <param name="_First">Init Begin.</param>
     /// <param name="_Last">Init End.</param>
-    internal static void EraseRange(NativeStandard.NetSendVector* vector, NetSend** _First, NetSend** _Last) {
+    internal static void DestroySendRange(NativeStandard.NetSendVector* vector, NetSend** _First, NetSend** _Last) {
         DestroyRange(_First, _Last, (NativeStandard.VectorAllocator*)((byte*)vector + 12));
     }
 
@@ -699,12 +699,12 @@ internal unsafe partial class Module1 {
         // The check is written as max - count < size so that size + count cannot wrap around a
         // uint. With max 1073741823, a size of 1073741820 and a count of 5 take this branch.
         if (GetMaxSize(vector) - _Count < size) {
-            lnm(vector);
+            ThrowSendVectorLength(vector);
         } else {
             // The sum cannot overflow here because the test above ruled it out.
             size = size + _Count;
             if (size > GetCapacity(vector)) {
-                lni(vector, CalculateGrowth(vector, size));
+                ReallocateSendVector(vector, CalculateGrowth(vector, size));
             }
         }
     }
@@ -714,10 +714,10 @@ internal unsafe partial class Module1 {
     internal static void ReleaseStorage(NativeStandard.NetSendVector* vector) {
         // A vector that never allocated has a null begin and skips the free.
         if (*(NetSend***)vector != null) {
-            mox((NativeStandard._Container_base0*)vector);
+            OrphanAllIterators((NativeStandard._Container_base0*)vector);
             // The elements are plain pointers, so erasing them releases nothing they point to.
             // Only the array itself is freed below.
-            EraseRange(vector, *(NetSend***)vector, *(NetSend***)((byte*)vector + 4));
+            DestroySendRange(vector, *(NetSend***)vector, *(NetSend***)((byte*)vector + 4));
             FreeStorage((NativeStandard.VectorAllocator*)((byte*)vector + 12), *(NetSend***)vector, (uint)(*(NetSend***)((byte*)vector + 8) - *(NetSend***)vector));
         }
 
@@ -730,7 +730,7 @@ internal unsafe partial class Module1 {
     /// <param name="vector">Receiving vector.</param>
     /// <param name="first">Range start</param>
     /// <param name="last">Range end</param>
-    internal static void EmptyHook(NativeStandard.NetSendVector* vector, NetSend** first, NetSend** last) {
+    internal static void NoOpSends(NativeStandard.NetSendVector* vector, NetSend** first, NetSend** last) {
     }
 
     /// <summary>Construct an empty vector.</summary>
@@ -882,7 +882,7 @@ internal unsafe partial class Module1 {
     /// <param name="_Count">Amount to allocate</param>
     /// <returns>Returns the allocated block of memory.</returns>
     internal static NetSend** AllocateStorage(NativeStandard.VectorAllocator* allocator, uint _Count) {
-        NetSend** result = lnz(_Count, 0);
+        NetSend** result = AllocateSendArray(_Count, 0);
         return result;
     }
 
@@ -919,7 +919,7 @@ internal unsafe partial class Module1 {
     /// <param name="_Pdest">Destination address.</param>
     /// <param name="_Src">Value to use.</param>
     internal static void ConstructAt(NativeStandard.VectorAllocator* _Alval, NetSend** _Pdest, NetSend** _Src) {
-        loc(_Alval, _Pdest, GetPassThroughA(_Src));
+        ConstructSendForwarded(_Alval, _Pdest, ForwardSendPointer(_Src));
     }
 
     /// <summary>Construct instance at given address.</summary>
@@ -927,7 +927,7 @@ internal unsafe partial class Module1 {
     /// <param name="_Pdest">Destination address.</param>
     /// <param name="_Src">Value to use.</param>
     internal static void ConstructCopyAt(NativeStandard.VectorAllocator* _Alval, NetSend** _Pdest, NetSend** _Src) {
-        AssignValue(_Alval, _Pdest, GetPassThroughB(_Src));
+        AssignValue(_Alval, _Pdest, MoveSendPointer(_Src));
     }
 
     /// <summary>Copies a range to the designated destination.</summary>
@@ -967,13 +967,13 @@ internal unsafe partial class Module1 {
     /// <param name="_Ptr">Destination ptr.</param>
     /// <param name="_Val">Value.</param>
     internal static void AssignValue(NativeStandard.VectorAllocator* allocator, NetSend** _Ptr, NetSend** _Val) {
-        log(_Ptr, _Val);
+        StoreSendPointer(_Ptr, _Val);
     }
 
     /// <summary>Returns the parameter unchanged.</summary>
     /// <param name="_Arg">A pointer to copy.</param>
     /// <returns>Returns the copied pointer.</returns>
-    internal static NetSend** GetPassThroughA(NetSend** _Arg) {
+    internal static NetSend** ForwardSendPointer(NetSend** _Arg) {
         NetSend** result = _Arg;
         return result;
     }
@@ -981,7 +981,7 @@ internal unsafe partial class Module1 {
     /// <summary>Returns the parameter unchanged.</summary>
     /// <param name="_Arg">Value/Instance to copy.</param>
     /// <returns>Returns a copy of _Arg.</returns>
-    internal static NetSend** GetPassThroughB(NetSend** _Arg) {
+    internal static NetSend** MoveSendPointer(NetSend** _Arg) {
         NetSend** result = _Arg;
         return result;
     }
@@ -1058,7 +1058,7 @@ internal unsafe partial class Module1 {
     /// <param name="socket">The receiving socket for this function</param>
     /// <returns>the TCP socket associated with this object</returns>
     internal static NetSocketTCP* GetTcpSocket(NetSocketListening* socket) {
-        // This returns the pointer stored at offset 100. FindTcpSocket passes the same word to lor
+        // This returns the pointer stored at offset 100. FindTcpSocket passes the same word to ToTcpSocket
         // as an integer.
         NetSocketTCP* result = *(NetSocketTCP**)((byte*)socket + 100);
         return result;
@@ -1068,7 +1068,7 @@ internal unsafe partial class Module1 {
     /// <param name="socket">The object upon which this event occurs</param>
     /// <returns>Returns the NetSocketTCP associated with the objectset</returns>
     internal static NetSocketTCP* FindTcpSocket(NetSocketListening* socket) {
-        NetSocketTCP* result = lor(*(int*)((byte*)socket + 100));
+        NetSocketTCP* result = ToTcpSocket(*(int*)((byte*)socket + 100));
         return result;
     }
 
@@ -1090,10 +1090,10 @@ internal unsafe partial class Module1 {
     /// <param name="paraSocket">The TCP communication endpoint for this client</param>
     /// <param name="addr">The unified network address for this client</param>
     internal static void InitializeTcp(NetSocketTCP* socket, uint paraSocket, NetAddress* addr) {
-        // liw runs first so that the handle at 96 is filled in before AssociateHandle reads it.
-        liw((NetSocketSimple*)socket, paraSocket, addr);
+        // AdoptConnectedSocket runs first so that the handle at 96 is filled in before AssociateHandle reads it.
+        AdoptConnectedSocket((NetSocketSimple*)socket, paraSocket, addr);
         AssociateHandle((NetSocket*)socket);
-        los(socket);
+        RecordLocalAddress(socket);
     }
 
     /// <summary>wrapper called in the subclass so that we have access to copy</summary>
@@ -1135,7 +1135,7 @@ internal unsafe partial class Module1 {
         // The socket is shut down before the mode at 356 is released, so the teardown never runs
         // against a released mode.
         Shutdown((NetSocket*)socket);
-        kgv(*(int*)((byte*)socket + 356));
+        FreeTcpMode(*(int*)((byte*)socket + 356));
     }
 
     /// <summary>Getter function for the mode</summary>
@@ -1149,7 +1149,7 @@ internal unsafe partial class Module1 {
     /// <summary>Getter function for the mode</summary>
     /// <param name="socket">The object upon which this event occurs</param>
     /// <returns>Returns the mode</returns>
-    internal static NetModeTcp* GetTcpModeAlt(NetSocketTCP* socket) {
+    internal static NetModeTcp* ReadTcpMode(NetSocketTCP* socket) {
         NetModeTcp* result = *(NetModeTcp**)((byte*)socket + 356);
         return result;
     }
@@ -1180,20 +1180,20 @@ internal unsafe partial class Module1 {
     /// <param name="newLimit">The new allowable memory usage</param>
     internal static void SetTcpMemoryLimit(NetSocketTCP* socket, uint newLimit) {
         // For TCP the limit sits four bytes into the mode object at 356, not in the socket itself.
-        hoo((MemoryUsageRestricted*)((byte*)GetTcpModeAlt(socket) + 4), newLimit);
+        SetUsageLimit((MemoryUsageRestricted*)((byte*)ReadTcpMode(socket) + 4), newLimit);
     }
 
     /// <summary>Getter function for the maximum allowed memory usage.</summary>
     /// <param name="socket">The socket upon which this event occurs</param>
     /// <returns>The maximum allowable memory usage for this socket</returns>
-    internal static uint GetTcpMemoryUsage(NetSocketTCP* socket) {
-        uint result = hop((MemoryUsageRestricted*)((byte*)GetTcpMode(socket) + 4));
+    internal static uint GetTcpMemoryLimit(NetSocketTCP* socket) {
+        uint result = GetUsageLimit((MemoryUsageRestricted*)((byte*)GetTcpMode(socket) + 4));
         return result;
     }
 
     /// <summary>A wrapper around exit. Makes this file a bit easier to read.</summary>
     /// <param name="holder">The argument to protect</param>
-    internal static void ExitAsoLock(UdpModeHolder* holder) {
+    internal static void ReleaseUdpModeHolder(UdpModeHolder* holder) {
         ReleaseSection((CriticalSection*)holder);
     }
 
@@ -1210,9 +1210,9 @@ internal unsafe partial class Module1 {
     /// <returns>The destination operand</returns>
     internal static NetSocketUDP* CopyUdpSocket(NetSocketUDP* socket, NetSocketUDP* source) {
         // The address and the mode are copied before the base socket state. Each copy takes its
-        // GetClientFrom lock.
+        // own lock.
         CopyUdpAddress(socket, source);
-        CopyAsoState((UdpModeHolder*)((byte*)socket + 388), (UdpModeHolder*)((byte*)source + 388));
+        CopyUdpModeHolder((UdpModeHolder*)((byte*)socket + 388), (UdpModeHolder*)((byte*)source + 388));
         CopySocket((NetSocket*)socket, (NetSocket*)source);
         NetSocketUDP* result = socket;
         return result;
@@ -1262,7 +1262,7 @@ internal unsafe partial class Module1 {
     /// <summary>A wrapper around enter, which locks the holder</summary>
     /// <param name="holder">The receiving object</param>
     /// <returns>Returns the locked holder</returns>
-    internal static UdpModeHolder* EnterAsoLock(UdpModeHolder* holder) {
+    internal static UdpModeHolder* InitUdpModeHolder(UdpModeHolder* holder) {
         InitializeSection((CriticalSection*)holder);
         return holder;
     }
@@ -1271,8 +1271,8 @@ internal unsafe partial class Module1 {
     /// <param name="holder">The destination operand</param>
     /// <param name="copyMe">The source operand</param>
     /// <returns>Returns the destination operand after modification</returns>
-    internal static UdpModeHolder* CopyAsoState(UdpModeHolder* holder, UdpModeHolder* copyMe) {
-        // Only the source is locked here. CopyMode takes the destination lock on its GetClientFrom, so two
+    internal static UdpModeHolder* CopyUdpModeHolder(UdpModeHolder* holder, UdpModeHolder* copyMe) {
+        // Only the source is locked here. CopyMode takes the destination lock on its own, so two
         // locks are held at once inside it.
         LockSection((CriticalSection*)copyMe);
         CopyMode(holder, (NetModeUdp**)((byte*)copyMe + 24));
@@ -1405,7 +1405,7 @@ internal unsafe partial class Module1 {
     /// <summary>A wrapper around reset.</summary>
     /// <param name="send">The object upon which this event occurs</param>
     internal static void ReleaseTestSend(TestNetSend* send) {
-        lro((NetSend*)send);
+        ReleaseSendContents((NetSend*)send);
     }
 
     /// <summary>resets the start time and the signal count</summary>
@@ -1463,7 +1463,7 @@ internal unsafe partial class Module1 {
     /// <summary>gets the start time of the current sample</summary>
     /// <param name="counter">The receiving counter</param>
     /// <returns>the start time stored in this counter</returns>
-    internal static int GetCounterValue(Counter* counter) {
+    internal static int GetCounterStartTime(Counter* counter) {
         LockSection((CriticalSection*)counter);
         int result;
         int value = *(int*)((byte*)counter + 24);

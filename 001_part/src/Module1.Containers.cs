@@ -66,13 +66,13 @@ internal partial class Module1
     internal static unsafe UpnpNatPortMapAction** AllocatePointerArray(uint count, int hint) => (UpnpNatPortMapAction**)calloc(count, 4u);
     internal static unsafe int* AllocateIntArray(uint count, int hint) => (int*)calloc(count, 4u);
     internal static unsafe NetServerClient** AllocateClientArray(uint count, int hint) => (NetServerClient**)calloc(count, 4u);
-    internal static unsafe NetAddress** jop(uint count, void* hint) => (NetAddress**)calloc(count, 4u);
-    internal static unsafe NetInstanceContainer** joq(uint count, void* hint) => (NetInstanceContainer**)calloc(count, 4u);
-    internal static unsafe NetSend** lnz(uint count, int hint) => (NetSend**)calloc(count, 4u);
+    internal static unsafe NetAddress** AllocateAddressPointerBlock(uint count, void* hint) => (NetAddress**)calloc(count, 4u);
+    internal static unsafe NetInstanceContainer** AllocateContainerPointerBlock(uint count, void* hint) => (NetInstanceContainer**)calloc(count, 4u);
+    internal static unsafe NetSend** AllocateSendArray(uint count, int hint) => (NetSend**)calloc(count, 4u);
 
     internal static unsafe void DeallocateItems(ItemPointerAllocator* allocator, ThreadMessageItem** _Ptr, uint count) => DeallocateItemPointers(allocator, _Ptr, count);
     internal static unsafe void DeallocateHandleBlock(HandleAllocator* allocator, NetInstanceClient** _Ptr, uint count) => delete(_Ptr);
-    internal static unsafe void hjd(ia* allocator, ThreadSingle** _Ptr, uint count) => delete(_Ptr);
+    internal static unsafe void FreeThreadBuffer(ThreadAllocator* allocator, ThreadSingle** _Ptr, uint count) => delete(_Ptr);
 
     // Maximum sizes, capacities and growth.
     internal static unsafe uint GetAllocatorMaxSize(PointerAllocator* allocator) => 1073741823u;
@@ -83,7 +83,7 @@ internal partial class Module1
     internal static unsafe uint GetItemsCapacity(MessageItemVector* items) => GetMessageItemCapacity(items);
     internal static unsafe uint GetItemsMaxSize(MessageItemVector* items) => GetMessageItemMaxSize(items);
     internal static unsafe uint GetItemsGrowth(MessageItemVector* items, uint _Count) => GrowMessageItemTo(items, _Count);
-    internal static unsafe uint him(fp* container) => (uint)(*(int*)((nint)container + 4) - *(int*)container >> 2);
+    internal static unsafe uint GetThreadVectorCount(ThreadVector* container) => (uint)(*(int*)((nint)container + 4) - *(int*)container >> 2);
 
     internal static unsafe uint CalculateHandleGrowCapacity(HandleVector* vector, uint _Count)
     {
@@ -100,9 +100,9 @@ internal partial class Module1
     internal static unsafe void ThrowVectorLength(PointerVector* vector) => ThrowVectorTooLong();
     internal static unsafe void ThrowClientVectorLength(ClientVector* vector) => ThrowVectorTooLong();
     internal static unsafe void ThrowHandleVectorLength(HandleVector* vector) => ThrowVectorTooLong();
-    internal static unsafe void jna(fq* vector) => ThrowVectorTooLong();
-    internal static unsafe void jnj(fw* vector) => ThrowVectorTooLong();
-    internal static unsafe void lnm(NetSendVector* vector) => ThrowVectorTooLong();
+    internal static unsafe void ThrowAddressVectorLength(AddressVector* vector) => ThrowVectorTooLong();
+    internal static unsafe void ThrowContainerVectorLength(InstanceContainerVector* vector) => ThrowVectorTooLong();
+    internal static unsafe void ThrowSendVectorLength(NetSendVector* vector) => ThrowVectorTooLong();
 
     // Reallocation to a given capacity.
     internal static unsafe void ReallocateItems(MessageItemVector* items, uint _Count) => MoveToBlock(items, AllocateItemPointers((ItemPointerAllocator*)((nint)items + 12), _Count), _Count);
@@ -112,9 +112,9 @@ internal partial class Module1
     internal static unsafe void ReallocateVector(PointerVector* vector, uint _Count) => MoveToBlock(vector, AllocateBlock((PointerAllocator*)((nint)vector + 12), _Count), _Count);
     internal static unsafe void ReallocateClientVector(ClientVector* vector, uint _Count) => MoveToBlock(vector, AllocateClientBlock((ClientAllocator*)((nint)vector + 12), _Count), _Count);
     internal static unsafe void ReallocateHandleVector(HandleVector* vector, uint _Count) => MoveToBlock(vector, calloc(_Count, 4u), _Count);
-    internal static unsafe void jmu(fq* vector, uint _Count) => MoveToBlock(vector, AllocateAddresses((ic*)((nint)vector + 12), _Count), _Count);
-    internal static unsafe void jnd(fw* vector, uint _Count) => MoveToBlock(vector, AllocateContainers((it*)((nint)vector + 12), _Count), _Count);
-    internal static unsafe void lni(NetSendVector* vector, uint _Count) => MoveToBlock(vector, AllocateStorage((VectorAllocator*)((nint)vector + 12), _Count), _Count);
+    internal static unsafe void ReallocateAddressVector(AddressVector* vector, uint _Count) => MoveToBlock(vector, AllocateAddresses((AddressAllocator*)((nint)vector + 12), _Count), _Count);
+    internal static unsafe void ReallocateContainerVector(InstanceContainerVector* vector, uint _Count) => MoveToBlock(vector, AllocateContainers((InstanceContainerAllocator*)((nint)vector + 12), _Count), _Count);
+    internal static unsafe void ReallocateSendVector(NetSendVector* vector, uint _Count) => MoveToBlock(vector, AllocateStorage((VectorAllocator*)((nint)vector + 12), _Count), _Count);
 
     // Reserve room for more elements.
     internal static unsafe void ReserveHandleCapacity(DxVector* vector, uint _Count) => ReserveDxExtra(vector, _Count);
@@ -154,7 +154,7 @@ internal partial class Module1
 
     internal static unsafe void EraseClientVector(ClientVector* vector)
     {
-        DeallocateClientRange(vector, *(NetServerClient***)vector, *(NetServerClient***)((nint)vector + 4));
+        DestroyClientVectorRange(vector, *(NetServerClient***)vector, *(NetServerClient***)((nint)vector + 4));
         *(int*)((nint)vector + 4) = *(int*)vector;
     }
 
@@ -163,15 +163,15 @@ internal partial class Module1
     internal static unsafe void StoreDxPointer(DxElement** _Ptr, DxElement** _Val) { if (_Ptr != null) *_Ptr = *_Val; }
     internal static unsafe void StoreKeepLastPointer(ThreadSingleMessageKeepLast** _Ptr, ThreadSingleMessageKeepLast** _Val) { if (_Ptr != null) *_Ptr = *_Val; }
     internal static unsafe void ConstructPointerAt(UpnpNatPortMapAction** _Ptr, UpnpNatPortMapAction** _Val) { if (_Ptr != null) *_Ptr = *_Val; }
-    internal static unsafe void log(NetSend** _Ptr, NetSend** _Val) { if (_Ptr != null) *_Ptr = *_Val; }
+    internal static unsafe void StoreSendPointer(NetSend** _Ptr, NetSend** _Val) { if (_Ptr != null) *_Ptr = *_Val; }
     internal static unsafe void ConstructClient(ClientAllocator* allocator, NetServerClient** _Ptr, NetServerClient** _Val) { if (_Ptr != null) *_Ptr = *_Val; }
     internal static unsafe void ConstructClientAt(ClientAllocator* allocator, NetServerClient** _Ptr, NetServerClient** _Val) => ConstructClient(allocator, _Ptr, _Val);
     internal static unsafe void ConstructHandle(HandleAllocator* allocator, NetInstanceClient** _Ptr, NetInstanceClient** _Val) { if (_Ptr != null) *_Ptr = *_Val; }
     internal static unsafe void ConstructHandleAt(HandleAllocator* allocator, NetInstanceClient** _Ptr, NetInstanceClient** _Val) => ConstructHandle(allocator, _Ptr, _Val);
-    internal static unsafe void jof(ic* allocator, NetAddress** _Ptr, NetAddress** _Val) { if (_Ptr != null) *_Ptr = *_Val; }
-    internal static unsafe void joe(ic* allocator, NetAddress** _Ptr, NetAddress** _Val) => jof(allocator, _Ptr, _Val);
-    internal static unsafe void joi(it* allocator, NetInstanceContainer** _Ptr, NetInstanceContainer** _Val) { if (_Ptr != null) *_Ptr = *_Val; }
-    internal static unsafe void joh(it* allocator, NetInstanceContainer** _Ptr, NetInstanceContainer** _Val) => joi(allocator, _Ptr, _Val);
+    internal static unsafe void ConstructAddressPointer(AddressAllocator* allocator, NetAddress** _Ptr, NetAddress** _Val) { if (_Ptr != null) *_Ptr = *_Val; }
+    internal static unsafe void ConstructAddressPointerAt(AddressAllocator* allocator, NetAddress** _Ptr, NetAddress** _Val) => ConstructAddressPointer(allocator, _Ptr, _Val);
+    internal static unsafe void ConstructContainerPointer(InstanceContainerAllocator* allocator, NetInstanceContainer** _Ptr, NetInstanceContainer** _Val) { if (_Ptr != null) *_Ptr = *_Val; }
+    internal static unsafe void ConstructContainerPointerAt(InstanceContainerAllocator* allocator, NetInstanceContainer** _Ptr, NetInstanceContainer** _Val) => ConstructContainerPointer(allocator, _Ptr, _Val);
     internal static unsafe void ConstructItemPointer(ItemPointerAllocator* allocator, ThreadMessageItem** _Ptr, ThreadMessageItem** _Val) => StoreItemPointer(_Ptr, _Val);
     internal static unsafe void ConstructItem(ItemPointerAllocator* allocator, ThreadMessageItem** _Ptr, ThreadMessageItem** _Val) => ConstructItemPointerCopy(allocator, _Ptr, _Val);
     internal static unsafe void ConstructItemFromElement(ItemPointerAllocator* allocator, ThreadMessageItem** _Ptr, ThreadMessageItem** _Val) => ConstructItemPointerFrom(allocator, _Ptr, _Val);
@@ -182,7 +182,7 @@ internal partial class Module1
     internal static unsafe void ConstructKeepLast(KeepLastAllocator* allocator, ThreadSingleMessageKeepLast** _Ptr, ThreadSingleMessageKeepLast** _Val) => ConstructKeepLastPointerCopy(allocator, _Ptr, _Val);
     internal static unsafe void ConstructKeepLastFromElement(KeepLastAllocator* allocator, ThreadSingleMessageKeepLast** _Ptr, ThreadSingleMessageKeepLast** _Val) => ConstructKeepLastPointerFrom(allocator, _Ptr, _Val);
     internal static unsafe void ConstructCopyElement(VectorAllocator2* allocator, UpnpNatPortMapAction** _Ptr, UpnpNatPortMapAction** _Val) => ConstructElement(allocator, _Ptr, _Val);
-    internal static unsafe void loc(VectorAllocator* allocator, NetSend** _Ptr, NetSend** _Val) => AssignValue(allocator, _Ptr, _Val);
+    internal static unsafe void ConstructSendForwarded(VectorAllocator* allocator, NetSend** _Ptr, NetSend** _Val) => AssignValue(allocator, _Ptr, _Val);
 
     // Filling and copying ranges of pointers.
     internal static unsafe void FillItemPointersCore(ThreadMessageItem** _First, uint _Count, ThreadMessageItem** _Pval, ItemPointerAllocator* allocator, ThreadMessageItem** nullIterator, _Scalar_ptr_iterator_tag tag) => FillItemPointers(_First, _Count, _Pval);
@@ -203,9 +203,9 @@ internal partial class Module1
     internal static unsafe void DestroyItemRange(MessageItemVector* items, ThreadMessageItem** _First, ThreadMessageItem** _Last) => DestroyMessageItemRange(items, _First, _Last);
     internal static unsafe void DestroyClientRange(NetServerClient** _First, NetServerClient** _Last, ClientAllocator* allocator) { }
     internal static unsafe void DeallocateHandleRange(HandleVector* vector, NetInstanceClient** _First, NetInstanceClient** _Last) { }
-    internal static unsafe void hja(fp* vector, ThreadSingle** _First, ThreadSingle** _Last) { }
-    internal static unsafe void jom(NetAddress** _First, NetAddress** _Last, ic* allocator) { }
-    internal static unsafe void joo(NetInstanceContainer** _First, NetInstanceContainer** _Last, it* allocator) { }
+    internal static unsafe void DestroyThreadRange(ThreadVector* vector, ThreadSingle** _First, ThreadSingle** _Last) { }
+    internal static unsafe void DestroyAddressPointers(NetAddress** _First, NetAddress** _Last, AddressAllocator* allocator) { }
+    internal static unsafe void DestroyContainerPointers(NetInstanceContainer** _First, NetInstanceContainer** _Last, InstanceContainerAllocator* allocator) { }
     internal static unsafe void NoOpHandles(DxVector* vector, DxElement** first, DxElement** last) { }
     internal static unsafe void NoOpKeepLast(KeepLastVector* vector, ThreadSingleMessageKeepLast** first, ThreadSingleMessageKeepLast** last) { }
 
@@ -215,9 +215,9 @@ internal partial class Module1
     internal static unsafe NetInstanceClient** AddressOfHandle(NetInstanceClient** value) => value;
     internal static unsafe ThreadMessageItem** AddressOfItem(ThreadMessageItem** value) => value;
     internal static unsafe ThreadSingleMessageKeepLast** AddressOfKeepLast(ThreadSingleMessageKeepLast** value) => value;
-    internal static unsafe NetAddress** jod(NetAddress** value) => value;
-    internal static unsafe NetInstanceContainer** jog(NetInstanceContainer** value) => value;
-    internal static unsafe _Scalar_ptr_iterator_tag hjr(ThreadSingle** first, ThreadSingle** dest) => default;
+    internal static unsafe NetAddress** AddressOfNetAddress(NetAddress** value) => value;
+    internal static unsafe NetInstanceContainer** AddressOfContainer(NetInstanceContainer** value) => value;
+    internal static unsafe _Scalar_ptr_iterator_tag SelectThreadCopyTag(ThreadSingle** first, ThreadSingle** dest) => default;
     internal static unsafe _Scalar_ptr_iterator_tag SelectMessageCopyTag(ThreadSingleMessageKeepLast** first, ThreadSingleMessageKeepLast** dest) => default;
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -241,9 +241,9 @@ internal partial class Module1
     internal static unsafe bool AreIteratorsEqual(HandleIterator* iterator, HandleIterator* _Right) => *(int*)iterator == *(int*)_Right;
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool jnz(at* iterator, at* _Right) => *(int*)iterator == *(int*)_Right;
+    internal static unsafe bool AreAddressCursorsEqual(AddressConstIterator* iterator, AddressConstIterator* _Right) => *(int*)iterator == *(int*)_Right;
 
-    internal static unsafe az* joa(az* iterator, int offset)
+    internal static unsafe InstanceContainerConstIterator* AdvanceContainerCursor(InstanceContainerConstIterator* iterator, int offset)
     {
         *(int*)iterator += offset * 4;
         return iterator;
@@ -257,12 +257,12 @@ internal partial class Module1
     internal static unsafe void RemoveQueueMessage(SyncMessageQueue* queue, uint index) => RemoveLocked(queue, index);
     internal static unsafe void RemoveEntry(ServerClientEntry* entry, int index) => RemoveLocked(entry, (uint)index);
     internal static unsafe void RemoveHandle(HandleEntry* entry, int index) => RemoveLocked(entry, (uint)index);
-    internal static unsafe void jeq(WorkQueue* queue, uint index) => RemoveLocked(queue, index);
-    internal static unsafe void jkw(AddressQueue* queue, uint index) => RemoveLocked(queue, index);
-    internal static unsafe void llr(SendQueue* queue, uint index) => RemoveLocked(queue, index);
+    internal static unsafe void RemoveQueuedThread(WorkQueue* queue, uint index) => RemoveLocked(queue, index);
+    internal static unsafe void RemoveQueuedAddress(AddressQueue* queue, uint index) => RemoveLocked(queue, index);
+    internal static unsafe void RemoveQueuedSend(SendQueue* queue, uint index) => RemoveLocked(queue, index);
 
     // The send at the index, or null past the end.
-    internal static unsafe NetSend* llq(SendQueue* queue, uint index)
+    internal static unsafe NetSend* GetSendAtLocked(SendQueue* queue, uint index)
     {
         LockSection((CriticalSection*)((nint)queue + 4));
         NativeStandard.NetSendVector* vector = (NativeStandard.NetSendVector*)((nint)queue + 28);

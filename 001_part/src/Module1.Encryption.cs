@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-// AES encryption of packets. The given EncryptAllBlocks, EncryptBlock, DecryptBlock, AddRoundKey
+// AES encryption of packets. The given EncryptOrDecryptAllBlocks, EncryptBlock, DecryptBlock, AddRoundKey
 // and GaloisMultiply (Module1.cs) do the block work on a ThreadMessageItemEncrypt; this file makes
 // the keys, the steps they call, and hands the items to the caller or to worker threads
 // (Module1.EncryptionThreads.cs).
@@ -91,8 +91,8 @@ internal partial class Module1
         return 0;
     }
 
-    // Runs the packet's blocks through EncryptAllBlocks: in the caller when block, otherwise on the
-    // encryption workers, one item SetProfileNumOperationsUDP worker, each taking every n-th block.
+    // Runs the packet's blocks through EncryptOrDecryptAllBlocks: in the caller when block, otherwise on the
+    // encryption workers, one item per worker, each taking every n-th block.
     internal static unsafe void StartEncryption(Packet* packet, EncryptKey* key, byte direction, bool block)
     {
         ReleaseEncryptOperation(packet);
@@ -101,7 +101,7 @@ internal partial class Module1
         {
             byte* item = stackalloc byte[92];
             SetEncryptItem((ThreadMessageItemEncrypt*)item, packet, key, direction, 0, 1);
-            EncryptAllBlocks((ThreadMessageItemEncrypt*)item);
+            EncryptOrDecryptAllBlocks((ThreadMessageItemEncrypt*)item);
             return;
         }
         int workers = (int)Math.Min((uint)GetEncryptWorkerCount(), blocks);

@@ -42,13 +42,13 @@ internal partial class Module1
     }
 
     // A new thread object, zero-filled, with room for every thread kind.
-    internal static unsafe ThreadSingle* jgl()
+    internal static unsafe ThreadSingle* NewThreadObject()
     {
         return (ThreadSingle*)calloc(1u, 100u);
     }
 
     // Deletes a thread object, with the locks and the event it holds (its thread has ended).
-    internal static unsafe void jgm(void* thread)
+    internal static unsafe void DeleteThreadObject(void* thread)
     {
         ReleaseThreadParts((ThreadSingle*)thread);
         delete(thread);
@@ -107,7 +107,7 @@ internal partial class Module1
         switch (*(int*)item)
         {
             case MessageKindEncrypt:
-                EncryptAllBlocks((ThreadMessageItemEncrypt*)item);
+                EncryptOrDecryptAllBlocks((ThreadMessageItemEncrypt*)item);
                 break;
             case MessageKindShutdown:
                 ShutdownMessageItem((ThreadMessageItemShutdown*)item);
@@ -139,12 +139,12 @@ internal partial class Module1
 
     internal static unsafe void DeleteMessageItem(ThreadMessageItem* item)
     {
-        jdf(item);
+        ReleaseMessageItemParts(item);
         delete(item);
     }
 
     // Frees what the base item holds: its events' wait handles (each event's +4) and its lock.
-    internal static unsafe void jdf(ThreadMessageItem* item)
+    internal static unsafe void ReleaseMessageItemParts(ThreadMessageItem* item)
     {
         FreeSlotObject((int*)((nint)item + 8));
         FreeSlotObject((int*)((nint)item + 20));
@@ -222,7 +222,7 @@ internal partial class Module1
 
     // Whether a message waits in the worker's queue.
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool jhk(ThreadSingleMessage* worker)
+    internal static unsafe bool HasQueuedMessage(ThreadSingleMessage* worker)
     {
         MessageQueue queue = GetMessageQueue((ThreadSingle*)worker);
         lock (queue)
@@ -238,7 +238,7 @@ internal partial class Module1
     }
 
     // Wakes the thread to end: a message worker gets the quit message.
-    internal static unsafe void jge(ThreadSingle* thread)
+    internal static unsafe void RequestThreadExit(ThreadSingle* thread)
     {
         if (*(int*)thread == ThreadKindMessage)
         {
@@ -247,7 +247,7 @@ internal partial class Module1
     }
 
     // Waits until the thread has ended, then lets go of the thread and its queue.
-    internal static unsafe void jgc(ThreadSingle* thread)
+    internal static unsafe void JoinThread(ThreadSingle* thread)
     {
         if (*(int*)((nint)thread + 4) != 0)
         {
@@ -257,7 +257,7 @@ internal partial class Module1
         FreeSlotObject((int*)((nint)thread + 8));
     }
 
-    // The encryption workers: one message worker SetProfileNumOperationsUDP logical CPU, started on first use.
+    // The encryption workers: one message worker per logical CPU, started on first use.
     internal static unsafe ThreadSingleMessage** encryptWorkers;
     internal static int encryptWorkerCount;
     private static readonly object encryptWorkerLock = new object();
@@ -272,7 +272,7 @@ internal partial class Module1
                 encryptWorkers = (ThreadSingleMessage**)calloc((uint)count, 4u);
                 for (int index = 0; index < count; index++)
                 {
-                    encryptWorkers[index] = (ThreadSingleMessage*)jgl();
+                    encryptWorkers[index] = (ThreadSingleMessage*)NewThreadObject();
                     StartThread((ThreadSingle*)encryptWorkers[index], ThreadKindMessage, null);
                 }
                 encryptWorkerCount = count;

@@ -8,7 +8,7 @@ internal partial class Module1
 {
     // An ErrorReport is 32 bytes (NetInstanceClient embeds one at 136, before its byte at 168):
     // +0 command, +4 operation, +8 file, +12 line, +16 code, +20 full text. The strings are the
-    // report's GetClientFrom copies, made with calloc.
+    // report's own copies, made with calloc.
     internal static unsafe ErrorReport* lastError;
     // Error modes: bit 1 save (on at first), bit 2 exception (off at first).
     internal static int errorModes = 1;
@@ -85,7 +85,7 @@ internal partial class Module1
                 }
                 lastError = copy;
             }
-            SetGlobalFlag(true);
+            WriteErrorFlag(true);
         }
         if ((errorModes & 2) != 0)
         {
@@ -94,7 +94,7 @@ internal partial class Module1
     }
 
     // Frees the report's strings; the report itself stays.
-    internal static unsafe void mdi(ErrorReport* report)
+    internal static unsafe void DestroyErrorReportMembers(ErrorReport* report)
     {
         for (int offset = 0; offset <= 20; offset += offset == 8 ? 12 : 4)
         {
@@ -109,7 +109,7 @@ internal partial class Module1
         {
             return;
         }
-        mdi(target);
+        DestroyErrorReportMembers(target);
         for (int offset = 0; offset <= 20; offset += offset == 8 ? 12 : 4)
         {
             *(sbyte**)((nint)target + offset) = NewNativeString(ConvertStr(*(sbyte**)((nint)source + offset)));
@@ -118,18 +118,18 @@ internal partial class Module1
         *(int*)((nint)target + 16) = *(int*)((nint)source + 16);
     }
 
-    internal static void SetGlobalFlag([MarshalAs(UnmanagedType.U1)] bool flag)
+    internal static void WriteErrorFlag([MarshalAs(UnmanagedType.U1)] bool flag)
     {
         Volatile.Write(ref globalFlag, flag ? 1 : 0);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool CheckPendingWork()
+    internal static bool IsErrorFlagSet()
     {
         return Volatile.Read(ref globalFlag) != 0;
     }
 
-    // The caller's GetClientFrom copy of a text of the last error, made under the lock (the report may be
+    // The caller's own copy of a text of the last error, made under the lock (the report may be
     // replaced by another thread at any time); it stays until this thread's next call.
     [ThreadStatic]
     internal static unsafe sbyte* lastErrorTextCopy;

@@ -74,9 +74,9 @@ internal partial class Module1
     {
         bool found = false;
         LockSection((CriticalSection*)((nint)group + 4));
-        if (id < GetContainerCount((NativeStandard.fw*)((nint)group + 28)))
+        if (id < GetContainerCount((NativeStandard.InstanceContainerVector*)((nint)group + 28)))
         {
-            kle(*GetContainerAt((NativeStandard.fw*)((nint)group + 28), id));
+            DeactivateSlot(*GetContainerAt((NativeStandard.InstanceContainerVector*)((nint)group + 28), id));
             found = true;
         }
         UnlockSection((CriticalSection*)((nint)group + 4));
@@ -89,7 +89,7 @@ internal partial class Module1
         return stringIndex;
     }
 
-    // GetLocalInterface: the runtime's GetClientFrom copy of the n-th address, kept until Finish.
+    // GetLocalInterface: the runtime's own copy of the n-th address, kept until Finish.
     internal static unsafe sbyte* GetLocalInterface(ulong Number)
     {
         if (Number >= localInterfaceCount)
@@ -100,20 +100,20 @@ internal partial class Module1
         return localInterfaces[(uint)Number];
     }
 
-    internal static uint ReadFrameCounter()
+    internal static uint GetLocalInterfaceCount()
     {
         return localInterfaceCount;
     }
 
     // First start step: the runtime counts as started.
-    internal static void jjj()
+    internal static void MarkRuntimeStarted()
     {
         ejs = true;
         ede = (uint)Thread.CurrentThread.ManagedThreadId;
     }
 
     // Second start step: the host name and the local IPv4 interfaces (loopback included).
-    internal static unsafe void jjg()
+    internal static unsafe void InitializeHostInfo()
     {
         eix = NewNativeString(Dns.GetHostName());
         System.Collections.Generic.List<string> addresses = new System.Collections.Generic.List<string>();
@@ -137,7 +137,7 @@ internal partial class Module1
     }
 
     // Third start step: the completion queue and its worker threads.
-    internal static unsafe void jjc(uint numThreads)
+    internal static unsafe void StartCompletionQueue(uint numThreads)
     {
         WorkQueue* queue = (WorkQueue*)calloc(1u, 12u);
         *(uint*)((nint)queue + 4) = numThreads;
@@ -171,50 +171,50 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void kiu(WorkQueue* queue, void* @object, CompletionKey* key)
+    internal static unsafe void PostWorkQueueItem(WorkQueue* queue, void* @object, CompletionKey* key)
     {
         ((BlockingCollection<(IntPtr, IntPtr)>)GetSlotObject((int*)queue, null)).Add(((IntPtr)@object, (IntPtr)key));
     }
 
-    internal static unsafe uint kiw(WorkQueue* queue)
+    internal static unsafe uint GetWorkQueueThreadCount(WorkQueue* queue)
     {
         return *(uint*)((nint)queue + 4);
     }
 
-    // Last start step: the instance group with one inactive slot SetProfileNumOperationsUDP instance.
-    internal static unsafe void jjm(uint numInstances)
+    // Last start step: the instance group with one inactive slot per instance.
+    internal static unsafe void CreateInstanceGroup(uint numInstances)
     {
         NetInstanceGroup* group = (NetInstanceGroup*)calloc(1u, 48u);
         InitializeSection((CriticalSection*)((nint)group + 4));
-        ReserveContainers((NativeStandard.fw*)((nint)group + 28), numInstances);
+        ReserveContainers((NativeStandard.InstanceContainerVector*)((nint)group + 28), numInstances);
         for (uint id = 0u; id < numInstances; id++)
         {
             // A NetInstanceContainer: +0 its instance ID, +4 its state byte (0 inactive, as
             // GetState answers), +8 its NetInstance* (Module1.TcpInstances.cs).
             NetInstanceContainer* container = (NetInstanceContainer*)calloc(1u, 12u);
             *(uint*)container = id;
-            AddContainer((NativeStandard.fw*)((nint)group + 28), &container);
+            AddContainer((NativeStandard.InstanceContainerVector*)((nint)group + 28), &container);
         }
         ejo = group;
     }
 
-    internal static unsafe uint mlp(NetInstanceGroup* group)
+    internal static unsafe uint GetGroupInstanceCount(NetInstanceGroup* group)
     {
         return GetInstanceCount((ContainerQueue*)group);
     }
 
     // The instance group's teardown: every slot, then the vector and the lock.
-    internal static unsafe void jkj(ContainerQueue* queue)
+    internal static unsafe void DestroyContainerQueue(ContainerQueue* queue)
     {
         ReleaseInstanceList(queue);
-        ClearContainers((NativeStandard.fw*)((nint)queue + 28));
+        ClearContainers((NativeStandard.InstanceContainerVector*)((nint)queue + 28));
         ReleaseSection((CriticalSection*)((nint)queue + 4));
     }
 
     // Removes (and deletes) the slot at position.
-    internal static unsafe void jli(ContainerQueue* queue, uint position)
+    internal static unsafe void RemoveContainerAt(ContainerQueue* queue, uint position)
     {
-        NativeStandard.fw* vector = (NativeStandard.fw*)((nint)queue + 28);
+        NativeStandard.InstanceContainerVector* vector = (NativeStandard.InstanceContainerVector*)((nint)queue + 28);
         LockSection((CriticalSection*)((nint)queue + 4));
         DestroyContainer(*GetContainerAt(vector, position), 1u);
         memmove(GetContainerAt(vector, position), GetContainerAt(vector, position + 1u), (GetContainerCount(vector) - position - 1u) * 4u);
@@ -223,14 +223,14 @@ internal partial class Module1
     }
 
     // First shutdown step: the runtime no longer counts as started.
-    internal static void jjh()
+    internal static void MarkRuntimeStopped()
     {
         ejs = false;
     }
 
     // Third shutdown step: the completion queue closes; its workers finish the waiting items
     // and end.
-    internal static unsafe void jjk()
+    internal static unsafe void StopCompletionQueue()
     {
         WorkQueue* queue = ejr;
         if (queue == null)
@@ -250,7 +250,7 @@ internal partial class Module1
     }
 
     // Last shutdown step: the host name and the interfaces go.
-    internal static unsafe void jjd()
+    internal static unsafe void ReleaseHostInfo()
     {
         for (uint index = 0u; index < localInterfaceCount; index++)
         {

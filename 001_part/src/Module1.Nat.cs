@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 // NAT port maps, on the router's port-mapping service (the stand-in stubs/UpnpRouter.cs). The UPnP
 // communication (one, made by StartNAT) runs every operation on its keep-last message worker; the
-// caller waits for the last one when Block (ResumeWorkers), PollNAT tells whether it is done.
+// caller waits for the last one when Block (WaitForLastNatOperation), PollNAT tells whether it is done.
 // Each operation ends with the router's table loaded into the port-map list; a port-map ID is an
 // index into that list.
 //
@@ -33,15 +33,15 @@ internal partial class Module1
 
     internal static unsafe UpnpNatCommunication* natCommunication;
 
-    internal static unsafe UpnpNatCommunication* lze()
+    internal static unsafe UpnpNatCommunication* GetNatCommunication()
     {
         return natCommunication;
     }
 
     // After a blocking wait: the finished last message is let go of.
-    internal static unsafe void jhs()
+    internal static unsafe void ReleaseNatLastMessage()
     {
-        ReleaseMessageItem(GetCommunicationMessage(lze()));
+        ReleaseMessageItem(TakeCommunicationMessage(GetNatCommunication()));
     }
 
     internal static unsafe ThreadSingleMessageKeepLast* NatWorker(UpnpNatCommunication* communication)
@@ -64,7 +64,7 @@ internal partial class Module1
         return natCommunication;
     }
 
-    // The getters' copy of a port map: a reload on the worker frees the list's GetClientFrom, so the copy
+    // The getters' copy of a port map: a reload on the worker frees the list's own, so the copy
     // is made under the list's lock and stays until the next getter call.
     internal static unsafe UpnpNatPortMapAction* natView;
 
@@ -105,13 +105,13 @@ internal partial class Module1
     {
         UpnpNatPortMapAction* action = (UpnpNatPortMapAction*)calloc(1u, 612u);
         *(int*)((nint)action + 4) = map.ID;
-        SetPortMapText(GetPortMapPacket(action, 0u), map.ExternalIP);
+        SetPortMapText(GetActionExternalIP(action, 0u), map.ExternalIP);
         *(int*)((nint)action + 156) = map.ExternalPort;
         *(int*)((nint)action + 160) = map.InternalPort;
-        SetPortMapText(GetPortMapRequest(action, 0u), map.Protocol);
-        SetPortMapText(GetPortMapResponse(action, 0u), map.InternalIP);
+        SetPortMapText(GetActionProtocol(action, 0u), map.Protocol);
+        SetPortMapText(GetActionInternalIP(action, 0u), map.InternalIP);
         *(byte*)((nint)action + 460) = (byte)(map.Enabled ? 1 : 0);
-        SetPortMapText(GetPortMapData(action, 0u), map.Description);
+        SetPortMapText(GetActionDescription(action, 0u), map.Description);
         return action;
     }
 
@@ -127,10 +127,10 @@ internal partial class Module1
 
     internal static unsafe void ReleasePortMapAction(UpnpNatPortMapAction* action)
     {
-        ReleasePacketData(GetPortMapPacket(action, 0u));
-        ReleasePacketData(GetPortMapRequest(action, 0u));
-        ReleasePacketData(GetPortMapResponse(action, 0u));
-        ReleasePacketData(GetPortMapData(action, 0u));
+        ReleasePacketData(GetActionExternalIP(action, 0u));
+        ReleasePacketData(GetActionProtocol(action, 0u));
+        ReleasePacketData(GetActionInternalIP(action, 0u));
+        ReleasePacketData(GetActionDescription(action, 0u));
         delete(action);
     }
 
@@ -156,7 +156,7 @@ internal partial class Module1
     // The worker runs a NAT message item: the router call, then the table is loaded again.
     internal static unsafe void RunNatItem(ThreadMessageItem* item)
     {
-        UpnpNatCommunication* communication = lze();
+        UpnpNatCommunication* communication = GetNatCommunication();
         int operation = *(int*)((nint)item + 52);
         int id = *(int*)((nint)item + 56);
         bool done = true;
@@ -193,36 +193,36 @@ internal partial class Module1
         *(int*)((nint)item + 56) = action == null ? 0 : *(int*)((nint)action + 4);
         *(int*)((nint)item + 60) = internalPort;
         AddKeepLastMessage(NatWorker(communication), item);
-        ResumeWorkers(block);
-        return block && IsCommunicationBusy(communication) ? -1 : 0;
+        WaitForLastNatOperation(block);
+        return block && HasCommunicationError(communication) ? -1 : 0;
     }
 
     // GetPortMapExternalIP
     internal static unsafe sbyte* GetPortMapExternalIP(ulong PortMapID)
     {
         UpnpNatPortMapAction* action = GetPortMap(PortMapID, "GetPortMapExternalIP");
-        return action == null ? null : (sbyte*)PacketData(GetPortMapPacket(action, (uint)PortMapID));
+        return action == null ? null : (sbyte*)PacketData(GetActionExternalIP(action, (uint)PortMapID));
     }
 
     // GetPortMapProtocol
     internal static unsafe sbyte* GetPortMapProtocol(ulong PortMapID)
     {
         UpnpNatPortMapAction* action = GetPortMap(PortMapID, "GetPortMapProtocol");
-        return action == null ? null : (sbyte*)PacketData(GetPortMapRequest(action, (uint)PortMapID));
+        return action == null ? null : (sbyte*)PacketData(GetActionProtocol(action, (uint)PortMapID));
     }
 
     // GetPortMapInternalIP
     internal static unsafe sbyte* GetPortMapInternalIP(ulong PortMapID)
     {
         UpnpNatPortMapAction* action = GetPortMap(PortMapID, "GetPortMapInternalIP");
-        return action == null ? null : (sbyte*)PacketData(GetPortMapResponse(action, (uint)PortMapID));
+        return action == null ? null : (sbyte*)PacketData(GetActionInternalIP(action, (uint)PortMapID));
     }
 
     // GetPortMapDescription
     internal static unsafe sbyte* GetPortMapDescription(ulong PortMapID)
     {
         UpnpNatPortMapAction* action = GetPortMap(PortMapID, "GetPortMapDescription");
-        return action == null ? null : (sbyte*)PacketData(GetPortMapData(action, (uint)PortMapID));
+        return action == null ? null : (sbyte*)PacketData(GetActionDescription(action, (uint)PortMapID));
     }
 
     // PollNAT
@@ -234,8 +234,8 @@ internal partial class Module1
             return -1;
         }
         // No last message: the last operation was waited for (Block) and its error reported then.
-        bool running = GetLastMessage(NatWorker(communication)) != null && CloseCommunicationResult(communication);
-        return IsCommunicationBusy(communication) ? -1 : running ? 0 : 1;
+        bool running = GetLastMessage(NatWorker(communication)) != null && PollCommunication(communication);
+        return HasCommunicationError(communication) ? -1 : running ? 0 : 1;
     }
 
     // StartNAT
@@ -264,7 +264,7 @@ internal partial class Module1
         ThreadSingle* worker = (ThreadSingle*)NatWorker(communication);
         // The quit message comes after the queued operations: the worker runs them, then ends.
         ShutdownMessageWorker((ThreadSingleMessage*)worker);
-        jgc(worker);
+        JoinThread(worker);
         ReleaseLastMessage(NatWorker(communication), (ThreadMessageItem**)((nint)worker + 92));
         ClearErrorReport(worker);
         ReleaseThreadParts(worker);
@@ -330,14 +330,14 @@ internal partial class Module1
     internal static unsafe int GetPortMapExternalPort(ulong PortMapID)
     {
         UpnpNatPortMapAction* action = GetPortMap(PortMapID, "GetPortMapExternalPort");
-        return action == null ? 0 : GetPortMapStatus(action, (uint)PortMapID);
+        return action == null ? 0 : GetActionExternalPort(action, (uint)PortMapID);
     }
 
     // GetPortMapInternalPort
     internal static unsafe int GetPortMapInternalPort(ulong PortMapID)
     {
         UpnpNatPortMapAction* action = GetPortMap(PortMapID, "GetPortMapInternalPort");
-        return action == null ? 0 : GetPortMapCode(action, (uint)PortMapID);
+        return action == null ? 0 : GetActionInternalPort(action, (uint)PortMapID);
     }
 
     // GetPortMapEnabled

@@ -5,7 +5,7 @@ using System.Threading;
 
 // The native foundation: memory and the C runtime, critical sections and events. Objects live in
 // native memory; the managed parts that a lock or an event needs (a monitor, a wait handle) are
-// kept by GCHandle in the object's GetClientFrom bytes.
+// kept by GCHandle in the object's own bytes.
 internal partial class Module1
 {
     [DllImport("msvcrt", EntryPoint = "calloc")]
@@ -70,11 +70,6 @@ internal partial class Module1
             return;
         }
         memmove(dest, src, length + 1u);
-    }
-
-    internal static unsafe sbyte* msg(sbyte* str, int ch)
-    {
-        return crt_strchr(str, ch);
     }
 
     internal static unsafe void RtlSecureZeroMemory(void* destination, uint length)
@@ -211,7 +206,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void mox(NativeStandard._Container_base0* container)
+    internal static unsafe void OrphanAllIterators(NativeStandard._Container_base0* container)
     {
     }
 

@@ -15,7 +15,7 @@ using System.Runtime.InteropServices;
 //   +32 .. +39 unused
 //   +40 last encryption operation (the Encryption subsystem's slot; 0 when none)
 //   +44 .. +147 unused
-// AssignPacket copies +0 to +31 (the data into memory of its GetClientFrom); +32 on stays the packet's GetClientFrom.
+// AssignPacket copies +0 to +31 (the data into memory of its own); +32 on stays the packet's own.
 internal partial class Module1
 {
     // GetString's buffer: the last one GetString made on this thread (ReplaceStoredBuffer frees the one

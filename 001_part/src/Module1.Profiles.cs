@@ -19,7 +19,7 @@ using System.Runtime.InteropServices;
 //   +56  int      UDP mode (1 catch-all), passes IsExtendedProtocolMode
 //   +60  uint     send timeout, ms (0: no limit)
 //   +64  uint     server timeout, ms (0: never)
-//   +68  Packet*  TCP postfix, the profile's GetClientFrom packet (empty)
+//   +68  Packet*  TCP postfix, the profile's own packet (empty)
 //   +72  EncryptKey* UDP decrypt key: arriving datagrams are decrypted with it (null: none)
 //   +76  uint     number of UDP operations (1)
 //   +80  uint     send memory limit TCP (0: none)   +84 send memory limit UDP
@@ -205,7 +205,7 @@ internal partial class Module1
     }
 
     // GetProfileModeTCP (0, no mode, on error)
-    internal static unsafe NetMode.ProtocolMode ozv(long profile)
+    internal static unsafe NetMode.ProtocolMode GetProfileModeTCP(long profile)
     {
         return (NetMode.ProtocolMode)GetInstanceProfileUInt(profile, "GetProfileModeTCP", 52);
     }
@@ -257,7 +257,7 @@ internal partial class Module1
         return GetInstanceProfileUInt(profile, "GetProfileServerTimeout", 64);
     }
 
-    // GetProfileLocalIPTCP (the profile's GetClientFrom text)
+    // GetProfileLocalIPTCP (the profile's own text)
     internal static unsafe sbyte* GetProfileLocalIPTCP(long profile)
     {
         NetInstanceProfile* source = InstanceProfileOf(profile, "GetProfileLocalIPTCP");
@@ -286,7 +286,7 @@ internal partial class Module1
     }
 
     // GetProfileModeUDP (0, no mode, on error)
-    internal static unsafe NetMode.ProtocolMode ozw(long profile)
+    internal static unsafe NetMode.ProtocolMode GetProfileModeUDP(long profile)
     {
         return (NetMode.ProtocolMode)GetInstanceProfileUInt(profile, "GetProfileModeUDP", 56);
     }
@@ -337,7 +337,7 @@ internal partial class Module1
         return 0;
     }
 
-    // Copies every setting; the target keeps its GetClientFrom postfix packet and gets a copy of the data.
+    // Copies every setting; the target keeps its own postfix packet and gets a copy of the data.
     internal static unsafe void CopyInstanceProfile(byte* target, byte* source)
     {
         Packet* postfix = *(Packet**)(target + 68);

@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 // end, capacity end, allocator at +12), +16 the output vector of SoundInstanceOutput*, the same
 // way. Instance IDs are indexes into them.
 // A sound profile (SoundProfile, 20 bytes) is a PCM wave format: +0 format tag (1), +2 channels,
-// +4 samples SetProfileNumOperationsUDP second, +8 bytes SetProfileNumOperationsUDP second, +12 block align, +14 bits SetProfileNumOperationsUDP sample, +16 extra size.
+// +4 samples per second, +8 bytes per second, +12 block align, +14 bits per sample, +16 extra size.
 // SoundInstanceOutput (36 bytes): +0 device slot (0 when not started), +4 device ID, +8 its
 // format (a profile's 20 bytes), +28 msStoredDataCap, +32 timeGapCap.
 // SoundInstanceInput (40 bytes): +0 device slot, +4 device ID, +8 format, +28 number of buffers,
@@ -259,7 +259,7 @@ internal partial class Module1
         fullScale = BitsPerSample == 8 ? 128 : 32768;
         if (BitsPerSample != 8 && BitsPerSample != 16)
         {
-            ReportNewError(command, "Bits SetProfileNumOperationsUDP sample must be 8 or 16");
+            ReportNewError(command, "Bits per sample must be 8 or 16");
             return -1;
         }
         if (Packet == 0L)
@@ -599,7 +599,7 @@ internal partial class Module1
         return 0;
     }
 
-    // SetSoundProfile: khz is samples SetProfileNumOperationsUDP second.
+    // SetSoundProfile: khz is samples per second.
     internal static unsafe int SetSoundProfile(long profile, uint khz, ushort bitsPerSample, ushort channels)
     {
         SoundProfile* target = ToSoundProfile("SetSoundProfile", profile);

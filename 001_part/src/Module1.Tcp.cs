@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 // The TCP data calls (Module1.TcpData.cs has their steps). Instance and client name the
-// connection: a client instance's GetClientFrom (the client ID is not used) or the server's client of the ID.
+// connection: a client instance's own (the client ID is not used) or the server's client of the ID.
 internal partial class Module1
 {
     // GetPercentTCP: how much of the packet in progress has arrived, in percent (prefix mode only,
@@ -113,7 +113,7 @@ internal partial class Module1
     internal static unsafe ulong GetRecvSizeTCP(ulong Instance, ulong ClientID)
     {
         NetInstanceImplementedTCP* part = TcpPartOf(Instance, ClientID, "GetRecvSizeTCP");
-        return part == null ? 0ul : GetTcpPendingCount(part, (uint)ClientID);
+        return part == null ? 0ul : GetTcpRecvBufferSize(part, (uint)ClientID);
     }
 
     // FlushRecvTCP: drops the stored packets.

@@ -52,14 +52,14 @@ internal partial class Module1
 {
     // ---- Memory usage ----
 
-    internal static unsafe void hoo(MemoryUsageRestricted* memory, uint limit)
+    internal static unsafe void SetUsageLimit(MemoryUsageRestricted* memory, uint limit)
     {
         LockSection((CriticalSection*)memory);
         *(uint*)((nint)memory + 24) = limit;
         UnlockSection((CriticalSection*)memory);
     }
 
-    internal static unsafe uint hop(MemoryUsageRestricted* memory)
+    internal static unsafe uint GetUsageLimit(MemoryUsageRestricted* memory)
     {
         LockSection((CriticalSection*)memory);
         uint limit = *(uint*)((nint)memory + 24);
@@ -100,12 +100,12 @@ internal partial class Module1
     // ---- Lock handles ----
 
     // Takes the pointer other holds (null: none).
-    internal static unsafe void llm(LockHandle* handle, LockHandle* other)
+    internal static unsafe void CopyHandleValue(LockHandle* handle, LockHandle* other)
     {
-        SetHandleValue(handle, other == null ? null : lln(other));
+        SetHandleValue(handle, other == null ? null : GetHandleValue(other));
     }
 
-    internal static unsafe void* lln(LockHandle* handle)
+    internal static unsafe void* GetHandleValue(LockHandle* handle)
     {
         LockSection((CriticalSection*)handle);
         void* value = *(void**)((nint)handle + 24);
@@ -130,8 +130,8 @@ internal partial class Module1
         *(byte*)((nint)mode + 60) = ProfileByte(instance, 9);
         *(byte*)((nint)mode + 61) = 1;
         *(int*)((nint)mode + 84) = *(int*)((nint)instance + ProfileCopy + 68);
-        hoo((MemoryUsageRestricted*)((nint)mode + 4), ProfileUInt(instance, 88));
-        hoo((MemoryUsageRestricted*)((nint)socket + 304), ProfileUInt(instance, 80));
+        SetUsageLimit((MemoryUsageRestricted*)((nint)mode + 4), ProfileUInt(instance, 88));
+        SetUsageLimit((MemoryUsageRestricted*)((nint)socket + 304), ProfileUInt(instance, 80));
         *(uint*)((nint)mode + 88) = ProfileUInt(instance, 96);
         *(uint*)((nint)mode + 92) = ProfileUInt(instance, 100);
         FillRecycledPackets((int*)((nint)mode + 68), *(uint*)((nint)mode + 88), *(uint*)((nint)mode + 92));
@@ -179,7 +179,7 @@ internal partial class Module1
                 return;
             }
         }
-        DeleteStoredPacket(packet);
+        DeleteReceivedPacket(packet);
     }
 
     // Deletes the recycled packets and frees the slot.
@@ -187,12 +187,12 @@ internal partial class Module1
     {
         foreach (IntPtr packet in RecycledPackets(slot))
         {
-            DeleteStoredPacket((Packet*)packet);
+            DeleteReceivedPacket((Packet*)packet);
         }
         FreeSlotObject(slot);
     }
 
-    internal static unsafe void DeleteStoredPacket(Packet* packet)
+    internal static unsafe void DeleteReceivedPacket(Packet* packet)
     {
         ReleasePacketData(packet);
         delete(packet);
@@ -231,7 +231,7 @@ internal partial class Module1
     }
 
     // Releases the TCP mode: its packets, locks and memory.
-    internal static unsafe void kgv(int mode)
+    internal static unsafe void FreeTcpMode(int mode)
     {
         NetModeTcp* self = (NetModeTcp*)mode;
         if (self == null)
@@ -243,7 +243,7 @@ internal partial class Module1
         FreeRecycledPackets((int*)((nint)self + 68));
         if (*(int*)((nint)self + 72) != 0)
         {
-            DeleteStoredPacket(*(Packet**)((nint)self + 72));
+            DeleteReceivedPacket(*(Packet**)((nint)self + 72));
         }
         FreeSlotObject((int*)((nint)self + 64));
         ReleaseSection((CriticalSection*)((nint)self + 36));
@@ -349,12 +349,12 @@ internal partial class Module1
         UnlockSection((CriticalSection*)((nint)mode + 36));
         if (!fits)
         {
-            lig((NetSocketSimple*)socket);
+            CloseSocket((NetSocketSimple*)socket);
         }
         else if (length != (uint)buffer.Length)
         {
-            mot(*(int*)((nint)socket + 212));
-            ljx((NetSocket*)socket, length);
+            FreeBufferHandle(*(int*)((nint)socket + 212));
+            NewReceiveBuffer((NetSocket*)socket, length);
         }
     }
 
@@ -515,7 +515,7 @@ internal partial class Module1
     }
 
     // Releases what the send holds: its copies and its event.
-    internal static unsafe void lro(NetSend* send)
+    internal static unsafe void ReleaseSendContents(NetSend* send)
     {
         free(*(void**)((nint)send + 20));
         free(*(void**)((nint)send + 24));
@@ -527,7 +527,7 @@ internal partial class Module1
     {
         if (Interlocked.Decrement(ref *(int*)((nint)send + 16)) == 0)
         {
-            lro(send);
+            ReleaseSendContents(send);
             delete(send);
         }
     }
@@ -635,7 +635,7 @@ internal partial class Module1
         NetSocketTCP* socket = *(NetSocketTCP**)((nint)send + 4);
         SendQueue* queue = SendQueueOf(socket);
         LockSection((CriticalSection*)((nint)queue + 4));
-        llr(queue, 0u);
+        RemoveQueuedSend(queue, 0u);
         EndSend(send, sent);
         if (!sent)
         {
@@ -657,7 +657,7 @@ internal partial class Module1
         NetSend* send;
         while ((send = GetSendAt(queue, 0u)) != null)
         {
-            llr(queue, 0u);
+            RemoveQueuedSend(queue, 0u);
             EndSend(send, false);
         }
     }
@@ -695,7 +695,7 @@ internal partial class Module1
     internal static unsafe void ReleaseTcpSends(NetSocketTCP* socket)
     {
         SendQueue* queue = SendQueueOf(socket);
-        lig((NetSocketSimple*)socket);
+        CloseSocket((NetSocketSimple*)socket);
         LockSection((CriticalSection*)((nint)queue + 4));
         *(byte*)((nint)queue + 44) = 1;
         UnlockSection((CriticalSection*)((nint)queue + 4));
@@ -715,7 +715,7 @@ internal partial class Module1
 
     // ---- The public calls' steps ----
 
-    // The instance's GetClientFrom copy of its profile's postfix.
+    // The instance's own copy of its profile's postfix.
     internal static unsafe Packet* CopyPostfix(NetInstanceProfile* profile)
     {
         Packet* postfix = *(Packet**)((nint)profile + 68);
@@ -740,7 +740,7 @@ internal partial class Module1
         return packet;
     }
 
-    // The connection a call names: a client instance's GetClientFrom (the client ID is not used), or the
+    // The connection a call names: a client instance's own (the client ID is not used), or the
     // server's client of the ID. Its socket is at +12 of either.
     internal static unsafe NetInstanceImplementedTCP* TcpPartOf(ulong Instance, ulong ClientID, string command)
     {
@@ -753,7 +753,7 @@ internal partial class Module1
         {
             return (NetInstanceImplementedTCP*)instance;
         }
-        return (NetInstanceImplementedTCP*)ConnectedClientOf(Instance, ClientID, command);
+        return (NetInstanceImplementedTCP*)ServerClientOf(Instance, ClientID, command);
     }
 
     internal static unsafe NetModeTcp* TcpModeOf(NetInstanceImplementedTCP* part) => GetTcpMode(*(NetSocketTCP**)((nint)part + 12));

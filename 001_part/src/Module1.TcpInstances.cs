@@ -18,7 +18,7 @@ using System.Threading;
 // Both instance kinds: +0 kind (1 server, 2 client; the vtable's place), +4 instance ID,
 // +12 the socket (NetSocketListening* of a server, NetSocketTCP* of a client), +464 the
 // instance's copy of its profile (112 bytes, Module1.Profiles.cs layout; its postfix is a copy
-// of its GetClientFrom (Module1.TcpData.cs), its key pointer is not copied).
+// of its own (Module1.TcpData.cs), its key pointer is not copied).
 // Both kinds: +8 the NetSocketUDP* when UDP is on (Module1.UdpData.cs), 0 when off.
 // NetInstanceServer (576 bytes): +16 ServerClientEntry (lock +20, ClientVector +44: slot n-1
 // holds client n or null), +64 max clients, +164 shutdown byte, +188 the time-out timer's
@@ -46,12 +46,12 @@ internal partial class Module1
 
     internal static unsafe NetInstanceContainer* SlotOf(ulong id, string command)
     {
-        if (!HasInstanceGroup() || id >= GetContainerCount((NativeStandard.fw*)((nint)ejo + 28)))
+        if (!HasInstanceGroup() || id >= GetContainerCount((NativeStandard.InstanceContainerVector*)((nint)ejo + 28)))
         {
             ReportNewError(command, "Instance ID past the instance count");
             return null;
         }
-        return *GetContainerAt((NativeStandard.fw*)((nint)ejo + 28), (uint)id);
+        return *GetContainerAt((NativeStandard.InstanceContainerVector*)((nint)ejo + 28), (uint)id);
     }
 
     // The instance of slot id when its state is the one wanted (0: server or client).
@@ -98,9 +98,9 @@ internal partial class Module1
         return instance;
     }
 
-    internal static unsafe void Publish(ulong id, NetInstance* instance)
+    internal static unsafe void PublishInstance(ulong id, NetInstance* instance)
     {
-        NetInstanceContainer* slot = *GetContainerAt((NativeStandard.fw*)((nint)ejo + 28), (uint)id);
+        NetInstanceContainer* slot = *GetContainerAt((NativeStandard.InstanceContainerVector*)((nint)ejo + 28), (uint)id);
         *(NetInstance**)((nint)slot + 8) = instance;
         *(byte*)((nint)slot + 4) = (byte)*(int*)instance;
     }
@@ -110,7 +110,7 @@ internal partial class Module1
     internal static unsafe uint ProfileUInt(NetInstance* instance, int offset) => *(uint*)((nint)instance + ProfileCopy + offset);
 
     // Tears down what a slot holds and leaves it inactive.
-    internal static unsafe void kle(NetInstanceContainer* container)
+    internal static unsafe void DeactivateSlot(NetInstanceContainer* container)
     {
         NetInstance* instance = *(NetInstance**)((nint)container + 8);
         *(byte*)((nint)container + 4) = 0;
@@ -139,12 +139,12 @@ internal partial class Module1
                 done.WaitOne();
             }
             FreeSlotObject((int*)((nint)server + 188));
-            lig((NetSocketSimple*)GetTcpSocket((NetSocketListening*)*(int*)((nint)server + 12)));
-            ForEachClient(server, client => lig((NetSocketSimple*)GetClientSocket(client)));
+            CloseSocket((NetSocketSimple*)GetTcpSocket((NetSocketListening*)*(int*)((nint)server + 12)));
+            ForEachClient(server, client => CloseSocket((NetSocketSimple*)GetClientSocket(client)));
         }
         else
         {
-            lig((NetSocketSimple*)*(NetSocketTCP**)((nint)instance + 12));
+            CloseSocket((NetSocketSimple*)*(NetSocketTCP**)((nint)instance + 12));
         }
     }
 
@@ -303,7 +303,7 @@ internal partial class Module1
     }
 
     // Copies the address the socket and the completion key are to be told of.
-    internal static unsafe NetAddress* ljh(NetAddress* address, NetAddress* copyMe)
+    internal static unsafe NetAddress* CopyAddressLocked(NetAddress* address, NetAddress* copyMe)
     {
         LockSection((CriticalSection*)address);
         LockSection((CriticalSection*)copyMe);
@@ -314,18 +314,18 @@ internal partial class Module1
     }
 
     // The completion key: +0 the instance, +4 the client ID.
-    internal static unsafe void kij(CompletionKey* key, NetInstance* instance)
+    internal static unsafe void SetKeyInstance(CompletionKey* key, NetInstance* instance)
     {
         *(NetInstance**)key = instance;
     }
 
-    internal static unsafe void kik(CompletionKey* key, uint clientID)
+    internal static unsafe void SetKeyClientId(CompletionKey* key, uint clientID)
     {
         *(uint*)((nint)key + 4) = clientID;
     }
 
     // Takes over a connected socket handle and its remote address.
-    internal static unsafe void liw(NetSocketSimple* socket, uint handle, NetAddress* addr)
+    internal static unsafe void AdoptConnectedSocket(NetSocketSimple* socket, uint handle, NetAddress* addr)
     {
         *(uint*)((nint)socket + 96) = handle;
         CopyAddress(GetAddress(socket), addr);
@@ -335,7 +335,7 @@ internal partial class Module1
     }
 
     // After association: the local address, marked accepted.
-    internal static unsafe void los(NetSocketTCP* socket)
+    internal static unsafe void RecordLocalAddress(NetSocketTCP* socket)
     {
         Socket handle = SocketOf((NetSocketSimple*)socket);
         try
@@ -349,7 +349,7 @@ internal partial class Module1
     }
 
     // Closes the socket for input and output; its pending operations end with an error.
-    internal static unsafe void lig(NetSocketSimple* socket)
+    internal static unsafe void CloseSocket(NetSocketSimple* socket)
     {
         FinishTcpSends(socket);
         CloseSocketNow(socket);
@@ -385,9 +385,9 @@ internal partial class Module1
         }
     }
 
-    // A new receive buffer of the given length; the one before is released with mot first (as the
+    // A new receive buffer of the given length; the one before is released with FreeBufferHandle first (as the
     // given CopySocket does).
-    internal static unsafe void ljx(NetSocket* socket, uint length)
+    internal static unsafe void NewReceiveBuffer(NetSocket* socket, uint length)
     {
         *(uint*)((nint)socket + 208) = length;
         *(int*)((nint)socket + 212) = 0;
@@ -395,7 +395,7 @@ internal partial class Module1
     }
 
     // Releases the socket handle and the receive buffer.
-    internal static unsafe void ljw(NetSocket* socket)
+    internal static unsafe void FreeSocketHandles(NetSocket* socket)
     {
         int handle = *(int*)((nint)socket + 96);
         *(int*)((nint)socket + 96) = -1;
@@ -404,7 +404,7 @@ internal partial class Module1
     }
 
     // The close's last step: the socket counts as closed.
-    internal static unsafe void lkl(NetSocket* socket)
+    internal static unsafe void MarkSocketClosed(NetSocket* socket)
     {
         *(byte*)((nint)socket + 49) = 0;
         *(byte*)((nint)socket + 52) = 1;
@@ -413,17 +413,17 @@ internal partial class Module1
     // The close with a completion queue: nothing of this socket waits in the queue once its
     // I/O event is set, so the close finishes at once.
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool lkm(NetSocket* socket)
+    internal static unsafe bool TryFinishClose(NetSocket* socket)
     {
-        lkl(socket);
+        MarkSocketClosed(socket);
         SignalCloseDone(socket);
         return true;
     }
 
-    // Bookkeeping of a completion: true for a failed send (not the socket's GetClientFrom receive), so
+    // Bookkeeping of a completion: true for a failed send (not the socket's own receive), so
     // that the queued sends are tried again.
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool lki(NetSocket* socket, _OVERLAPPED* overlapped)
+    internal static unsafe bool IsForeignOverlapped(NetSocket* socket, _OVERLAPPED* overlapped)
     {
         return !IsOverlappedOwner(socket, overlapped);
     }
@@ -645,7 +645,7 @@ internal partial class Module1
         UpdateClientTimestamp(client);
         *(byte*)((nint)client + 92) = 1;
         *GetClientVectorItem(clients, id - 1u) = client;
-        ljx((NetSocket*)socket, ProfileUInt((NetInstance*)server, 0));
+        NewReceiveBuffer((NetSocket*)socket, ProfileUInt((NetInstance*)server, 0));
         SetEventState((ConcurrencyEvent*)((nint)socket + 176), false);
         InitializeTcp(socket, NewSocketHandle(accepted), GetAddress((NetSocketSimple*)socket));
         UnlockSection((CriticalSection*)((nint)server + 20));
@@ -665,7 +665,7 @@ internal partial class Module1
             if (GetClientStatus(client) == NetUtility.ConnectionStatus.CONNECTED && (uint)(clock() - GetClientTimestamp(client)) > timeout)
             {
                 // Closed at once: a silent client would not drain a graceful close's sends.
-                ReleaseClient((NetServerClient*)((nint)client + 112), *(uint*)((nint)client + 88));
+                MarkClientDisconnecting((NetServerClient*)((nint)client + 112), *(uint*)((nint)client + 88));
                 CloseSocketNow((NetSocketSimple*)GetClientSocket(client));
             }
         });
@@ -714,7 +714,7 @@ internal partial class Module1
         *(byte*)((nint)socket + 51) = 1;
         IntPtr at = (IntPtr)server;
         GetSlotObject((int*)((nint)server + 188), () => new System.Threading.Timer(state => CheckServerTimeout(at), null, 100, 100));
-        Publish(Instance, (NetInstance*)server);
+        PublishInstance(Instance, (NetInstance*)server);
         SetEventState((ConcurrencyEvent*)((nint)socket + 176), false);
         BeginTcpAccept(socket);
         return 0;
@@ -746,7 +746,7 @@ internal partial class Module1
         return server == null ? 0ul : *(uint*)((nint)server + 64);
     }
 
-    // ClientJoined: one joined client's ID SetProfileNumOperationsUDP call, 0 when none.
+    // ClientJoined: one joined client's ID per call, 0 when none.
     internal static unsafe uint ClientJoined(ulong Instance)
     {
         NetInstanceServer* server = (NetInstanceServer*)InstanceOf(Instance, "ClientJoined", 1);
@@ -765,7 +765,7 @@ internal partial class Module1
         return id;
     }
 
-    // ClientLeft: one left client's ID SetProfileNumOperationsUDP call, 0 when none; its ID is free again.
+    // ClientLeft: one left client's ID per call, 0 when none; its ID is free again.
     internal static unsafe ulong ClientLeft(ulong Instance)
     {
         NetInstanceServer* server = (NetInstanceServer*)InstanceOf(Instance, "ClientLeft", 1);
@@ -787,7 +787,7 @@ internal partial class Module1
             return 0ul;
         }
         uint id = *(uint*)((nint)left + 88);
-        if (IsUdpFlagSet((NetInstanceUDP*)server))
+        if (IsUdpEnabled((NetInstanceUDP*)server))
         {
             // Its UDP record goes with it: the next client with the ID starts empty.
             UdpModeHolder* holder = UdpHolderOf((NetInstance*)server);
@@ -821,7 +821,7 @@ internal partial class Module1
     }
 
     // A connected client of the server, reported when there is none.
-    internal static unsafe NetServerClient* ConnectedClientOf(ulong Instance, ulong ClientID, string command)
+    internal static unsafe NetServerClient* ServerClientOf(ulong Instance, ulong ClientID, string command)
     {
         NetInstanceServer* server = (NetInstanceServer*)InstanceOf(Instance, command, 1);
         NetServerClient* client = server == null ? null : ClientOf(server, ClientID, command);
@@ -835,13 +835,13 @@ internal partial class Module1
     // DisconnectClient: closes the client's connection now; ClientLeft then hands out its ID.
     internal static unsafe int DisconnectClient(ulong Instance, ulong ClientID)
     {
-        NetServerClient* client = ConnectedClientOf(Instance, ClientID, "DisconnectClient");
+        NetServerClient* client = ServerClientOf(Instance, ClientID, "DisconnectClient");
         if (client == null)
         {
             return -1;
         }
-        ReleaseClient((NetServerClient*)((nint)client + 112), (uint)ClientID);
-        lig((NetSocketSimple*)GetClientSocket(client));
+        MarkClientDisconnecting((NetServerClient*)((nint)client + 112), (uint)ClientID);
+        CloseSocket((NetSocketSimple*)GetClientSocket(client));
         return 0;
     }
 
@@ -857,7 +857,7 @@ internal partial class Module1
         }
         else if (instance != null)
         {
-            NetServerClient* client = ConnectedClientOf(Instance, Client, "ShutdownClient");
+            NetServerClient* client = ServerClientOf(Instance, Client, "ShutdownClient");
             socket = client == null ? null : GetClientSocket(client);
         }
         try
@@ -889,11 +889,11 @@ internal partial class Module1
 
     internal static unsafe NetAddress* ClientAddressOf(ulong Instance, ulong ClientID, string command)
     {
-        NetServerClient* client = ConnectedClientOf(Instance, ClientID, command);
+        NetServerClient* client = ServerClientOf(Instance, ClientID, command);
         return client == null ? null : GetClientAddress(client);
     }
 
-    // The local address: a server's listening address, a client's GetClientFrom end.
+    // The local address: a server's listening address, a client's own end.
     internal static unsafe NetAddress* LocalAddressOf(ulong Instance, string command)
     {
         NetInstance* instance = InstanceOf(Instance, command, 0);
@@ -999,7 +999,7 @@ internal partial class Module1
         SetLockedStatusValue((LockedStatus*)((nint)client + 44), NetUtility.ConnectionStatus.ADDRESS_RECEIVED);
         *(byte*)((nint)client + 168) = 1;
         *(int*)((nint)client + 132) = Timeout_seconds == 0ul ? 0 : clock() + (int)Timeout_seconds * 1000;
-        ljx((NetSocket*)socket, ProfileUInt(client, 0));
+        NewReceiveBuffer((NetSocket*)socket, ProfileUInt(client, 0));
         Socket handle;
         try
         {
@@ -1017,7 +1017,7 @@ internal partial class Module1
             DestroyNetInstance(client);
             return -1;
         }
-        Publish(Instance, client);
+        PublishInstance(Instance, client);
         SetEventState((ConcurrencyEvent*)((nint)socket + 176), false);
         IntPtr at = (IntPtr)client;
         try
@@ -1041,7 +1041,7 @@ internal partial class Module1
         if (state != 1)
         {
             ReportNewError("Connect", state == 2 ? "Connecting timed out" : state == 3 ? "The server is full" : "The connection failed");
-            kle(SlotOf(Instance, "Connect"));
+            DeactivateSlot(SlotOf(Instance, "Connect"));
             return -1;
         }
         return 0;
@@ -1080,7 +1080,7 @@ internal partial class Module1
         if (*(int*)((nint)client + 128) == 0 && deadline != 0 && clock() - deadline >= 0)
         {
             ConnectDone(client, 2);
-            lig((NetSocketSimple*)*(NetSocketTCP**)((nint)client + 12));
+            CloseSocket((NetSocketSimple*)*(NetSocketTCP**)((nint)client + 12));
         }
         int state = *(int*)((nint)client + 128);
         UnlockSection((CriticalSection*)((nint)client + 44));
@@ -1107,7 +1107,7 @@ internal partial class Module1
         {
             return -1;
         }
-        kle(SlotOf(Instance, "StopConnect"));
+        DeactivateSlot(SlotOf(Instance, "StopConnect"));
         return 0;
     }
 
@@ -1127,7 +1127,7 @@ internal partial class Module1
     }
 
     // Releases a receive buffer (the handle that +212 held).
-    internal static unsafe void mot(int buffer)
+    internal static unsafe void FreeBufferHandle(int buffer)
     {
         if (buffer != 0)
         {
@@ -1139,13 +1139,13 @@ internal partial class Module1
 
     // Two simple sockets are the same when they hold the same socket handle.
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool lic(NetSocketSimple* socket, NetSocketSimple* compare)
+    internal static unsafe bool SocketHandlesEqual(NetSocketSimple* socket, NetSocketSimple* compare)
     {
         return *(int*)((nint)socket + 96) == *(int*)((nint)compare + 96);
     }
 
     // Copies a simple socket: its state bytes, its remote address and its handle.
-    internal static unsafe void lib(NetSocketSimple* socket, NetSocketSimple* source)
+    internal static unsafe void AssignSocketSimple(NetSocketSimple* socket, NetSocketSimple* source)
     {
         *(short*)((nint)socket + 4) = *(short*)((nint)source + 4);
         CopyAddress(GetAddress(socket), GetAddress(source));
@@ -1154,7 +1154,7 @@ internal partial class Module1
     }
 
     // The listening socket's TCP socket, from the word at +100.
-    internal static unsafe NetSocketTCP* lor(int socket)
+    internal static unsafe NetSocketTCP* ToTcpSocket(int socket)
     {
         return (NetSocketTCP*)socket;
     }
@@ -1165,7 +1165,7 @@ internal partial class Module1
     {
         SendQueue* queue = SendQueueOf(socket);
         LockSection((CriticalSection*)((nint)queue + 4));
-        NetSend* send = (NetSend*)lln((LockHandle*)((nint)socket + 120));
+        NetSend* send = (NetSend*)GetHandleValue((LockHandle*)((nint)socket + 120));
         uint waited = send == null ? 0u : (uint)(clock() - *(int*)((nint)send + 44));
         UnlockSection((CriticalSection*)((nint)queue + 4));
         return waited;

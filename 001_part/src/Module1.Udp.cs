@@ -15,7 +15,7 @@ internal partial class Module1
         {
             return -1;
         }
-        uint counter = *(int*)GetMode(UdpHolderOf(instance)) == 4 ? GetUdpCounter((NetInstanceUDP*)instance) : 0u;
+        uint counter = *(int*)GetMode(UdpHolderOf(instance)) == 4 ? NextUdpCounter((NetInstanceUDP*)instance) : 0u;
         if (*(int*)instance == 2)
         {
             return EndUdpSend(Packet, Keep_packet, SendDatagram(instance, ToPacket(Packet), EndPointOf(GetUdpAddress(UdpSocketOf(instance))), counter, "SendUDP"));
@@ -36,7 +36,7 @@ internal partial class Module1
             return -1;
         }
         NetModeUdp* mode = GetMode(UdpHolderOf(server));
-        uint counter = *(int*)mode == 4 ? GetUdpCounter((NetInstanceUDP*)server) : 0u;
+        uint counter = *(int*)mode == 4 ? NextUdpCounter((NetInstanceUDP*)server) : 0u;
         List<IPEndPoint> addresses = new List<IPEndPoint>();
         ForEachClient((NetInstanceServer*)server, client =>
         {
@@ -82,7 +82,7 @@ internal partial class Module1
             return 0ul;
         }
         SetPacketFromReceived(ToPacket(Packet), packet);
-        DeleteQueued(mode, packet);
+        RecycleDatagram(mode, packet);
         return waiting;
     }
 
@@ -111,7 +111,7 @@ internal partial class Module1
     internal static unsafe int GetEnabledUDP(ulong Instance)
     {
         NetInstance* instance = InstanceOf(Instance, "GetEnabledUDP", 0);
-        return instance == null ? -1 : IsUdpFlagSet((NetInstanceUDP*)instance) ? 1 : 0;
+        return instance == null ? -1 : IsUdpEnabled((NetInstanceUDP*)instance) ? 1 : 0;
     }
 
     internal static unsafe NetAddress* LocalUdpAddressOf(ulong Instance, string command)
@@ -138,7 +138,7 @@ internal partial class Module1
         LockSection((CriticalSection*)((nint)server + 20));
         try
         {
-            client = ConnectedClientOf(Instance, ClientID, command);
+            client = ServerClientOf(Instance, ClientID, command);
             if (client != null)
             {
                 LockSection((CriticalSection*)UdpHolderOf(server));
@@ -266,7 +266,7 @@ internal partial class Module1
     internal static unsafe ulong GetSendMemoryLimitUDP(ulong instanceID)
     {
         NetInstance* instance = UdpInstanceOf(instanceID, "GetSendMemoryLimitUDP", 0);
-        return instance == null ? 0ul : GetMemoryUsage((NetSocket*)UdpSocketOf(instance));
+        return instance == null ? 0ul : GetMemoryLimit((NetSocket*)UdpSocketOf(instance));
     }
 
     // GetRecvMemoryLimitUDP

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 
 // UDP of servers and clients: each instance with UDP on has a NetSocketUDP, bound when the server
-// starts or the client connects, with a receive loop of its GetClientFrom (a thread on ReceiveFrom) that
+// starts or the client connects, with a receive loop of its own (a thread on ReceiveFrom) that
 // queues the arriving datagrams in the socket's NetModeUdp.
 //
 // Wire format (both ends are this library; the same both ways):
@@ -23,20 +23,20 @@ using System.Threading;
 // dropped in modes 3/4. The data is decrypted with the profile's UDP decrypt key (when set)
 // before it is queued; data that is not a multiple of 16 bytes is then dropped.
 //
-// Instance (Module1.TcpInstances.cs layout): +8 its NetSocketUDP* (0: UDP off; IsUdpFlagSet).
+// Instance (Module1.TcpInstances.cs layout): +8 its NetSocketUDP* (0: UDP off; IsUdpEnabled).
 // NetSocketUDP (416 bytes): the NetSocket part as a TCP socket's (+8 NetAddress: the bound local
 // address, +96 GCHandle of the System.Net.Sockets.Socket, +100 CompletionKey, +116 kind 2, +176
 // I/O event (set while no receive loop runs), +212 the receive buffer's slot, +304 the send memory
 // limit); +348 NetAddress: the server's UDP address (a client's; GetUdpAddress), +388
 // UdpModeHolder: lock (it guards the mode and its queues), +412 the NetModeUdp*.
 // NetModeUdp (36 bytes): +0 UDP mode, +4 record count, +8 number of operations, +12 the
-// records, +16 the mode 4 send counter (ReadUdpCounter), +20 the decrypt key (the instance's GetClientFrom
+// records, +16 the mode 4 send counter (IncrementUdpCounter), +20 the decrypt key (the instance's own
 // copy, null: none), +24 the instance ID, +28 slot of the recycled packets (Stack of Packet*,
 // Module1.TcpData.cs's memory recycle), +32 memory recycle: number of packets.
 // A record (72 bytes; record 0: the instance's queue in modes 1/2 and a client's in 3/4,
 // record n: server client n): +0 NetAddress: the client's learned UDP address (port 0: none),
 // +40 first queued Packet*, +44 last, +48 count, +52 bytes of data queued, +56 recv memory limit
-// (0: none), +60 mode 4: SetProfileNumOperationsUDP operation 12 bytes (+0 the newest Packet*, +4 its counter, +8 seen),
+// (0: none), +60 mode 4: per operation 12 bytes (+0 the newest Packet*, +4 its counter, +8 seen),
 // +64 the NetServerClient* the record belongs to (another client with the ID resets it; it is
 // reset when ClientLeft hands out the ID).
 // A queued datagram is a Packet (148 bytes) with its source set; +44 links the next one. Done
@@ -53,7 +53,7 @@ internal partial class Module1
     internal static unsafe NetInstance* UdpInstanceOf(ulong id, string command, int state)
     {
         NetInstance* instance = InstanceOf(id, command, state);
-        if (instance != null && !IsUdpFlagSet((NetInstanceUDP*)instance))
+        if (instance != null && !IsUdpEnabled((NetInstanceUDP*)instance))
         {
             ReportNewError(command, "UDP is off for the instance");
             return null;
@@ -103,7 +103,7 @@ internal partial class Module1
         ClearAddress(GetUdpAddress(socket));
         AttachInstance((NetSocket*)socket, instance);
         SignalIoEvent((NetSocket*)socket);
-        SetMode(EnterAsoLock((UdpModeHolder*)((nint)socket + 388)), NewUdpMode(instance, profile));
+        SetMode(InitUdpModeHolder((UdpModeHolder*)((nint)socket + 388)), NewUdpMode(instance, profile));
         SetMemoryLimit((NetSocket*)socket, ProfileUInt(instance, 84));
         *(NetSocketUDP**)((nint)instance + 8) = socket;
         if (remote != null)
@@ -132,7 +132,7 @@ internal partial class Module1
         *(byte*)((nint)socket + 4) = 1;
         *(byte*)((nint)socket + 48) = 1;
         SetOperational((NetSocketSimple*)socket, true);
-        ljx((NetSocket*)socket, ProfileUInt(instance, 4));
+        NewReceiveBuffer((NetSocket*)socket, ProfileUInt(instance, 4));
         SetEventState((ConcurrencyEvent*)((nint)socket + 176), false);
         IntPtr at = (IntPtr)socket;
         new Thread(() => RunUdpReceive(at, handle)) { IsBackground = true }.Start();
@@ -230,7 +230,7 @@ internal partial class Module1
         ReleaseAddressLock(GetAddress((NetSocketSimple*)socket));
         ReleaseAddressLock(GetUdpAddress(socket));
         ReleaseSection((CriticalSection*)((nint)socket + 304));
-        ExitAsoLock(holder);
+        ReleaseUdpModeHolder(holder);
         delete(socket);
     }
 
@@ -289,7 +289,7 @@ internal partial class Module1
         }
         if ((key != null && size % 16u != 0u) || (kind == 4 && (size < 4u || operation >= *(uint*)((nint)mode + 8))))
         {
-            DeleteQueued(mode, packet);
+            RecycleDatagram(mode, packet);
             return;
         }
         bool server = *(int*)instance == 1;
@@ -307,7 +307,7 @@ internal partial class Module1
         SetPacketSource(packet, id, *(uint*)((nint)mode + 24), operation);
         if (server && id == 0u && kind >= 3)
         {
-            DeleteQueued(mode, packet);
+            RecycleDatagram(mode, packet);
         }
         else
         {
@@ -346,7 +346,7 @@ internal partial class Module1
             }
         });
         uint id = *(uint*)(comparator + 8);
-        ApplyAddressComparator((ComparatorServerClientFindByAddressUDP*)comparator);
+        ReleaseFindByAddressComparator((ComparatorServerClientFindByAddressUDP*)comparator);
         return id;
     }
 
@@ -388,7 +388,7 @@ internal partial class Module1
     }
 
     // Queues the datagram in the record (under the mode's lock) unless it would pass the record's
-    // memory limit; mode 2 keeps only the newest, mode 4 the newest SetProfileNumOperationsUDP operation.
+    // memory limit; mode 2 keeps only the newest, mode 4 the newest per operation.
     internal static unsafe void QueueDatagram(NetModeUdp* mode, byte* record, Packet* packet, uint operation, uint counter)
     {
         uint size = PacketUsedSize(packet);
@@ -400,10 +400,10 @@ internal partial class Module1
             uint kept = *(uint*)(record + 52) - (older == null ? 0u : PacketUsedSize(older));
             if ((*(slot + 8) != 0 && (int)(counter - *(uint*)(slot + 4)) <= 0) || (limit != 0u && kept + size > limit))
             {
-                DeleteQueued(mode, packet);
+                RecycleDatagram(mode, packet);
                 return;
             }
-            DeleteQueued(mode, older);
+            RecycleDatagram(mode, older);
             *(Packet**)slot = packet;
             *(uint*)(slot + 4) = counter;
             *(slot + 8) = 1;
@@ -417,7 +417,7 @@ internal partial class Module1
         }
         if (limit != 0u && *(uint*)(record + 52) + size > limit)
         {
-            DeleteQueued(mode, packet);
+            RecycleDatagram(mode, packet);
             return;
         }
         *(Packet**)((nint)packet + 44) = null;
@@ -470,13 +470,13 @@ internal partial class Module1
             Packet* packet;
             while ((packet = TakeDatagram(mode, record, operation)) != null)
             {
-                DeleteQueued(mode, packet);
+                RecycleDatagram(mode, packet);
             }
         }
     }
 
     // A datagram done with: recycled by the mode's memory recycle, deleted otherwise.
-    internal static unsafe void DeleteQueued(NetModeUdp* mode, Packet* packet)
+    internal static unsafe void RecycleDatagram(NetModeUdp* mode, Packet* packet)
     {
         if (packet != null)
         {
@@ -485,7 +485,7 @@ internal partial class Module1
     }
 
     // The next mode 4 send counter of the instance.
-    internal static unsafe uint ReadUdpCounter(NetInstanceUDP* instance)
+    internal static unsafe uint IncrementUdpCounter(NetInstanceUDP* instance)
     {
         return (uint)Interlocked.Increment(ref *(int*)((nint)GetMode(UdpHolderOf((NetInstance*)instance)) + 16));
     }
@@ -499,7 +499,7 @@ internal partial class Module1
         int kind = *(int*)GetMode(UdpHolderOf(instance));
         int header = kind == 4 ? 8 : kind == 3 ? 4 : 0;
         uint size = PacketUsedSize(packet);
-        uint limit = GetMemoryUsage((NetSocket*)socket);
+        uint limit = GetMemoryLimit((NetSocket*)socket);
         if (kind == 4 && size < 4u)
         {
             ReportNewError(command, "In UDP mode 4 the data starts with a 4-byte operation ID");

@@ -86,7 +86,7 @@ internal partial class Module1
         return start;
     }
 
-    internal static unsafe void DeallocateOutputs(SoundInstanceOutput** _First, SoundInstanceOutput** _Last, NativeStandard.OutputAllocator* _Al, NativeStandard._Scalar_ptr_iterator_tag tag)
+    internal static unsafe void DestroyOutputRange(SoundInstanceOutput** _First, SoundInstanceOutput** _Last, NativeStandard.OutputAllocator* _Al, NativeStandard._Scalar_ptr_iterator_tag tag)
     {
     }
 
@@ -100,7 +100,7 @@ internal partial class Module1
         FillOutputsCount(_First, _Count, _Pval);
     }
 
-    internal static unsafe void DeallocateInputs(SoundInstanceInput** _First, SoundInstanceInput** _Last, NativeStandard.InputAllocator* _Al, NativeStandard._Scalar_ptr_iterator_tag tag)
+    internal static unsafe void DestroyInputRange(SoundInstanceInput** _First, SoundInstanceInput** _Last, NativeStandard.InputAllocator* _Al, NativeStandard._Scalar_ptr_iterator_tag tag)
     {
     }
 
@@ -142,7 +142,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void* EncryptAllBlocks(ThreadMessageItemEncrypt* item)
+    internal static unsafe void* EncryptOrDecryptAllBlocks(ThreadMessageItemEncrypt* item)
     {
         // Walks the payload in 16-byte blocks. Start and step are counts of blocks at offsets 68
         // and 72, while the end limit at offset 60 is in bytes. For example, start 1, step 2 and
@@ -305,7 +305,7 @@ internal partial class Module1
 
     internal static unsafe void AddKeepLastMessage(ThreadSingleMessageKeepLast* thread, ThreadMessageItem* message, ThreadMessageItem** lastMessage)
     {
-        // With no custom slot given, the thread's GetClientFrom keep-last slot at offset 92 is used.
+        // With no custom slot given, the thread's own keep-last slot at offset 92 is used.
         ThreadMessageItem** slot = SelectLastMessageSlot(thread, lastMessage);
         // The message already in the slot is passed on before the slot is overwritten, so the new
         // message takes its place.
@@ -341,7 +341,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void* GetEmptyMessage(ThreadMessageItemTestTwo* message)
+    internal static unsafe void* RunTestTwoMessageItem(ThreadMessageItemTestTwo* message)
     {
         return null;
     }
@@ -432,7 +432,7 @@ internal partial class Module1
         return count;
     }
 
-    internal static unsafe void DrainHandles(DxElement* element)
+    internal static unsafe void DrainKeepLast(DxElement* element)
     {
         LockSection((CriticalSection*)((byte*)element + 4));
         // Drains under the element lock, using the same pattern as DrainQueue.
@@ -537,7 +537,7 @@ internal partial class Module1
         // end are all null, even when nothing was allocated.
         if (*(uint**)container != null)
         {
-            mox((NativeStandard._Container_base0*)container);
+            OrphanAllIterators((NativeStandard._Container_base0*)container);
             DeallocateRange(container, *(uint**)container, *(uint**)((byte*)container + 4));
             // The block size passed in is the capacity, measured from begin to the capacity end at
             // offset 8, not the current size.
@@ -624,7 +624,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ResetDrainFlag(PendingBuffer* buffer)
+    internal static unsafe void ClearPendingBufferFlag(PendingBuffer* buffer)
     {
         *((byte*)buffer + 44) = 0;
     }
@@ -768,7 +768,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEmpty(PendingQueue* queue)
+    internal static unsafe bool IsPendingQueueFlagClear(PendingQueue* queue)
     {
         return *((byte*)queue + 44) == 0;
     }
@@ -830,7 +830,7 @@ internal partial class Module1
     {
         if (*(ThreadMessageItem***)items != null)
         {
-            mox((NativeStandard._Container_base0*)items);
+            OrphanAllIterators((NativeStandard._Container_base0*)items);
             DestroyItemRange(items, *(ThreadMessageItem***)items, *(ThreadMessageItem***)((byte*)items + 4));
             DeallocateItems((NativeStandard.ItemPointerAllocator*)((byte*)items + 12), *(ThreadMessageItem***)items, (uint)(*(ThreadMessageItem***)((byte*)items + 8) - *(ThreadMessageItem***)items));
         }
@@ -867,7 +867,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEmptyBuffer(PendingBuffer* buffer)
+    internal static unsafe bool IsPendingBufferFlagClear(PendingBuffer* buffer)
     {
         return *((byte*)buffer + 44) == 0;
     }
@@ -884,7 +884,7 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe NativeStandard.DxIteratorWrapper* GetBackIteratorFor(NativeStandard.DxVector* vector, NativeStandard.DxIteratorWrapper* iterator)
+    internal static unsafe NativeStandard.DxIteratorWrapper* GetHandlesEnd(NativeStandard.DxVector* vector, NativeStandard.DxIteratorWrapper* iterator)
     {
         ConstructDxIteratorWrapper(iterator, *(DxElement***)((byte*)vector + 4), (NativeStandard._Container_base0*)vector);
         return iterator;

@@ -53,21 +53,21 @@ namespace NativeStandard
     internal struct _Iterator_base0 { }
     internal struct _Iterator_base12 { }
     internal struct _Scalar_ptr_iterator_tag { }
-    internal struct ar { }
-    internal struct at { }
-    internal struct az { }
-    internal struct fp { }
-    internal struct fq { }
-    internal struct fw { }
-    internal struct gn { }
-    internal struct go { }
-    internal struct gp { }
-    internal struct gq { }
-    internal struct hb { }
-    internal struct hc { }
-    internal struct ia { }
-    internal struct ic { }
-    internal struct it { }
+    internal struct ThreadConstIterator { }
+    internal struct AddressConstIterator { }
+    internal struct InstanceContainerConstIterator { }
+    internal struct ThreadVector { }
+    internal struct AddressVector { }
+    internal struct InstanceContainerVector { }
+    internal struct ThreadIterator { }
+    internal struct ThreadVectorBase { }
+    internal struct AddressIterator { }
+    internal struct AddressVectorBase { }
+    internal struct InstanceContainerIterator { }
+    internal struct InstanceContainerVectorBase { }
+    internal struct ThreadAllocator { }
+    internal struct AddressAllocator { }
+    internal struct InstanceContainerAllocator { }
 }
 
 internal struct AddressQueue { }
@@ -154,7 +154,7 @@ internal struct NetSocketSimple
 
 public class NetMode
 {
-    /// <summary>TCP: 1 prefix, 2 postfix, 3 raw. UDP: 1 catch-all, 2 catch-all newest, 3 SetProfileNumOperationsUDP client, 4 SetProfileNumOperationsUDP client SetProfileNumOperationsUDP operation.</summary>
+    /// <summary>TCP: 1 prefix, 2 postfix, 3 raw. UDP: 1 catch-all, 2 catch-all newest, 3 per client, 4 per client per operation.</summary>
     public enum ProtocolMode { }
 }
 

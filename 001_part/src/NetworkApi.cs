@@ -781,7 +781,7 @@ public class NetworkApi {
         return ret;
     }
     /// <summary>
-    /// The new packet is a separate handle and must be deleted on its GetClientFrom.
+    /// The new packet is a separate handle and must be deleted on its own.
     /// </summary>
     public static int CreatePacketFromPacket(int FromPacket) {
         int ret;
@@ -1176,7 +1176,7 @@ public class NetworkApi {
         NetMode.ProtocolMode ret;
         // A cast to an enum does not check the value. A native value with no ProtocolMode member
         // is returned as that raw number.
-        ret = (NetMode.ProtocolMode)Module1.ozv(profile);    
+        ret = (NetMode.ProtocolMode)Module1.GetProfileModeTCP(profile);    
         return ret;
     }
     public static int GetProfileHandshakeEnabled(int profile) {
@@ -1243,7 +1243,7 @@ public class NetworkApi {
     public static NetMode.ProtocolMode GetProfileModeUDP(int profile) {
         NetMode.ProtocolMode ret;
         // As in GetProfileModeTCP, values outside ProtocolMode pass through the cast unchanged.
-        ret = (NetMode.ProtocolMode)Module1.ozw(profile);      
+        ret = (NetMode.ProtocolMode)Module1.GetProfileModeUDP(profile);      
         return ret;
     }
     public static int CreateInstanceProfile() {
@@ -1430,7 +1430,7 @@ public class NetworkApi {
     }
 
     /// <summary>
-    /// The TCP and UDP limits are set together in one call, but each is read back with its GetClientFrom
+    /// The TCP and UDP limits are set together in one call, but each is read back with its own
     /// getter.
     /// </summary>
     public static int SetProfileSendMemoryLimit(int profile, uint memoryLimitTCP, uint memoryLimitUDP) {
@@ -1470,8 +1470,8 @@ public class NetworkApi {
     }
 
     /// <summary>
-    /// The recycle settings take a packet count and a SetProfileNumOperationsUDP-packet memory size. Each value has its
-    /// GetClientFrom getter.
+    /// The recycle settings take a packet count and a per-packet memory size. Each value has its
+    /// own getter.
     /// </summary>
     public static int SetProfileMemoryRecycleTCP(int profile, uint numberOfPackets, uint memorySizeOfPackets) {
         int ret;
@@ -1568,7 +1568,7 @@ public class NetworkApi {
     }
 
     /// <summary>
-    /// The UDP receive limit is read SetProfileNumOperationsUDP client, while the UDP send limit is read SetProfileNumOperationsUDP instance
+    /// The UDP receive limit is read per client, while the UDP send limit is read per instance
     /// only.
     /// </summary>
     public static uint GetRecvMemoryLimitUDP(uint instanceID, uint clientID) {

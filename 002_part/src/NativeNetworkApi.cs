@@ -1155,7 +1155,7 @@ public unsafe class NativeNetworkApi
     public static NetMode.ProtocolMode GetProfileModeTCP(long profile)
     {
 
-        NetMode.ProtocolMode ret = Module1.ozv(profile);
+        NetMode.ProtocolMode ret = Module1.GetProfileModeTCP(profile);
         return ret;
     }
     public static int GetProfileHandshakeEnabled(long profile)
@@ -1217,7 +1217,7 @@ public unsafe class NativeNetworkApi
     public static NetMode.ProtocolMode GetProfileModeUDP(long profile)
     {
 
-        NetMode.ProtocolMode ret = Module1.ozw(profile);
+        NetMode.ProtocolMode ret = Module1.GetProfileModeUDP(profile);
         return ret;
     }
     public static long CreateInstanceProfile()
@@ -1269,7 +1269,7 @@ public unsafe class NativeNetworkApi
     }
     /// <summary>
     /// The parameter named khz is passed unchanged to the native call. Its unit is decided by the
-    /// native side, while GetSoundProfileSamplesPerSecond reads the value back as samples SetProfileNumOperationsUDP
+    /// native side, while GetSoundProfileSamplesPerSecond reads the value back as samples per
     /// second.
     /// </summary>
     public static int SetSoundProfile(long profile, uint khz, UInt16 bitsPerSample, UInt16 channels)
@@ -1482,7 +1482,7 @@ public unsafe class NativeNetworkApi
         return ret;
     }
     /// <summary>
-    /// Sending has one UDP limit SetProfileNumOperationsUDP instance, with no client ID.
+    /// Sending has one UDP limit per instance, with no client ID.
     /// </summary>
     public static int SetSendMemoryLimitUDP(UInt64 instanceID, UInt64 newLimit)
     {
