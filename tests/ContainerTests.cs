@@ -2,7 +2,7 @@ using System;
 using NativeStandard;
 using Xunit;
 
-// The native vectors and store vectors, driven through the given code paths.
+// The native vectors and store vectors, driven through the native layer's own code paths.
 [Collection("native")]
 public unsafe class ContainerTests
 {

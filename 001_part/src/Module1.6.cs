@@ -257,8 +257,8 @@ internal unsafe partial class Module1 {
         NewReceiveBuffer(socket, bufferLength);
     }
 
-    /// <summary>A wrapper around exit. Makes this file a bit easier to read.</summary>
-    /// <param name="handle">The argument to protect</param>
+    /// <summary>Releases the handle's lock.</summary>
+    /// <param name="handle">The handle whose lock goes</param>
     internal static void ReleaseLockHandle(LockHandle* handle) {
         ReleaseSection((CriticalSection*)handle);
     }
@@ -356,9 +356,9 @@ internal unsafe partial class Module1 {
         PostQueueItem(*(void**)((byte*)socket + 96), (CompletionKey*)((byte*)socket + 100));
     }
 
-    /// <summary>Getter function for the client id</summary>
+    /// <summary>Getter function for the receive buffer length</summary>
     /// <param name="socket">The object upon which this event occurs</param>
-    /// <returns>Returns the client id</returns>
+    /// <returns>Returns the receive buffer length</returns>
     internal static uint GetRecvBufferLength(NetSocket* socket) {
         uint result = (uint)(*(int*)((byte*)socket + 208));
         return result;
@@ -508,9 +508,9 @@ internal unsafe partial class Module1 {
         return result;
     }
 
-    /// <summary>A wrapper around enter, which locks the protected argument so that nobody else can access it. Might be nice for future instrumentation anyway.</summary>
-    /// <param name="handle">The argument to protect</param>
-    /// <returns>Returns the protected argument</returns>
+    /// <summary>Creates the handle's lock.</summary>
+    /// <param name="handle">The handle to protect</param>
+    /// <returns>Returns the handle</returns>
     internal static LockHandle* InitLockHandle(LockHandle* handle) {
         InitializeSection((CriticalSection*)handle);
         return handle;
@@ -1191,8 +1191,8 @@ internal unsafe partial class Module1 {
         return result;
     }
 
-    /// <summary>A wrapper around exit. Makes this file a bit easier to read.</summary>
-    /// <param name="holder">The argument to protect</param>
+    /// <summary>Releases the holder's lock.</summary>
+    /// <param name="holder">The holder whose lock goes</param>
     internal static void ReleaseUdpModeHolder(UdpModeHolder* holder) {
         ReleaseSection((CriticalSection*)holder);
     }
@@ -1259,9 +1259,9 @@ internal unsafe partial class Module1 {
         return result;
     }
 
-    /// <summary>A wrapper around enter, which locks the holder</summary>
+    /// <summary>Creates the holder's lock.</summary>
     /// <param name="holder">The receiving object</param>
-    /// <returns>Returns the locked holder</returns>
+    /// <returns>Returns the holder</returns>
     internal static UdpModeHolder* InitUdpModeHolder(UdpModeHolder* holder) {
         InitializeSection((CriticalSection*)holder);
         return holder;

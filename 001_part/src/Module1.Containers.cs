@@ -2,9 +2,9 @@ using System;
 using System.Runtime.InteropServices;
 using NativeStandard;
 
-// The containers' missing members: the release form of the standard library's vector (begin at
+// The containers' members: the release form of the standard library's vector (begin at
 // +0, end at +4, capacity end at +8, an empty allocator at +12; 4-byte pointer elements, blocks
-// from calloc, released with delete, growth 1.5 times as the given Grow*To code), its iterators
+// from calloc, released with delete, growth 1.5 times as in the Grow*To code), its iterators
 // (one pointer at +0), the event queue's node list, and the store vectors (lock at +4, vector at
 // +28, flag at +44) whose Remove* erase one slot. Erasing removes the pointer only: the object it
 // points to is not released here.
@@ -120,7 +120,7 @@ internal partial class Module1
     internal static unsafe void ReserveHandleCapacity(DxVector* vector, uint _Count) => ReserveDxExtra(vector, _Count);
     internal static unsafe void ReserveKeepLastCapacity(KeepLastVector* vector, uint _Count) => ReserveKeepLastExtra(vector, _Count);
 
-    // Resize: growing adds null slots (through the given reserve, so the growth rule holds);
+    // Resize: growing adds null slots (through the vector's reserve, so the growth rule holds);
     // shrinking drops the tail.
     internal static unsafe void ResizeItems(MessageItemVector* items, uint _Newsize)
     {

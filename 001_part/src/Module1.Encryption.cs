@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-// AES encryption of packets. The given EncryptOrDecryptAllBlocks, EncryptBlock, DecryptBlock, AddRoundKey
+// AES encryption of packets. EncryptOrDecryptAllBlocks, EncryptBlock, DecryptBlock, AddRoundKey
 // and GaloisMultiply (Module1.cs) do the block work on a ThreadMessageItemEncrypt; this file makes
 // the keys, the steps they call, and hands the items to the caller or to worker threads
 // (Module1.EncryptionThreads.cs).

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Threading;
 
-// Worker threads and their messages, on the given ThreadSingle, ThreadSingleMessage and
-// ThreadMessageItem code (Module1.cs, Module1.3.cs, Module1.4.cs). The original's virtual calls
+// Worker threads and their messages, on the ThreadSingle, ThreadSingleMessage and
+// ThreadMessageItem code (Module1.cs, Module1.3.cs, Module1.4.cs). Their virtual calls
 // are a kind code at +0 and a switch (RunThread, RunMessageItem).
 //
 // ThreadSingle (80 bytes; ThreadSingleMessage 92; ThreadSingleMessageKeepLast 100):

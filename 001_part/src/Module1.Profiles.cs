@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 
 // Instance profiles. A profile is 112 bytes of native memory (calloc) and its handle is its
-// address. Layout (no given line fixes any of it; the TCP and UDP instances read it):
+// address. Layout (the TCP and UDP instances read it):
 //   +0   uint     receive buffer size TCP, bytes (1024)
 //   +4   uint     receive buffer size UDP, bytes (1024)
 //   +8   byte     UDP enabled (1)

@@ -27,9 +27,9 @@ using System.Threading;
 // (up to the send timeout; 0: no limit) and shuts down sending; with it off the connection
 // closes at once and the queued sends are dropped.
 //
-// Layouts (no given line fixes them unless said so):
+// Layouts:
 // NetModeTcp (100 bytes, at NetSocketTCP +356): +0 TCP mode (the vtable's place), +4
-//   MemoryUsageRestricted of the stored packets (given: SetTcpMemoryLimit), +36 lock, +60 auto
+//   MemoryUsageRestricted of the stored packets (SetTcpMemoryLimit), +36 lock, +60 auto
 //   resize byte, +61 active byte (DisconnectMode clears it), +64 slot of the stored packets
 //   (Queue of Packet*), +68 slot of the recycled packets (Stack of Packet*), +72 the packet in
 //   progress (Packet*), +76 prefix mode: size bytes of it received; postfix mode: where the
@@ -38,14 +38,14 @@ using System.Threading;
 //   +96 sends queued.
 // MemoryUsageRestricted (32 bytes): +0 lock, +24 limit (0: none), +28 bytes held.
 // LockHandle (28 bytes): +0 lock, +24 the pointer it holds.
-// NetSocketTCP: +120 LockHandle: the send in flight (given: HasPendingBuffer); +244 SendQueue
-//   (+248 lock, +272 NetSendVector, +288 closed byte: given IsReady); +304 MemoryUsageRestricted
-//   of the queued sends (given: SetMemoryLimit).
+// NetSocketTCP: +120 LockHandle: the send in flight (HasPendingBuffer); +244 SendQueue
+//   (+248 lock, +272 NetSendVector, +288 closed byte: IsReady); +304 MemoryUsageRestricted
+//   of the queued sends (SetMemoryLimit).
 // NetSend: +0 kind (1 prefix, 2 postfix, 3 raw; the vtable's place), +4 NetSocketTCP*, +8 bytes
 //   on the wire, +12 bytes sent, +16 references (the queue's, a blocked sender's), +20 copy of
-//   the packet's data, +24 copy of the postfix, +28 sent byte (given: IsSendComplete), +32 done
-//   event (given: WaitForSend), +44 clock() when it was queued. The _WSABUFs (8 bytes: length,
-//   data) the given Get*Buffer name:
+//   the packet's data, +24 copy of the postfix, +28 sent byte (IsSendComplete), +32 done
+//   event (WaitForSend), +44 clock() when it was queued. The _WSABUFs (8 bytes: length,
+//   data) the Get*Buffer calls name:
 //   NetSendRaw (80 bytes) +72 data; NetSendPostfix (92 bytes) +76 data, +84 postfix;
 //   NetSendPrefix (240 bytes) +220 size, +228 data, +236 the size's 4 bytes.
 internal partial class Module1
@@ -450,7 +450,7 @@ internal partial class Module1
         *(byte**)((nint)buffer + 4) = data;
     }
 
-    // The send's buffers in order, through its kind's given Get*Buffer and Get*Count.
+    // The send's buffers in order, through its kind's Get*Buffer and Get*Count.
     internal static unsafe _WSABUF* SendBuffers(NetSend* send, out uint count)
     {
         switch (*(int*)send)

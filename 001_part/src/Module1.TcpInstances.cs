@@ -385,8 +385,8 @@ internal partial class Module1
         }
     }
 
-    // A new receive buffer of the given length; the one before is released with FreeBufferHandle first (as the
-    // given CopySocket does).
+    // A new receive buffer of the given length; the one before is released with FreeBufferHandle first (as
+    // CopySocket does).
     internal static unsafe void NewReceiveBuffer(NetSocket* socket, uint length)
     {
         *(uint*)((nint)socket + 208) = length;
@@ -1135,7 +1135,7 @@ internal partial class Module1
         }
     }
 
-    // ---- The given layer's copies of sockets and instances ----
+    // ---- Copies of sockets and instances ----
 
     // Two simple sockets are the same when they hold the same socket handle.
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1176,7 +1176,7 @@ internal partial class Module1
         SetCount(countedLock, GetCount(copyMe));
     }
 
-    // The NetInstanceTCP base: +0 kind, +4 ID, +8 (the given IsTcpActive byte).
+    // The NetInstanceTCP base: +0 kind, +4 ID, +8 (the byte IsTcpActive reads).
     internal static unsafe void AssignTcpBaseInstance(NetInstanceTCP* self, NetInstanceTCP* other)
     {
         memmove(self, other, 12u);

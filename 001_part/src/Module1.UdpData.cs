@@ -547,14 +547,14 @@ internal partial class Module1
         return result;
     }
 
-    // The UDP part of an instance (given ResetUdpInstance: 16 bytes into it) ends with the UDP
+    // The UDP part of an instance (16 bytes into it, as ResetUdpInstance has it) ends with the UDP
     // socket of its instance.
     internal static unsafe void ReleaseUdpInstance(NetInstanceUDP* part)
     {
         StopUdp((NetInstance*)((nint)part - 16));
     }
 
-    // Copies the UDP part (given AssignClientInstance); a null source leaves it as it is.
+    // Copies the UDP part (for AssignClientInstance); a null source leaves it as it is.
     internal static unsafe void AssignUdpInstance(NetInstanceUDP* self, NetInstanceUDP* other)
     {
         if (other != null)
