@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 
 // Worker threads and their messages, on the ThreadSingle, ThreadSingleMessage and
-// ThreadMessageItem code (Module1.cs, Module1.3.cs, Module1.4.cs). Their virtual calls
+// ThreadMessageItem code (Module1.cs, Module1.PortMapsAndAccessors.cs, Module1.Runtime.cs). Their virtual calls
 // are a kind code at +0 and a switch (RunThread, RunMessageItem).
 //
 // ThreadSingle (80 bytes; ThreadSingleMessage 92; ThreadSingleMessageKeepLast 100):
