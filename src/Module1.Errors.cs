@@ -12,7 +12,7 @@ internal partial class Module1
     internal static unsafe ErrorReport* lastError;
     // Error modes: bit 1 save (on at first), bit 2 exception (off at first).
     internal static int errorModes = 1;
-    internal static int globalFlag;
+    internal static int errorFlag;
     internal static readonly object errorLock = new object();
 
     // Copies a native NUL-terminated string into a managed one; a null pointer gives null.
@@ -120,13 +120,13 @@ internal partial class Module1
 
     internal static void WriteErrorFlag([MarshalAs(UnmanagedType.U1)] bool flag)
     {
-        Volatile.Write(ref globalFlag, flag ? 1 : 0);
+        Volatile.Write(ref errorFlag, flag ? 1 : 0);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsErrorFlagSet()
     {
-        return Volatile.Read(ref globalFlag) != 0;
+        return Volatile.Read(ref errorFlag) != 0;
     }
 
     // The caller's own copy of a text of the last error, made under the lock (the report may be

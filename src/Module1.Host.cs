@@ -8,25 +8,25 @@ using System.Threading;
 
 internal partial class Module1
 {
-    // The runtime's globals. ejs: started (set first by Start, cleared first by Finish of all).
-    // ejp: host part ready (host name and interfaces read); IsReady needs it. ede: the managed ID
-    // of the thread that started the runtime. eix: the host name as a C string.
-    internal static unsafe bool ejs;
-    internal static unsafe bool ejp;
-    internal static unsafe uint ede;
-    internal static unsafe sbyte* eix;
+    // The runtime's globals. runtimeStarted: set first by Start, cleared first by Finish of all.
+    // hostReady: the host name and interfaces are read; IsReady needs it. startThreadId: the
+    // managed ID of the thread that started the runtime. hostName: the host name as a C string.
+    internal static unsafe bool runtimeStarted;
+    internal static unsafe bool hostReady;
+    internal static unsafe uint startThreadId;
+    internal static unsafe sbyte* hostName;
     // The completion queue (null when not started). A WorkQueue is 12 bytes: +0 the slot of its
     // item collection, +4 the worker-thread count, +8 the slot of its worker threads.
-    internal static unsafe WorkQueue* ejr;
+    internal static unsafe WorkQueue* completionQueue;
     // The instance group (null when not started), laid out as a ContainerQueue: +4 its lock
     // (CriticalSection), +28 the vector of NetInstanceContainer pointers, slot n holding instance
     // ID n, +44 the flag byte IsDisabled reads.
-    internal static unsafe NetInstanceGroup* ejo;
+    internal static unsafe NetInstanceGroup* instanceGroup;
     // The local IPv4 interface addresses, as C strings, and their count.
     internal static unsafe sbyte** localInterfaces;
     internal static uint localInterfaceCount;
     // GetVersion's text: the version the build file gives the assembly.
-    internal static unsafe sbyte* cachedBuffer = NewNativeString(typeof(Module1).Assembly.GetName().Version.ToString(3));
+    internal static unsafe sbyte* versionText = NewNativeString(typeof(Module1).Assembly.GetName().Version.ToString(3));
 
     // Start
     internal static unsafe int Start(ulong Number_of_instances, ulong Number_of_threads)
@@ -61,7 +61,7 @@ internal partial class Module1
             ShutdownRuntime();
             return 0;
         }
-        if (!HasInstanceGroup() || !FinishInstance(ejo, id))
+        if (!HasInstanceGroup() || !FinishInstance(instanceGroup, id))
         {
             ReportNewError("Finish", "Instance ID past the instance count");
             return -1;
@@ -108,14 +108,14 @@ internal partial class Module1
     // First start step: the runtime counts as started.
     internal static void MarkRuntimeStarted()
     {
-        ejs = true;
-        ede = (uint)Thread.CurrentThread.ManagedThreadId;
+        runtimeStarted = true;
+        startThreadId = (uint)Thread.CurrentThread.ManagedThreadId;
     }
 
     // Second start step: the host name and the local IPv4 interfaces (loopback included).
     internal static unsafe void InitializeHostInfo()
     {
-        eix = NewNativeString(Dns.GetHostName());
+        hostName = NewNativeString(Dns.GetHostName());
         System.Collections.Generic.List<string> addresses = new System.Collections.Generic.List<string>();
         foreach (NetworkInterface adapter in NetworkInterface.GetAllNetworkInterfaces())
         {
@@ -133,7 +133,7 @@ internal partial class Module1
             localInterfaces[index] = NewNativeString(addresses[index]);
         }
         localInterfaceCount = (uint)addresses.Count;
-        ejp = true;
+        hostReady = true;
     }
 
     // Third start step: the completion queue and its worker threads.
@@ -148,7 +148,7 @@ internal partial class Module1
             workers[index] = new Thread(RunQueueWorker) { IsBackground = true };
             workers[index].Start(items);
         }
-        ejr = queue;
+        completionQueue = queue;
     }
 
     // A worker takes (object, key) pairs until the queue is closed and emptied.
@@ -195,7 +195,7 @@ internal partial class Module1
             *(uint*)container = id;
             AddContainer((NativeStandard.InstanceContainerVector*)((nint)group + 28), &container);
         }
-        ejo = group;
+        instanceGroup = group;
     }
 
     internal static unsafe uint GetGroupInstanceCount(NetInstanceGroup* group)
@@ -225,14 +225,14 @@ internal partial class Module1
     // First shutdown step: the runtime no longer counts as started.
     internal static void MarkRuntimeStopped()
     {
-        ejs = false;
+        runtimeStarted = false;
     }
 
     // Third shutdown step: the completion queue closes; its workers finish the waiting items
     // and end.
     internal static unsafe void StopCompletionQueue()
     {
-        WorkQueue* queue = ejr;
+        WorkQueue* queue = completionQueue;
         if (queue == null)
         {
             return;
@@ -242,7 +242,7 @@ internal partial class Module1
         {
             worker.Join();
         }
-        ejr = null;
+        completionQueue = null;
         ((IDisposable)GetSlotObject((int*)queue, null)).Dispose();
         FreeSlotObject((int*)queue);
         FreeSlotObject((int*)((nint)queue + 8));
@@ -259,9 +259,9 @@ internal partial class Module1
         localInterfaceCount = 0u;
         FreeMemory(localInterfaces);
         localInterfaces = null;
-        FreeMemory(eix);
-        eix = null;
-        ejp = false;
-        ede = 0u;
+        FreeMemory(hostName);
+        hostName = null;
+        hostReady = false;
+        startThreadId = 0u;
     }
 }

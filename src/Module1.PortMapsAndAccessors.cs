@@ -900,7 +900,7 @@ internal partial class Module1
 
     internal static unsafe sbyte* GetVersion()
     {
-        sbyte* buffer = cachedBuffer;
+        sbyte* buffer = versionText;
         return buffer;
     }
 

@@ -237,7 +237,7 @@ internal partial class Module1
 
     internal static uint GetStartThreadId()
     {
-        uint id = ede;
+        uint id = startThreadId;
         return id;
     }
 
@@ -588,7 +588,7 @@ internal partial class Module1
         // Returns 0 when no queue exists, instead of reading from it.
         if (HasQueue() == expected)
         {
-            depth = GetWorkQueueThreadCount(ejr);
+            depth = GetWorkQueueThreadCount(completionQueue);
         }
         else
         {
@@ -612,7 +612,7 @@ internal partial class Module1
 
     internal static unsafe sbyte* GetHostNameString()
     {
-        sbyte* handle = eix;
+        sbyte* handle = hostName;
         return handle;
     }
 
@@ -620,7 +620,7 @@ internal partial class Module1
     internal static unsafe bool HasQueue()
     {
         int flag;
-        if (ejr != null)
+        if (completionQueue != null)
         {
             flag = 1;
         }
@@ -634,32 +634,32 @@ internal partial class Module1
 
     internal static unsafe void PostQueueItem(void* @object, CompletionKey* key)
     {
-        PostWorkQueueItem(ejr, @object, key);
+        PostWorkQueueItem(completionQueue, @object, key);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsStarted()
     {
-        bool started = ejs;
+        bool started = runtimeStarted;
         return started;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsHostReady()
     {
-        bool stopping = ejp;
+        bool stopping = hostReady;
         return stopping;
     }
 
     internal static unsafe void ReleaseInstanceGroup()
     {
-        NetInstanceGroup* group = ejo;
+        NetInstanceGroup* group = instanceGroup;
         if (group != null)
         {
             FreeInstanceGroup(group, 1u);
         }
         // Set to null even when no group existed, so later HasInstanceGroup checks return false.
-        ejo = null;
+        instanceGroup = null;
     }
 
     internal static unsafe void* FreeInstanceGroup(NetInstanceGroup* group, uint flags)
@@ -682,7 +682,7 @@ internal partial class Module1
     internal static unsafe bool HasInstanceGroup()
     {
         int flag;
-        if (ejo != null)
+        if (instanceGroup != null)
         {
             flag = 1;
         }
@@ -740,7 +740,7 @@ internal partial class Module1
         }
         else
         {
-            count = GetGroupInstanceCount(ejo);
+            count = GetGroupInstanceCount(instanceGroup);
         }
         return count;
     }

@@ -46,12 +46,12 @@ internal partial class Module1
 
     internal static unsafe NetInstanceContainer* SlotOf(ulong id, string command)
     {
-        if (!HasInstanceGroup() || id >= GetContainerCount((NativeStandard.InstanceContainerVector*)((nint)ejo + 28)))
+        if (!HasInstanceGroup() || id >= GetContainerCount((NativeStandard.InstanceContainerVector*)((nint)instanceGroup + 28)))
         {
             ReportNewError(command, "Instance ID past the instance count");
             return null;
         }
-        return *GetContainerAt((NativeStandard.InstanceContainerVector*)((nint)ejo + 28), (uint)id);
+        return *GetContainerAt((NativeStandard.InstanceContainerVector*)((nint)instanceGroup + 28), (uint)id);
     }
 
     // The instance of slot id when its state is the one wanted (0: server or client).
@@ -100,7 +100,7 @@ internal partial class Module1
 
     internal static unsafe void PublishInstance(ulong id, NetInstance* instance)
     {
-        NetInstanceContainer* slot = *GetContainerAt((NativeStandard.InstanceContainerVector*)((nint)ejo + 28), (uint)id);
+        NetInstanceContainer* slot = *GetContainerAt((NativeStandard.InstanceContainerVector*)((nint)instanceGroup + 28), (uint)id);
         *(NetInstance**)((nint)slot + 8) = instance;
         *(byte*)((nint)slot + 4) = (byte)*(int*)instance;
     }
