@@ -246,7 +246,7 @@ internal partial class Module1
         ((IDisposable)GetSlotObject((int*)queue, null)).Dispose();
         FreeSlotObject((int*)queue);
         FreeSlotObject((int*)((nint)queue + 8));
-        delete((void*)queue);
+        delete(queue);
     }
 
     // Last shutdown step: the host name and the interfaces go.

@@ -130,7 +130,7 @@ internal partial class Module1
 
     internal static unsafe void TidyDx(DxVector* a)
     {
-        if ((int)(*((int*)a)) != 0)
+        if (*((int*)a) != 0)
         {
             OrphanAllIterators((_Container_base0*)a);
             DestroyDxRange(a, *((DxElement***)a), *((DxElement***)((byte*)a + 4)));
@@ -460,7 +460,7 @@ internal partial class Module1
     internal static unsafe UintIterator* InitUintIterator(UintIterator* a, uint* _Parg, _Container_base0* _Pvector)
     {
         *((uint**)a) = _Parg;
-        AdoptContainer((_Iterator_base0*)a, (void*)_Pvector);
+        AdoptContainer((_Iterator_base0*)a, _Pvector);
         return a;
     }
 
@@ -478,7 +478,7 @@ internal partial class Module1
         bool result;
         // Only the stored position pointers are compared. The container check before this line
         // does nothing.
-        if ((int)(*((int*)a)) == (int)(*((int*)_Right)))
+        if (*((int*)a) == *((int*)_Right))
         {
             result = true;
         }
@@ -505,7 +505,7 @@ internal partial class Module1
     internal static unsafe MessageItemCursor* InitMessageItemCursor(MessageItemCursor* a, ThreadMessageItem** _Parg, _Container_base0* _Pvector)
     {
         *((ThreadMessageItem***)a) = _Parg;
-        AdoptContainer((_Iterator_base0*)a, (void*)_Pvector);
+        AdoptContainer((_Iterator_base0*)a, _Pvector);
         return a;
     }
 
@@ -548,7 +548,7 @@ internal partial class Module1
     internal static unsafe DxIterator* InitDxIterator(DxIterator* a, DxElement** _Parg, _Container_base0* _Pvector)
     {
         *((DxElement***)a) = _Parg;
-        AdoptContainer((_Iterator_base0*)a, (void*)_Pvector);
+        AdoptContainer((_Iterator_base0*)a, _Pvector);
         return a;
     }
 
@@ -589,7 +589,7 @@ internal partial class Module1
     internal static unsafe KeepLastIterator* InitKeepLastIterator(KeepLastIterator* a, ThreadSingleMessageKeepLast** _Parg, _Container_base0* _Pvector)
     {
         *((ThreadSingleMessageKeepLast***)a) = _Parg;
-        AdoptContainer((_Iterator_base0*)a, (void*)_Pvector);
+        AdoptContainer((_Iterator_base0*)a, _Pvector);
         return a;
     }
 
@@ -711,7 +711,7 @@ internal partial class Module1
         bool result;
         // Equality depends only on the position pointer, not on which container the cursor belongs
         // to.
-        if ((int)(*((int*)a)) == (int)(*((int*)_Right)))
+        if (*((int*)a) == *((int*)_Right))
         {
             result = true;
         }
@@ -734,7 +734,7 @@ internal partial class Module1
     {
         CheckDxIteratorCompat(a, _Right);
         bool result;
-        if ((int)(*((int*)a)) == (int)(*((int*)_Right)))
+        if (*((int*)a) == *((int*)_Right))
         {
             result = true;
         }
@@ -780,7 +780,7 @@ internal partial class Module1
     {
         CheckKeepLastIteratorCompat(a, _Right);
         bool result;
-        if ((int)(*((int*)a)) == (int)(*((int*)_Right)))
+        if (*((int*)a) == *((int*)_Right))
         {
             result = true;
         }

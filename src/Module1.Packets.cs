@@ -117,7 +117,7 @@ internal partial class Module1
             ReportNewError(command, "Writing past the memory size");
             return -1;
         }
-        memmove((void*)(*(byte**)packet + cursor), bytes, count);
+        memmove(*(byte**)packet + cursor, bytes, count);
         cursor += count;
         *(uint*)((nint)packet + 12) = cursor;
         if (cursor > *(uint*)((nint)packet + 8))
@@ -136,7 +136,7 @@ internal partial class Module1
             ReportNewError(command, "Reading past the used size");
             return false;
         }
-        memmove(bytes, (void*)(*(byte**)packet + cursor), count);
+        memmove(bytes, *(byte**)packet + cursor, count);
         *(uint*)((nint)packet + 12) = cursor + count;
         return true;
     }

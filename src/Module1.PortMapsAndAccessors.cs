@@ -31,7 +31,7 @@ internal partial class Module1
     internal static unsafe uint* CopyUIntRange(uint* _First, uint* _Last, uint* _Dest, NativeStandard.UintAllocator* allocator, uint* nullIterator, NativeStandard._Scalar_ptr_iterator_tag tag)
     {
         uint count = (uint)(int)((nint)_Last - (nint)_First >> 2);
-        uint* result = (uint*)((nint)memmove((void*)_Dest, (void*)_First, count * 4u) + (int)(count * 4u));
+        uint* result = (uint*)((nint)memmove(_Dest, _First, count * 4u) + (int)(count * 4u));
         return result;
     }
 
@@ -72,21 +72,21 @@ internal partial class Module1
     internal static unsafe ThreadMessageItem** CopyItemPointerRange(ThreadMessageItem** _First, ThreadMessageItem** _Last, ThreadMessageItem** _Dest, NativeStandard.ItemPointerAllocator* allocator, ThreadMessageItem** nullIterator, NativeStandard._Scalar_ptr_iterator_tag tag)
     {
         uint count = (uint)(int)((nint)_Last - (nint)_First >> 2);
-        ThreadMessageItem** result = (ThreadMessageItem**)((nint)memmove((void*)_Dest, (void*)_First, count * 4u) + (int)(count * 4u));
+        ThreadMessageItem** result = (ThreadMessageItem**)((nint)memmove(_Dest, _First, count * 4u) + (int)(count * 4u));
         return result;
     }
 
     internal static unsafe DxElement** CopyItemHandleRange(DxElement** _First, DxElement** _Last, DxElement** _Dest, NativeStandard.DxAllocator* allocator, DxElement** nullIterator, NativeStandard._Scalar_ptr_iterator_tag tag)
     {
         uint count = (uint)(int)((nint)_Last - (nint)_First >> 2);
-        DxElement** result = (DxElement**)((nint)memmove((void*)_Dest, (void*)_First, count * 4u) + (int)(count * 4u));
+        DxElement** result = (DxElement**)((nint)memmove(_Dest, _First, count * 4u) + (int)(count * 4u));
         return result;
     }
 
     internal static unsafe ThreadSingleMessageKeepLast** CopyMessagePointerRange(ThreadSingleMessageKeepLast** _First, ThreadSingleMessageKeepLast** _Last, ThreadSingleMessageKeepLast** _Dest, NativeStandard.KeepLastAllocator* allocator, ThreadSingleMessageKeepLast** nullIterator, NativeStandard._Scalar_ptr_iterator_tag tag)
     {
         uint count = (uint)(int)((nint)_Last - (nint)_First >> 2);
-        ThreadSingleMessageKeepLast** result = (ThreadSingleMessageKeepLast**)((nint)memmove((void*)_Dest, (void*)_First, count * 4u) + (int)(count * 4u));
+        ThreadSingleMessageKeepLast** result = (ThreadSingleMessageKeepLast**)((nint)memmove(_Dest, _First, count * 4u) + (int)(count * 4u));
         return result;
     }
 
@@ -421,13 +421,13 @@ internal partial class Module1
 
     internal static unsafe void DeallocateBuffer(NativeStandard.VectorAllocator2* allocator, UpnpNatPortMapAction** _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe NativeStandard.IteratorBase* InitIteratorBase(NativeStandard.IteratorBase* iterator, UpnpNatPortMapAction** _Parg, NativeStandard._Container_base0* _Pvector)
     {
         *(UpnpNatPortMapAction***)iterator = _Parg;
-        AdoptContainer((NativeStandard._Iterator_base0*)iterator, (void*)_Pvector);
+        AdoptContainer((NativeStandard._Iterator_base0*)iterator, _Pvector);
         return iterator;
     }
 
@@ -543,7 +543,7 @@ internal partial class Module1
     internal static unsafe UpnpNatPortMapAction** CopyRangeToTagged(UpnpNatPortMapAction** _First, UpnpNatPortMapAction** _Last, UpnpNatPortMapAction** _Dest, NativeStandard._Scalar_ptr_iterator_tag tag)
     {
         int count = (int)((nint)_Last - (nint)_First >> 2);
-        memmove((void*)_Dest, (void*)_First, (uint)(count * 4));
+        memmove(_Dest, _First, (uint)(count * 4));
         UpnpNatPortMapAction** result = (UpnpNatPortMapAction**)((nint)_Dest + count * 4);
         return result;
     }
@@ -569,7 +569,7 @@ internal partial class Module1
     internal static unsafe UpnpNatPortMapAction** CopyPointerRange(UpnpNatPortMapAction** _First, UpnpNatPortMapAction** _Last, UpnpNatPortMapAction** _Dest, NativeStandard.VectorAllocator2* allocator, UpnpNatPortMapAction** nullIterator, NativeStandard._Scalar_ptr_iterator_tag tag)
     {
         uint count = (uint)(int)((nint)_Last - (nint)_First >> 2);
-        UpnpNatPortMapAction** result = (UpnpNatPortMapAction**)((nint)memmove((void*)_Dest, (void*)_First, count * 4u) + (int)(count * 4u));
+        UpnpNatPortMapAction** result = (UpnpNatPortMapAction**)((nint)memmove(_Dest, _First, count * 4u) + (int)(count * 4u));
         return result;
     }
 
@@ -936,7 +936,7 @@ internal partial class Module1
     {
         if (storedBuffer != null)
         {
-            FreeMemory((void*)storedBuffer);
+            FreeMemory(storedBuffer);
         }
         storedBuffer = CreateStoredBuffer(packet, length, nullTerminated);
         sbyte* buffer = storedBuffer;
@@ -960,9 +960,9 @@ internal partial class Module1
         DestroyEncryptKeyMembers(key);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)key);
+            delete(key);
         }
-        void* result = (void*)key;
+        void* result = key;
         return result;
     }
 
@@ -978,7 +978,7 @@ internal partial class Module1
 
     internal static unsafe void FreeStringBuffer(sbyte* freeMe)
     {
-        FreeMemory((void*)freeMe);
+        FreeMemory(freeMe);
     }
 
     /// <summary>

@@ -137,7 +137,7 @@ internal partial class Module1
     internal static unsafe NativeStandard.ThreadConstIterator* BindIterator(NativeStandard.ThreadConstIterator* iterator, ThreadSingle** position, NativeStandard._Container_base0* container)
     {
         *(int*)iterator = (int)position;
-        AdoptContainer((NativeStandard._Iterator_base0*)iterator, (void*)container);
+        AdoptContainer((NativeStandard._Iterator_base0*)iterator, container);
         return iterator;
     }
 
@@ -167,7 +167,7 @@ internal partial class Module1
         // Both the element count and the byte count assume 4-byte pointers. memmove is used so
         // that source and destination may overlap.
         int count = (int)((nint)_Last - (nint)_First >> 2);
-        memmove((void*)_Dest, (void*)_First, (uint)(count * 4));
+        memmove(_Dest, _First, (uint)(count * 4));
         ThreadSingle** end = (ThreadSingle**)((nint)_Dest + count * 4);
         return end;
     }
@@ -243,12 +243,12 @@ internal partial class Module1
 
     internal static unsafe void ReleaseWorker(ThreadSingle* @object)
     {
-        DeleteThreadObject((void*)@object);
+        DeleteThreadObject(@object);
     }
 
     internal static unsafe ThreadSingle* AllocateWorker()
     {
-        ThreadSingle* worker = (ThreadSingle*)NewThreadObject();
+        ThreadSingle* worker = NewThreadObject();
         return worker;
     }
 
@@ -273,9 +273,9 @@ internal partial class Module1
         // step runs.
         if ((flags & 1u) != 0u)
         {
-            delete((void*)report);
+            delete(report);
         }
-        void* result = (void*)report;
+        void* result = report;
         return result;
     }
 
@@ -539,7 +539,7 @@ internal partial class Module1
             {
                 // When the second allocation fails, the first is freed so that neither block
                 // leaks.
-                free((void*)info);
+                free(info);
                 result = null;
             }
             else
@@ -576,7 +576,7 @@ internal partial class Module1
             // The next pointer is read before this node is freed, because it cannot be read from
             // the node afterwards.
             ptHead = (addrinfo*)(*(int*)((nint)current + 28));
-            free((void*)current);
+            free(current);
             current = ptHead;
         }
     }
@@ -667,9 +667,9 @@ internal partial class Module1
         DestroyInstanceGroup(group);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)group);
+            delete(group);
         }
-        void* result = (void*)group;
+        void* result = group;
         return result;
     }
 
@@ -1116,9 +1116,9 @@ internal partial class Module1
         ReleaseAddressLock(address);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)address);
+            delete(address);
         }
-        void* result = (void*)address;
+        void* result = address;
         return result;
     }
 
@@ -1127,9 +1127,9 @@ internal partial class Module1
         DeactivateSlot(container);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)container);
+            delete(container);
         }
-        void* result = (void*)container;
+        void* result = container;
         return result;
     }
 
@@ -1180,7 +1180,7 @@ internal partial class Module1
     internal static unsafe void FreeAddressBuffer(NativeStandard.AddressAllocator* allocator, NetAddress** _Ptr, uint count)
     {
         // The count is ignored, because the whole block is released with delete.
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe uint GetContainerCapacity(NativeStandard.InstanceContainerVector* vector)
@@ -1225,7 +1225,7 @@ internal partial class Module1
 
     internal static unsafe void FreeContainerBuffer(NativeStandard.InstanceContainerAllocator* allocator, NetInstanceContainer** _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe NativeStandard.AddressIterator* BindAddressIterator(NativeStandard.AddressIterator* iterator, NetAddress** position, NativeStandard._Container_base0* container)
@@ -1244,7 +1244,7 @@ internal partial class Module1
     internal static unsafe NativeStandard.AddressConstIterator* BindAddressCursor(NativeStandard.AddressConstIterator* iterator, NetAddress** position, NativeStandard._Container_base0* container)
     {
         *(int*)iterator = (int)position;
-        AdoptContainer((NativeStandard._Iterator_base0*)iterator, (void*)container);
+        AdoptContainer((NativeStandard._Iterator_base0*)iterator, container);
         return iterator;
     }
 
@@ -1286,7 +1286,7 @@ internal partial class Module1
     internal static unsafe NativeStandard.InstanceContainerConstIterator* BindContainerCursor(NativeStandard.InstanceContainerConstIterator* iterator, NetInstanceContainer** position, NativeStandard._Container_base0* container)
     {
         *(int*)iterator = (int)position;
-        AdoptContainer((NativeStandard._Iterator_base0*)iterator, (void*)container);
+        AdoptContainer((NativeStandard._Iterator_base0*)iterator, container);
         return iterator;
     }
 

@@ -77,11 +77,11 @@ internal partial class Module1
         // as ADDRESS_RECEIVED or DISCONNECTING, leaves that byte as it was.
         if (state == NetUtility.ConnectionStatus.CONNECTED)
         {
-            *((sbyte*)self + unchecked(104)) = unchecked((sbyte)(1));
+            *((sbyte*)self + unchecked(104)) = 1;
         }
         else if (state == NetUtility.ConnectionStatus.NOT_CONNECTED)
         {
-            *((sbyte*)self + unchecked(104)) = unchecked((sbyte)(0));
+            *((sbyte*)self + unchecked(104)) = 0;
         }
 
         // The locked status value is always written, whatever the byte at offset 104 did.
@@ -158,7 +158,7 @@ internal partial class Module1
     {
         // Size is the gap between end (word 1) and begin (word 0) divided by 4 bytes per pointer;
         // begin 0x1000 and end 0x1010 give 4 items.
-        var result = unchecked((uint)(((int)(*((int*)self + unchecked(1)) - *((int*)self + unchecked(0))) >> 2)));
+        var result = unchecked((uint)((*((int*)self + unchecked(1)) - *((int*)self + unchecked(0)) >> 2)));
         return result;
     }
 
@@ -178,12 +178,12 @@ internal partial class Module1
             OrphanAllIterators((NativeStandard._Container_base0*)self);
             DeallocateRange(self, (int*)*((int*)self + unchecked(0)), (int*)*((int*)self + unchecked(1)));
             // The block's length in items is capacity (word 2) minus begin over 4.
-            DeallocateBlock((NativeStandard.PointerAllocator*)((nint)self + unchecked(12)), (int*)*((int*)self + unchecked(0)), unchecked((uint)(((int)(*((int*)self + unchecked(2)) - *((int*)self + unchecked(0))) >> 2))));
+            DeallocateBlock((NativeStandard.PointerAllocator*)((nint)self + unchecked(12)), (int*)*((int*)self + unchecked(0)), unchecked((uint)((*((int*)self + unchecked(2)) - *((int*)self + unchecked(0)) >> 2))));
         }
 
-        *((int*)self + unchecked(0)) = unchecked((int)(0));
-        *((int*)self + unchecked(1)) = unchecked((int)(0));
-        *((int*)self + unchecked(2)) = unchecked((int)(0));
+        *((int*)self + unchecked(0)) = 0;
+        *((int*)self + unchecked(1)) = 0;
+        *((int*)self + unchecked(2)) = 0;
     }
 
     internal static unsafe void ReleaseEmptyAllocator(NativeStandard.PointerVectorBase* self)
@@ -197,7 +197,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateBlock(NativeStandard.PointerAllocator* self, int* _Ptr, uint count)
     {
-        delete(((void*)_Ptr));
+        delete(_Ptr);
     }
 
     internal static unsafe void DestroyPointerRange(int* _First, int* _Last, NativeStandard.PointerAllocator* _Al)
@@ -306,7 +306,7 @@ internal partial class Module1
 
     internal static unsafe void MarkServerShutdown(NetInstanceServer* self)
     {
-        *((sbyte*)self + unchecked(164)) = unchecked((sbyte)(1));
+        *((sbyte*)self + unchecked(164)) = 1;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -340,7 +340,7 @@ internal partial class Module1
         LockSection((CriticalSection*)((nint)self + unchecked(4)));
         LockSection((CriticalSection*)((nint)loadMe + unchecked(4)));
         AssignClientVector((NativeStandard.ClientVector*)((nint)self + unchecked(28)), (NativeStandard.ClientVector*)((nint)loadMe + unchecked(28)));
-        *((sbyte*)self + unchecked(44)) = unchecked((sbyte)((int)(1)));
+        *((sbyte*)self + unchecked(44)) = 1;
         UnlockSection((CriticalSection*)((nint)loadMe + unchecked(4)));
         UnlockSection((CriticalSection*)((nint)self + unchecked(4)));
     }
@@ -360,7 +360,7 @@ internal partial class Module1
 
     internal static unsafe uint GetEntryCount(ServerClientEntry* self)
     {
-        uint result = unchecked((uint)(0));
+        uint result = 0;
         LockSection((CriticalSection*)((nint)self + unchecked(4)));
         result = GetClientVectorSize((NativeStandard.ClientVector*)((nint)self + unchecked(28)));
         UnlockSection((CriticalSection*)((nint)self + unchecked(4)));
@@ -376,7 +376,7 @@ internal partial class Module1
         // the loop does nothing.
         for (uint index = oldSize; index < newSize; index++)
         {
-            *((int*)GetClientVectorSlot((NativeStandard.ClientVector*)((nint)self + unchecked(28)), index)) = unchecked((int)(0));
+            *((int*)GetClientVectorSlot((NativeStandard.ClientVector*)((nint)self + unchecked(28)), index)) = 0;
         }
 
         UnlockSection((CriticalSection*)((nint)self + unchecked(4)));
@@ -398,7 +398,7 @@ internal partial class Module1
 
     internal static unsafe uint GetEventCount(EventQueueEntry* self)
     {
-        uint result = unchecked((uint)(0));
+        uint result = 0;
         LockSection((CriticalSection*)((nint)self + unchecked(4)));
         result = GetEventQueueSize((NativeStandard.EventQueue*)((nint)self + unchecked(28)));
         UnlockSection((CriticalSection*)((nint)self + unchecked(4)));
@@ -418,7 +418,7 @@ internal partial class Module1
 
     internal static unsafe uint GetHandleCount(HandleEntry* self)
     {
-        uint result = unchecked((uint)(0));
+        uint result = 0;
         LockSection((CriticalSection*)((nint)self + unchecked(4)));
         result = GetHandleVectorSize((NativeStandard.HandleVector*)((nint)self + unchecked(28)));
         UnlockSection((CriticalSection*)((nint)self + unchecked(4)));
@@ -492,7 +492,7 @@ internal partial class Module1
 
     internal static unsafe void ClearEntryFlag(ServerClientEntry* self)
     {
-        *((sbyte*)self + unchecked(44)) = unchecked((sbyte)((int)(0)));
+        *((sbyte*)self + unchecked(44)) = 0;
     }
 
     internal static unsafe NativeStandard.ClientVector* AssignClientVector(NativeStandard.ClientVector* self, NativeStandard.ClientVector* _Right)
@@ -532,7 +532,7 @@ internal partial class Module1
                 if (*((int*)self + unchecked(0)) != 0)
                 {
                     DestroyClientVectorRange(self, (NetServerClient**)*((int*)self + unchecked(0)), (NetServerClient**)*((int*)self + unchecked(1)));
-                    DeallocateClientBlock((NativeStandard.ClientAllocator*)((nint)self + unchecked(12)), (NetServerClient**)*((int*)self + unchecked(0)), unchecked((uint)(((int)(*((int*)self + unchecked(2)) - *((int*)self + unchecked(0))) >> 2))));
+                    DeallocateClientBlock((NativeStandard.ClientAllocator*)((nint)self + unchecked(12)), (NetServerClient**)*((int*)self + unchecked(0)), unchecked((uint)((*((int*)self + unchecked(2)) - *((int*)self + unchecked(0)) >> 2))));
                 }
 
                 if (ReserveClientVector(self, GetClientVectorSize(_Right)))
@@ -548,7 +548,7 @@ internal partial class Module1
 
     internal static unsafe uint GetClientVectorSize(NativeStandard.ClientVector* self)
     {
-        var result = unchecked((uint)(((int)(*((int*)self + unchecked(1)) - *((int*)self + unchecked(0))) >> 2)));
+        var result = unchecked((uint)((*((int*)self + unchecked(1)) - *((int*)self + unchecked(0)) >> 2)));
         return result;
     }
 
@@ -667,9 +667,9 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ReserveVector(NativeStandard.PointerVector* self, uint _Capacity)
     {
-        *((int*)self + unchecked(0)) = unchecked((int)(0));
-        *((int*)self + unchecked(1)) = unchecked((int)(0));
-        *((int*)self + unchecked(2)) = unchecked((int)(0));
+        *((int*)self + unchecked(0)) = 0;
+        *((int*)self + unchecked(1)) = 0;
+        *((int*)self + unchecked(2)) = 0;
         bool result;
         if (_Capacity == 0)
         {
@@ -718,9 +718,9 @@ internal partial class Module1
     internal static unsafe NativeStandard.PointerVectorBase* InitAllocatorVector(NativeStandard.PointerVectorBase* self, NativeStandard.PointerAllocator* _Al)
     {
         AssignAllocator((NativeStandard.PointerAllocator*)((nint)self + unchecked(12)), _Al);
-        *((int*)self + unchecked(0)) = unchecked((int)(0));
-        *((int*)self + unchecked(1)) = unchecked((int)(0));
-        *((int*)self + unchecked(2)) = unchecked((int)(0));
+        *((int*)self + unchecked(0)) = 0;
+        *((int*)self + unchecked(1)) = 0;
+        *((int*)self + unchecked(2)) = 0;
         return self;
     }
 
@@ -737,12 +737,12 @@ internal partial class Module1
 
     internal static unsafe void ClearHandleFlag(HandleEntry* self)
     {
-        *((sbyte*)self + unchecked(44)) = unchecked((sbyte)((int)(0)));
+        *((sbyte*)self + unchecked(44)) = 0;
     }
 
     internal static unsafe uint GetHandleVectorSize(NativeStandard.HandleVector* self)
     {
-        var result = unchecked((uint)(((int)(*((int*)self + unchecked(1)) - *((int*)self + unchecked(0))) >> 2)));
+        var result = unchecked((uint)((*((int*)self + unchecked(1)) - *((int*)self + unchecked(0)) >> 2)));
         return result;
     }
 
@@ -814,7 +814,7 @@ internal partial class Module1
 
     internal static unsafe uint GetClientVectorCapacity(NativeStandard.ClientVector* self)
     {
-        var result = unchecked((uint)(((int)(*((int*)self + unchecked(2)) - *((int*)self + unchecked(0))) >> 2)));
+        var result = unchecked((uint)((*((int*)self + unchecked(2)) - *((int*)self + unchecked(0)) >> 2)));
         return result;
     }
 
@@ -849,9 +849,9 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ReserveClientVector(NativeStandard.ClientVector* self, uint _Capacity)
     {
-        *((int*)self + unchecked(0)) = unchecked((int)(0));
-        *((int*)self + unchecked(1)) = unchecked((int)(0));
-        *((int*)self + unchecked(2)) = unchecked((int)(0));
+        *((int*)self + unchecked(0)) = 0;
+        *((int*)self + unchecked(1)) = 0;
+        *((int*)self + unchecked(2)) = 0;
         bool result;
         if (_Capacity == 0)
         {
@@ -922,12 +922,12 @@ internal partial class Module1
         {
             OrphanAllIterators((NativeStandard._Container_base0*)self);
             DestroyClientVectorRange(self, (NetServerClient**)*((int*)self + unchecked(0)), (NetServerClient**)*((int*)self + unchecked(1)));
-            DeallocateClientBlock((NativeStandard.ClientAllocator*)((nint)self + unchecked(12)), (NetServerClient**)*((int*)self + unchecked(0)), unchecked((uint)(((int)(*((int*)self + unchecked(2)) - *((int*)self + unchecked(0))) >> 2))));
+            DeallocateClientBlock((NativeStandard.ClientAllocator*)((nint)self + unchecked(12)), (NetServerClient**)*((int*)self + unchecked(0)), unchecked((uint)((*((int*)self + unchecked(2)) - *((int*)self + unchecked(0)) >> 2))));
         }
 
-        *((int*)self + unchecked(0)) = unchecked((int)(0));
-        *((int*)self + unchecked(1)) = unchecked((int)(0));
-        *((int*)self + unchecked(2)) = unchecked((int)(0));
+        *((int*)self + unchecked(0)) = 0;
+        *((int*)self + unchecked(1)) = 0;
+        *((int*)self + unchecked(2)) = 0;
     }
 
     internal static unsafe void NoOpClients(NativeStandard.ClientVector* self, NetServerClient** first, NetServerClient** last)
@@ -937,9 +937,9 @@ internal partial class Module1
     internal static unsafe NativeStandard.ClientVectorBase* InitClientAllocatorVector(NativeStandard.ClientVectorBase* self, NativeStandard.ClientAllocator* _Al)
     {
         AssignClientAllocator((NativeStandard.ClientAllocator*)((nint)self + unchecked(12)), _Al);
-        *((int*)self + unchecked(0)) = unchecked((int)(0));
-        *((int*)self + unchecked(1)) = unchecked((int)(0));
-        *((int*)self + unchecked(2)) = unchecked((int)(0));
+        *((int*)self + unchecked(0)) = 0;
+        *((int*)self + unchecked(1)) = 0;
+        *((int*)self + unchecked(2)) = 0;
         return self;
     }
 
@@ -960,7 +960,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateClientBlock(NativeStandard.ClientAllocator* self, NetServerClient** _Ptr, uint count)
     {
-        delete(((void*)_Ptr));
+        delete(_Ptr);
     }
 
     internal static unsafe uint GetEventNodeCount(NativeStandard.EventNodeBase* self)
@@ -971,7 +971,7 @@ internal partial class Module1
 
     internal static unsafe uint GetVectorCapacity(NativeStandard.PointerVector* self)
     {
-        var result = unchecked((uint)(((int)(*((int*)self + unchecked(2)) - *((int*)self + unchecked(0))) >> 2)));
+        var result = unchecked((uint)((*((int*)self + unchecked(2)) - *((int*)self + unchecked(0)) >> 2)));
         return result;
     }
 
@@ -1009,7 +1009,7 @@ internal partial class Module1
 
     internal static unsafe int* AllocateBlock(NativeStandard.PointerAllocator* self, uint _Count)
     {
-        int* result = AllocateIntArray(_Count, unchecked((int)(0)));
+        int* result = AllocateIntArray(_Count, 0);
         return result;
     }
 
@@ -1090,12 +1090,12 @@ internal partial class Module1
         {
             OrphanAllIterators((NativeStandard._Container_base0*)self);
             DeallocateHandleRange(self, (NetInstanceClient**)*((int*)self + unchecked(0)), (NetInstanceClient**)*((int*)self + unchecked(1)));
-            DeallocateHandleBlock((NativeStandard.HandleAllocator*)((nint)self + unchecked(12)), (NetInstanceClient**)*((int*)self + unchecked(0)), unchecked((uint)(((int)(*((int*)self + unchecked(2)) - *((int*)self + unchecked(0))) >> 2))));
+            DeallocateHandleBlock((NativeStandard.HandleAllocator*)((nint)self + unchecked(12)), (NetInstanceClient**)*((int*)self + unchecked(0)), unchecked((uint)((*((int*)self + unchecked(2)) - *((int*)self + unchecked(0)) >> 2))));
         }
 
-        *((int*)self + unchecked(0)) = unchecked((int)(0));
-        *((int*)self + unchecked(1)) = unchecked((int)(0));
-        *((int*)self + unchecked(2)) = unchecked((int)(0));
+        *((int*)self + unchecked(0)) = 0;
+        *((int*)self + unchecked(1)) = 0;
+        *((int*)self + unchecked(2)) = 0;
     }
 
     internal static unsafe void NoOpClientHandles(NativeStandard.HandleVector* self, NetInstanceClient** first, NetInstanceClient** last)
@@ -1105,9 +1105,9 @@ internal partial class Module1
     internal static unsafe NativeStandard.HandleVectorBase* InitHandleAllocatorVector(NativeStandard.HandleVectorBase* self, NativeStandard.HandleAllocator* _Al)
     {
         AssignHandleAllocator((NativeStandard.HandleAllocator*)((nint)self + unchecked(12)), _Al);
-        *((int*)self + unchecked(0)) = unchecked((int)(0));
-        *((int*)self + unchecked(1)) = unchecked((int)(0));
-        *((int*)self + unchecked(2)) = unchecked((int)(0));
+        *((int*)self + unchecked(0)) = 0;
+        *((int*)self + unchecked(1)) = 0;
+        *((int*)self + unchecked(2)) = 0;
         return self;
     }
 
@@ -1130,7 +1130,7 @@ internal partial class Module1
     {
         *((int*)self + unchecked(0)) = (int)_Parg;
         // The iterator keeps the raw position in word 0 and is then tied to its container.
-        AdoptContainer((NativeStandard._Iterator_base0*)self, (void*)_Pvector);
+        AdoptContainer((NativeStandard._Iterator_base0*)self, _Pvector);
         return self;
     }
 

@@ -166,7 +166,7 @@ internal unsafe partial class Module1 {
     /// <param name="address">The object upon which this event occurs</param>
     internal static void ClearAddress(NetAddress* address) {
         LockSection((CriticalSection*)address);
-        RtlSecureZeroMemory((void*)((byte*)address + 24), 16u);
+        RtlSecureZeroMemory((byte*)address + 24, 16u);
         *(short*)((byte*)address + 24) = 2;
         *(int*)((byte*)address + 28) = 0;
         UnlockSection((CriticalSection*)address);
@@ -844,7 +844,7 @@ internal unsafe partial class Module1 {
     /// <param name="_Ptr">Pointer to buffer.</param>
     /// <param name="count">Number of elements (ignored).</param>
     internal static void FreeStorage(NativeStandard.VectorAllocator* allocator, NetSend** _Ptr, uint count) {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     /// <summary>Constructs a new iterator.</summary>
@@ -854,7 +854,7 @@ internal unsafe partial class Module1 {
     /// <returns>The iterator, assigned to the container.</returns>
     internal static NativeStandard.SendIterator* SetIterator(NativeStandard.SendIterator* iterator, NetSend** _Parg, NativeStandard._Container_base0* _Pvector) {
         *(NetSend***)iterator = _Parg;
-        AdoptContainer((NativeStandard._Iterator_base0*)iterator, (void*)_Pvector);
+        AdoptContainer((NativeStandard._Iterator_base0*)iterator, _Pvector);
         return iterator;
     }
 
@@ -1007,7 +1007,7 @@ internal unsafe partial class Module1 {
         int _Count = (int)(_Last - _First);
         // The byte count assumes 4-byte element pointers. memmove allows the source and
         // destination to overlap, which shifting elements within one array needs.
-        memmove((void*)_Dest, (void*)_First, (uint)(_Count * 4));
+        memmove(_Dest, _First, (uint)(_Count * 4));
         NetSend** result = _Dest + _Count;
         return result;
     }
@@ -1050,7 +1050,7 @@ internal unsafe partial class Module1 {
         uint _Count = (uint)(_Last - _First);
         // The returned pointer is one past the last written element, so calls can be chained. An
         // empty range copies nothing and returns _Dest.
-        NetSend** result = (NetSend**)((byte*)memmove((void*)_Dest, (void*)_First, _Count * 4u) + (int)(_Count * 4u));
+        NetSend** result = (NetSend**)((byte*)memmove(_Dest, _First, _Count * 4u) + (int)(_Count * 4u));
         return result;
     }
 

@@ -238,7 +238,7 @@ internal partial class Module1
             return -1;
         }
         // What would be queued past msStoredDataCap is dropped.
-        long cap = (long)*(uint*)((nint)instance + 28) * device.ByteRate / 1000;
+        long cap = *(uint*)((nint)instance + 28) * device.ByteRate / 1000;
         long size = Math.Min(PacketUsedSize(ToPacket(Packet)), Math.Max(0L, cap - device.Queued()));
         size -= size % device.Block;
         if (size > 0)
@@ -584,7 +584,7 @@ internal partial class Module1
     {
         SoundProfile* profile = (SoundProfile*)calloc(1u, 20u);
         SetWaveFormat(profile, 44100u, 16, 2);
-        return (long)(nint)profile;
+        return (nint)profile;
     }
 
     // DeleteSoundProfile

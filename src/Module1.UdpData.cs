@@ -171,7 +171,7 @@ internal partial class Module1
         *(uint*)mode = ProfileUInt(instance, 56);
         *(uint*)((nint)mode + 4) = count;
         *(uint*)((nint)mode + 8) = operations;
-        *(int*)((nint)mode + 12) = (int)calloc(count, (uint)UdpRecordSize);
+        *(int*)((nint)mode + 12) = (int)calloc(count, UdpRecordSize);
         *(uint*)((nint)mode + 24) = *(uint*)((nint)instance + 4);
         *(uint*)((nint)mode + 32) = ProfileUInt(instance, 104);
         FillRecycledPackets((int*)((nint)mode + 28), *(uint*)((nint)mode + 32), ProfileUInt(instance, 108));
