@@ -121,7 +121,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint GetQueueCount(SyncMessageQueue* queue)
     {
-        uint count = 0u;
+        uint count;
         LockSection((CriticalSection*)((nint)queue + 4));
         count = GetSize((NativeStandard.PointerVector2*)((nint)queue + 28));
         UnlockSection((CriticalSection*)((nint)queue + 4));

@@ -23,7 +23,7 @@ internal partial class Module1
 
     internal static unsafe uint GetPendingCount(WorkQueue* queue)
     {
-        uint count = 0u;
+        uint count;
         LockSection((CriticalSection*)((nint)queue + 4));
         count = GetThreadVectorCount((NativeStandard.ThreadVector*)((nint)queue + 28));
         UnlockSection((CriticalSection*)((nint)queue + 4));
@@ -759,7 +759,7 @@ internal partial class Module1
 
     internal static unsafe uint GetAddressQueueCount(AddressQueue* queue)
     {
-        uint count = 0u;
+        uint count;
         LockSection((CriticalSection*)((nint)queue + 4));
         count = GetAddressCount((NativeStandard.AddressVector*)((nint)queue + 28));
         UnlockSection((CriticalSection*)((nint)queue + 4));
@@ -780,7 +780,7 @@ internal partial class Module1
 
     internal static unsafe uint GetInstanceCount(ContainerQueue* queue)
     {
-        uint count = 0u;
+        uint count;
         LockSection((CriticalSection*)((nint)queue + 4));
         count = GetContainerCount((NativeStandard.InstanceContainerVector*)((nint)queue + 28));
         UnlockSection((CriticalSection*)((nint)queue + 4));

@@ -360,7 +360,7 @@ internal partial class Module1
 
     internal static unsafe uint GetEntryCount(ServerClientEntry* self)
     {
-        uint result = 0;
+        uint result;
         LockSection((CriticalSection*)((nint)self + unchecked(4)));
         result = GetClientVectorSize((NativeStandard.ClientVector*)((nint)self + unchecked(28)));
         UnlockSection((CriticalSection*)((nint)self + unchecked(4)));
@@ -398,7 +398,7 @@ internal partial class Module1
 
     internal static unsafe uint GetEventCount(EventQueueEntry* self)
     {
-        uint result = 0;
+        uint result;
         LockSection((CriticalSection*)((nint)self + unchecked(4)));
         result = GetEventQueueSize((NativeStandard.EventQueue*)((nint)self + unchecked(28)));
         UnlockSection((CriticalSection*)((nint)self + unchecked(4)));
@@ -418,7 +418,7 @@ internal partial class Module1
 
     internal static unsafe uint GetHandleCount(HandleEntry* self)
     {
-        uint result = 0;
+        uint result;
         LockSection((CriticalSection*)((nint)self + unchecked(4)));
         result = GetHandleVectorSize((NativeStandard.HandleVector*)((nint)self + unchecked(28)));
         UnlockSection((CriticalSection*)((nint)self + unchecked(4)));

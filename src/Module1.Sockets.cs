@@ -542,7 +542,7 @@ internal unsafe partial class Module1 {
     /// <param name="queue">The object upon which this event occurs</param>
     /// <returns>The size of the set</returns>
     internal static uint GetQueueCount(SendQueue* queue) {
-        uint count = 0u;
+        uint count;
         LockSection((CriticalSection*)((byte*)queue + 4));
         // The count is read under the queue lock. It may be out of date as soon as the lock is
         // released.

@@ -31,22 +31,18 @@ public unsafe class NativeNetworkApi
     /// Error text is read through a native char pointer and converted to a managed string. Unlike
     /// GetString, the pointer is not released here, so the buffer stays owned by the native side.
     /// </summary>
-    public static
-     string GetErrorCommand()
+    public static string GetErrorCommand()
     {
-        String ret = null;
         // The returned pointer is not freed in this method. Adding a release here would differ
         // from how every other getter that uses ConvertStr treats its pointer.
         sbyte* read = Module1.GetErrorCommand();
-        ret = Module1.ConvertStr(read);
+        String ret = Module1.ConvertStr(read);
         return ret;
     }
-    public static
-     string GetErrorFile()
+    public static string GetErrorFile()
     {
-        String ret = null;
         sbyte* read = Module1.GetErrorFile();
-        ret = Module1.ConvertStr(read);
+        String ret = Module1.ConvertStr(read);
         return ret;
     }
     /// <summary>
@@ -482,22 +478,18 @@ public unsafe class NativeNetworkApi
         UInt64 ret = Module1.GetInstance(Packet);
         return ret;
     }
-    public static
-     string GetLocalInterface(UInt64 Number)
+    public static string GetLocalInterface(UInt64 Number)
     {
-        String ret = null;
         // The native pointer from GetLocalInterface goes through new_IdxString before it is converted. ConvertStr runs on
         // the pointer returned by new_IdxString, not on the one returned by GetLocalInterface.
         sbyte* read = Module1.new_IdxString(Module1.GetLocalInterface(Number));
-        ret = Module1.ConvertStr(read);
+        String ret = Module1.ConvertStr(read);
         return ret;
     }
-    public static
-     string GetHostName()
+    public static string GetHostName()
     {
-        String ret = null;
         sbyte* read = Module1.GetHostName();
-        ret = Module1.ConvertStr(read);
+        String ret = Module1.ConvertStr(read);
         return ret;
     }
     public static UInt64 GetUnsignedLong(long Packet)
@@ -542,20 +534,16 @@ public unsafe class NativeNetworkApi
         int ret = Module1.AddShort(Packet, Add);
         return ret;
     }
-    public static
-     string GetErrorOperation()
+    public static string GetErrorOperation()
     {
-        String ret = null;
         sbyte* read = Module1.GetErrorOperation();
-        ret = Module1.ConvertStr(read);
+        String ret = Module1.ConvertStr(read);
         return ret;
     }
-    public static
-     string GetErrorFull()
+    public static string GetErrorFull()
     {
-        String ret = null;
         sbyte* read = Module1.GetErrorFull();
-        ret = Module1.ConvertStr(read);
+        String ret = Module1.ConvertStr(read);
         return ret;
     }
     public static float GetFloat(long Packet)
@@ -567,96 +555,73 @@ public unsafe class NativeNetworkApi
     /// This is the only string getter that releases its native buffer. The string must be copied by
     /// ConvertStr first, because fs is released straight after by delete_IdxString.
     /// </summary>
-    public static
-     string GetString(long Packet, UInt64 Length, bool NullTerminated)
+    public static string GetString(long Packet, UInt64 Length, bool NullTerminated)
     {
-        sbyte* fs;
-        String ret = null;
-        fs = Module1.GetString(Packet, Length, NullTerminated);
-        ret = Module1.ConvertStr(fs);
+        sbyte* fs = Module1.GetString(Packet, Length, NullTerminated);
+        String ret = Module1.ConvertStr(fs);
         // Releasing fs before ConvertStr has run would make it read memory that has already been
         // released.
         Module1.delete_IdxString(fs);
         return ret;
     }
-    public static
-     string GetLocalIPTCP(UInt64 Instance)
+    public static string GetLocalIPTCP(UInt64 Instance)
     {
-        String ret = null;
         sbyte* read = Module1.GetLocalIPTCP(Instance);
-        ret = Module1.ConvertStr(read);
+        String ret = Module1.ConvertStr(read);
         return ret;
     }
-    public static
-     string GetLocalIPUDP(UInt64 Instance)
+    public static string GetLocalIPUDP(UInt64 Instance)
     {
-        String ret = null;
         sbyte* read = Module1.GetLocalIPUDP(Instance);
-        ret = Module1.ConvertStr(read);
+        String ret = Module1.ConvertStr(read);
         return ret;
     }
-    public static
-     string GetConnectIPTCP(UInt64 Instance)
+    public static string GetConnectIPTCP(UInt64 Instance)
     {
-        String ret = null;
         sbyte* read = Module1.GetConnectIPTCP(Instance);
-        ret = Module1.ConvertStr(read);
+        String ret = Module1.ConvertStr(read);
         return ret;
     }
-    public static
-     string GetConnectIPUDP(UInt64 Instance)
+    public static string GetConnectIPUDP(UInt64 Instance)
     {
-        String ret = null;
         sbyte* read = Module1.GetConnectIPUDP(Instance);
-        ret = Module1.ConvertStr(read);
+        String ret = Module1.ConvertStr(read);
         return ret;
     }
-    public static
-     string GetClientIPTCP(UInt64 Instance, UInt64 ClientID)
+    public static string GetClientIPTCP(UInt64 Instance, UInt64 ClientID)
     {
-        String ret = null;
         sbyte* read = Module1.GetClientIPTCP(Instance, ClientID);
-        ret = Module1.ConvertStr(read);
+        String ret = Module1.ConvertStr(read);
         return ret;
     }
-    public static
-     string GetClientIPUDP(UInt64 Instance, UInt64 ClientID)
+    public static string GetClientIPUDP(UInt64 Instance, UInt64 ClientID)
     {
-        String ret = null;
         sbyte* read = Module1.GetClientIPUDP(Instance, ClientID);
-        ret = Module1.ConvertStr(read);
+        String ret = Module1.ConvertStr(read);
         return ret;
     }
-    public static
-     string GetPortMapExternalIP(UInt64 PortMapID)
+    public static string GetPortMapExternalIP(UInt64 PortMapID)
     {
-        String ret = null;
         sbyte* read = Module1.GetPortMapExternalIP(PortMapID);
-        ret = Module1.ConvertStr(read);
+        String ret = Module1.ConvertStr(read);
         return ret;
     }
-    public static
-     string GetPortMapProtocol(UInt64 PortMapID)
+    public static string GetPortMapProtocol(UInt64 PortMapID)
     {
-        String ret = null;
         sbyte* read = Module1.GetPortMapProtocol(PortMapID);
-        ret = Module1.ConvertStr(read);
+        String ret = Module1.ConvertStr(read);
         return ret;
     }
-    public static
-     string GetPortMapInternalIP(UInt64 PortMapID)
+    public static string GetPortMapInternalIP(UInt64 PortMapID)
     {
-        String ret = null;
         sbyte* read = Module1.GetPortMapInternalIP(PortMapID);
-        ret = Module1.ConvertStr(read);
+        String ret = Module1.ConvertStr(read);
         return ret;
     }
-    public static
-     string GetPortMapDescription(UInt64 PortMapID)
+    public static string GetPortMapDescription(UInt64 PortMapID)
     {
-        String ret = null;
         sbyte* read = Module1.GetPortMapDescription(PortMapID);
-        ret = Module1.ConvertStr(read);
+        String ret = Module1.ConvertStr(read);
         return ret;
     }
     public static int PollNAT()
@@ -723,12 +688,10 @@ public unsafe class NativeNetworkApi
         long ret = Module1.DeletePortMapA(PortMapID, Block);
         return ret;
     }
-    public static
-     string GetVersion()
+    public static string GetVersion()
     {
-        String ret = null;
         sbyte* read = Module1.GetVersion();
-        ret = Module1.ConvertStr(read);
+        String ret = Module1.ConvertStr(read);
         return ret;
     }
     public static bool GetErrorFlag()
@@ -1047,12 +1010,10 @@ public unsafe class NativeNetworkApi
         byte ret = Module1.GetDeviceDriverMajorVersion(DeviceID, Output);
         return ret;
     }
-    public static
-     string GetDeviceName(uint DeviceID, bool Output)
+    public static string GetDeviceName(uint DeviceID, bool Output)
     {
-        String ret = null;
         sbyte* read = Module1.GetDeviceName(DeviceID, Output);
-        ret = Module1.ConvertStr(read);
+        String ret = Module1.ConvertStr(read);
         return ret;
     }
     public static int GetNagleEnabled(UInt64 Instance)
@@ -1188,12 +1149,10 @@ public unsafe class NativeNetworkApi
         UInt64 ret = Module1.GetProfileServerTimeout(profile);
         return ret;
     }
-    public static
-     string GetProfileLocalIPTCP(long profile)
+    public static string GetProfileLocalIPTCP(long profile)
     {
-        String ret = null;
         sbyte* read = Module1.GetProfileLocalIPTCP(profile);
-        ret = Module1.ConvertStr(read);
+        String ret = Module1.ConvertStr(read);
         return ret;
     }
     public static UInt16 GetProfileLocalPortTCP(long profile)
@@ -1201,12 +1160,10 @@ public unsafe class NativeNetworkApi
         UInt16 ret = Module1.GetProfileLocalPortTCP(profile);
         return ret;
     }
-    public static
-     string GetProfileLocalIPUDP(long profile)
+    public static string GetProfileLocalIPUDP(long profile)
     {
-        String ret = null;
         sbyte* read = Module1.GetProfileLocalIPUDP(profile);
-        ret = Module1.ConvertStr(read);
+        String ret = Module1.ConvertStr(read);
         return ret;
     }
     public static UInt16 GetProfileLocalPortUDP(long profile)
