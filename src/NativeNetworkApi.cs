@@ -371,17 +371,11 @@ public unsafe class NativeNetworkApi
     /// </summary>
     public static sbyte GetState(UInt64 Instance)
     {
-
-
         return (sbyte)Module1.GetState(Instance);
-
     }
     public static sbyte GetModeUDP(UInt64 Instance)
     {
-
-
         return (sbyte)Module1.GetModeUDP(Instance);
-
     }
     public static int GetErrorMode(int Mode)
     {
@@ -503,10 +497,7 @@ public unsafe class NativeNetworkApi
     /// </summary>
     public static SByte GetByte(long Packet)
     {
-
-
         return (sbyte)Module1.GetByte(Packet);
-
     }
     /// <summary>
     /// The native result is narrowed to short, so values above 32767 come back negative. For
@@ -514,10 +505,7 @@ public unsafe class NativeNetworkApi
     /// </summary>
     public static Int16 GetShort(long Packet)
     {
-
-
         return (short)Module1.GetShort(Packet);
-
     }
     public static int AddUnsignedLong(long Packet, UInt64 Add)
     {
@@ -696,12 +684,9 @@ public unsafe class NativeNetworkApi
     }
     public static bool GetErrorFlag()
     {
-
-
         // The native flag is cast to bool. This relies on the native call returning a value that
         // C# can convert to bool.
         return (bool)Module1.GetErrorFlag();
-
     }
     /// <summary>
     /// SetErrorFlag and ClearErrorFlag take no arguments and return nothing, so the caller gets no
@@ -777,10 +762,7 @@ public unsafe class NativeNetworkApi
     }
     public static SByte GetModeTCP(UInt64 Instance)
     {
-
-
         return (sbyte)Module1.GetModeTCP(Instance);
-
     }
     public static int ShutdownClient(UInt64 Instance, UInt64 Client)
     {
@@ -1115,7 +1097,6 @@ public unsafe class NativeNetworkApi
     /// </summary>
     public static NetMode.ProtocolMode GetProfileModeTCP(long profile)
     {
-
         NetMode.ProtocolMode ret = Module1.GetProfileModeTCP(profile);
         return ret;
     }
@@ -1173,7 +1154,6 @@ public unsafe class NativeNetworkApi
     }
     public static NetMode.ProtocolMode GetProfileModeUDP(long profile)
     {
-
         NetMode.ProtocolMode ret = Module1.GetProfileModeUDP(profile);
         return ret;
     }
@@ -1208,11 +1188,8 @@ public unsafe class NativeNetworkApi
     }
     public static bool GetConnecting(UInt64 instanceID)
     {
-
-
         // The native result is cast to bool before it is returned.
         return (bool)Module1.GetConnecting(instanceID);
-
     }
     public static long CreateSoundProfile()
     {

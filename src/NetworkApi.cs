@@ -9,12 +9,12 @@ public class NetworkApi {
     public static int AddPacket(int Destination, int From) {
         return Module1.AddPacket(Destination, From);
     }
-    public static int EqualPacket(int Destination, int From) {        
+    public static int EqualPacket(int Destination, int From) {
         return Module1.EqualPacket(Destination, From);
     }
     public static int ComparePacket(int Packet1, int Packet2) {
         return Module1.ComparePacket(Packet1, Packet2);
-	}
+    }
     /// <summary>
     /// The returned string is copied from the native pointer at call time. Later native errors do
     /// not change a string already returned.
@@ -367,7 +367,7 @@ public class NetworkApi {
         Module1.delete_IdxString(buf);
         return str;
     }
-	public unsafe static string GetLocalIPTCP(uint Instance) {
+    public unsafe static string GetLocalIPTCP(uint Instance) {
         return Module1.ConvertStr(Module1.GetLocalIPTCP(Instance));
     }
     public unsafe static string GetLocalIPUDP(uint Instance) {
@@ -382,9 +382,9 @@ public class NetworkApi {
     public unsafe static string GetClientIPTCP(uint Instance, uint ClientID) {
         return Module1.ConvertStr(Module1.GetClientIPTCP(Instance, ClientID));
     }
-	public unsafe static string GetClientIPUDP(uint Instance, uint ClientID) {
+    public unsafe static string GetClientIPUDP(uint Instance, uint ClientID) {
         return Module1.ConvertStr(Module1.GetClientIPUDP(Instance, ClientID));
-	}
+    }
     public unsafe static string GetPortMapExternalIP(uint PortMapID) {
         return Module1.ConvertStr(Module1.GetPortMapExternalIP(PortMapID));
     }
@@ -776,13 +776,13 @@ public class NetworkApi {
     public static int CompareInstanceProfile(int profile1, int profile2) {
         return Module1.CompareInstanceProfile(profile1, profile2);
     }
-	/// <summary>
-	/// The return is marshalled as a one-byte bool, the same as GetErrorFlag.
-	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
-	public static bool GetConnecting(uint instanceID) {
-		return Module1.GetConnecting(instanceID);
-	}
+    /// <summary>
+    /// The return is marshalled as a one-byte bool, the same as GetErrorFlag.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    public static bool GetConnecting(uint instanceID) {
+        return Module1.GetConnecting(instanceID);
+    }
     public static int CreateSoundProfile() {
         return (int)Module1.CreateSoundProfile();
     }
