@@ -6,30 +6,30 @@ internal partial class Module1
 {
     #region Methods
 
-    internal static unsafe DxIterator* GetHandlesEnd(DxVector* a, DxIterator* b)
+    internal static unsafe DxIterator* GetHandlesEnd(DxVector* vector, DxIterator* iterator)
     {
         // The iterator is built from the last pointer at +4, so it sits one past the final
         // element.
-        InitDxIterator(b, *((DxElement***)((byte*)a + 4)), (_Container_base0*)a);
-        DxIterator* result = b;
+        InitDxIterator(iterator, *((DxElement***)((byte*)vector + 4)), (_Container_base0*)vector);
+        DxIterator* result = iterator;
         return result;
     }
 
-    internal static unsafe DxElement** GetDxAt(DxVector* a, uint _Pos)
+    internal static unsafe DxElement** GetDxAt(DxVector* vector, uint _Pos)
     {
         // No bounds check is done. _Pos must be below the count, or the result points past the
         // stored elements.
-        DxElement** result = *((DxElement***)a) + _Pos;
+        DxElement** result = *((DxElement***)vector) + _Pos;
         return result;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsInsideDx(DxVector* a, DxElement** _Ptr)
+    internal static unsafe bool IsInsideDx(DxVector* vector, DxElement** _Ptr)
     {
         bool result;
         // Half-open range test: true only for first <= _Ptr < last. The last pointer itself counts
         // as outside.
-        if (_Ptr < *((DxElement***)((byte*)a + 4)) && *((DxElement***)a) <= _Ptr)
+        if (_Ptr < *((DxElement***)((byte*)vector + 4)) && *((DxElement***)vector) <= _Ptr)
         {
             result = true;
         }
@@ -40,36 +40,36 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void ReserveDxExtra(DxVector* a, uint _Count)
+    internal static unsafe void ReserveDxExtra(DxVector* vector, uint _Count)
     {
-        uint num = GetCount(a);
+        uint num = GetCount(vector);
         // The overflow-safe form of count + _Count <= max. It subtracts from the max instead of
         // adding to the count, so a large _Count cannot wrap the sum.
-        if (GetDxMaxSize(a) - _Count >= num)
+        if (GetDxMaxSize(vector) - _Count >= num)
         {
             num += _Count;
-            if (num > GetDxCapacity(a))
+            if (num > GetDxCapacity(vector))
             {
                 // Storage is reallocated only when the new count exceeds the capacity. A request
                 // that still fits within the current capacity leaves the storage and existing
                 // pointers in place.
-                ReserveDx(a, GrowDxTo(a, num));
+                ReserveDx(vector, GrowDxTo(vector, num));
             }
         }
         else
         {
             // Reached when the requested extra elements would push the count past the allocator's
             // max size.
-            ThrowDxTooLong(a);
+            ThrowDxTooLong(vector);
         }
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsInsideKeepLast(KeepLastVector* a, ThreadSingleMessageKeepLast** _Ptr)
+    internal static unsafe bool IsInsideKeepLast(KeepLastVector* vector, ThreadSingleMessageKeepLast** _Ptr)
     {
         bool result;
         // Half-open test against first and last. A pointer equal to last is outside.
-        if (_Ptr < *((ThreadSingleMessageKeepLast***)((byte*)a + 4)) && *((ThreadSingleMessageKeepLast***)a) <= _Ptr)
+        if (_Ptr < *((ThreadSingleMessageKeepLast***)((byte*)vector + 4)) && *((ThreadSingleMessageKeepLast***)vector) <= _Ptr)
         {
             result = true;
         }
@@ -80,70 +80,70 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void ReserveKeepLastExtra(KeepLastVector* a, uint _Count)
+    internal static unsafe void ReserveKeepLastExtra(KeepLastVector* vector, uint _Count)
     {
-        uint num = GetKeepLastCount(a);
+        uint num = GetKeepLastCount(vector);
         // Same overflow-safe check as for the Dx vector: count + _Count must not exceed the max
         // size.
-        if (GetKeepLastMaxSize(a) - _Count >= num)
+        if (GetKeepLastMaxSize(vector) - _Count >= num)
         {
             num += _Count;
-            if (num > GetKeepLastCapacity(a))
+            if (num > GetKeepLastCapacity(vector))
             {
                 // Reallocates only when the required count is larger than the capacity, so
                 // existing storage and pointers stay unchanged while there is room.
-                ReserveKeepLast(a, GrowKeepLastTo(a, num));
+                ReserveKeepLast(vector, GrowKeepLastTo(vector, num));
             }
         }
         else
         {
-            ThrowKeepLastTooLong(a);
+            ThrowKeepLastTooLong(vector);
         }
     }
 
-    internal static unsafe void TidyKeepLast(KeepLastVector* a)
+    internal static unsafe void TidyKeepLast(KeepLastVector* vector)
     {
         // The layout is first at +0, last at +4, end-of-storage at +8 and the allocator at +12. A
         // zero first pointer means nothing was ever allocated, so the destroy and free steps are
         // skipped and only the three pointers are reset.
-        if (*((int*)a) != 0)
+        if (*((int*)vector) != 0)
         {
-            OrphanAllIterators((_Container_base0*)a);
-            DestroyKeepLastRange(a, *((ThreadSingleMessageKeepLast***)a), *((ThreadSingleMessageKeepLast***)((byte*)a + 4)));
+            OrphanAllIterators((_Container_base0*)vector);
+            DestroyKeepLastRange(vector, *((ThreadSingleMessageKeepLast***)vector), *((ThreadSingleMessageKeepLast***)((byte*)vector + 4)));
             // Elements are pointers, so capacity in elements is (end-of-storage at +8 minus first
             // at +0) >> 2, the byte span divided by 4. For example, a span of 40 bytes frees a
             // block that holds 10 slots.
-            DeallocateKeepLast((KeepLastAllocator*)((byte*)a + 12), *((ThreadSingleMessageKeepLast***)a), (uint)(*((int*)((byte*)a + 8)) - *((int*)a) >> 2));
+            DeallocateKeepLast((KeepLastAllocator*)((byte*)vector + 12), *((ThreadSingleMessageKeepLast***)vector), (uint)(*((int*)((byte*)vector + 8)) - *((int*)vector) >> 2));
         }
-        *((int*)a) = 0;
-        *((int*)((byte*)a + 4)) = 0;
-        *((int*)((byte*)a + 8)) = 0;
+        *((int*)vector) = 0;
+        *((int*)((byte*)vector + 4)) = 0;
+        *((int*)((byte*)vector + 8)) = 0;
     }
 
-    internal static unsafe void OrphanKeepLastRange(KeepLastVector* a, ThreadSingleMessageKeepLast** b, ThreadSingleMessageKeepLast** g)
+    internal static unsafe void OrphanKeepLastRange(KeepLastVector* vector, ThreadSingleMessageKeepLast** first, ThreadSingleMessageKeepLast** last)
     {
     }
 
-    internal static unsafe void ReleaseKeepLastContainer(KeepLastContainer* a)
+    internal static unsafe void ReleaseKeepLastContainer(KeepLastContainer* container)
     {
     }
 
-    internal static unsafe void TidyDx(DxVector* a)
+    internal static unsafe void TidyDx(DxVector* vector)
     {
-        if (*((int*)a) != 0)
+        if (*((int*)vector) != 0)
         {
-            OrphanAllIterators((_Container_base0*)a);
-            DestroyDxRange(a, *((DxElement***)a), *((DxElement***)((byte*)a + 4)));
+            OrphanAllIterators((_Container_base0*)vector);
+            DestroyDxRange(vector, *((DxElement***)vector), *((DxElement***)((byte*)vector + 4)));
             // Frees the whole reserved block, based on capacity rather than count, after the
             // element range has been destroyed.
-            DeallocateDx((DxAllocator*)((byte*)a + 12), *((DxElement***)a), (uint)(*((int*)((byte*)a + 8)) - *((int*)a) >> 2));
+            DeallocateDx((DxAllocator*)((byte*)vector + 12), *((DxElement***)vector), (uint)(*((int*)((byte*)vector + 8)) - *((int*)vector) >> 2));
         }
-        *((int*)a) = 0;
-        *((int*)((byte*)a + 4)) = 0;
-        *((int*)((byte*)a + 8)) = 0;
+        *((int*)vector) = 0;
+        *((int*)((byte*)vector + 4)) = 0;
+        *((int*)((byte*)vector + 8)) = 0;
     }
 
-    internal static unsafe void OrphanDxRange(DxVector* a, DxElement** b, DxElement** g)
+    internal static unsafe void OrphanDxRange(DxVector* vector, DxElement** first, DxElement** last)
     {
     }
 
@@ -151,43 +151,43 @@ internal partial class Module1
     /// The allocator at +12 is set up first, and then the first, last and end pointers are cleared,
     /// giving an empty vector with nothing allocated.
     /// </summary>
-    internal static unsafe DxContainer* InitDxContainer(DxContainer* a, DxAllocator* _Al)
+    internal static unsafe DxContainer* InitDxContainer(DxContainer* container, DxAllocator* _Al)
     {
-        InitDxAllocator((DxAllocator*)((byte*)a + 12), _Al);
-        *((int*)a) = 0;
-        *((int*)((byte*)a + 4)) = 0;
-        *((int*)((byte*)a + 8)) = 0;
-        return a;
+        InitDxAllocator((DxAllocator*)((byte*)container + 12), _Al);
+        *((int*)container) = 0;
+        *((int*)((byte*)container + 4)) = 0;
+        *((int*)((byte*)container + 8)) = 0;
+        return container;
     }
 
-    internal static unsafe void ReleaseDxContainer(DxContainer* a)
+    internal static unsafe void ReleaseDxContainer(DxContainer* container)
     {
     }
 
-    internal static unsafe DxAllocator* InitDxAllocator(DxAllocator* a)
+    internal static unsafe DxAllocator* InitDxAllocator(DxAllocator* allocator)
     {
-        return a;
+        return allocator;
     }
 
     [SpecialName]
-    internal static unsafe DxAllocator* InitDxAllocator(DxAllocator* a, DxAllocator* b)
+    internal static unsafe DxAllocator* InitDxAllocator(DxAllocator* allocator, DxAllocator* other)
     {
-        return a;
+        return allocator;
     }
 
     /// <summary>
     /// Byte 44 of the record is the active flag. Zero means not active.
     /// </summary>
-    internal static unsafe void ClearActiveFlag(DxElement* a)
+    internal static unsafe void ClearActiveFlag(DxElement* element)
     {
-        *((sbyte*)((byte*)a + 44)) = 0;
+        *((sbyte*)((byte*)element + 44)) = 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsActiveFlagClear(DxElement* a)
+    internal static unsafe bool IsActiveFlagClear(DxElement* element)
     {
         bool result;
-        if (*((byte*)a + 44) == 0)
+        if (*((byte*)element + 44) == 0)
         {
             result = true;
         }
@@ -202,17 +202,17 @@ internal partial class Module1
     /// Resizes the keep-last table at +28 under the critical section at +4, so no other thread sees
     /// the vector while it may be reallocating or while its new slots are still unset.
     /// </summary>
-    internal static unsafe void ResizeKeepLast(DxElement* a, uint newSize)
+    internal static unsafe void ResizeKeepLast(DxElement* element, uint newSize)
     {
-        LockSection((CriticalSection*)((byte*)a + 4));
+        LockSection((CriticalSection*)((byte*)element + 4));
         // The old count is read before the resize so that only the slots added by growth are
         // zeroed afterwards. When newSize is less than or equal to the old count, the loop does
         // not run and shrinking leaves the remaining entries as they are.
-        uint num = GetKeepLastCount((KeepLastVector*)((byte*)a + 28));
-        ResizeKeepLastVector((KeepLastVector*)((byte*)a + 28), newSize);
+        uint num = GetKeepLastCount((KeepLastVector*)((byte*)element + 28));
+        ResizeKeepLastVector((KeepLastVector*)((byte*)element + 28), newSize);
         while (num < newSize)
         {
-            *((int*)GetKeepLastAt((KeepLastVector*)((byte*)a + 28), num)) = 0;
+            *((int*)GetKeepLastAt((KeepLastVector*)((byte*)element + 28), num)) = 0;
             // Checked arithmetic makes an overflow of the counter throw instead of wrapping.
             // Because the counter stays below newSize, which is itself a uint, it never wraps
             // here.
@@ -223,55 +223,55 @@ internal partial class Module1
         }
         // If the resize or the zeroing throws, this line is skipped and the section stays held. No
         // finally block guards it.
-        UnlockSection((CriticalSection*)((byte*)a + 4));
+        UnlockSection((CriticalSection*)((byte*)element + 4));
     }
 
-    internal static unsafe KeepLastConstIterator* GetKeepLastBegin(KeepLastVector* a, KeepLastConstIterator* b)
+    internal static unsafe KeepLastConstIterator* GetKeepLastBegin(KeepLastVector* vector, KeepLastConstIterator* iterator)
     {
-        InitKeepLastConstIterator(b, *((ThreadSingleMessageKeepLast***)a), (_Container_base0*)a);
-        KeepLastConstIterator* result = b;
+        InitKeepLastConstIterator(iterator, *((ThreadSingleMessageKeepLast***)vector), (_Container_base0*)vector);
+        KeepLastConstIterator* result = iterator;
         return result;
     }
 
-    internal static unsafe KeepLastIterator* GetKeepLastBegin(KeepLastVector* a, KeepLastIterator* b)
+    internal static unsafe KeepLastIterator* GetKeepLastBegin(KeepLastVector* vector, KeepLastIterator* iterator)
     {
-        InitKeepLastIterator(b, *((ThreadSingleMessageKeepLast***)a), (_Container_base0*)a);
-        KeepLastIterator* result = b;
+        InitKeepLastIterator(iterator, *((ThreadSingleMessageKeepLast***)vector), (_Container_base0*)vector);
+        KeepLastIterator* result = iterator;
         return result;
     }
 
-    internal static unsafe KeepLastIterator* GetKeepLastEnd(KeepLastVector* a, KeepLastIterator* b)
+    internal static unsafe KeepLastIterator* GetKeepLastEnd(KeepLastVector* vector, KeepLastIterator* iterator)
     {
-        InitKeepLastIterator(b, *((ThreadSingleMessageKeepLast***)((byte*)a + 4)), (_Container_base0*)a);
-        KeepLastIterator* result = b;
+        InitKeepLastIterator(iterator, *((ThreadSingleMessageKeepLast***)((byte*)vector + 4)), (_Container_base0*)vector);
+        KeepLastIterator* result = iterator;
         return result;
     }
 
-    internal static unsafe ThreadSingleMessageKeepLast** GetKeepLastItemAt(KeepLastVector* a, uint _Pos)
+    internal static unsafe ThreadSingleMessageKeepLast** GetKeepLastItemAt(KeepLastVector* vector, uint _Pos)
     {
         // No bounds check is done. The caller must keep _Pos below the count.
-        ThreadSingleMessageKeepLast** result = *((ThreadSingleMessageKeepLast***)a) + _Pos;
+        ThreadSingleMessageKeepLast** result = *((ThreadSingleMessageKeepLast***)vector) + _Pos;
         return result;
     }
 
-    internal static unsafe UintIteratorWrapper* InitUintIteratorWrapper(UintIteratorWrapper* a, uint* _Parg, _Container_base0* _Pvector)
+    internal static unsafe UintIteratorWrapper* InitUintIteratorWrapper(UintIteratorWrapper* iterator, uint* _Parg, _Container_base0* _Pvector)
     {
-        InitUintIterator((UintIterator*)a, _Parg, _Pvector);
-        return a;
+        InitUintIterator((UintIterator*)iterator, _Parg, _Pvector);
+        return iterator;
     }
 
-    internal static unsafe UintIteratorWrapper* AdvanceUintIteratorWrapper(UintIteratorWrapper* a, int _Off)
+    internal static unsafe UintIteratorWrapper* AdvanceUintIteratorWrapper(UintIteratorWrapper* iterator, int _Off)
     {
-        AdvanceUintIterator((UintIterator*)a, _Off);
-        UintIteratorWrapper* result = a;
+        AdvanceUintIterator((UintIterator*)iterator, _Off);
+        UintIteratorWrapper* result = iterator;
         return result;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool UintIteratorsDiffer(UintIterator* a, UintIterator* _Right)
+    internal static unsafe bool UintIteratorsDiffer(UintIterator* iterator, UintIterator* _Right)
     {
         bool result;
-        if (!UintIteratorsEqual(a, _Right))
+        if (!UintIteratorsEqual(iterator, _Right))
         {
             result = true;
         }
@@ -282,25 +282,25 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe ThreadMessageItem** GetMessageItemCursorPointer(MessageItemCursor* a)
+    internal static unsafe ThreadMessageItem** GetMessageItemCursorPointer(MessageItemCursor* iterator)
     {
-        ThreadMessageItem** result = *((ThreadMessageItem***)a);
+        ThreadMessageItem** result = *((ThreadMessageItem***)iterator);
         return result;
     }
 
-    internal static unsafe DxElement** GetDxIteratorPointer(DxIterator* a)
+    internal static unsafe DxElement** GetDxIteratorPointer(DxIterator* iterator)
     {
-        DxElement** result = *((DxElement***)a);
+        DxElement** result = *((DxElement***)iterator);
         return result;
     }
 
-    internal static unsafe ThreadSingleMessageKeepLast** GetKeepLastIteratorPointer(KeepLastIterator* a)
+    internal static unsafe ThreadSingleMessageKeepLast** GetKeepLastIteratorPointer(KeepLastIterator* iterator)
     {
-        ThreadSingleMessageKeepLast** result = *((ThreadSingleMessageKeepLast***)a);
+        ThreadSingleMessageKeepLast** result = *((ThreadSingleMessageKeepLast***)iterator);
         return result;
     }
 
-    internal static unsafe uint GetUintMaxSize(UintAllocator* a)
+    internal static unsafe uint GetUintMaxSize(UintAllocator* allocator)
     {
         // The max size is 0x3FFFFFFF elements. With 4-byte elements that is just under 4 GB, so a
         // byte count computed from it still fits in a uint.
@@ -317,32 +317,32 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe uint GetMessageItemCapacity(MessageItemVector* a)
+    internal static unsafe uint GetMessageItemCapacity(MessageItemVector* vector)
     {
-        uint result = (uint)(*((int*)((byte*)a + 8)) - *((int*)a) >> 2);
+        uint result = (uint)(*((int*)((byte*)vector + 8)) - *((int*)vector) >> 2);
         return result;
     }
 
-    internal static unsafe uint GetMessageItemMaxSize(MessageItemVector* a)
+    internal static unsafe uint GetMessageItemMaxSize(MessageItemVector* vector)
     {
-        uint result = GetItemPointerMaxSize((ItemPointerAllocator*)((byte*)a + 12));
+        uint result = GetItemPointerMaxSize((ItemPointerAllocator*)((byte*)vector + 12));
         return result;
     }
 
-    internal static unsafe void DestroyMessageItemRange(MessageItemVector* a, ThreadMessageItem** _First, ThreadMessageItem** _Last)
+    internal static unsafe void DestroyMessageItemRange(MessageItemVector* vector, ThreadMessageItem** _First, ThreadMessageItem** _Last)
     {
-        DestroyItemPointerRange(_First, _Last, (ItemPointerAllocator*)((byte*)a + 12));
+        DestroyItemPointerRange(_First, _Last, (ItemPointerAllocator*)((byte*)vector + 12));
     }
 
     /// <summary>
     /// Same growth rule as the Dx vector: 1.5 times the capacity, or _Count when that is larger or
     /// when 1.5 times would pass the max size.
     /// </summary>
-    internal static unsafe uint GrowMessageItemTo(MessageItemVector* a, uint _Count)
+    internal static unsafe uint GrowMessageItemTo(MessageItemVector* vector, uint _Count)
     {
-        uint num = GetMessageItemCapacity(a);
+        uint num = GetMessageItemCapacity(vector);
         int num2;
-        if (GetMessageItemMaxSize(a) - num / 2u >= num)
+        if (GetMessageItemMaxSize(vector) - num / 2u >= num)
         {
             num2 = (int)(num + num / 2u);
         }
@@ -358,26 +358,26 @@ internal partial class Module1
         return num;
     }
 
-    internal static unsafe void DeallocateItemPointers(ItemPointerAllocator* a, ThreadMessageItem** _Ptr, uint __unnamed001)
+    internal static unsafe void DeallocateItemPointers(ItemPointerAllocator* allocator, ThreadMessageItem** _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe uint GetDxCapacity(DxVector* a)
+    internal static unsafe uint GetDxCapacity(DxVector* vector)
     {
-        uint result = (uint)(*((int*)((byte*)a + 8)) - *((int*)a) >> 2);
+        uint result = (uint)(*((int*)((byte*)vector + 8)) - *((int*)vector) >> 2);
         return result;
     }
 
-    internal static unsafe uint GetDxMaxSize(DxVector* a)
+    internal static unsafe uint GetDxMaxSize(DxVector* vector)
     {
-        uint result = GetDxAllocatorMaxSize((DxAllocator*)((byte*)a + 12));
+        uint result = GetDxAllocatorMaxSize((DxAllocator*)((byte*)vector + 12));
         return result;
     }
 
-    internal static unsafe void DestroyDxRange(DxVector* a, DxElement** _First, DxElement** _Last)
+    internal static unsafe void DestroyDxRange(DxVector* vector, DxElement** _First, DxElement** _Last)
     {
-        DestroyDxPointerRange(_First, _Last, (DxAllocator*)((byte*)a + 12));
+        DestroyDxPointerRange(_First, _Last, (DxAllocator*)((byte*)vector + 12));
     }
 
     /// <summary>
@@ -385,13 +385,13 @@ internal partial class Module1
     /// times the current capacity, but never less than _Count. For example, capacity 10 with _Count
     /// 11 gives 15, and capacity 0 with _Count 1 gives 1.
     /// </summary>
-    internal static unsafe uint GrowDxTo(DxVector* a, uint _Count)
+    internal static unsafe uint GrowDxTo(DxVector* vector, uint _Count)
     {
-        uint num = GetDxCapacity(a);
+        uint num = GetDxCapacity(vector);
         int num2;
         // Checks that capacity + capacity/2 stays within the max size before computing it. If it
         // would exceed the max, 0 is used, so the result falls back to exactly _Count.
-        if (GetDxMaxSize(a) - num / 2u >= num)
+        if (GetDxMaxSize(vector) - num / 2u >= num)
         {
             num2 = (int)(num + num / 2u);
         }
@@ -407,36 +407,36 @@ internal partial class Module1
         return num;
     }
 
-    internal static unsafe void DeallocateDx(DxAllocator* a, DxElement** _Ptr, uint __unnamed001)
+    internal static unsafe void DeallocateDx(DxAllocator* allocator, DxElement** _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe uint GetKeepLastCapacity(KeepLastVector* a)
+    internal static unsafe uint GetKeepLastCapacity(KeepLastVector* vector)
     {
-        uint result = (uint)(*((int*)((byte*)a + 8)) - *((int*)a) >> 2);
+        uint result = (uint)(*((int*)((byte*)vector + 8)) - *((int*)vector) >> 2);
         return result;
     }
 
-    internal static unsafe uint GetKeepLastMaxSize(KeepLastVector* a)
+    internal static unsafe uint GetKeepLastMaxSize(KeepLastVector* vector)
     {
-        uint result = GetKeepLastAllocatorMaxSize((KeepLastAllocator*)((byte*)a + 12));
+        uint result = GetKeepLastAllocatorMaxSize((KeepLastAllocator*)((byte*)vector + 12));
         return result;
     }
 
-    internal static unsafe void DestroyKeepLastRange(KeepLastVector* a, ThreadSingleMessageKeepLast** _First, ThreadSingleMessageKeepLast** _Last)
+    internal static unsafe void DestroyKeepLastRange(KeepLastVector* vector, ThreadSingleMessageKeepLast** _First, ThreadSingleMessageKeepLast** _Last)
     {
-        DestroyKeepLastPointerRange(_First, _Last, (KeepLastAllocator*)((byte*)a + 12));
+        DestroyKeepLastPointerRange(_First, _Last, (KeepLastAllocator*)((byte*)vector + 12));
     }
 
     /// <summary>
     /// Same 1.5 times growth rule, with _Count as the lower bound.
     /// </summary>
-    internal static unsafe uint GrowKeepLastTo(KeepLastVector* a, uint _Count)
+    internal static unsafe uint GrowKeepLastTo(KeepLastVector* vector, uint _Count)
     {
-        uint num = GetKeepLastCapacity(a);
+        uint num = GetKeepLastCapacity(vector);
         int num2;
-        if (GetKeepLastMaxSize(a) - num / 2u >= num)
+        if (GetKeepLastMaxSize(vector) - num / 2u >= num)
         {
             num2 = (int)(num + num / 2u);
         }
@@ -452,33 +452,33 @@ internal partial class Module1
         return num;
     }
 
-    internal static unsafe void DeallocateKeepLast(KeepLastAllocator* a, ThreadSingleMessageKeepLast** _Ptr, uint __unnamed001)
+    internal static unsafe void DeallocateKeepLast(KeepLastAllocator* allocator, ThreadSingleMessageKeepLast** _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe UintIterator* InitUintIterator(UintIterator* a, uint* _Parg, _Container_base0* _Pvector)
+    internal static unsafe UintIterator* InitUintIterator(UintIterator* iterator, uint* _Parg, _Container_base0* _Pvector)
     {
-        *((uint**)a) = _Parg;
-        AdoptContainer((_Iterator_base0*)a, _Pvector);
-        return a;
+        *((uint**)iterator) = _Parg;
+        AdoptContainer((_Iterator_base0*)iterator, _Pvector);
+        return iterator;
     }
 
-    internal static unsafe UintIterator* AdvanceUintIterator(UintIterator* a, int _Off)
+    internal static unsafe UintIterator* AdvanceUintIterator(UintIterator* iterator, int _Off)
     {
-        *((uint**)a) = *((uint**)a) + _Off;
-        UintIterator* result = a;
+        *((uint**)iterator) = *((uint**)iterator) + _Off;
+        UintIterator* result = iterator;
         return result;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool UintIteratorsEqual(UintIterator* a, UintIterator* _Right)
+    internal static unsafe bool UintIteratorsEqual(UintIterator* iterator, UintIterator* _Right)
     {
-        CheckUintIteratorCompat(a, _Right);
+        CheckUintIteratorCompat(iterator, _Right);
         bool result;
         // Only the stored position pointers are compared. The container check before this line
         // does nothing.
-        if (*((int*)a) == *((int*)_Right))
+        if (*((int*)iterator) == *((int*)_Right))
         {
             result = true;
         }
@@ -489,39 +489,39 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe MessageItemIterator* InitMessageItemIterator(MessageItemIterator* a, ThreadMessageItem** _Parg, _Container_base0* _Pvector)
+    internal static unsafe MessageItemIterator* InitMessageItemIterator(MessageItemIterator* iterator, ThreadMessageItem** _Parg, _Container_base0* _Pvector)
     {
-        InitMessageItemCursor((MessageItemCursor*)a, _Parg, _Pvector);
-        return a;
+        InitMessageItemCursor((MessageItemCursor*)iterator, _Parg, _Pvector);
+        return iterator;
     }
 
-    internal static unsafe MessageItemIterator* AdvanceMessageItemIterator(MessageItemIterator* a, int _Off)
+    internal static unsafe MessageItemIterator* AdvanceMessageItemIterator(MessageItemIterator* iterator, int _Off)
     {
-        AdvanceMessageItemCursor((MessageItemCursor*)a, _Off);
-        MessageItemIterator* result = a;
+        AdvanceMessageItemCursor((MessageItemCursor*)iterator, _Off);
+        MessageItemIterator* result = iterator;
         return result;
     }
 
-    internal static unsafe MessageItemCursor* InitMessageItemCursor(MessageItemCursor* a, ThreadMessageItem** _Parg, _Container_base0* _Pvector)
+    internal static unsafe MessageItemCursor* InitMessageItemCursor(MessageItemCursor* iterator, ThreadMessageItem** _Parg, _Container_base0* _Pvector)
     {
-        *((ThreadMessageItem***)a) = _Parg;
-        AdoptContainer((_Iterator_base0*)a, _Pvector);
-        return a;
+        *((ThreadMessageItem***)iterator) = _Parg;
+        AdoptContainer((_Iterator_base0*)iterator, _Pvector);
+        return iterator;
     }
 
-    internal static unsafe MessageItemCursor* RetreatMessageItemCursor(MessageItemCursor* a, int _Off)
+    internal static unsafe MessageItemCursor* RetreatMessageItemCursor(MessageItemCursor* iterator, int _Off)
     {
         // Retreating is advancing by the negated offset. An offset of int.MinValue cannot be
         // negated and stays negative.
-        MessageItemCursor* result = AdvanceMessageItemCursor(a, -_Off);
+        MessageItemCursor* result = AdvanceMessageItemCursor(iterator, -_Off);
         return result;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool MessageItemCursorsDiffer(MessageItemCursor* a, MessageItemCursor* _Right)
+    internal static unsafe bool MessageItemCursorsDiffer(MessageItemCursor* iterator, MessageItemCursor* _Right)
     {
         bool result;
-        if (!MessageItemCursorsEqual(a, _Right))
+        if (!MessageItemCursorsEqual(iterator, _Right))
         {
             result = true;
         }
@@ -532,37 +532,37 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe DxIteratorWrapper* InitDxIteratorWrapper(DxIteratorWrapper* a, DxElement** _Parg, _Container_base0* _Pvector)
+    internal static unsafe DxIteratorWrapper* InitDxIteratorWrapper(DxIteratorWrapper* iterator, DxElement** _Parg, _Container_base0* _Pvector)
     {
-        InitDxIterator((DxIterator*)a, _Parg, _Pvector);
-        return a;
+        InitDxIterator((DxIterator*)iterator, _Parg, _Pvector);
+        return iterator;
     }
 
-    internal static unsafe DxIteratorWrapper* AdvanceDxIteratorWrapper(DxIteratorWrapper* a, int _Off)
+    internal static unsafe DxIteratorWrapper* AdvanceDxIteratorWrapper(DxIteratorWrapper* iterator, int _Off)
     {
-        AdvanceDxIterator((DxIterator*)a, _Off);
-        DxIteratorWrapper* result = a;
+        AdvanceDxIterator((DxIterator*)iterator, _Off);
+        DxIteratorWrapper* result = iterator;
         return result;
     }
 
-    internal static unsafe DxIterator* InitDxIterator(DxIterator* a, DxElement** _Parg, _Container_base0* _Pvector)
+    internal static unsafe DxIterator* InitDxIterator(DxIterator* iterator, DxElement** _Parg, _Container_base0* _Pvector)
     {
-        *((DxElement***)a) = _Parg;
-        AdoptContainer((_Iterator_base0*)a, _Pvector);
-        return a;
+        *((DxElement***)iterator) = _Parg;
+        AdoptContainer((_Iterator_base0*)iterator, _Pvector);
+        return iterator;
     }
 
-    internal static unsafe DxIterator* RetreatDxIterator(DxIterator* a, int _Off)
+    internal static unsafe DxIterator* RetreatDxIterator(DxIterator* iterator, int _Off)
     {
-        DxIterator* result = AdvanceDxIterator(a, -_Off);
+        DxIterator* result = AdvanceDxIterator(iterator, -_Off);
         return result;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool DxIteratorsDiffer(DxIterator* a, DxIterator* _Right)
+    internal static unsafe bool DxIteratorsDiffer(DxIterator* iterator, DxIterator* _Right)
     {
         bool result;
-        if (!DxIteratorsEqual(a, _Right))
+        if (!DxIteratorsEqual(iterator, _Right))
         {
             result = true;
         }
@@ -573,39 +573,39 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe KeepLastConstIterator* InitKeepLastConstIterator(KeepLastConstIterator* a, ThreadSingleMessageKeepLast** _Parg, _Container_base0* _Pvector)
+    internal static unsafe KeepLastConstIterator* InitKeepLastConstIterator(KeepLastConstIterator* iterator, ThreadSingleMessageKeepLast** _Parg, _Container_base0* _Pvector)
     {
-        InitKeepLastIterator((KeepLastIterator*)a, _Parg, _Pvector);
-        return a;
+        InitKeepLastIterator((KeepLastIterator*)iterator, _Parg, _Pvector);
+        return iterator;
     }
 
-    internal static unsafe KeepLastConstIterator* AdvanceKeepLastConstIterator(KeepLastConstIterator* a, int _Off)
+    internal static unsafe KeepLastConstIterator* AdvanceKeepLastConstIterator(KeepLastConstIterator* iterator, int _Off)
     {
-        AdvanceKeepLastIterator((KeepLastIterator*)a, _Off);
-        KeepLastConstIterator* result = a;
+        AdvanceKeepLastIterator((KeepLastIterator*)iterator, _Off);
+        KeepLastConstIterator* result = iterator;
         return result;
     }
 
-    internal static unsafe KeepLastIterator* InitKeepLastIterator(KeepLastIterator* a, ThreadSingleMessageKeepLast** _Parg, _Container_base0* _Pvector)
+    internal static unsafe KeepLastIterator* InitKeepLastIterator(KeepLastIterator* iterator, ThreadSingleMessageKeepLast** _Parg, _Container_base0* _Pvector)
     {
-        *((ThreadSingleMessageKeepLast***)a) = _Parg;
-        AdoptContainer((_Iterator_base0*)a, _Pvector);
-        return a;
+        *((ThreadSingleMessageKeepLast***)iterator) = _Parg;
+        AdoptContainer((_Iterator_base0*)iterator, _Pvector);
+        return iterator;
     }
 
-    internal static unsafe KeepLastIterator* RetreatKeepLastIterator(KeepLastIterator* a, int _Off)
+    internal static unsafe KeepLastIterator* RetreatKeepLastIterator(KeepLastIterator* iterator, int _Off)
     {
-        KeepLastIterator* result = AdvanceKeepLastIterator(a, -_Off);
+        KeepLastIterator* result = AdvanceKeepLastIterator(iterator, -_Off);
         return result;
     }
 
-    internal static unsafe ThreadMessageItem** AllocateItemPointers(ItemPointerAllocator* a, uint _Count)
+    internal static unsafe ThreadMessageItem** AllocateItemPointers(ItemPointerAllocator* allocator, uint _Count)
     {
         ThreadMessageItem** result = AllocateItemPointerBlock(_Count, null);
         return result;
     }
 
-    internal static unsafe uint GetItemPointerMaxSize(ItemPointerAllocator* a)
+    internal static unsafe uint GetItemPointerMaxSize(ItemPointerAllocator* allocator)
     {
         uint num = 1073741823u;
         uint result;
@@ -620,13 +620,13 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe DxElement** AllocateDxPointers(DxAllocator* a, uint _Count)
+    internal static unsafe DxElement** AllocateDxPointers(DxAllocator* allocator, uint _Count)
     {
         DxElement** result = AllocateDxPointerBlock(_Count, null);
         return result;
     }
 
-    internal static unsafe uint GetDxAllocatorMaxSize(DxAllocator* a)
+    internal static unsafe uint GetDxAllocatorMaxSize(DxAllocator* allocator)
     {
         uint num = 1073741823u;
         uint result;
@@ -641,10 +641,10 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe KeepLastConstIterator* GetKeepLastEnd(KeepLastVector* a, KeepLastConstIterator* b)
+    internal static unsafe KeepLastConstIterator* GetKeepLastEnd(KeepLastVector* vector, KeepLastConstIterator* iterator)
     {
-        InitKeepLastConstIterator(b, *((ThreadSingleMessageKeepLast***)((byte*)a + 4)), (_Container_base0*)a);
-        KeepLastConstIterator* result = b;
+        InitKeepLastConstIterator(iterator, *((ThreadSingleMessageKeepLast***)((byte*)vector + 4)), (_Container_base0*)vector);
+        KeepLastConstIterator* result = iterator;
         return result;
     }
 
@@ -652,33 +652,33 @@ internal partial class Module1
     /// Produces an empty keep-last container. All three storage pointers are zero, so cleanup will
     /// skip freeing.
     /// </summary>
-    internal static unsafe KeepLastContainer* InitKeepLastContainer(KeepLastContainer* a, KeepLastAllocator* _Al)
+    internal static unsafe KeepLastContainer* InitKeepLastContainer(KeepLastContainer* container, KeepLastAllocator* _Al)
     {
-        InitKeepLastAllocator((KeepLastAllocator*)((byte*)a + 12), _Al);
-        *((int*)a) = 0;
-        *((int*)((byte*)a + 4)) = 0;
-        *((int*)((byte*)a + 8)) = 0;
-        return a;
+        InitKeepLastAllocator((KeepLastAllocator*)((byte*)container + 12), _Al);
+        *((int*)container) = 0;
+        *((int*)((byte*)container + 4)) = 0;
+        *((int*)((byte*)container + 8)) = 0;
+        return container;
     }
 
-    internal static unsafe KeepLastAllocator* InitKeepLastAllocator(KeepLastAllocator* a)
+    internal static unsafe KeepLastAllocator* InitKeepLastAllocator(KeepLastAllocator* allocator)
     {
-        return a;
+        return allocator;
     }
 
     [SpecialName]
-    internal static unsafe KeepLastAllocator* InitKeepLastAllocator(KeepLastAllocator* a, KeepLastAllocator* b)
+    internal static unsafe KeepLastAllocator* InitKeepLastAllocator(KeepLastAllocator* allocator, KeepLastAllocator* other)
     {
-        return a;
+        return allocator;
     }
 
-    internal static unsafe ThreadSingleMessageKeepLast** AllocateKeepLastPointers(KeepLastAllocator* a, uint _Count)
+    internal static unsafe ThreadSingleMessageKeepLast** AllocateKeepLastPointers(KeepLastAllocator* allocator, uint _Count)
     {
         ThreadSingleMessageKeepLast** result = AllocateKeepLastPointerBlock(_Count, null);
         return result;
     }
 
-    internal static unsafe uint GetKeepLastAllocatorMaxSize(KeepLastAllocator* a)
+    internal static unsafe uint GetKeepLastAllocatorMaxSize(KeepLastAllocator* allocator)
     {
         uint num = 1073741823u;
         uint result;
@@ -693,25 +693,25 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void CheckUintIteratorCompat(UintIterator* a, UintIterator* b)
+    internal static unsafe void CheckUintIteratorCompat(UintIterator* iterator, UintIterator* other)
     {
     }
 
-    internal static unsafe MessageItemCursor* AdvanceMessageItemCursor(MessageItemCursor* a, int _Off)
+    internal static unsafe MessageItemCursor* AdvanceMessageItemCursor(MessageItemCursor* iterator, int _Off)
     {
-        *((ThreadMessageItem***)a) = *((ThreadMessageItem***)a) + _Off;
-        MessageItemCursor* result = a;
+        *((ThreadMessageItem***)iterator) = *((ThreadMessageItem***)iterator) + _Off;
+        MessageItemCursor* result = iterator;
         return result;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool MessageItemCursorsEqual(MessageItemCursor* a, MessageItemCursor* _Right)
+    internal static unsafe bool MessageItemCursorsEqual(MessageItemCursor* iterator, MessageItemCursor* _Right)
     {
-        CheckMessageItemCursorCompat(a, _Right);
+        CheckMessageItemCursorCompat(iterator, _Right);
         bool result;
         // Equality depends only on the position pointer, not on which container the cursor belongs
         // to.
-        if (*((int*)a) == *((int*)_Right))
+        if (*((int*)iterator) == *((int*)_Right))
         {
             result = true;
         }
@@ -722,19 +722,19 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe DxIterator* AdvanceDxIterator(DxIterator* a, int _Off)
+    internal static unsafe DxIterator* AdvanceDxIterator(DxIterator* iterator, int _Off)
     {
-        *((DxElement***)a) = *((DxElement***)a) + _Off;
-        DxIterator* result = a;
+        *((DxElement***)iterator) = *((DxElement***)iterator) + _Off;
+        DxIterator* result = iterator;
         return result;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool DxIteratorsEqual(DxIterator* a, DxIterator* _Right)
+    internal static unsafe bool DxIteratorsEqual(DxIterator* iterator, DxIterator* _Right)
     {
-        CheckDxIteratorCompat(a, _Right);
+        CheckDxIteratorCompat(iterator, _Right);
         bool result;
-        if (*((int*)a) == *((int*)_Right))
+        if (*((int*)iterator) == *((int*)_Right))
         {
             result = true;
         }
@@ -745,26 +745,26 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe KeepLastIterator* AdvanceKeepLastIterator(KeepLastIterator* a, int _Off)
+    internal static unsafe KeepLastIterator* AdvanceKeepLastIterator(KeepLastIterator* iterator, int _Off)
     {
-        *((ThreadSingleMessageKeepLast***)a) = *((ThreadSingleMessageKeepLast***)a) + _Off;
-        KeepLastIterator* result = a;
+        *((ThreadSingleMessageKeepLast***)iterator) = *((ThreadSingleMessageKeepLast***)iterator) + _Off;
+        KeepLastIterator* result = iterator;
         return result;
     }
 
-    internal static unsafe void CheckMessageItemCursorCompat(MessageItemCursor* a, MessageItemCursor* b)
+    internal static unsafe void CheckMessageItemCursorCompat(MessageItemCursor* iterator, MessageItemCursor* other)
     {
     }
 
-    internal static unsafe void CheckDxIteratorCompat(DxIterator* a, DxIterator* b)
+    internal static unsafe void CheckDxIteratorCompat(DxIterator* iterator, DxIterator* other)
     {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool KeepLastIteratorsDiffer(KeepLastIterator* a, KeepLastIterator* _Right)
+    internal static unsafe bool KeepLastIteratorsDiffer(KeepLastIterator* iterator, KeepLastIterator* _Right)
     {
         bool result;
-        if (!KeepLastIteratorsEqual(a, _Right))
+        if (!KeepLastIteratorsEqual(iterator, _Right))
         {
             result = true;
         }
@@ -776,11 +776,11 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool KeepLastIteratorsEqual(KeepLastIterator* a, KeepLastIterator* _Right)
+    internal static unsafe bool KeepLastIteratorsEqual(KeepLastIterator* iterator, KeepLastIterator* _Right)
     {
-        CheckKeepLastIteratorCompat(a, _Right);
+        CheckKeepLastIteratorCompat(iterator, _Right);
         bool result;
-        if (*((int*)a) == *((int*)_Right))
+        if (*((int*)iterator) == *((int*)_Right))
         {
             result = true;
         }
@@ -791,7 +791,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void CheckKeepLastIteratorCompat(KeepLastIterator* a, KeepLastIterator* b)
+    internal static unsafe void CheckKeepLastIteratorCompat(KeepLastIterator* iterator, KeepLastIterator* other)
     {
     }
 
@@ -807,9 +807,9 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe uint* MoveUIntRange(UintContainer* a, uint* _First, uint* _Last, uint* _Ptr)
+    internal static unsafe uint* MoveUIntRange(UintContainer* container, uint* _First, uint* _Last, uint* _Ptr)
     {
-        uint* result = UninitializedCopyUInts(_First, _Last, _Ptr, (UintAllocator*)((byte*)a + 12));
+        uint* result = UninitializedCopyUInts(_First, _Last, _Ptr, (UintAllocator*)((byte*)container + 12));
         return result;
     }
 
@@ -916,9 +916,9 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe ThreadMessageItem** MoveMessageItemRange(MessageItemVector* a, ThreadMessageItem** _First, ThreadMessageItem** _Last, ThreadMessageItem** _Ptr)
+    internal static unsafe ThreadMessageItem** MoveMessageItemRange(MessageItemVector* vector, ThreadMessageItem** _First, ThreadMessageItem** _Last, ThreadMessageItem** _Ptr)
     {
-        ThreadMessageItem** result = UninitializedCopyItemPointers(_First, _Last, _Ptr, (ItemPointerAllocator*)((byte*)a + 12));
+        ThreadMessageItem** result = UninitializedCopyItemPointers(_First, _Last, _Ptr, (ItemPointerAllocator*)((byte*)vector + 12));
         return result;
     }
 
@@ -927,9 +927,9 @@ internal partial class Module1
         DestroyItemPointerRange(_First, _Last, _Al, GetItemPointerTag(_First, _Last));
     }
 
-    internal static unsafe DxElement** MoveDxRange(DxVector* a, DxElement** _First, DxElement** _Last, DxElement** _Ptr)
+    internal static unsafe DxElement** MoveDxRange(DxVector* vector, DxElement** _First, DxElement** _Last, DxElement** _Ptr)
     {
-        DxElement** result = UninitializedCopyDxPointers(_First, _Last, _Ptr, (DxAllocator*)((byte*)a + 12));
+        DxElement** result = UninitializedCopyDxPointers(_First, _Last, _Ptr, (DxAllocator*)((byte*)vector + 12));
         return result;
     }
 
@@ -938,9 +938,9 @@ internal partial class Module1
         DestroyDxPointerRange(_First, _Last, _Al, GetDxPointerTag(_First, _Last));
     }
 
-    internal static unsafe ThreadSingleMessageKeepLast** MoveKeepLastRange(KeepLastVector* a, ThreadSingleMessageKeepLast** _First, ThreadSingleMessageKeepLast** _Last, ThreadSingleMessageKeepLast** _Ptr)
+    internal static unsafe ThreadSingleMessageKeepLast** MoveKeepLastRange(KeepLastVector* vector, ThreadSingleMessageKeepLast** _First, ThreadSingleMessageKeepLast** _Last, ThreadSingleMessageKeepLast** _Ptr)
     {
-        ThreadSingleMessageKeepLast** result = UninitializedCopyKeepLastPointers(_First, _Last, _Ptr, (KeepLastAllocator*)((byte*)a + 12));
+        ThreadSingleMessageKeepLast** result = UninitializedCopyKeepLastPointers(_First, _Last, _Ptr, (KeepLastAllocator*)((byte*)vector + 12));
         return result;
     }
 
@@ -954,22 +954,22 @@ internal partial class Module1
         DestroyKeepLastPointerRange(_First, _Last, _Al, GetKeepLastPointerTag(_First, _Last));
     }
 
-    internal static unsafe void ConstructItemPointerValue(ItemPointerAllocator* a, ThreadMessageItem** _Ptr, ThreadMessageItem** _Val)
+    internal static unsafe void ConstructItemPointerValue(ItemPointerAllocator* allocator, ThreadMessageItem** _Ptr, ThreadMessageItem** _Val)
     {
         StoreItemPointer(_Ptr, _Val);
     }
 
-    internal static unsafe void ConstructDxPointerValue(DxAllocator* a, DxElement** _Ptr, DxElement** _Val)
+    internal static unsafe void ConstructDxPointerValue(DxAllocator* allocator, DxElement** _Ptr, DxElement** _Val)
     {
         StoreDxPointer(_Ptr, _Val);
     }
 
-    internal static unsafe void ConstructKeepLastPointerValue(KeepLastAllocator* a, ThreadSingleMessageKeepLast** _Ptr, ThreadSingleMessageKeepLast** _Val)
+    internal static unsafe void ConstructKeepLastPointerValue(KeepLastAllocator* allocator, ThreadSingleMessageKeepLast** _Ptr, ThreadSingleMessageKeepLast** _Val)
     {
         StoreKeepLastPointer(_Ptr, _Val);
     }
 
-    internal static unsafe _Scalar_ptr_iterator_tag GetUIntPointerTag(uint* a, uint* b)
+    internal static unsafe _Scalar_ptr_iterator_tag GetUIntPointerTag(uint* first, uint* second)
     {
         return default(_Scalar_ptr_iterator_tag);
     }
@@ -1024,13 +1024,13 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe ThreadMessageItem** MakeNullItemIterator(ThreadMessageItem** a)
+    internal static unsafe ThreadMessageItem** MakeNullItemIterator(ThreadMessageItem** iterator)
     {
         ThreadMessageItem** result = null;
         return result;
     }
 
-    internal static unsafe _Scalar_ptr_iterator_tag GetItemPointerTag(ThreadMessageItem** a, ThreadMessageItem** b)
+    internal static unsafe _Scalar_ptr_iterator_tag GetItemPointerTag(ThreadMessageItem** first, ThreadMessageItem** second)
     {
         return default(_Scalar_ptr_iterator_tag);
     }
@@ -1047,13 +1047,13 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe DxElement** MakeNullDxIterator(DxElement** a)
+    internal static unsafe DxElement** MakeNullDxIterator(DxElement** iterator)
     {
         DxElement** result = null;
         return result;
     }
 
-    internal static unsafe _Scalar_ptr_iterator_tag GetDxPointerTag(DxElement** a, DxElement** b)
+    internal static unsafe _Scalar_ptr_iterator_tag GetDxPointerTag(DxElement** first, DxElement** second)
     {
         return default(_Scalar_ptr_iterator_tag);
     }
@@ -1086,7 +1086,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe uint* MakeNullUIntIterator(uint* a)
+    internal static unsafe uint* MakeNullUIntIterator(uint* iterator)
     {
         uint* result = null;
         return result;
@@ -1114,7 +1114,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe _Scalar_ptr_iterator_tag GetKeepLastPointerTag(ThreadSingleMessageKeepLast** a, ThreadSingleMessageKeepLast** b)
+    internal static unsafe _Scalar_ptr_iterator_tag GetKeepLastPointerTag(ThreadSingleMessageKeepLast** first, ThreadSingleMessageKeepLast** second)
     {
         return default(_Scalar_ptr_iterator_tag);
     }
