@@ -42,18 +42,18 @@ internal partial class Module1
 
     internal static unsafe void ReserveDxExtra(DxVector* vector, uint _Count)
     {
-        uint num = GetCount(vector);
+        uint count = GetCount(vector);
         // The overflow-safe form of count + _Count <= max. It subtracts from the max instead of
         // adding to the count, so a large _Count cannot wrap the sum.
-        if (GetDxMaxSize(vector) - _Count >= num)
+        if (GetDxMaxSize(vector) - _Count >= count)
         {
-            num += _Count;
-            if (num > GetDxCapacity(vector))
+            count += _Count;
+            if (count > GetDxCapacity(vector))
             {
                 // Storage is reallocated only when the new count exceeds the capacity. A request
                 // that still fits within the current capacity leaves the storage and existing
                 // pointers in place.
-                ReserveDx(vector, GrowDxTo(vector, num));
+                ReserveDx(vector, GrowDxTo(vector, count));
             }
         }
         else
@@ -82,17 +82,17 @@ internal partial class Module1
 
     internal static unsafe void ReserveKeepLastExtra(KeepLastVector* vector, uint _Count)
     {
-        uint num = GetKeepLastCount(vector);
+        uint count = GetKeepLastCount(vector);
         // Same overflow-safe check as for the Dx vector: count + _Count must not exceed the max
         // size.
-        if (GetKeepLastMaxSize(vector) - _Count >= num)
+        if (GetKeepLastMaxSize(vector) - _Count >= count)
         {
-            num += _Count;
-            if (num > GetKeepLastCapacity(vector))
+            count += _Count;
+            if (count > GetKeepLastCapacity(vector))
             {
                 // Reallocates only when the required count is larger than the capacity, so
                 // existing storage and pointers stay unchanged while there is room.
-                ReserveKeepLast(vector, GrowKeepLastTo(vector, num));
+                ReserveKeepLast(vector, GrowKeepLastTo(vector, count));
             }
         }
         else
@@ -208,17 +208,17 @@ internal partial class Module1
         // The old count is read before the resize so that only the slots added by growth are
         // zeroed afterwards. When newSize is less than or equal to the old count, the loop does
         // not run and shrinking leaves the remaining entries as they are.
-        uint num = GetKeepLastCount((KeepLastVector*)((byte*)element + 28));
+        uint index = GetKeepLastCount((KeepLastVector*)((byte*)element + 28));
         ResizeKeepLastVector((KeepLastVector*)((byte*)element + 28), newSize);
-        while (num < newSize)
+        while (index < newSize)
         {
-            *((int*)GetKeepLastAt((KeepLastVector*)((byte*)element + 28), num)) = 0;
+            *((int*)GetKeepLastAt((KeepLastVector*)((byte*)element + 28), index)) = 0;
             // Checked arithmetic makes an overflow of the counter throw instead of wrapping.
             // Because the counter stays below newSize, which is itself a uint, it never wraps
             // here.
             checked
             {
-                num += 1u;
+                index += 1u;
             }
         }
         // If the resize or the zeroing throws, this line is skipped and the section stays held. No
@@ -304,11 +304,11 @@ internal partial class Module1
     {
         // The max size is 0x3FFFFFFF elements. With 4-byte elements that is just under 4 GB, so a
         // byte count computed from it still fits in a uint.
-        uint num = 1073741823u;
+        uint maxSize = 1073741823u;
         uint result;
-        if (0u < num)
+        if (0u < maxSize)
         {
-            result = num;
+            result = maxSize;
         }
         else
         {
@@ -340,25 +340,25 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint GrowMessageItemTo(MessageItemVector* vector, uint _Count)
     {
-        uint num = GetMessageItemCapacity(vector);
-        int num2;
-        if (GetMessageItemMaxSize(vector) - num / 2u >= num)
+        uint capacity = GetMessageItemCapacity(vector);
+        int grown;
+        if (GetMessageItemMaxSize(vector) - capacity / 2u >= capacity)
         {
-            num2 = (int)(num + num / 2u);
+            grown = (int)(capacity + capacity / 2u);
         }
         else
         {
-            num2 = 0;
+            grown = 0;
         }
-        num = (uint)num2;
-        if (num < _Count)
+        capacity = (uint)grown;
+        if (capacity < _Count)
         {
-            num = _Count;
+            capacity = _Count;
         }
-        return num;
+        return capacity;
     }
 
-    internal static unsafe void DeallocateItemPointers(ItemPointerAllocator* allocator, ThreadMessageItem** _Ptr, uint __unnamed001)
+    internal static unsafe void DeallocateItemPointers(ItemPointerAllocator* allocator, ThreadMessageItem** _Ptr, uint count)
     {
         delete(_Ptr);
     }
@@ -387,27 +387,27 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint GrowDxTo(DxVector* vector, uint _Count)
     {
-        uint num = GetDxCapacity(vector);
-        int num2;
+        uint capacity = GetDxCapacity(vector);
+        int grown;
         // Checks that capacity + capacity/2 stays within the max size before computing it. If it
         // would exceed the max, 0 is used, so the result falls back to exactly _Count.
-        if (GetDxMaxSize(vector) - num / 2u >= num)
+        if (GetDxMaxSize(vector) - capacity / 2u >= capacity)
         {
-            num2 = (int)(num + num / 2u);
+            grown = (int)(capacity + capacity / 2u);
         }
         else
         {
-            num2 = 0;
+            grown = 0;
         }
-        num = (uint)num2;
-        if (num < _Count)
+        capacity = (uint)grown;
+        if (capacity < _Count)
         {
-            num = _Count;
+            capacity = _Count;
         }
-        return num;
+        return capacity;
     }
 
-    internal static unsafe void DeallocateDx(DxAllocator* allocator, DxElement** _Ptr, uint __unnamed001)
+    internal static unsafe void DeallocateDx(DxAllocator* allocator, DxElement** _Ptr, uint count)
     {
         delete(_Ptr);
     }
@@ -434,25 +434,25 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint GrowKeepLastTo(KeepLastVector* vector, uint _Count)
     {
-        uint num = GetKeepLastCapacity(vector);
-        int num2;
-        if (GetKeepLastMaxSize(vector) - num / 2u >= num)
+        uint capacity = GetKeepLastCapacity(vector);
+        int grown;
+        if (GetKeepLastMaxSize(vector) - capacity / 2u >= capacity)
         {
-            num2 = (int)(num + num / 2u);
+            grown = (int)(capacity + capacity / 2u);
         }
         else
         {
-            num2 = 0;
+            grown = 0;
         }
-        num = (uint)num2;
-        if (num < _Count)
+        capacity = (uint)grown;
+        if (capacity < _Count)
         {
-            num = _Count;
+            capacity = _Count;
         }
-        return num;
+        return capacity;
     }
 
-    internal static unsafe void DeallocateKeepLast(KeepLastAllocator* allocator, ThreadSingleMessageKeepLast** _Ptr, uint __unnamed001)
+    internal static unsafe void DeallocateKeepLast(KeepLastAllocator* allocator, ThreadSingleMessageKeepLast** _Ptr, uint count)
     {
         delete(_Ptr);
     }
@@ -607,11 +607,11 @@ internal partial class Module1
 
     internal static unsafe uint GetItemPointerMaxSize(ItemPointerAllocator* allocator)
     {
-        uint num = 1073741823u;
+        uint maxSize = 1073741823u;
         uint result;
-        if (0u < num)
+        if (0u < maxSize)
         {
-            result = num;
+            result = maxSize;
         }
         else
         {
@@ -628,11 +628,11 @@ internal partial class Module1
 
     internal static unsafe uint GetDxAllocatorMaxSize(DxAllocator* allocator)
     {
-        uint num = 1073741823u;
+        uint maxSize = 1073741823u;
         uint result;
-        if (0u < num)
+        if (0u < maxSize)
         {
-            result = num;
+            result = maxSize;
         }
         else
         {
@@ -680,11 +680,11 @@ internal partial class Module1
 
     internal static unsafe uint GetKeepLastAllocatorMaxSize(KeepLastAllocator* allocator)
     {
-        uint num = 1073741823u;
+        uint maxSize = 1073741823u;
         uint result;
-        if (0u < num)
+        if (0u < maxSize)
         {
-            result = num;
+            result = maxSize;
         }
         else
         {
@@ -974,13 +974,13 @@ internal partial class Module1
         return default(_Scalar_ptr_iterator_tag);
     }
 
-    internal static unsafe uint* CopyUInts(uint* _First, uint* _Last, uint* _Dest, _Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe uint* CopyUInts(uint* _First, uint* _Last, uint* _Dest, _Scalar_ptr_iterator_tag tag)
     {
         // The element count times 4 gives the byte length. memmove is used, so the source and
         // destination ranges may overlap.
-        int num = (int)(_Last - _First);
-        memmove(_Dest, _First, (uint)(num * 4));
-        uint* result = (uint*)((byte*)_Dest + num * 4);
+        int count = (int)(_Last - _First);
+        memmove(_Dest, _First, (uint)(count * 4));
+        uint* result = (uint*)((byte*)_Dest + count * 4);
         return result;
     }
 
@@ -1015,12 +1015,12 @@ internal partial class Module1
     /// Copies the range so that it ends just before _Dest and returns the new start. Because
     /// memmove is used, an overlapping shift toward higher addresses keeps the values intact.
     /// </summary>
-    internal static unsafe uint* CopyUIntsBackward(uint* _First, uint* _Last, uint* _Dest, _Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe uint* CopyUIntsBackward(uint* _First, uint* _Last, uint* _Dest, _Scalar_ptr_iterator_tag tag)
     {
-        int num = (int)(_Last - _First);
+        int count = (int)(_Last - _First);
         // For example, 3 elements with _Dest at address D are written to D-12 through D-1.
-        memmove((byte*)_Dest - num * 4, _First, (uint)(num * 4));
-        uint* result = (uint*)((byte*)_Dest - num * 4);
+        memmove((byte*)_Dest - count * 4, _First, (uint)(count * 4));
+        uint* result = (uint*)((byte*)_Dest - count * 4);
         return result;
     }
 
@@ -1082,7 +1082,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void DestroyUIntRange(uint* _First, uint* _Last, UintAllocator* _Al, _Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe void DestroyUIntRange(uint* _First, uint* _Last, UintAllocator* _Al, _Scalar_ptr_iterator_tag tag)
     {
     }
 
@@ -1092,25 +1092,25 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void UninitializedFillUIntsCore(uint* _First, uint _Count, uint* _Pval, UintAllocator* __unnamed003, uint* __unnamed004, _Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe void UninitializedFillUIntsCore(uint* _First, uint _Count, uint* _Pval, UintAllocator* _Al, uint* nullIterator, _Scalar_ptr_iterator_tag tag)
     {
         FillUInts(_First, _Count, _Pval);
     }
 
-    internal static unsafe ThreadMessageItem** CopyItemPointers(ThreadMessageItem** _First, ThreadMessageItem** _Last, ThreadMessageItem** _Dest, _Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe ThreadMessageItem** CopyItemPointers(ThreadMessageItem** _First, ThreadMessageItem** _Last, ThreadMessageItem** _Dest, _Scalar_ptr_iterator_tag tag)
     {
-        int num = (int)(_Last - _First);
-        // Pointers are 4 bytes in this layout, which is why the byte count uses num * 4.
-        memmove(_Dest, _First, (uint)(num * 4));
-        ThreadMessageItem** result = (ThreadMessageItem**)((byte*)_Dest + num * 4);
+        int count = (int)(_Last - _First);
+        // Pointers are 4 bytes in this layout, which is why the byte count uses count * 4.
+        memmove(_Dest, _First, (uint)(count * 4));
+        ThreadMessageItem** result = (ThreadMessageItem**)((byte*)_Dest + count * 4);
         return result;
     }
 
-    internal static unsafe DxElement** CopyDxPointers(DxElement** _First, DxElement** _Last, DxElement** _Dest, _Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe DxElement** CopyDxPointers(DxElement** _First, DxElement** _Last, DxElement** _Dest, _Scalar_ptr_iterator_tag tag)
     {
-        int num = (int)(_Last - _First);
-        memmove(_Dest, _First, (uint)(num * 4));
-        DxElement** result = (DxElement**)((byte*)_Dest + num * 4);
+        int count = (int)(_Last - _First);
+        memmove(_Dest, _First, (uint)(count * 4));
+        DxElement** result = (DxElement**)((byte*)_Dest + count * 4);
         return result;
     }
 
@@ -1119,11 +1119,11 @@ internal partial class Module1
         return default(_Scalar_ptr_iterator_tag);
     }
 
-    internal static unsafe ThreadSingleMessageKeepLast** CopyKeepLastPointers(ThreadSingleMessageKeepLast** _First, ThreadSingleMessageKeepLast** _Last, ThreadSingleMessageKeepLast** _Dest, _Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe ThreadSingleMessageKeepLast** CopyKeepLastPointers(ThreadSingleMessageKeepLast** _First, ThreadSingleMessageKeepLast** _Last, ThreadSingleMessageKeepLast** _Dest, _Scalar_ptr_iterator_tag tag)
     {
-        int num = (int)(_Last - _First);
-        memmove(_Dest, _First, (uint)(num * 4));
-        ThreadSingleMessageKeepLast** result = (ThreadSingleMessageKeepLast**)((byte*)_Dest + num * 4);
+        int count = (int)(_Last - _First);
+        memmove(_Dest, _First, (uint)(count * 4));
+        ThreadSingleMessageKeepLast** result = (ThreadSingleMessageKeepLast**)((byte*)_Dest + count * 4);
         return result;
     }
 
@@ -1133,7 +1133,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void DestroyItemPointerRange(ThreadMessageItem** _First, ThreadMessageItem** _Last, ItemPointerAllocator* _Al, _Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe void DestroyItemPointerRange(ThreadMessageItem** _First, ThreadMessageItem** _Last, ItemPointerAllocator* _Al, _Scalar_ptr_iterator_tag tag)
     {
     }
 
@@ -1143,7 +1143,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void DestroyDxPointerRange(DxElement** _First, DxElement** _Last, DxAllocator* _Al, _Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe void DestroyDxPointerRange(DxElement** _First, DxElement** _Last, DxAllocator* _Al, _Scalar_ptr_iterator_tag tag)
     {
     }
 
