@@ -176,7 +176,7 @@ internal partial class Module1
         if (*((int*)self + unchecked(0)) != 0)
         {
             OrphanAllIterators((NativeStandard._Container_base0*)self);
-            DeallocateRange(self, (int*)*((int*)self + unchecked(0)), (int*)*((int*)self + unchecked(1)));
+            DestroyPointerVectorRange(self, (int*)*((int*)self + unchecked(0)), (int*)*((int*)self + unchecked(1)));
             // The block's length in items is capacity (word 2) minus begin over 4.
             DeallocateBlock((NativeStandard.PointerAllocator*)((nint)self + unchecked(12)), (int*)*((int*)self + unchecked(0)), unchecked((uint)((*((int*)self + unchecked(2)) - *((int*)self + unchecked(0)) >> 2))));
         }
@@ -190,7 +190,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DeallocateRange(NativeStandard.PointerVector* self, int* _First, int* _Last)
+    internal static unsafe void DestroyPointerVectorRange(NativeStandard.PointerVector* self, int* _First, int* _Last)
     {
         DestroyPointerRange(_First, _Last, (NativeStandard.PointerAllocator*)((nint)self + unchecked(12)));
     }

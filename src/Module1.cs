@@ -443,7 +443,7 @@ internal partial class Module1
         UnlockSection((CriticalSection*)((byte*)element + 4));
     }
 
-    internal static unsafe uint GetHandleCount(DxElement* element)
+    internal static unsafe uint GetKeepLastCountLocked(DxElement* element)
     {
         LockSection((CriticalSection*)((byte*)element + 4));
         uint count = GetKeepLastCount((NativeStandard.KeepLastVector*)((byte*)element + 28));
@@ -538,7 +538,7 @@ internal partial class Module1
         if (*(uint**)container != null)
         {
             OrphanAllIterators((NativeStandard._Container_base0*)container);
-            DeallocateRange(container, *(uint**)container, *(uint**)((byte*)container + 4));
+            DestroyUintVectorRange(container, *(uint**)container, *(uint**)((byte*)container + 4));
             // The block size passed in is the capacity, measured from begin to the capacity end at
             // offset 8, not the current size.
             DeallocateBlock((NativeStandard.UintAllocator*)((byte*)container + 12), *(uint**)container, (uint)(*(uint**)((byte*)container + 8) - *(uint**)container));
@@ -720,7 +720,7 @@ internal partial class Module1
         return GetAllocatorMaxSize((NativeStandard.UintAllocator*)((byte*)container + 12));
     }
 
-    internal static unsafe void DeallocateRange(NativeStandard.UintContainer* container, uint* _First, uint* _Last)
+    internal static unsafe void DestroyUintVectorRange(NativeStandard.UintContainer* container, uint* _First, uint* _Last)
     {
         DestroyUintRange(_First, _Last, (NativeStandard.UintAllocator*)((byte*)container + 12));
     }
